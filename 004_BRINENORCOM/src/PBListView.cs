@@ -1,0 +1,68 @@
+using System; 
+using System.Runtime.InteropServices; 
+using System.Windows.Forms; 
+namespace BRINENOR.COM { 
+	/// <summary> 
+	/// PBListView is a derived class of System.Windows.Forms.ListView 
+	/// that is specifically designed to work with the ProgressBox class. 
+	/// The ProgressBox shows progress bars within the ListView, and as 
+	/// such has to update the ProgressBoxes on certain events. 
+	/// </summary> 
+	[ComVisibleAttribute(false)] 
+	public class PBListView : System.Windows.Forms.ListView { 
+		public PBListView() {
+		} 
+		[ComVisibleAttribute(false)] 
+		public delegate void ProgressRefreshHandler(); 
+		public event PBListView.ProgressRefreshHandler ProgressChanged; 
+		internal event BRINENOR.Common.Utility.DestroyHandler Destroying; 
+		private int progressColumn = 2; 
+		public int ProgressColumn {
+			get {
+				return progressColumn; 
+			}
+			set {
+				progressColumn = value; 
+			}
+		} 
+		/// <summary> 
+		/// Since the client wants to draw immediately, 
+		/// we need to create the handle of the listview before it has 
+		/// actually been shown on the form. This method does exactly this. 
+		/// </summary> 
+		internal void EnsureHandle() { 
+			base.CreateHandle(); 
+		} 
+		protected override void OnHandleDestroyed(System.EventArgs e) {
+			try {
+				System.Threading.Monitor.Enter(this); 
+				try {
+					Items.Clear(); 
+				} finally {
+					System.Threading.Monitor.Exit(this); 
+				} 
+			}
+			catch (System.Exception m) {
+				System.Diagnostics.Trace.WriteLine("7043: " + m.ToString()); 
+			} 
+		} 
+		/// <summary> 
+		/// Raises the destroy event when the control receives WM_DESTROY, 
+		/// and passes messages on to the ListView while it has a handle 
+		/// </summary> 
+		/// <param name="m"></param> 
+		protected override void WndProc(ref System.Windows.Forms.Message m) {
+			try {
+				if (m.Msg == 2 && Destroying != null) { 
+					Destroying(); 
+				} 
+				if (!Handle.Equals(System.IntPtr.Zero)) { 
+					base.WndProc(ref m); 
+				} 
+			}
+			catch (System.Exception e) {
+				System.Diagnostics.Trace.WriteLine("7074: " + e.ToString()); 
+			} 
+		} 
+	} 
+} 

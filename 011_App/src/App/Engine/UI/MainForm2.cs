@@ -1,0 +1,631 @@
+using System;
+using System.Data;
+using System.Collections;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Reflection;
+using System.Resources;
+using System.Drawing.Text;
+using System.Diagnostics;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using System.Threading;
+
+using Chat.Engine;
+using Localization;
+using BRINENOR.Network;
+using BRINENOR.Network.Common;
+
+namespace App.Engine.UI
+{
+	public partial class MainForm2 : System.Windows.Forms.Form
+	{
+		#region private data
+
+		private static MainForm2 _instance;
+
+		private System.Windows.Forms.Button closeButton;
+
+		Bitmap bmpArrowUp;
+		
+		private System.Windows.Forms.Timer refreshTimer;
+
+		private System.ComponentModel.IContainer components;
+
+		LocalizedStrings _strings;
+
+		Hashtable hatUploadItems;
+		Hashtable _seenUploads;
+
+		System.Windows.Forms.Button clearButton;
+
+		Hashtable _knownDownloads;
+
+		private System.Windows.Forms.TabControl tabControl;
+
+		private System.Windows.Forms.TabPage uploadsTabPage;
+
+		private System.Windows.Forms.TabPage downloadsTabPage;
+
+		private System.Windows.Forms.ListView downloadsListView;
+
+		private System.Windows.Forms.ListView uploadsListView;
+
+		private System.Windows.Forms.Label downloadsLabel;
+
+		private System.Windows.Forms.Label uploadsLabel;
+
+		Hashtable _currentDownloads;
+		System.Windows.Forms.ContextMenu uploadsContextMenu;
+		System.Windows.Forms.ContextMenu downloadsContextMenu;
+		System.Windows.Forms.MenuItem openUploadFolderMenuItem;
+		System.Windows.Forms.MenuItem cancelUploadMenuItem;
+		System.Windows.Forms.MenuItem openDownloadFolderMenuItem;
+		System.Windows.Forms.MenuItem removeDownloadMenuItem;
+
+		bool _cleared;
+		ColumnSorter _uploadSorter;
+
+		System.Windows.Forms.HelpProvider helpProvider;
+		ColumnSorter _downloadSorter;
+
+		int _downloadSortColumn;
+		int _uploadSortColumn;
+		private static Object _refreshLock = new Object();	
+		#endregion
+		public static MainForm2 GetInstance()
+		{
+			if (_instance == null){
+				_instance = new MainForm2();
+			}
+			return _instance;
+		}
+        private string GetStateText(ConnectionState state)
+		{
+			string x = ""; 
+			switch ( state ){
+				case ConnectionState.Unknown:
+				    x = _strings.StateUnknown;
+                    break;
+				case ConnectionState.Waiting:
+				    x = _strings.StateWaiting;
+                    break;
+				case ConnectionState.Transferring:
+				    x = _strings.StateTransferring;
+                    break;
+				case ConnectionState.Completed:
+				    x = _strings.StateCompleted;
+                    break;
+				case ConnectionState.Rejected:
+                    x = _strings.StateRejected;
+					break;
+				case ConnectionState.NotAFile:
+                    x = _strings.StateNotAFile;
+					break;
+				case ConnectionState.InvalidCommand:
+                    x = _strings.StateInvalidCommand;
+					break;
+				case ConnectionState.InvalidFile:
+                    x = _strings.StateInvalidFile;
+					break;
+                default:
+                    x = _strings.StateUnknown;
+					break;
+			}
+			return x;
+		}
+
+		public MainForm2()
+		{
+            _strings = LocalizedStrings.Instance();
+			
+			_cleared = false;	
+
+			_transferManager = BRINENOR.Network.TransferManager.GetInstance();
+
+			ResourceManager resMan = new ResourceManager(ResourceNames.ResourceBaseName,System.Reflection.Assembly.GetExecutingAssembly());
+			this.Icon = (System.Drawing.Icon)resMan.GetObject(ResourceNames.FormIcon);
+
+			bmpArrowUp = (Bitmap)resMan.GetObject(ResourceNames.ArrowUp);			
+			
+			hatUploadItems = new Hashtable();
+			_knownDownloads = new Hashtable();
+			_currentDownloads = new Hashtable();
+
+			_seenUploads = new Hashtable();
+
+			InitializeComponent();
+
+			helpProvider.HelpNamespace = AppState.GetHelpUrl() + "004";
+
+			helpProvider.SetShowHelp(this,true);
+
+			_uploadSorter = new ColumnSorter();
+			_downloadSorter = new ColumnSorter();
+
+			uploadsListView.ListViewItemSorter = _uploadSorter;
+			downloadsListView.ListViewItemSorter = _downloadSorter;
+
+			openUploadFolderMenuItem.Text = _strings.MenuOpenFolder;
+			cancelUploadMenuItem.Text = _strings.MenuCancelTransfer;
+			openDownloadFolderMenuItem.Text = _strings.MenuOpenFolder;
+			removeDownloadMenuItem.Text = _strings.MenuRemove;
+			this.Text = _strings.TransfersTitle;
+			clearButton.Text = _strings.ClearButton;
+			uploadsTabPage.Text = _strings.UploadsTab;
+			downloadsTabPage.Text = _strings.DownloadsTab;
+			uploadsLabel.Text = _strings.UploadsLabel;
+			downloadsLabel.Text = _strings.DownloadsLabel;
+
+			tabControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			uploadsListView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			downloadsListView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			clearButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+			closeButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+
+			uploadsListView.View = View.Details;
+			downloadsListView.View = View.Details;
+
+			uploadsListView.Columns.Add(_strings.ColumnFileName, 150, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.ColumnFolder, 150, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.ColumnStatus, 70, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.ColumnProgress, 120, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.ColumnTime, 170, HorizontalAlignment.Left);
+
+			downloadsListView.Columns.Add(_strings.ColumnFileName, 150, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.ColumnFolder, 150, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.ColumnStatus, 70, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.ColumnPeer, 70, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.ColumnProgress, 120, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.ColumnTime, 170, HorizontalAlignment.Left);
+
+			_downloadSortColumn = 0;
+			_uploadSortColumn = 0;
+
+			RefreshTransfers();
+
+			refreshTimer.Interval = 600;
+			refreshTimer.Start();
+		}
+		#region methods
+
+		private string GetPeerName(ConnectionRecord record)
+		{
+			string x = "";
+			object[] channels = new object[AppState.SessionState.Channels.Count];
+			lock (AppState.SessionState.Channels.SyncRoot)
+			{
+				AppState.SessionState.Channels.Values.CopyTo(channels, 0);
+			}
+			foreach (ChannelInfo channel in channels)
+			{
+				if (record.PeerId == channel.Id)
+				{
+					x = channel.Title + " " + channel.Subtitle + "(" + channel.Name + ")";
+					break;
+				}
+			}
+			return x;
+		}
+
+		private string GetFileName(string path)
+		{
+			string x = path;
+			try
+			{
+				string text = path;
+				string separator = @"\";
+				string source = path;
+				int index = text.LastIndexOf(separator,source.Length - 1); 
+				int start;
+
+				string s1;
+				if (index > 0)
+				{
+					start = index + 1;
+					s1 = path;
+					x = s1.Substring(start,path.Length - 1 - index);
+				}
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine("9041: " + ex.ToString());
+			}
+			return x;
+		}
+
+		private string GetFolder(string path)
+		{
+			string x = path;
+			try
+			{
+				int index = path.LastIndexOf(@"\" , path.Length - 1);
+				if (index > 0)
+				{
+					x = path.Substring(0 , index);
+				}
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine("9042: " + ex.ToString());
+			}
+			return x;
+		}
+
+        private void RefreshTransfers()
+		{
+			try
+			{
+				if (Monitor.TryEnter(_refreshLock))
+				{					
+					ArrayList alUploads = _transferManager.GetUploadPeers();
+					foreach (System.Guid peerId in alUploads)
+					{
+                        ArrayList alFileUploads = _transferManager.GetUploads(peerId); 
+                        foreach (ConnectionRecord record in alFileUploads)
+						{
+							int index = 0;
+
+                            if (_cleared && record.Progress == 100)
+							{
+								continue;
+							}
+
+                            if (hatUploadItems.Contains(record.TransferId.ToString()))
+							{
+                                index = (int) hatUploadItems[record.TransferId.ToString()];
+                                string state = GetStateText(record.State);
+                                uploadsListView.Items[index].SubItems[2].Text = state;
+                                uploadsListView.Items[index].SubItems[3].Text = record.Progress.ToString();
+                                uploadsListView.Items[index].SubItems.Add(System.DateTime.Now.ToString());
+							}
+							else
+							{
+								if (_seenUploads.Contains(record.TransferId.ToString()) && record.Progress == 100 ||
+                                    record.State == ConnectionState.InvalidFile)
+								{
+									continue;
+								}
+								_seenUploads[record.TransferId.ToString()] = 10;
+                                index = this.uploadsListView.Items.Count;
+                                
+                                hatUploadItems[record.TransferId.ToString()] = index;
+
+								string s1;
+                                s1 = GetFileName(record.FilePath.ToString());
+
+                                uploadsListView.Items.Add(s1);
+
+                                string xc = GetFolder(record.FilePath.ToString());
+                                				
+								uploadsListView.Items[index].SubItems.Add(xc);
+
+                                string xd = GetStateText( record.State );
+								uploadsListView.Items[index].SubItems.Add(xd);
+
+                                uploadsListView.Items[index].SubItems.Add(record.Progress.ToString());
+                           }
+			                uploadsListView.Items[index].Tag = record;
+                        }
+                        
+                        _uploadSorter.SortColumn = _uploadSortColumn;
+                        uploadsListView.Sort();
+
+                        UpdateItemIndexes(this.uploadsListView, this.hatUploadItems);                        
+					}
+
+					downloadsListView.Items.Clear();
+					_currentDownloads.Clear();
+
+					ArrayList alFileDownloads = _transferManager.GetDownloads();
+
+					foreach (ConnectionRecord record in alFileDownloads)
+					{
+                        int index = 0;
+						_currentDownloads[record.FilePath.ToString()]=true;
+						
+						if (!_knownDownloads.Contains(record.FilePath))
+						{
+							_knownDownloads[record.FilePath.ToString()] = true;
+						}
+
+                        index = downloadsListView.Items.Count;
+						
+						string sf;
+                        sf = GetFileName(record.FilePath.ToString());
+
+                        downloadsListView.Items.Add(sf);
+
+                        string si;
+                        si = GetFolder(record.FilePath.ToString());
+						downloadsListView.Items[index].SubItems.Add(si);
+
+                        string s4 = GetStateText(record.State);
+						downloadsListView.Items[index].SubItems.Add(s4);
+
+                        string h8 = GetPeerName(record);
+						downloadsListView.Items[index].SubItems.Add(h8);
+
+						downloadsListView.Items[index].SubItems.Add(record.Progress.ToString());
+
+						System.DateTime dt = System.DateTime.Now;
+						downloadsListView.Items[index].SubItems.Add(dt.ToString());
+					}						
+					
+					foreach (string xd in new ArrayList(_knownDownloads.Keys))		
+					{
+						if (!_currentDownloads.Contains(xd))
+						{
+							_knownDownloads.Remove(xd);
+						}
+					}
+
+					if (_cleared)
+					{
+						_cleared = false;
+					}
+
+                    _downloadSorter.SortColumn = _downloadSortColumn;
+                    downloadsListView.Sort();
+                    Monitor.Exit(_refreshLock);
+				}
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Trace.Write(ex.ToString());
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{		
+			this.Hide();
+		}
+
+		private void ResetMenuItems(object sender, System.EventArgs e)
+		{
+			openUploadFolderMenuItem.Enabled = false;
+			cancelUploadMenuItem.Enabled = false;
+			openDownloadFolderMenuItem.Enabled = false;			
+			removeDownloadMenuItem.Enabled = false;
+		}
+
+		private void OnCloseClick(object sender, System.EventArgs e)
+		{
+			this.Close();	
+		}
+
+		private void OnFormPaint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+            try
+			{
+				LinearGradientBrush brB;
+				brB = new LinearGradientBrush( this.ClientRectangle, GradientColors.StartColor, GradientColors.EndColor,LinearGradientMode.Vertical);
+				e.Graphics.FillRectangle(brB,this.ClientRectangle);
+            }
+			catch
+			{
+			}
+		}
+
+        private void OnRefreshTimerTick(object sender, System.EventArgs e)
+		{
+			this.RefreshTransfers();
+		}
+
+		private void OnClearClick(object sender, System.EventArgs e)
+		{
+			Monitor.Enter(_refreshLock);			
+			this.hatUploadItems.Clear();
+
+			this._knownDownloads.Clear();
+			this._currentDownloads.Clear();
+			this._cleared = true;
+
+			uploadsListView.Items.Clear();
+			downloadsListView.Items.Clear();
+
+			Monitor.Exit(_refreshLock);
+		}
+
+		private void OnUploadsDoubleClick(object sender, System.EventArgs e)
+		{
+			if (uploadsListView.SelectedItems.Count == 1)
+			{
+				OpenUploadFolder(sender, e);
+			}
+		}
+
+		private void OnUploadsColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
+		{
+			try
+			{
+				this._uploadSortColumn = e.Column;
+				if (e.Column == this._uploadSorter.SortColumn)
+				{
+					if (this._uploadSorter.Order == System.Windows.Forms.SortOrder.Ascending)
+					{
+						this._uploadSorter.Order = System.Windows.Forms.SortOrder.Descending;
+					}
+					else
+					{
+						this._uploadSorter.Order = System.Windows.Forms.SortOrder.Ascending;
+					}
+				}
+				else
+				{
+					this._uploadSorter.SortColumn = e.Column;
+					this._uploadSorter.Order = System.Windows.Forms.SortOrder.Ascending;
+				}
+				this.uploadsListView.Sort();
+
+                this.UpdateItemIndexes(this.uploadsListView, this.hatUploadItems);
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine("9043: " + ex.ToString());
+			}
+		}
+
+		private void OnDownloadsColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
+		{
+			try
+			{
+				this._downloadSortColumn = e.Column;
+				ColumnSorter fb;
+				if (e.Column == this._downloadSorter.SortColumn)
+				{
+                    if (this._downloadSorter.Order == System.Windows.Forms.SortOrder.Ascending)
+					{
+						this._downloadSorter.Order = System.Windows.Forms.SortOrder.Descending;
+					}
+					else
+					{
+						this._downloadSorter.Order = System.Windows.Forms.SortOrder.Ascending;
+					}
+				}
+				else
+				{
+					fb = this._downloadSorter;
+					fb.SortColumn = e.Column;
+					this._downloadSorter.Order = System.Windows.Forms.SortOrder.Ascending;
+				}
+				this.downloadsListView.Sort();
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine("9044: " + ex.ToString());
+			}
+		}
+
+		private void OnUploadsSelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if (uploadsListView.SelectedItems.Count > 0)
+			{
+				 openUploadFolderMenuItem.Enabled = true;
+				 cancelUploadMenuItem.Enabled = false;
+			}
+			else
+			{
+				 openUploadFolderMenuItem.Enabled = false;
+				 cancelUploadMenuItem.Enabled = false;
+			}
+		}
+
+		private void OnDownloadsSelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			if (downloadsListView.SelectedItems.Count > 0)
+			{
+				openDownloadFolderMenuItem.Enabled = true;
+				removeDownloadMenuItem.Enabled = false;
+			}
+			else
+			{
+				openDownloadFolderMenuItem.Enabled = false;
+				removeDownloadMenuItem.Enabled = false;
+			}
+		}
+
+		private void OnOpenUploadFolderClick(object sender, System.EventArgs e)
+		{
+			if (uploadsListView.SelectedItems.Count == 1)
+			{
+				OpenUploadFolder(sender, e);
+			}
+		}
+
+		private void OnCancelUploadClick(object sender, System.EventArgs e)
+		{
+			foreach ( ListViewItem item in uploadsListView.SelectedItems)
+			{
+				ConnectionRecord record = (ConnectionRecord) item.Tag;
+
+				AppState.ActivityTracker.Cancel(record.TransferId);
+
+				ConnectionEntry entry = new ConnectionEntry();
+                entry.TransferId = record.TransferId;
+                PeerGateway.SendData(record.PeerId, ConnectionTypes.ConnectionEntry, entry);
+			}		
+        }
+
+		private void OnCancelDownloadClick(object sender, System.EventArgs e)
+		{
+
+		}
+
+		private void OnRemoveDownloadClick(object sender, System.EventArgs e)
+		{
+
+		}
+
+		private void OpenUploadFolder(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (uploadsListView.SelectedItems.Count == 1)
+				{
+					ListViewItem.ListViewSubItem subItem = uploadsListView.SelectedItems[0].SubItems[1];
+					string x = subItem.Text;
+					System.Diagnostics.Process.Start("explorer.exe", x + "\\");
+				}
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine("9045: " + ex.ToString());
+			}
+		}
+
+		private void OpenDownloadFolder(object sender, System.EventArgs e)
+		{
+			try
+			{
+				if (downloadsListView.SelectedItems.Count == 1)
+				{
+				    ListViewItem.ListViewSubItem subItem = downloadsListView.SelectedItems[0].SubItems[1];
+					string x = subItem.Text;
+					System.Diagnostics.Process.Start("explorer.exe", x + "\\");
+				}
+			}
+			catch (System.Exception ex)
+			{
+				System.Diagnostics.Trace.WriteLine("9046: " + ex.ToString());
+			}
+		}
+
+		private void OnDownloadsDoubleClick(object sender, System.EventArgs e)
+		{
+			if (downloadsListView.SelectedItems.Count == 1)
+			{
+				OpenDownloadFolder(sender, e);
+			}
+        }
+
+		private void OnUploadsContextMenuPopup(object sender, System.EventArgs e)
+		{
+			cancelUploadMenuItem.Enabled = false;
+			foreach (ListViewItem item in uploadsListView.SelectedItems)
+			{
+				ConnectionRecord record = (ConnectionRecord) item.Tag;
+				if ((record.Progress >= 0) && (record.Progress<100))
+				{
+					cancelUploadMenuItem.Enabled = true;
+					break;
+				}
+			}
+		}
+
+		private void UpdateItemIndexes(System.Windows.Forms.ListView listView, System.Collections.Hashtable indexes)
+		{
+			foreach (ListViewItem item in listView.Items )
+			{
+                ConnectionRecord record = (ConnectionRecord) item.Tag;
+                if (indexes.Contains(record.TransferId.ToString()))
+                {
+                    indexes[record.TransferId.ToString()] = item.Index;
+                }
+			}
+		}
+
+		#endregion
+	}
+}

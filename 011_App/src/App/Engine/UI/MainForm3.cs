@@ -1,0 +1,238 @@
+using System;
+using System.Drawing;
+using Localization;
+using SD.Engine.Config;
+using SD.Controls;
+
+namespace App.Engine.UI
+{
+	/// <summary>
+	/// Dialog that informs user that their local save file has been modified
+	/// from the server save file.
+	/// </summary>
+	public class MainForm3 : System.Windows.Forms.Form
+	{
+		private System.Windows.Forms.Label m_lbDisplayInfo;
+		private SD.Controls.Divider m_lineSeparator;
+		private System.Windows.Forms.CheckBox m_cbShowDifferences;
+		private System.Windows.Forms.Button m_btnIgnore;
+		private System.Windows.Forms.Button m_btnUpload;
+		private System.Windows.Forms.ToolTip m_toolTipIgnore;
+		private System.Windows.Forms.ToolTip m_toolTipUpload;
+		private System.Windows.Forms.ToolTip m_toolTipShowDif;
+		private System.Windows.Forms.PictureBox m_pb;
+		private System.ComponentModel.IContainer components;
+		private LocalizedStrings m_resMgr;
+		private Bitmap		m_watermark;
+
+
+		#region Constructor and Other General Overrides
+
+		public MainForm3()
+		{
+			m_resMgr = LocalizedStrings.Instance();
+			System.Resources.ResourceManager resMgr = new System.Resources.ResourceManager(ResourceNames.Labels, System.Reflection.Assembly.GetExecutingAssembly());
+			m_watermark = (Bitmap)(resMgr.GetObject(ResourceNames.SdConflict));
+
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+
+			LoadStrings();
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if ( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#endregion Constructor and Other General Overrides
+
+
+		#region Localization
+
+		/// <summary>Puts the localized texts and tool tips on the dialog.</summary>
+		private void LoadStrings()
+		{
+			this.Text = m_resMgr.ConflictDialogTitle;
+			m_lbDisplayInfo.Text = m_resMgr.ConflictDialogMessage;
+			m_toolTipShowDif.SetToolTip(m_cbShowDifferences, m_resMgr.ShowDifferencesToolTip);
+			m_cbShowDifferences.Text = m_resMgr.ShowDifferencesText;
+			m_btnUpload.Text = m_resMgr.UploadText;
+			m_toolTipUpload.SetToolTip(m_btnUpload, m_resMgr.UploadToolTip);
+			m_btnIgnore.Text = m_resMgr.IgnoreText;
+			m_toolTipIgnore.SetToolTip(m_btnIgnore, m_resMgr.IgnoreToolTip);
+		}
+
+		#endregion Localization
+
+
+		#region InitializeComponent
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm3));
+			this.m_btnIgnore = new System.Windows.Forms.Button();
+			this.m_btnUpload = new System.Windows.Forms.Button();
+			this.m_cbShowDifferences = new System.Windows.Forms.CheckBox();
+			this.m_lbDisplayInfo = new System.Windows.Forms.Label();
+			this.m_lineSeparator = new SD.Controls.Divider();
+			this.m_toolTipUpload = new System.Windows.Forms.ToolTip(this.components);
+			this.m_toolTipIgnore = new System.Windows.Forms.ToolTip(this.components);
+			this.m_toolTipShowDif = new System.Windows.Forms.ToolTip(this.components);
+			this.m_pb = new System.Windows.Forms.PictureBox();
+			this.SuspendLayout();
+			// 
+			// m_btnIgnore
+			// 
+			this.m_btnIgnore.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.m_btnIgnore.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.m_btnIgnore.Location = new System.Drawing.Point(296, 112);
+			this.m_btnIgnore.Name = "m_btnIgnore";
+			this.m_btnIgnore.TabIndex = 0;
+			this.m_btnIgnore.Text = "Ignore";
+			this.m_toolTipIgnore.SetToolTip(this.m_btnIgnore, "Ignore");
+			this.m_btnIgnore.Click += new System.EventHandler(this.CallBackIgnore);
+			// 
+			// m_btnUpload
+			// 
+			this.m_btnUpload.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.m_btnUpload.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.m_btnUpload.Location = new System.Drawing.Point(376, 112);
+			this.m_btnUpload.Name = "m_btnUpload";
+			this.m_btnUpload.TabIndex = 1;
+			this.m_btnUpload.Text = "Upload";
+			this.m_btnUpload.Click += new System.EventHandler(this.CallBackUpload);
+			// 
+			// m_cbShowDifferences
+			// 
+			this.m_cbShowDifferences.BackColor = System.Drawing.Color.Transparent;
+			this.m_cbShowDifferences.Location = new System.Drawing.Point(16, 112);
+			this.m_cbShowDifferences.Name = "m_cbShowDifferences";
+			this.m_cbShowDifferences.Size = new System.Drawing.Size(232, 24);
+			this.m_cbShowDifferences.TabIndex = 2;
+			this.m_cbShowDifferences.Text = "Show save file differences";
+			this.m_toolTipShowDif.SetToolTip(this.m_cbShowDifferences, "Show Save File Differences");
+			// 
+			// m_lbDisplayInfo
+			// 
+			this.m_lbDisplayInfo.BackColor = System.Drawing.Color.Transparent;
+			this.m_lbDisplayInfo.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.m_lbDisplayInfo.Location = new System.Drawing.Point(72, 16);
+			this.m_lbDisplayInfo.Name = "m_lbDisplayInfo";
+			this.m_lbDisplayInfo.Size = new System.Drawing.Size(376, 72);
+			this.m_lbDisplayInfo.TabIndex = 5;
+			this.m_lbDisplayInfo.Text = "Another Sharen PC has modified the session %1. Send your changes back to the serv" +
+				"er, ignoring the other changes?";
+			// 
+			// m_lineSeparator
+			// 
+			this.m_lineSeparator.BackColor = System.Drawing.SystemColors.Window;
+			this.m_lineSeparator.Enabled = false;
+			this.m_lineSeparator.Mode = SD.Controls.PanelMode.Default;
+			this.m_lineSeparator.Location = new System.Drawing.Point(0, 104);
+			this.m_lineSeparator.Name = "m_lineSeparator";
+			this.m_lineSeparator.Size = new System.Drawing.Size(520, 2);
+			this.m_lineSeparator.TabIndex = 3;
+			this.m_lineSeparator.TabStop = false;
+			// 
+			// m_pb
+			// 
+			this.m_pb.BackColor = System.Drawing.Color.Transparent;
+			this.m_pb.Image = ((System.Drawing.Image)(resources.GetObject("m_pb.Image")));
+			this.m_pb.Location = new System.Drawing.Point(16, 24);
+			this.m_pb.Name = "m_pb";
+			this.m_pb.Size = new System.Drawing.Size(32, 32);
+			this.m_pb.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+			this.m_pb.TabIndex = 7;
+			this.m_pb.TabStop = false;
+			// 
+			// $this
+			// 
+			this.AcceptButton = this.m_btnUpload;
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.BackColor = System.Drawing.SystemColors.ControlLightLight;
+			this.CancelButton = this.m_btnIgnore;
+			this.ClientSize = new System.Drawing.Size(464, 144);
+			this.ControlBox = false;
+			this.Controls.Add(this.m_pb);
+			this.Controls.Add(this.m_lbDisplayInfo);
+			this.Controls.Add(this.m_cbShowDifferences);
+			this.Controls.Add(this.m_btnUpload);
+			this.Controls.Add(this.m_btnIgnore);
+			this.Controls.Add(this.m_lineSeparator);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "SdConflictDlg";
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "Sharen Session Conflict";
+			this.TopMost = true;
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.CallBackPaint);
+			this.ResumeLayout(false);
+
+		}
+
+		#endregion InitializeComponent
+
+
+		#region Method: SetMessageText(string sFile, string sWho)
+		/// <summary>Fills the two given strings into the text area of this dialog.</summary>
+		internal void SetMessageText(string sFile, string sWho)
+		{
+			m_lbDisplayInfo.Text = string.Format(m_lbDisplayInfo.Text, sFile, sWho);
+		}
+
+		#endregion Method: SetMessageText(string sFile, string sWho)
+
+		#region CallBacks
+
+		/// <summary>User does not want to upload.</summary>
+		private void CallBackIgnore(object sender, System.EventArgs e)
+		{
+			Close();
+		}
+
+		/// <summary>User wants to upload the local save file changes</summary>
+		private void CallBackUpload(object sender, System.EventArgs e)
+		{
+			ChatSettings oUserConfig = new ChatSettings();
+			oUserConfig.ShowConflictFiles = m_cbShowDifferences.Checked;
+			Close();
+		}
+
+		private void CallBackPaint(object sender, System.Windows.Forms.PaintEventArgs e)
+		{
+			Point leftmostPoint = m_lineSeparator.Location;
+			int leftY = leftmostPoint.Y;
+
+			int x = leftY + m_lineSeparator.Height;
+			System.Drawing.Rectangle r1 = new System.Drawing.Rectangle(0, x, base.Width, base.Height - x);
+			System.Drawing.Drawing2D.LinearGradientBrush b1 = 
+				new System.Drawing.Drawing2D.LinearGradientBrush(r1, GradientColors.Color2, GradientColors.Color1, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
+			e.Graphics.FillRectangle(b1, r1);
+
+			Bitmap bm = m_watermark;
+			Bitmap bmTrans = m_watermark;
+			bm.MakeTransparent(bmTrans.GetPixel(0, 0));
+			Graphics g = e.Graphics;
+			int leftPadding = this.ClientRectangle.Width - m_watermark.Width;
+			int topPadding = this.ClientRectangle.Height - m_watermark.Height;
+			g.DrawImage(m_watermark, leftPadding, topPadding);
+		}
+		#endregion CallBacks
+	}
+}

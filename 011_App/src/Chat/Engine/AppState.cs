@@ -1,0 +1,44 @@
+using System;
+using System.Globalization;
+
+using App.Engine.UI;
+using Localization.Network;
+
+
+namespace Chat.Engine
+{
+	internal class AppState
+	{
+		public static MainForm4 MainForm;
+
+		public static UdpListener Sessions;
+
+		public static NetworkClient Network;
+
+		public static bool ShowWindows;
+
+		public static SessionInfo Profiles;
+
+        public static bool IsConnected;
+
+        /// <summary>
+        /// Builds the help address prefix ending in "topic=", so callers append a topic name.
+        /// English uses "EN"; other languages pass the lowercase two-letter code, e.g. German gives
+        /// "lang=de".
+        /// </summary>
+        public static string GetHelpUrl()
+		{
+			string sLanguage = CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToString();
+			sLanguage = sLanguage.ToLower();
+			if (sLanguage != "en")
+			{
+                sLanguage = "http://help.vendor.example/default.asp?lang=" + sLanguage + "&topic=";
+			}
+			else
+			{
+                sLanguage = "http://help.vendor.example/default.asp?lang=EN&topic=";
+			}
+			return sLanguage;
+		}
+	}
+}

@@ -1,0 +1,46 @@
+using System;
+using System.Threading;
+
+using Localization.Network.Common;
+
+
+namespace Chat.Engine
+{ 
+	internal sealed class BackgroundRelay
+	{ 
+	
+		private Guid fromUserId; 
+	
+		private ChatRequest request; 
+	
+		public BackgroundRelay(Guid fromUserID, ChatRequest gir) 
+		{ 
+	
+			fromUserId = fromUserID; 
+	
+			request = gir; 
+	
+		} 
+	
+		private void Run() 
+		{ 
+	
+			SyncManager.rw(fromUserId, request); 
+	
+		} 
+	
+		public void Start() 
+		{ 
+	
+			// Runs SyncManager.rw on its own background thread, so the caller does not wait for it
+			// and the process can exit while it is still running.
+			System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(Run)); 
+	
+			thread.IsBackground = true; 
+	
+			thread.Start(); 
+	
+		} 
+	
+	}
+}

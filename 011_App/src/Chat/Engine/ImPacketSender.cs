@@ -1,0 +1,89 @@
+using System;
+using System.Collections;
+
+using Localization.IPC;
+
+namespace Chat.Engine
+{
+	public sealed class ImPacketSender
+	{
+		private ImPacketSender()
+		{
+		}
+
+		#region Chat Methods
+		public static void SendPacket(System.Guid destinationId, System.Guid sessionId, System.Guid senderId, IPacket packet)
+		{
+			AppState.Channel.SendTo(destinationId, sessionId, senderId, packet.Serialize());
+		}
+
+		public static void SendSessionSnapshot()
+		{
+			SendSessionSnapshot(null);
+		}
+		#endregion Chat Methods
+		
+		#region Client model system messages
+		public static void SendSessionSnapshot(object sender)
+		{
+			SessionSnapshot snapshot = new SessionSnapshot();
+
+			snapshot.ShowWindows = AppState.ShowWindows;
+
+			if (snapshot.ShowWindows && AppState.Profiles != null)
+			{
+				snapshot.Version = AppState.Profiles.Version;
+				snapshot.SessionName = AppState.Profiles.Name;
+
+				lock (AppState.Profiles.Channels.SyncRoot)
+				{
+					snapshot.Channels = new Hashtable(AppState.Profiles.Channels.Count);
+					foreach (ChannelInfo channel in AppState.Profiles.Channels.Values)
+					{
+						var entry = new SessionEntry();
+
+						entry.Id = channel.Id;
+						entry.Name = channel.Name;
+						entry.Title = channel.Title;
+						entry.Subtitle = channel.Subtitle;
+
+						if (channel.Members != null)
+						{
+							entry.Members = channel.Members;
+						}
+
+						if (PeerGateway.HasPeer(entry.Id))
+						{
+							entry.Presence = PresenceState.Available;
+						}
+						else
+						{
+							entry.Presence = PresenceState.Unavailable;
+						}
+
+						if (PeerGateway.IsOnline(entry.Id))
+						{
+							entry.Status = StatusFlag.Online;
+						}
+						else
+						{
+							entry.Status = StatusFlag.Offline;
+						}
+
+						snapshot.Channels.Add(entry.Id, entry);
+					}
+				}
+
+				snapshot.LastChanged = AppState.Profiles.LastChanged;
+			}
+			
+			AppState.Channel.Send(IpcMessageIds.SessionSnapshot, ((IPacket)snapshot).Serialize());
+		}
+		
+		public static void SendHeartbeat()
+		{
+			AppState.Channel.Send(IpcMessageIds.Heartbeat, null);
+		}
+		#endregion Client model system messages
+	}
+}

@@ -1,0 +1,1070 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Timers;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Localization.Common.Utility;
+using Localization.Directory.Common;
+using Chat.Engine.Config;
+using App.Engine.UI;
+using Localization.IPC;
+using Localization.Network.Common;
+using Localization.Network;
+
+namespace Chat.Engine
+{
+public sealed class SyncApplication
+{
+					
+	private static SyncApplication					_instance;
+					private System.Timers.Timer								_gcTimer;
+					private System.Timers.Timer								_syncTimer;
+					private int								_leaseRetries;
+					private bool								_autoRun;
+				private AppStrings _strings;
+				private static bool				_settingsOpen;
+
+	private SyncApplication()
+	{
+						_strings	= AppStrings.Instance();
+						_settingsOpen	= false;
+	}
+
+	private void OnThreadException(Object sender, ThreadExceptionEventArgs e)
+	{
+		Trace.WriteLine("9003: " + e.Exception.ToString());
+	}
+
+	private void OnSessionEnding(object sender, SessionEndingEventArgs e)
+	{
+		OnExit(this, null);
+	}
+	
+	// Garbage Collect Timer Tick
+	private void OnGcTimerElapsed(object sender, ElapsedEventArgs e)
+	{
+						try
+						{
+							_gcTimer.Stop();
+
+							// reign in the guts and release some memory
+							GC.Collect();
+							
+							if (!AppState.ShowWindows)
+							{
+								return;
+							}
+
+							// Renew the lease.
+							LeaseRequest request = new LeaseRequest();
+							request.Id = AppState.Profiles.Id.ToString();
+
+							LeaseResponse response = AccountService.RenewLease( request );
+
+							if (response.Code == ResultCode.Timeout)
+							{
+								if (_leaseRetries < 3)
+								{
+									_leaseRetries++;
+									return;
+								}
+							}
+							
+							if (response.Code != ResultCode.Success)
+							{
+								SyncManager.StartSync();
+								
+								AppState.MainForm.DisconnectItem.Enabled = false;
+								AppState.MainForm.ConnectItem.Enabled = true;
+								AppState.MainForm.AccountItem.Enabled = true;
+								
+								// Clear all controls
+								AppState.MainForm.SharedFilesItem.Enabled = false;
+								AppState.MainForm.SearchItem.Enabled = false;
+								AppState.MainForm.TransfersItem.Enabled = false;
+								AppState.MainForm.ChatItem.Enabled = false;
+								AppState.MainForm.OptionsItem.Enabled = true;
+
+								AppStrings strings = AppStrings.Instance();
+								AppState.MainForm.StatusText = strings.LoggedOffStatus;
+								if (AppState.MainForm.DownloadsWindow != null)
+								{
+									AppState.MainForm.DownloadsWindow.Close();
+								}
+							} 
+							else
+							{
+								AppState.Profiles.Lease.Configure(
+									response.Interval,
+									response.Expiry,
+									response.Limit,
+									response.Token);
+							}
+
+							_leaseRetries = 0;
+						}
+						catch (Exception ex)
+						{
+							Trace.WriteLine("9004: " + ex.ToString());
+						}
+						finally
+						{
+							_gcTimer.Start();
+						}
+	}
+	
+	// Configure tick
+	public void ShowOptions(object sender, EventArgs e)
+	{
+					
+						if (_settingsOpen)
+						{
+							return;
+						}
+
+						AppConfig c = new AppConfig();
+
+						if (c.UserId == 0)
+						{
+							// Display the account form if necessary.
+							AccountForm account = new AccountForm();
+							account.ShowDialog();
+							account.Close();
+							account.Dispose();
+
+							if (account.canClose)
+							{
+								return;
+							}
+						}
+
+						_settingsOpen = true;
+						SettingsForm settings = new SettingsForm();
+						settings.ShowDialog();
+						_settingsOpen = false;
+
+						if (settings.Cancelled)
+						{
+							AppState.MainForm.ConnectItem.Enabled = true;
+							AppState.MainForm.AccountItem.Enabled = true;
+							return;
+						}
+
+						if (settings.Result != null && settings.Result.Succeeded)
+						{
+							AppStrings strings = AppStrings.Instance();
+
+							if (settings.ShowAccount)
+							{
+								AppState.MainForm.AccountItem.Enabled = false;
+								AppState.MainForm.AccountItem.Visible = true;
+
+								AppStrings n = AppStrings.Instance();
+								AppState.MainForm.AccountItem.Text = (n.AccountPrefix + AppState.Profiles.Name);
+							}
+							else
+							{
+								AppState.MainForm.AccountItem.Enabled = false;
+								AppState.MainForm.AccountItem.Visible = false;
+							}
+
+							AppState.MainForm.SharedFilesItem.Enabled = true;
+							AppState.MainForm.ConnectItem.Enabled = false;
+							AppState.MainForm.AccountItem.Enabled = false;
+							AppState.MainForm.DisconnectItem.Enabled = true;
+							AppState.MainForm.SearchItem.Enabled = true;
+							AppState.MainForm.TransfersItem.Enabled = true;
+							AppState.MainForm.ChatItem.Enabled = true;
+							AppState.MainForm.OptionsItem.Enabled = true;
+							AppState.MainForm.StatusText = string.Format(strings.LoggedInFormat, AppState.Profiles.Name);
+							MessageDialogs.ShowNotice();
+							return;
+						}
+
+						AppState.MainForm.SharedFilesItem.Enabled = false;
+						AppState.MainForm.DisconnectItem.Enabled = false;
+						AppState.MainForm.SearchItem.Enabled = false;
+						AppState.MainForm.ConnectItem.Enabled = true;
+						AppState.MainForm.AccountItem.Enabled = true;
+						AppState.MainForm.TransfersItem.Enabled = false;
+						AppState.MainForm.ChatItem.Enabled = false;
+						AppState.MainForm.OptionsItem.Enabled = true;
+	}
+	
+	// Log in tick.
+	private void OnLogin(object sender, EventArgs e)
+	{
+						AppConfig c = new AppConfig();
+
+						Hashtable h = c.SavedValues;
+						if (h != null)
+						{
+							DirectoryEntry nd = new DirectoryEntry();
+							nd.Id = (string) h[ConfigKeys.Id];
+							nd.Name = (string) h[ConfigKeys.Name];
+							nd.Password = (string) h[ConfigKeys.Password];
+
+							ConfigRecord result = SyncManager.Login(nd);
+							if (!result.Succeeded)
+							{
+								// Login Failed.
+								AppState.MainForm.DisconnectItem.Enabled = false;
+								AppState.MainForm.SharedFilesItem.Enabled = false;
+								AppState.MainForm.SearchItem.Enabled = false;
+								AppState.MainForm.ConnectItem.Enabled = true;
+								AppState.MainForm.AccountItem.Enabled = true;
+								AppState.MainForm.TransfersItem.Enabled = false;
+								AppState.MainForm.ChatItem.Enabled = false;
+								AppState.MainForm.OptionsItem.Enabled = true;
+								return;
+							}
+
+							AppStrings n = AppStrings.Instance();
+
+							AppState.MainForm.ConnectItem.Enabled = false;
+							AppState.MainForm.AccountItem.Enabled = false;
+							AppState.MainForm.DisconnectItem.Enabled = true;
+							AppState.MainForm.SharedFilesItem.Enabled = true;
+							AppState.MainForm.SearchItem.Enabled = true;
+							AppState.MainForm.TransfersItem.Enabled = true;
+							AppState.MainForm.ChatItem.Enabled = true;
+							AppState.MainForm.OptionsItem.Enabled = true;
+							AppState.MainForm.StatusText = string.Format(n.LoggedInFormat, AppState.Profiles.Name);
+							MessageDialogs.ShowNotice();
+						}
+	}
+
+	// Log off tick
+	private void OnLogoff(object sender, EventArgs e)
+	{
+						AppStrings n = AppStrings.Instance();
+						IWin32Window parent = null;
+
+						DialogResult dgr = MessageBox.Show(parent, n.LogoffPrompt, string.Intern(Localizer.GetString("", 1718881852)), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+						if (dgr == DialogResult.No)
+						{
+							return;
+						}
+
+						SyncManager.StartSync();
+								
+						AppState.MainForm.DisconnectItem.Enabled = false;
+						AppState.MainForm.ConnectItem.Enabled = true;
+						AppState.MainForm.AccountItem.Enabled = true;
+						AppState.MainForm.SharedFilesItem.Enabled = false;
+						AppState.MainForm.SearchItem.Enabled = false;
+						AppState.MainForm.TransfersItem.Enabled = false;
+						AppState.MainForm.ChatItem.Enabled = false;
+						AppState.MainForm.OptionsItem.Enabled = true;
+						AppState.MainForm.StatusText = n.LoggedOffStatus;
+						if (AppState.MainForm.DownloadsWindow != null)
+						{
+							AppState.MainForm.DownloadsWindow.Close();
+						}
+	}
+
+	// Exit tick
+	private void OnExit(object sender, EventArgs e)
+	{
+						if (sender != this)
+						{
+							ChatSettings settings = new ChatSettings();
+							if (!settings.ExitWithoutPrompt)
+							{
+								// Confirm exit.
+								ExitConfirmationForm x = new ExitConfirmationForm();
+								DialogResult dr = x.ShowDialog();
+								if (dr == DialogResult.No)
+								{
+									return;
+								}
+							}
+						}
+
+						ImPacketSender.SendHeartbeat();
+
+						if (_instance._gcTimer != null)
+						{
+							_instance._gcTimer.Close();
+						}
+
+						if (AppState.ShowWindows)
+						{
+							SyncManager.StartSync();
+						}
+
+						if (AppState.IpcHost != null)
+						{
+							AppState.IpcHost.Stop();
+						}
+
+						if (AppState.Sessions != null)
+						{
+							AppState.Sessions.CloseAll();
+						}
+
+						if (AppState.Network != null)
+						{
+							AppState.Network.Stop();
+						}
+
+						if (AppState.MainForm != null)
+						{
+							AppState.MainForm.GetTrayIcon().Visible = false;
+							NotifyIcon trayIcon = AppState.MainForm.GetTrayIcon();
+							trayIcon.Dispose();
+						}
+
+						try
+						{
+							if (AppState.IsConnected)
+							{
+								NativeMethods.AVRelease();
+							}
+						}
+						catch
+						{
+						}
+
+						if (_autoRun)
+						{
+							// Release Auto Run
+							try
+							{
+								SettingsFile c = new SettingsFile();
+								c.AutoRun = false;
+							}
+							catch (Exception x)
+							{
+								Trace.WriteLine("9005: " + x.ToString());
+							}
+						}
+
+						Application.ExitThread();
+						Application.Exit();
+
+	}
+
+	private void ShowDownloads(object sender, EventArgs e)
+	{
+		try
+		{
+			if (AppState.MainForm.DownloadsWindow != null && AppState.MainForm.DownloadsWindow.Visible)
+			{
+				AppState.MainForm.DownloadsWindow.TopMost = true;
+				AppState.MainForm.DownloadsWindow.WindowState = FormWindowState.Normal;
+				AppState.MainForm.DownloadsWindow.Show();
+				AppState.MainForm.DownloadsWindow.Activate();
+				AppState.MainForm.DownloadsWindow.TopMost = false;
+			}
+			else
+			{
+				new DownloadsLauncher().Open();
+			}
+		}
+		catch(Exception ex)
+		{
+			Trace.WriteLine("9006: " + ex.ToString());
+		}
+	}
+	
+	private void ShowConnectAndDownloads(object sender, EventArgs e)
+	{
+		ShowConnect(sender, e);
+		ShowDownloads(sender, e);
+	}
+
+	private void ShowConnect(object sender, EventArgs e)
+	{
+		try
+		{
+			ConnectForm ftv = AppState.MainForm.ConnectWindow;
+			if (ftv == null || !AppState.MainForm.ConnectWindow.Visible)
+			{
+				if (AppState.ShowWindows)
+				{
+					AppState.MainForm.ConnectWindow = new ConnectForm();
+				}
+				else
+				{
+					DialogResult dgr = MessageBox.Show(null, _strings.NotConfiguredPrompt, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+					if (dgr == DialogResult.Yes)
+					{
+						ShowOptions(null, null);
+					}
+				}
+			}
+
+			if (!AppState.ShowWindows)
+			{
+				return;
+			}
+
+			AppState.MainForm.ConnectWindow.TopMost = true;
+			AppState.MainForm.ConnectWindow.WindowState = FormWindowState.Normal;
+			AppState.MainForm.ConnectWindow.Show();
+			AppState.MainForm.ConnectWindow.Activate();
+			AppState.MainForm.ConnectWindow.TopMost = false; // Mimic SetForegroundWindow();
+		}
+		catch(Exception ex)
+		{
+			Trace.WriteLine("9007: " + ex.ToString());
+		}
+		
+	}
+
+	private void ShowAbout(object sender, EventArgs e)
+	{
+						AboutForm af = new AboutForm();
+						af.Show();
+	}
+
+	// Handle messages passed to the application.
+	private void OnMessage(ParsedMessage e)
+	{
+						try
+						{
+							if (e.Type == MessageKind.Setup)
+							{
+								AppState.MainForm.ShowMainWindow();
+									
+								AppConfig c = new AppConfig();
+								if(c.UserId != 0)
+								{
+									new StartupLauncher().Run();
+									return;
+								}
+
+								AccountForm account = new AccountForm();
+								account.ShowDialog();
+								account.Close();
+								account.Dispose();
+								c.Reload();
+									
+								if(c.UserId <= 0)
+								{
+									// Try again later.
+									return;
+								}
+
+								_settingsOpen = true;
+								SettingsForm settings = new SettingsForm();
+								settings.ShowDialog();
+								_settingsOpen = false;
+								return;
+							}
+
+							if (!AppState.ShowWindows && e.Type != MessageKind.Open)
+							{
+								MessageDialogs.ShowInfo();
+								return;
+							}
+
+							switch (e.Type)
+							{
+								case MessageKind.Import:
+									if (e.Parts.Length > 0)
+									{
+										SyncManager.ConfirmImport( e );
+									}
+									return;
+
+								case MessageKind.Open:
+									if (e.Parts.Length > 0 && e.Parts[ 0 ] != null)
+									{
+										WorkQueue.Enqueue( e.Parts[ 0 ] );
+									}
+									return;
+
+								case MessageKind.Leave:
+									if (e.Parts.Length > 0 && e.Parts[ 0 ] != null)
+									{
+										SyncManager.RemoveGroup( e.Parts[ 0 ] );
+									}
+									return;
+									
+								case MessageKind.Join:
+									if (e.Parts.Length > 0 && e.Parts[ 0 ] != null)
+									{
+										SyncManager.AddGroup( e.Parts[ 0 ] );
+									}
+									return;
+							}
+						}
+						catch (Exception ex)
+						{
+							Trace.WriteLine("9008: " + ex.ToString());
+						}
+	}
+
+	// Handle Packets from IPC
+	private void OnIpcData(Guid source, Guid target, Guid messageId, Byte[] data)
+	{
+						try
+						{
+							if (!AppState.ShowWindows)
+							{
+								MessageDialogs.ShowInfo();
+								ImPacketSender.SendSessionSnapshot();
+								return;
+							}
+
+							if (messageId == IpcMessageIds.FileRequest)
+							{
+								// File Transfer Request
+								FileRequest request = new FileRequest();
+								request.Deserialize( data );
+								
+								if (!PeerGateway.HasPeer(request.PeerId))
+								{
+									return;
+								}
+
+								// Check for sender quota
+								if (!PeerGateway.IsOnline(request.PeerId) && AppState.Profiles.Lease.IsExpired(request.Size))
+								{
+									string quotaText = string.Format(_strings.QuotaExceededFormat, AppState.Profiles.Lease.QuotaLimit, SizeFormatter.Format(AppState.Profiles.Lease.DownloadedBytes));
+									MessageBox.Show(null, quotaText, string.Intern(Localizer.GetString("", 1862001299)), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
+									return;
+								}
+
+								// Check free disk space
+								if (NativeMethods.GetFreeDiskSpace(request.Directory) < (ulong) request.Size)
+								{
+									IWin32Window owner = null;
+									MessageBox.Show(owner, _strings.InsufficientDiskSpace, string.Intern(Localizer.GetString("", 1809941231)), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
+									return;
+								}
+
+								ConnectionRecord existing = AppState.ActivityTracker.FindTransfer(request.FileName, request.PeerId, request.FileId);
+								if (existing != null &&
+									(existing.State != ConnectionState.Completed || File.Exists(existing.FilePath)) &&
+									existing.State != ConnectionState.Failed)
+								{
+									return;
+								}
+
+								UploadRequest upload = new UploadRequest();
+								upload.FileName = request.FileName;
+								upload.SourcePath = request.SourcePath;
+								upload.FileId = request.FileId;
+								upload.TransferId = Guid.NewGuid();
+								upload.Offset = 0L;
+								
+								String tempPathAndFile = Path.Combine( request.Directory, request.FileName );
+
+								if (File.Exists( tempPathAndFile ))
+								{
+									long length = new FileInfo( tempPathAndFile ).Length;
+
+									// Check File Size
+									if (length >= (long) MITEVIO.SpeedSync.FILESIZEMIN &&
+										length <= (long) MITEVIO.SpeedSync.FILESIZEMAX &&
+										request.Size >= (long) MITEVIO.SpeedSync.FILESIZEMIN &&
+										request.Size <= (long) MITEVIO.SpeedSync.FILESIZEMAX)
+									{
+										// Resume the partial file.
+										upload.Resume = true;
+									}
+								}
+
+								AppState.ActivityTracker.AddDownload( request.PeerId, upload, upload.TransferId, tempPathAndFile );
+								PeerGateway.SendData( request.PeerId, ConnectionTypes.UploadRequest, upload );
+								AppState.IpcHost.Broadcast( IpcMessageIds.TransfersChanged, ObjectSerializer.Serialize( AppState.ActivityTracker.GetTransfers() ) );
+
+								if (existing != null)
+								{
+									AppState.ActivityTracker.RemoveTransfer( existing.TransferId, true );
+								}
+								return;
+							}
+
+							if (messageId == IpcMessageIds.UploadDirectoryRequest)
+							{
+								UploadDirectoryRequest ee = new UploadDirectoryRequest();
+								ee.Deserialize( data );
+								
+								SyncManager.QueueDirectoryUpload( ee.OwnerId );
+								return;
+							}
+
+							if (messageId == IpcMessageIds.ShowDownloads)
+							{
+								if (AppState.MainForm.DownloadsWindow == null || !AppState.MainForm.DownloadsWindow.Visible)
+								{
+									ShowDownloads(null, null);
+
+									// Wait for it to close
+									while (AppState.MainForm.DownloadsWindow.Visible)
+									{
+										// Free event queue
+										Application.DoEvents();
+										Thread.Sleep( 50 );
+									}
+								}
+								else
+								{
+									ShowDownloads(null, null);
+								}
+								return;
+							}
+
+							if (messageId == IpcMessageIds.TransfersRequest)
+							{
+								// Transfers Request
+								TransfersRequest query = new TransfersRequest();
+								query.Deserialize( data );
+
+								ArrayList li = AppState.ActivityTracker.GetTransfersFor( query.OwnerId );
+								
+								TransfersResponse ftr = new TransfersResponse();
+								ftr.OwnerId = query.OwnerId;
+
+								TransferStatus[] a = new TransferStatus[li.Count];
+								int index = 0;
+								foreach (ConnectionRecord e22 in li)
+								{
+									// Push transfers information for downloads and uploads.
+									TransferStatus f = new TransferStatus();
+									f.PeerId = e22.Id;
+									f.TransferId = e22.TransferId;
+									f.FileId = e22.FileId;
+									f.BytesTransferred = e22.BytesTransferred;
+									f.State = e22.State;
+									f.FileName = Path.GetFileName( e22.FilePath );
+
+									a[index++] = f;
+								}
+								ftr.Transfers = a;
+								ImPacketSender.SendPacket( source, target, IpcMessageIds.TransfersResponse, ftr );
+								
+								return;
+							}
+
+							if (messageId == IpcMessageIds.ShowConnect)
+							{
+								if (AppState.MainForm.ConnectWindow == null || !AppState.MainForm.ConnectWindow.Visible)
+								{
+									ShowConnect(null, null);
+
+									// Wait for it to close
+									while (AppState.MainForm.ConnectWindow.Visible)
+									{
+										// Free event queue
+										Application.DoEvents();
+										Thread.Sleep( 50 );
+									}
+								}
+								else
+								{
+									ShowConnect(null, null);
+								}
+								return;
+							}
+
+							if (messageId == IpcMessageIds.JoinGroup)
+							{
+								String t = (String) ObjectSerializer.Deserialize( data );
+								SyncManager.AddGroup( t, true );
+								return;
+							}
+
+							if (messageId == IpcMessageIds.LeaveGroup)
+							{
+								String t = (String) ObjectSerializer.Deserialize( data );
+								SyncManager.RemoveGroup( t, true );
+								return;
+							}
+
+							if (messageId == IpcMessageIds.GroupLookupRequest)
+							{
+								GroupLookupRequest px = new GroupLookupRequest();
+								px.Deserialize( data );
+								
+								GroupLookupResponse ds = new GroupLookupResponse();
+								px.Name = px.Name.Trim().ToLower();
+								ds.Name = px.Name;
+
+								if (string.Compare(px.Name, AppState.Profiles.Name, true) == 0)
+								{
+									ds.Status = GroupLookupResponse.LookupStatus.IsSelf;
+								}
+								else if (px.Name.Length <= 0)
+								{
+									ds.Status = GroupLookupResponse.LookupStatus.Empty;
+								}
+								else
+								{
+									// Look up profile on directory
+									ProfileQuery df = new ProfileQuery();
+									df.UserName = px.Name;
+										
+									ProfileResult fs = AccountService.FindProfile( df );
+									if (fs == null || fs.Id == null || fs.Id.Length <= 0)
+									{
+										ds.Status = GroupLookupResponse.LookupStatus.NotFound;
+									}
+									else
+									{
+										Guid groupId = new Guid(fs.Id);
+										if (AppState.Profiles.Aliases.ContainsKey(groupId))
+										{
+											ds.Status = GroupLookupResponse.LookupStatus.Exists;
+										}
+										else
+										{
+											ChannelInfo ue = new ChannelInfo();
+											ue.Id = groupId;
+											ue.Name = fs.Name;
+											ue.Title = fs.Title;
+											ue.Subtitle = fs.Subtitle;
+											ue.Description = fs.Description;
+											ue.Owner = RecordType.Remote;
+											ue.Members = new ArrayList();
+											ue.Members.Add( ConfigStore.CurrentUserId );
+											SyncManager.NotifyGroupChanged(ue);
+
+											ds.Title = ue.Title;
+											ds.Subtitle = ue.Subtitle;
+											ds.Name = ue.Name;
+											ds.Id = ue.Id;
+											ds.Status = GroupLookupResponse.LookupStatus.Added;
+										}
+									}
+								}
+
+								ImPacketSender.SendPacket( source, target, IpcMessageIds.GroupLookupResponse, ds );
+								return;
+							}
+
+							if (messageId == IpcMessageIds.CancelTransfer)
+							{
+								CancelTransfer cancel = new CancelTransfer();
+								cancel.Deserialize( data );
+
+								AppState.ActivityTracker.RemoveTransfer( cancel.TransferId );
+
+								ConnectionEntry re1 = new ConnectionEntry();
+								re1.TransferId = cancel.TransferId;
+
+								PeerGateway.SendData( cancel.PeerId, ConnectionTypes.ConnectionEntry, re1 );
+								return;
+							}
+						}
+						catch (Exception ex) {
+							Trace.WriteLine("9009: IPC Data Recieve: " + ex.ToString());
+						}
+	}
+
+	// Handle Stopper packets from IPC
+	private void OnIpcClosed(Guid  e)
+	{
+						ThreadPool.QueueUserWorkItem(new WaitCallback(ImPacketSender.SendSessionSnapshot)); // Released.
+	}
+
+	// Handle Packets from peers
+	private void OnPeerData(Guid peerId, Guid e, Byte[] x)
+	{
+						try
+						{
+							if (e.Equals( ConnectionTypes.FileCommand ))
+							{
+								FileCommand ep = new FileCommand();
+								ep.Deserialize( x );
+
+								SyncManager.UpdateRemoteFiles( peerId, ep );
+							}
+							else if (e.Equals( ConnectionTypes.Typing ))
+							{
+								ImMessage typing = new ImMessage();
+								typing.Deserialize( x );
+
+								ChatWindowManager manager = ChatWindowManager.GetInstance();
+								manager.NotifyTyping( typing.SessionId, peerId );
+							}
+							else if (e.Equals( ConnectionTypes.ChatMessage ))
+							{
+								ImMessage message = new ImMessage();
+								message.Deserialize( x );
+
+								ChatWindowManager manager = ChatWindowManager.GetInstance();
+								string fontName = "";
+								float fontSize = 0f;
+								string fontColor = "";
+								string fontStyle = "";
+								try
+								{
+									fontName = message.FontName;
+									fontSize = message.FontSize;
+									fontColor = message.FontColor;
+									fontStyle = message.FontStyle;
+								}
+								catch (Exception)
+								{
+									fontName = string.Intern(Localizer.GetString("", 1860392817));
+									fontColor = "Black";
+									fontSize = 10f;
+									fontStyle = "Regular";
+								}
+
+								manager.ReceiveMessage( message.SessionId, peerId, message.Text, fontName, fontSize, fontColor, fontStyle );
+							}
+							else if (e.Equals( ConnectionTypes.FileBatch ))
+							{
+								FileBatch batch = new FileBatch();
+								batch.Deserialize( x );
+
+								SyncManager.UpdateRemoteFiles( peerId, batch );
+							}
+							else if (e.Equals( ConnectionTypes.FileInfoPacket ))
+							{
+								FileInfoPacket info = new FileInfoPacket();
+								info.Deserialize( x );
+
+								SyncManager.StoreFileInfo( peerId, info );
+							}
+							else if (e.Equals( ConnectionTypes.ChatRequest ))
+							{
+								ChatRequest au = new ChatRequest();
+								au.Deserialize( x );
+
+								new BackgroundRelay(peerId, au).Start();
+							}
+							else if (e.Equals( ConnectionTypes.GroupChange ))
+							{
+								GroupChange uc = new GroupChange();
+								uc.Deserialize( x );
+
+								SyncManager.ApplyGroupChange( peerId, uc );
+							}
+							else if (e.Equals( ConnectionTypes.UploadRequest ))
+							{
+								UploadRequest re = new UploadRequest();
+								re.Deserialize( x );
+								
+								SyncManager.UploadFile( peerId, re );
+							}
+							else if (e.Equals( ConnectionTypes.FileDownload ))
+							{
+								FileDownload ub = new FileDownload();
+								ub.Deserialize( x );
+
+								SyncManager.DownloadFile( peerId, ub );
+							}
+							else if (e.Equals( ConnectionTypes.ConnectionEntry ))
+							{
+								ConnectionEntry pe = new ConnectionEntry();
+								pe.Deserialize( x );
+
+								AppState.ActivityTracker.CloseTransfer( pe.TransferId );
+							}
+						}
+						catch (SerializationException se) {
+							PeerGateway.Remove( peerId );
+							Trace.WriteLine("9010: " + se.ToString());
+						}
+						catch (Exception ex) {
+							Trace.WriteLine("9011: " + ex.ToString());
+						}
+	}
+
+	private void OnPeerConnected(Guid peerId)
+	{
+						if (AppState.ShowWindows)
+						{
+							ImPacketSender.SendSessionSnapshot();
+
+							if (AppState.MainForm.DownloadsWindow != null && AppState.MainForm.DownloadsWindow.Visible)
+							{
+								AppState.MainForm.DownloadsWindow.Invoke( new ControlMethodInvoker(AppState.MainForm.DownloadsWindow.Reactivate));
+							}
+							
+							if (PeerGateway.HasPeer(peerId))
+							{
+								SyncManager.UploadDirectories( peerId );
+							}
+						}
+	}
+
+	// Handle address updates of peers
+	private void OnPeerAddress(Guid  e, IPAddress address)
+	{
+						// Ignore our packets.
+						if (AppState.Profiles != null && AppState.Profiles.Id.Equals( e ))
+						{
+							return;
+						}
+
+						if (AppState.ShowWindows && AppState.Profiles.Aliases.ContainsKey( e ))
+						{
+							PeerGateway.SetAddress(e, address);
+						}
+	}
+
+	/// <summary>
+	/// Every _syncTimer.Interval milliseconds, the program synchronizes the local files.
+	/// </summary>
+	/// <param name="sender">The object that triggered the event.</param>
+	/// <param name="e">Additional information about the event.</param>
+	private void OnSyncTimerElapsed(object sender, ElapsedEventArgs e)
+	{
+						try
+						{
+							if (!AppState.ShowWindows)
+							{
+								return;
+							}
+
+							_syncTimer.Stop();
+							SyncManager.SyncLocalFiles();
+						}
+						catch (Exception x)
+						{
+							Trace.WriteLine("9012: " + x.ToString());
+						}
+						finally
+						{
+							_syncTimer.Start();
+						}
+	}
+
+	/// <summary>
+	/// Starts the sync timer.
+	/// </summary>
+	static internal void StartAvTimer()
+	{
+						if (_instance != null && _instance._syncTimer != null)
+						{
+							_instance._syncTimer.Start();
+						}
+	}
+
+	/// <summary>
+	/// Stops the sync timer.
+	/// </summary>
+	static internal void StopAvTimer()
+	{
+						if (_instance != null && _instance._syncTimer != null)
+						{
+							_instance._syncTimer.Stop();
+						}
+	}
+
+	// Check if a new version of AntiVirus is available
+	public static void RunAvUpdate()
+	{
+						if (AppState.IsConnected)
+						{
+							try
+							{
+								SettingsFile c = new SettingsFile();
+								String pathX = c.GetAvDirectory();
+							
+								if(pathX != String.Empty)
+								{
+									pathX = Path.Combine( pathX, string.Intern(Localizer.GetString("", 1523815454)));
+
+									if (File.Exists(pathX))
+									{
+										NativeMethods.AVUpdate(pathX);
+									}
+								}
+							}
+							catch (Exception x)
+							{
+								Trace.WriteLine("9014: Exception in AVUpdateThreadProc method: " + x.ToString());
+							}
+						}
+	}
+
+	// Retrieve information about a remote user
+	public void RequestFile(Guid userId)
+	{
+						if (AppState.ShowWindows && AppState.Profiles.Aliases != null && !AppState.Profiles.Aliases.ContainsKey( userId ))
+						{
+							new UserRefreshTask(userId).Start();
+						}
+	}
+
+	/// <summary>
+	/// Renames downloaded file to original name and performs AntiVirus check.
+	/// </summary>
+	/// <param name="e">The completed download.</param>
+	public void OnFileDownloaded(DownloadCompletedInfo e)
+	{
+						try
+						{
+							// Update Quota
+							try
+							{
+								if(!PeerGateway.IsOnline( e.PeerId ))
+								{
+									LeaseTracker lease = AppState.Profiles.Lease;
+									lease.DownloadedBytes = lease.DownloadedBytes + e.Size;
+								}
+							}
+							catch (Exception x)
+							{
+								Trace.WriteLine( "9015: OnFileDownloaded exception (Quota DownloadedBytes): " + x.ToString() );
+							}
+
+							int Err = 0;
+							String virusFound = null;
+
+							try
+							{
+								// If AntiVirus is Enabled, scan download file.
+								if (AppState.IsConnected)
+								{
+									e.State = ConnectionState.Scanning;
+									virusFound = NativeMethods.AVCheckFile(e.TempPath, out Err);
+								}
+							}
+							catch (Exception x)
+							{
+								// A scan that could not finish does not clear the file.
+								Err = 1;
+								Trace.WriteLine("9016: Failed AntiVirus check: " + x.ToString());
+							}
+								
+							if (Err <= 0)
+							{
+								// Transfer complete.
+								e.State = ConnectionState.Completed;
+
+								// Rename received file.
+								File.Delete(e.FilePath);
+								File.Move(e.TempPath, e.FilePath);
+
+								// Match original times.
+								File.SetCreationTime(e.FilePath, e.CreationTime);
+								File.SetLastWriteTime(e.FilePath, e.LastWriteTime);
+							}
+							else
+							{
+								// Delete file and do not store file as a valid download.
+								File.Delete(e.TempPath);
+								e.State = ConnectionState.Declined;
+
+								// Inform user potential virus found.
+								IWin32Window owner = null;
+								String messageBoxText = String.Format(_strings.VirusFoundFormat, virusFound);
+								String caption = _strings.VirusFoundCaption;
+								MessageBoxButtons button = MessageBoxButtons.OK;
+								MessageBoxIcon icon = MessageBoxIcon.Warning;
+								
+								MessageBox.Show(owner, messageBoxText, caption, button, icon, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
+							}
+						}
+						catch (Exception x)
+						{
+							Trace.WriteLine("9017: " + x.ToString());
+						}
+	}
+}	
+}

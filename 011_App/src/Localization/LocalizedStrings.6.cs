@@ -1,0 +1,829 @@
+using System;
+using App.Engine.UI;
+
+
+namespace Localization
+{
+	public partial class LocalizedStrings
+	{
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText186() {
+		try {
+			  cachedText186 = Translate(string.Intern(Localizer.DecodeString("", 1375214080)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText186;
+		}
+		return cachedText186;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText186(string value) {
+            cachedText186 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText187() {
+		try {
+			  cachedText187 = Translate(string.Intern(Localizer.DecodeString("", 1359176761)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText187;
+		}
+		return cachedText187;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText187(string value) {
+            cachedText187 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText188() {
+		try {
+			  cachedText188 = Translate(string.Intern(Localizer.DecodeString("", 1234589884)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText188;
+		}
+		return cachedText188;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText188(string value) {
+            cachedText188 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText189() {
+		try {
+			  cachedText189 = Translate(string.Intern(Localizer.DecodeString("", 1598783688)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText189;
+		}
+		return cachedText189;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText189(string value) {
+            cachedText189 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText190() {
+		try {
+			  cachedText190 = Translate(string.Intern(Localizer.DecodeString("", 413662794)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText190;
+		}
+		return cachedText190;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText190(string value) {
+            cachedText190 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText191() {
+		try {
+			  cachedText191 = Translate(string.Intern(Localizer.DecodeString("", 2059700092)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText191;
+		}
+		return cachedText191;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText191(string value) {
+            cachedText191 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText192() {
+		try {
+			  cachedText192 = Translate(string.Intern(Localizer.DecodeString("", 1521859806)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText192;
+		}
+		return cachedText192;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText192(string value) {
+            cachedText192 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText193() {
+		try {
+			  cachedText193 = Translate(string.Intern(Localizer.DecodeString("", 729039762)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText193;
+		}
+		return cachedText193;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText193(string value) {
+            cachedText193 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText194() {
+		try {
+			  SetText194(Translate(string.Intern(Localizer.DecodeString("", 1005731006))));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText194;
+		}
+		return cachedText194;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText194(string value) {
+            cachedText194 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText195() {
+		try {
+			  SetText195(Translate(string.Intern(Localizer.DecodeString("", 773125278))));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText195;
+		}
+		return cachedText195;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText195(string value) {
+            cachedText195 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText196() {
+		try {
+			  cachedText196 = Translate(string.Intern(Localizer.DecodeString("", 965029348)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText196;
+		}
+		return cachedText196;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText196(string value) {
+            cachedText196 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText197() {
+		try {
+			  cachedText197 = Translate(string.Intern(Localizer.DecodeString("", 1374022120)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText197;
+		}
+		return cachedText197;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText197(string value) {
+            cachedText197 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText198() {
+		try {
+			  cachedText198 = Translate(string.Intern(Localizer.DecodeString("", 1893987397)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText198;
+		}
+		return cachedText198;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText198(string value) {
+            cachedText198 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText199() {
+		try {
+			  cachedText199 = Translate(string.Intern(Localizer.DecodeString("", 1902611242)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText199;
+		}
+		return cachedText199;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText199(string value) {
+            cachedText199 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText200() {
+		try {
+			  cachedText200 = Translate(string.Intern(Localizer.DecodeString("", 1880817205)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText200;
+		}
+		return cachedText200;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText200(string value) {
+            cachedText200 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText201() {
+		try {
+			  cachedText201 = Translate(string.Intern(Localizer.DecodeString("", 1281181085)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText201;
+		}
+		return cachedText201;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText201(string value) {
+            cachedText201 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText202() {
+		try {
+			  cachedText202 = Translate(string.Intern(Localizer.DecodeString("", 2074831541)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText202;
+		}
+		return cachedText202;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText202(string value) {
+            cachedText202 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText203() {
+		try {
+			  cachedText203 = Translate(string.Intern(Localizer.DecodeString("", 398459259)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText203;
+		}
+		return cachedText203;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText203(string value) {
+            cachedText203 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText204() {
+		try {
+			  cachedText204 = Translate(string.Intern(Localizer.DecodeString("", 1905841393)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText204;
+		}
+		return cachedText204;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText204(string value) {
+            cachedText204 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText205() {
+		try {
+			  cachedText205 = Translate(string.Intern(Localizer.DecodeString("", 2048261600)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText205;
+		}
+		return cachedText205;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText205(string value) {
+            cachedText205 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText69() {
+		try {
+			  cachedText69 = Translate(string.Intern(Localizer.DecodeString("", 1713041349)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText69;
+		}
+		return cachedText69;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText69(string value) {
+            cachedText69 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText70() {
+		try {
+			  cachedText70 = Translate(string.Intern(Localizer.DecodeString("", 1118239294)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText70;
+		}
+		return cachedText70;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText70(string value) {
+            cachedText70 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText71() {
+		try {
+			  cachedText71 = Translate(string.Intern(Localizer.DecodeString("", 445633064)));
+		} catch (Exception __e) {
+			lastError = __e.ToString();
+			hasFailed = true;
+      return cachedText71;
+		}
+		return cachedText71;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText71(string value) {
+            cachedText71 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText27() {
+		   var value = Translate("SD_IM_CLEAR");
+		   if (value != null) {
+			 cachedText27 = value;
+		   }
+		   return cachedText27;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText27(string value) {
+            cachedText27 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText25() {
+		   var value = Translate("SD_IM_FONTSCOLOURS");
+		   if (value != null) {
+			 cachedText25 = value;
+		   }
+		   return cachedText25;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText25(string value) {
+            cachedText25 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText28() {
+		   var value = Translate("SD_IM_COPY");
+		   if (value != null) {
+			 cachedText28 = value;
+		   }
+		   return cachedText28;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText28(string value) {
+            cachedText28 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText26() {
+		   var value = Translate("SD_IM_SELECTALL");
+		   if (value != null) {
+			 cachedText26 = value;
+		   }
+		   return cachedText26;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText26(string value) {
+            cachedText26 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText24() {
+		   var value = Translate("SD_IM_PASTE");
+		   if (value != null) {
+			 cachedText24 = value;
+		   }
+		   return cachedText24;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText24(string value) {
+            cachedText24 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText23() {
+		   var value = Translate("SD_IM_TO_TEXT");
+		   if (value != null) {
+			 cachedText23 = value;
+		   }
+		   return cachedText23;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText23(string value) {
+            cachedText23 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText22() {
+		   var value = Translate("SD_IM_OFFLINE_TEXT");
+		   if (value != null) {
+			 cachedText22 = value;
+		   }
+		   return cachedText22;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText22(string value) {
+            cachedText22 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText21() {
+		   var value = Translate("SD_PREF_IM_TABNAME");
+		   if (value != null) {
+			 cachedText21 = value;
+		   }
+		   return cachedText21;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText21(string value) {
+            cachedText21 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText20() {
+		   var value = Translate("SD_PREF_IM_GROUPBOX");
+		   if (value != null) {
+			 cachedText20 = value;
+		   }
+		   return cachedText20;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText20(string value) {
+            cachedText20 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText19() {
+		   var value = Translate("SD_PREF_IM_FONT");
+		   if (value != null) {
+			 cachedText19 = value;
+		   }
+		   return cachedText19;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText19(string value) {
+            cachedText19 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText18() {
+		   var value = Translate("SD_PREF_IM_SIZE");
+		   if (value != null) {
+			 cachedText18 = value;
+		   }
+		   return cachedText18;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText18(string value) {
+            cachedText18 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText17() {
+		   var value = Translate("SD_PREF_IM_CHANGE");
+		   if (value != null) {
+			 cachedText17 = value;
+		   }
+		   return cachedText17;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText17(string value) {
+            cachedText17 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText16() {
+		   var value = Translate("SD_IM_COLOUR");
+		   if (value != null) {
+			 cachedText16 = value;
+		   }
+		   return cachedText16;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText16(string value) {
+            cachedText16 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText15() {
+		   var value = Translate("SD_IM_STYLES");
+		   if (value != null) {
+			 cachedText15 = value;
+		   }
+		   return cachedText15;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText15(string value) {
+            cachedText15 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText14() {
+		   var value = Translate("SD_PREF_IM_PLAYSOUND");
+		   if (value != null) {
+			 cachedText14 = value;
+		   }
+		   return cachedText14;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText14(string value) {
+            cachedText14 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText258() {
+		   var value = Translate("SD_CONTACTS_GROUP_DELETECONFIRM");
+		   if (value != null) {
+			 cachedText258 = value;
+		   }
+		   return cachedText258;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText258(string value) {
+            cachedText258 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText259() {
+		   var value = Translate("SD_CONTACT_IS_NOT_ONLINE");
+		   if (value != null) {
+			 cachedText259 = value;
+		   }
+		   return cachedText259;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText259(string value) {
+            cachedText259 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText248() {
+		   var value = Translate("SD_CONTACTS_MENU_MEMBERS");
+		   if (value != null) {
+			 cachedText248 = value;
+		   }
+		   return cachedText248;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText248(string value) {
+            cachedText248 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText249() {
+		   var value = Translate("SD_CONTACTS_MENU_ACTIONS");
+		   if (value != null) {
+			 cachedText249 = value;
+		   }
+		   return cachedText249;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText249(string value) {
+            cachedText249 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText13() {
+		   var value = Translate("SD_MEM_ADD_TITLE");
+		   if (value != null) {
+			 cachedText13 = value;
+		   }
+		   return cachedText13;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText13(string value) {
+            cachedText13 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText12() {
+		   var value = Translate("SD_MEM_ADD_LABEL");
+		   if (value != null) {
+			 cachedText12 = value;
+		   }
+		   return cachedText12;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText12(string value) {
+            cachedText12 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText11() {
+		   var value = Translate("SD_MEM_ADD_BTNADD");
+		   if (value != null) {
+			 cachedText11 = value;
+		   }
+		   return cachedText11;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText11(string value) {
+            cachedText11 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText10() {
+		   var value = Translate("SD_MEM_ADD_BTNCANCEL");
+		   if (value != null) {
+			 cachedText10 = value;
+		   }
+		   return cachedText10;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText10(string value) {
+            cachedText10 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText09() {
+		   var value = Translate("SD_PREF_PRIVACY_TAB_TITLE");
+		   if (value != null) {
+			 cachedText09 = value;
+		   }
+		   return cachedText09;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText09(string value) {
+            cachedText09 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText08() {
+		   var value = Translate("SD_PREF_BTN_UNBLOCK");
+		   if (value != null) {
+			 cachedText08 = value;
+		   }
+		   return cachedText08;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText08(string value) {
+            cachedText08 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText07() {
+		   var value = Translate("SD_PREF_GRP_TITLE");
+		   if (value != null) {
+			 cachedText07 = value;
+		   }
+		   return cachedText07;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText07(string value) {
+            cachedText07 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText06() {
+		   var value = Translate("SD_MEMBERS_MENU_ADD");
+		   if (value != null) {
+			 cachedText06 = value;
+		   }
+		   return cachedText06;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText06(string value) {
+            cachedText06 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText05() {
+		   var value = Translate("SD_REG_LINK");
+		   if (value != null) {
+			 cachedText05 = value;
+		   }
+		   return cachedText05;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText05(string value) {
+            cachedText05 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText04() {
+		   var value = Translate("SD_REG_LINK_LABEL");
+		   if (value != null) {
+			 cachedText04 = value;
+		   }
+		   return cachedText04;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText04(string value) {
+            cachedText04 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText260() {
+		   var value = Translate("SD_CONTACTS_MEMBER_REMOVECONFIRM");
+		   if (value != null) {
+			 cachedText260 = value;
+		   }
+		   return cachedText260;
+        }
+
+		[System.Runtime.CompilerServices.SpecialName]
+		public void SetText260(string value) {
+            cachedText260 = value;
+        }
+		
+		[System.Runtime.CompilerServices.SpecialName]
+		public string GetText03() {
+		   var value = Translate("SD_PREF_IMFONT_EXAMPLE");
+		   if (value != null) {
+			 cachedText03 = value;
+		   }
+		   return cachedText03;
+        }
+	}
+}

@@ -1,0 +1,50 @@
+namespace Localization
+{
+	public partial class LocalizedStrings
+	{
+		public string RegistrationLinkUrl
+		{
+			get
+			{
+				// A null lookup keeps the last cached or assigned text, so the getter returns it
+				// instead of null.
+				string value = Translate("SD_REG_LINK_URL");
+				if (value != null)
+				{
+					cachedText01 = value;
+				}
+				return cachedText01;
+			}
+			set
+			{
+				cachedText01 = value;
+			}
+		}
+
+		public string ValidEmailText
+		{
+			get
+			{
+				string value = Translate("SD_REG_VALIDEMAIL");
+				if (value != null)
+				{
+					cachedText02 = value;
+				}
+				return cachedText02;
+			}
+			set
+			{
+				cachedText02 = value;
+			}
+		}
+
+		public string AdditionalText
+		{
+			// Write-only; nothing here reads cachedText03.
+			set
+			{
+				cachedText03 = value;
+			}
+		}
+	}
+}
