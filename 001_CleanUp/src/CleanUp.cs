@@ -325,10 +325,14 @@ public class Form1 : Form {
     // Find all processes
     foreach (Process prs in Process.GetProcesses()) {
       // ProcessName carries no ".exe", and upper-casing makes the exact-name match
-      // case-insensitive.
-      if (prs.ProcessName.ToUpper() == "VELVADEX") {
-        found = true;
-        break;
+      // case-insensitive. Mono reads the name when asked, so a process that ended since the
+      // enumeration throws; it is skipped.
+      try {
+        if (prs.ProcessName.ToUpper() == "VELVADEX") {
+          found = true;
+          break;
+        }
+      } catch (InvalidOperationException) {
       }
     }
 
@@ -666,7 +670,7 @@ public class Form1 : Form {
   }
 
 
-  [DllImport("userenv.dll", CharSet = CharSet.Auto)]
+  [DllImport("userenv.dll", CharSet = CharSet.Unicode)]
   static extern bool GetProfilesDirectory(string ProfilesDir, ref int lpcchSize);
 
   [STAThread]
