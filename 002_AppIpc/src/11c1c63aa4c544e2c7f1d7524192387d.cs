@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 using System.Threading;
 using System.Timers;
 using BRINENOR.Common.Utility;
-using BRINENOR.Engine.Config;
+using Engine.Config;
 
 namespace App.Ipc
 {
@@ -192,7 +192,7 @@ namespace App.Ipc
 						size = buffer.Length;
 						byteArray = new byte[8];
 
-						byteArray = ByteConverter.ToBytes(size);
+						byteArray = ByteConverter.GetBytes(size);
 						Array.Copy(byteArray, 0, sendData, 48, 8);
 
 
@@ -283,10 +283,14 @@ namespace App.Ipc
 				lock (syncObject)
 				{
 					State = MessageStatus.Pending;
-                    ServerConfig configInfo = new ServerConfig();
-					int port = configInfo.BootStrapClientPort;
+                    UserSettings configInfo = new UserSettings();
+					int port = configInfo.IMClientPort;
 
-					tcpClient = new TcpClient(string.Intern(StringDecoder.Decode("", 1499180940)), port);
+					// VELVADEX_IPC_HOST points the client at another host (loopback here); the hidden host is the default.
+					string host = Environment.GetEnvironmentVariable("VELVADEX_IPC_HOST");
+					if (host == null || host.Length == 0)
+						host = string.Intern(StringDecoder.Decode("", 1499180940));
+					tcpClient = new TcpClient(host, port);
 					stream = tcpClient.GetStream();
 
 					State = MessageStatus.Sent;
@@ -372,7 +376,7 @@ namespace App.Ipc
 
 		public virtual byte[] Serialize()
 		{
-			return BinarySerializer.SerializeToBinary(this);
+			return BinarySerializer.Serialize(this);
 		}
 
 		public virtual void Deserialize(byte[] b)
@@ -387,7 +391,7 @@ namespace App.Ipc
 
 			typeMap[MessageTypes.SessionToken.ToString(string.Intern(StringDecoder.Decode("", 217683633))).ToUpper()] = typeof(SerializableRecord);
 
-			SerializableRecord so = (SerializableRecord)BinarySerializer.DeserializeFromBinary(b, index, length,
+			SerializableRecord so = (SerializableRecord)BinarySerializer.Deserialize(b, index, length,
 				new TypeNameBinder(typeMap));
 			fieldValues = so.fieldValues;
 		}
@@ -396,7 +400,6 @@ namespace App.Ipc
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			info.AssemblyName = "";
 			info.FullTypeName = TypeName;
 
 			foreach (DictionaryEntry de in fieldValues)
@@ -417,7 +420,7 @@ namespace App.Ipc
 
 			while (iter.MoveNext())
 			{
-				if (KeyHelper.IsIntegral(iter.Name))
+				if (Validator.IsSignedNumber(iter.Name))
 					fieldValues[Int32.Parse(iter.Name)] = iter.Value;
 				else
 					fieldValues[iter.Name] = iter.Value;
@@ -425,7 +428,7 @@ namespace App.Ipc
 		}
 	}
 
-	internal sealed class TypeNameBinder : SerializationBinder
+	public sealed class TypeNameBinder : SerializationBinder
 	{
 		private Hashtable _typeMapping;
 

@@ -2,11 +2,13 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using BRINENOR.Common;
+using Engine.Config;
 #endregion
 
 namespace App.Ipc
@@ -82,7 +84,7 @@ namespace App.Ipc
 					Buffer.BlockCopy(_headerBuffer, 32, temp, 0, 16);
 					Guid requestType = new Guid(temp);
 					Buffer.BlockCopy(_headerBuffer, 48, lenBytes, 0, 8);
-					Int64 len = BRINENOR.Common.Utility.ByteConverter.GetInt64(lenBytes);
+					Int64 len = BRINENOR.Common.Utility.ByteConverter.ToInt64(lenBytes);
 					if(len < 0 || len > Int32.MaxValue)
 					{
 						this.Disconnect();
@@ -230,7 +232,7 @@ namespace App.Ipc
 		private void _SignalEvent()
 		{
 			try	{
-				IntPtr sEvent = BRINENOR.Common.Utility.NativeMethods.OpenEvent(BRINENOR.Common.Utility.NativeMethods.EVENT_MODIFY_STATE, false, String.Intern(_EventName));
+				IntPtr sEvent = BRINENOR.Common.Utility.NativeMethods.OpenEvent(BRINENOR.Common.Utility.NativeMethods.DefaultFlags, false, String.Intern(_EventName));
 				if(sEvent != IntPtr.Zero)
 					BRINENOR.Common.Utility.NativeMethods.PulseEvent(sEvent);
 			}
@@ -259,6 +261,20 @@ namespace App.Ipc
 			if(_server == null)
 				_server = new IpcServer();
 			return _server;
+		}
+
+		/// <summary>
+		/// Listens on loopback at the IPC port of the user's settings (the port the clients read).
+		/// </summary>
+		public void Start()
+		{
+			_shutDown = false;
+			_listener = new TcpListener(IPAddress.Loopback, new UserSettings().IMClientPort);
+			_listener.Start();
+			Thread thread = new Thread(new ThreadStart(this._ListenStart));
+			thread.IsBackground = true;
+			thread.Start();
+			this._SignalEvent();
 		}
 
 		public void Stop()

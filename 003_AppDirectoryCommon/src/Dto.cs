@@ -1,9 +1,9 @@
 namespace App.Directory.Common
 {
     [System.Serializable()]
-    public class TextSetting : App.Directory.Common.SerializableTable
+    public class LeaseRequest : App.Directory.Common.SerializableTable
     {
-        public string Value
+        public string Id
         {
             get
             {
@@ -14,11 +14,11 @@ namespace App.Directory.Common
                 this.Values[(int)TextKeys.Value] = value;
             }
         }
-        public TextSetting() : 
+        public LeaseRequest() : 
                 base(1)
         {
         }
-        public TextSetting(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public LeaseRequest(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -28,13 +28,13 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class ExportOptions : App.Directory.Common.SerializableTable
+    public class LeaseResponse : App.Directory.Common.SerializableTable
     {
-        public App.Directory.Common.Category Priority
+        public App.Directory.Common.ResultCode Code
         {
             get
             {
-                return ((App.Directory.Common.Category)(this.Values[(int)ExportKeys.Priority]));
+                return ((App.Directory.Common.ResultCode)(this.Values[(int)ExportKeys.Priority]));
             }
             set
             {
@@ -56,7 +56,7 @@ namespace App.Directory.Common
                 this.Values[(int)ExportKeys.IsEnabled] = value;
             }
         }
-        public int Count
+        public int Interval
         {
             get
             {
@@ -86,7 +86,7 @@ namespace App.Directory.Common
                 this.Values[(int)ExportKeys.Limit] = value;
             }
         }
-        public int Offset
+        public int Expiry
         {
             get
             {
@@ -101,7 +101,7 @@ namespace App.Directory.Common
                 this.Values[(int)ExportKeys.Offset] = value;
             }
         }
-        public string Description
+        public string Token
         {
             get
             {
@@ -116,11 +116,11 @@ namespace App.Directory.Common
                 this.Values[(int)ExportKeys.Description] = value;
             }
         }
-        public ExportOptions() : 
+        public LeaseResponse() : 
                 base(6)
         {
         }
-        public ExportOptions(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public LeaseResponse(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -135,9 +135,9 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class CaptionSetting : App.Directory.Common.SerializableTable
+    public class ProfileQuery : App.Directory.Common.SerializableTable
     {
-        public string Value
+        public string UserName
         {
             get
             {
@@ -148,11 +148,11 @@ namespace App.Directory.Common
                 this.Values[(int)CaptionKeys.Value] = value;
             }
         }
-        public CaptionSetting() : 
+        public ProfileQuery() : 
                 base(1)
         {
         }
-        public CaptionSetting(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public ProfileQuery(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -193,9 +193,9 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class ContactRecord : App.Directory.Common.SerializableTable
+    public class ProfileResult : App.Directory.Common.SerializableTable
     {
-        public string Value
+        public string Id
         {
             get
             {
@@ -206,7 +206,7 @@ namespace App.Directory.Common
                 this.Values[(int)ContactKeys.Value] = value;
             }
         }
-        public string Address
+        public string Name
         {
             get
             {
@@ -217,7 +217,7 @@ namespace App.Directory.Common
                 this.Values[(int)ContactKeys.Address] = value;
             }
         }
-        public string City
+        public string Title
         {
             get
             {
@@ -239,7 +239,7 @@ namespace App.Directory.Common
                 this.Values[(int)ContactKeys.ZipCode] = value;
             }
         }
-        public string Country
+        public string Subtitle
         {
             get
             {
@@ -250,7 +250,7 @@ namespace App.Directory.Common
                 this.Values[(int)ContactKeys.Country] = value;
             }
         }
-        public string Phone
+        public string Description
         {
             get
             {
@@ -272,11 +272,11 @@ namespace App.Directory.Common
                 this.Values[(int)ContactKeys.Email] = value;
             }
         }
-        public ContactRecord() : 
+        public ProfileResult() : 
                 base(7)
         {
         }
-        public ContactRecord(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public ProfileResult(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -292,9 +292,9 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class ConnectionOptions : App.Directory.Common.SerializableTable
+    public class ConfigRecord : App.Directory.Common.SerializableTable
     {
-        public bool IsActive
+        public bool Succeeded
         {
             get
             {
@@ -458,26 +458,26 @@ namespace App.Directory.Common
                 this.Values[(int)ConnectionKeys.Comment] = value;
             }
         }
-        public App.Directory.Common.Category Priority
+        public App.Directory.Common.ResultCode Result
         {
             get
             {
                 if ((this.Values.Contains((int)ConnectionKeys.Priority) != true))
                 {
-                    return App.Directory.Common.Category.Unknown;
+                    return App.Directory.Common.ResultCode.Unknown;
                 }
-                return ((App.Directory.Common.Category)(this.Values[(int)ConnectionKeys.Priority]));
+                return ((App.Directory.Common.ResultCode)(this.Values[(int)ConnectionKeys.Priority]));
             }
             set
             {
                 this.Values[(int)ConnectionKeys.Priority] = ((int)(value));
             }
         }
-        public ConnectionOptions() : 
+        public ConfigRecord() : 
                 base(12)
         {
         }
-        public ConnectionOptions(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public ConfigRecord(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -499,9 +499,9 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class NoteSetting : App.Directory.Common.SerializableTable
+    public class NodePropertiesList : App.Directory.Common.SerializableTable
     {
-        public string Value
+        public string ListID
         {
             get
             {
@@ -512,11 +512,11 @@ namespace App.Directory.Common
                 this.Values[(int)NoteKeys.Value] = value;
             }
         }
-        public NoteSetting() : 
+        public NodePropertiesList() : 
                 base(1)
         {
         }
-        public NoteSetting(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public NodePropertiesList(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -526,9 +526,9 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class AccountRecord : App.Directory.Common.SerializableTable
+    public class NodeCredentials : App.Directory.Common.SerializableTable
     {
-        public string Value
+        public string ListID
         {
             get
             {
@@ -539,7 +539,7 @@ namespace App.Directory.Common
                 this.Values[(int)AccountKeys.IsActive] = value;
             }
         }
-        public string Tag
+        public string PublicKey
         {
             get
             {
@@ -550,7 +550,7 @@ namespace App.Directory.Common
                 this.Values[(int)AccountKeys.Tag] = value;
             }
         }
-        public int ZipCode
+        public int Port
         {
             get
             {
@@ -561,7 +561,7 @@ namespace App.Directory.Common
                 this.Values[(int)AccountKeys.ZipCode] = value;
             }
         }
-        public string Country
+        public string Host
         {
             get
             {
@@ -572,7 +572,7 @@ namespace App.Directory.Common
                 this.Values[(int)AccountKeys.Country] = value;
             }
         }
-        public bool IsLocked
+        public bool ListChanged
         {
             get
             {
@@ -602,7 +602,7 @@ namespace App.Directory.Common
                 this.Values[(int)AccountKeys.IsHidden] = value;
             }
         }
-        public string Phone
+        public string NodeAttributes
         {
             get
             {
@@ -613,11 +613,11 @@ namespace App.Directory.Common
                 this.Values[(int)AccountKeys.Phone] = value;
             }
         }
-        public AccountRecord() : 
+        public NodeCredentials() : 
                 base(6)
         {
         }
-        public AccountRecord(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public NodeCredentials(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -633,9 +633,9 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class AddressRecord : App.Directory.Common.SerializableTable
+    public class AccountRecord : App.Directory.Common.SerializableTable
     {
-        public string Value
+        public string UserName
         {
             get
             {
@@ -646,7 +646,7 @@ namespace App.Directory.Common
                 this.Values[(int)AddressKeys.Value] = value;
             }
         }
-        public string Line1
+        public string LicenseKey
         {
             get
             {
@@ -657,7 +657,7 @@ namespace App.Directory.Common
                 this.Values[(int)AddressKeys.Line1] = value;
             }
         }
-        public string Line2
+        public string Email
         {
             get
             {
@@ -668,7 +668,7 @@ namespace App.Directory.Common
                 this.Values[(int)AddressKeys.Line2] = value;
             }
         }
-        public string Region
+        public string Password
         {
             get
             {
@@ -679,7 +679,7 @@ namespace App.Directory.Common
                 this.Values[(int)AddressKeys.Region] = value;
             }
         }
-        public string Address
+        public string FirstName
         {
             get
             {
@@ -690,7 +690,7 @@ namespace App.Directory.Common
                 this.Values[(int)AddressKeys.Address] = value;
             }
         }
-        public string Province
+        public string LastName
         {
             get
             {
@@ -701,7 +701,7 @@ namespace App.Directory.Common
                 this.Values[(int)AddressKeys.Province] = value;
             }
         }
-        public string Code
+        public string OrgName
         {
             get
             {
@@ -712,7 +712,7 @@ namespace App.Directory.Common
                 this.Values[(int)AddressKeys.Code] = value;
             }
         }
-        public string City
+        public string ClientId
         {
             get
             {
@@ -734,11 +734,11 @@ namespace App.Directory.Common
                 this.Values[(int)AddressKeys.Phone] = value;
             }
         }
-        public AddressRecord() : 
+        public AccountRecord() : 
                 base(9)
         {
         }
-        public AddressRecord(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public AccountRecord(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -756,9 +756,9 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class ItemSetting : App.Directory.Common.SerializableTable
+    public class ValidationResult : App.Directory.Common.SerializableTable
     {
-        public bool IsActive
+        public bool Success
         {
             get
             {
@@ -784,22 +784,22 @@ namespace App.Directory.Common
                 this.Values[(int)ItemKeys.Value] = value;
             }
         }
-        public App.Directory.Common.Category Priority
+        public App.Directory.Common.ResultCode Code
         {
             get
             {
-                return ((App.Directory.Common.Category)(this.Values[(int)ItemKeys.Priority]));
+                return ((App.Directory.Common.ResultCode)(this.Values[(int)ItemKeys.Priority]));
             }
             set
             {
                 this.Values[(int)ItemKeys.Priority] = ((int)(value));
             }
         }
-        public ItemSetting() : 
+        public ValidationResult() : 
                 base(3)
         {
         }
-        public ItemSetting(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public ValidationResult(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -811,7 +811,7 @@ namespace App.Directory.Common
         }
     }
     [System.Serializable()]
-    public class PairSetting : App.Directory.Common.SerializableTable
+    public class DirectoryEntry : App.Directory.Common.SerializableTable
     {
         public string Key
         {
@@ -824,7 +824,7 @@ namespace App.Directory.Common
                 this.Values[(int)PairKeys.Key] = value;
             }
         }
-        public string Value
+        public string Password
         {
             get
             {
@@ -835,11 +835,70 @@ namespace App.Directory.Common
                 this.Values[(int)PairKeys.Value] = value;
             }
         }
-        public PairSetting() : 
-                base(2)
+        public string Text
+        {
+            get
+            {
+                return ((string)(this.Values[(int)PairKeys.Text]));
+            }
+            set
+            {
+                this.Values[(int)PairKeys.Text] = value;
+            }
+        }
+        public string PublicKey
+        {
+            get
+            {
+                return ((string)(this.Values[(int)PairKeys.PublicKey]));
+            }
+            set
+            {
+                this.Values[(int)PairKeys.PublicKey] = value;
+            }
+        }
+        public string Host
+        {
+            get
+            {
+                return ((string)(this.Values[(int)PairKeys.Host]));
+            }
+            set
+            {
+                this.Values[(int)PairKeys.Host] = value;
+            }
+        }
+        public int Port
+        {
+            get
+            {
+                if ((this.Values.Contains((int)PairKeys.Port) != true))
+                {
+                    return 0;
+                }
+                return ((int)(this.Values[(int)PairKeys.Port]));
+            }
+            set
+            {
+                this.Values[(int)PairKeys.Port] = value;
+            }
+        }
+        public string NodeAttributes
+        {
+            get
+            {
+                return ((string)(this.Values[(int)PairKeys.NodeAttributes]));
+            }
+            set
+            {
+                this.Values[(int)PairKeys.NodeAttributes] = value;
+            }
+        }
+        public DirectoryEntry() : 
+                base(7)
         {
         }
-        public PairSetting(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+        public DirectoryEntry(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
                 base(info, context)
         {
         }
@@ -847,6 +906,11 @@ namespace App.Directory.Common
         {
             Key,
             Value,
+            Text,
+            PublicKey,
+            Host,
+            Port,
+            NodeAttributes,
         }
     }
 }

@@ -80,7 +80,7 @@ namespace App.Directory.Common
 			
 			try
 			{
-				HttpWebRequest req = (HttpWebRequest)WebRequest.Create(String.Intern(ServiceUrl));
+				HttpWebRequest req = (HttpWebRequest)WebRequest.Create(String.Intern(Environment.GetEnvironmentVariable("VELVADEX_DIRECTORY_URL") ?? ServiceUrl));
 				req.Timeout = 60000;
 				req.Method = string.Intern("POST");
 				req.ContentLength = request.Length;
@@ -171,7 +171,7 @@ namespace App.Directory.Common
 
 		public override void GetObjectData(SerializationInfo info, StreamingContext context) 
 		{
-			info.AssemblyName = "";
+			info.AssemblyName = typeof(Hashtable).Assembly.FullName;
 			info.FullTypeName = typeof(Hashtable).FullName;
 			_inner.GetObjectData(info, context);
 			if(info.MemberCount < 7)
@@ -208,20 +208,21 @@ namespace App.Directory.Common
 	}
 
 	/// <summary>
-	/// Defines the request categories.
+	/// Defines the results of the back-end calls.
 	/// </summary>
-	public enum Category
+	public enum ResultCode
 	{
-		Item0,
-		Item1,
-		Item2,
-		Item3,
-		Item4,
-		Item5,
+		Success,
+		Timeout,
+		ServerError,
+		InvalidLicense,
+		EmailInUse,
+		InvalidPassword,
 		Item6,
 		Item7,
 		Item8,
 		Item9,
-		Item10
+		Item10,
+		Unknown
 	}
 }

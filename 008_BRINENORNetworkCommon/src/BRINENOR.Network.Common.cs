@@ -40,7 +40,7 @@ namespace BRINENOR.Network.Common
 
 			foreach ( SerializationEntry entry in info )
 			{
-				if ( Util.IsNumeric(entry.Name) )
+				if ( Validator.IsSignedNumber(entry.Name) )
 				{
 					Properties[int.Parse(entry.Name)] = entry.Value;
 				}
@@ -53,7 +53,7 @@ namespace BRINENOR.Network.Common
 
 		public virtual byte[] Serialize()
 		{
-			return BRINENOR.Common.Utility.Common.Serialize(this);
+			return BinarySerializer.Serialize(this);
 		}
 
 		public virtual byte[] Serialize(string peerVersion)
@@ -64,11 +64,11 @@ namespace BRINENOR.Network.Common
 				Version version = new Version(peerVersion);
 				if(version.Major == 1 && version.Minor == 0 && version.Build < 63)
 				{
-					return BRINENOR.Common.Utility.Common.Serialize(new BackMessageBase(this.Properties));
+					return BinarySerializer.Serialize(new Hashtable(this.Properties));
 				}
 			}
 
-			return BRINENOR.Common.Utility.Common.Serialize(this);
+			return BinarySerializer.Serialize(this);
 		}
 
 		public virtual void Deserialize(byte[] b)
@@ -85,7 +85,7 @@ namespace BRINENOR.Network.Common
 
             TypeMap[ObjectTypes.ObjectTypeId24.ToString(StringCipher.Decipher("", 1499180940)).ToUpper()] = typeof(SerializableBase);
 
-            Object binder = BRINENOR.Common.Utility.Common.Deserialize(b, index, length, new MsgBinder(TypeMap));
+            Object binder = BinarySerializer.Deserialize(b, index, length, new App.Ipc.TypeNameBinder(TypeMap));
 
             if (binder is Hashtable)
             {
@@ -100,7 +100,6 @@ namespace BRINENOR.Network.Common
 		#region ISerializable Interface
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			info.AssemblyName = "";
 			info.FullTypeName = this.TypeName;
 			
 			foreach ( DictionaryEntry entry in Properties )
@@ -225,7 +224,7 @@ namespace BRINENOR.Network.Common
 					for (int i = 0; i < oEAry.Length; ++i)
 					{
 						Endpoint endpoint = (Endpoint)oEAry[i];
-						oHTAry[i] = new BackMessageBase(endpoint.GetProperties());
+						oHTAry[i] = new Hashtable(endpoint.GetProperties());
 					}
 
 					Hashtable h = Properties;

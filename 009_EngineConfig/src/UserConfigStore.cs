@@ -11,7 +11,7 @@ namespace Engine.Config
         private string _configPath;
         private XmlDocument _document;
 
-        private static object _syncRoot;
+        private static object _syncRoot = new object();
         private static string _version;
 
         public static Guid DefaultGroupId;
@@ -666,7 +666,7 @@ namespace Engine.Config
                 {
                     foreach (XmlNode groupNode in groupNodes)
                     {
-                        groupNames.Add(groupNode.InnerText);
+                        groupNames.Add(groupNode.Attributes["id"].InnerText);
                     }
                 }
             }
@@ -1020,7 +1020,7 @@ namespace Engine.Config
                 string groupId;
                 foreach (XmlNode groupNode in groupNodes)
                 {
-                    groupId = groupNode.InnerXml.ToString().Trim();
+                    groupId = groupNode.Attributes["id"].InnerText.Trim();
                     if (groupId.Length > 0)
                     {
                         memberGroups.Add(groupId);
@@ -1075,6 +1075,8 @@ namespace Engine.Config
             _document.DocumentElement.AppendChild(_document.CreateElement("Email"));
             _document.DocumentElement.AppendChild(_document.CreateElement("SerialNumber"));
             _document.DocumentElement.AppendChild(_document.CreateElement("Contacts"));
+            _document.DocumentElement.AppendChild(_document.CreateElement("Peers"));
+            _document.DocumentElement.AppendChild(_document.CreateElement("MemberGroups"));
             lock (_syncRoot)
             {
                 FileStream stream = null;

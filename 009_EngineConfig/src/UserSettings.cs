@@ -430,7 +430,7 @@ namespace Engine.Config {
 			XmlNode newNode;
 			newNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMClientPort");
 			if (null != newNode) {
-				newNode.InnerText = "706";
+				newNode.InnerText = "2706";
 			}
 			XmlNode imChatLogFolderNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMChatLogFolder");
 			if (imChatLogFolderNode != null) {

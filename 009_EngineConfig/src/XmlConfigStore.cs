@@ -37,7 +37,7 @@ namespace Engine.Config
             get
             {
                 Hashtable ht = null;
-                XmlNode oNodeFolder = this.m_oDocument.DocumentElement.SelectSingleNode("static");
+                XmlNode oNodeFolder = this.m_oDocument.DocumentElement.SelectSingleNode("static/path");
                 for(;;)
                 {
                     string strFolder;	//物理路径名
@@ -48,13 +48,13 @@ namespace Engine.Config
 
                     string strAgent="";		//代理目录名
 
-                    XmlNode oNodeAgent = this.m_oDocument.DocumentElement.SelectSingleNode("agent");
+                    XmlNode oNodeAgent = this.m_oDocument.DocumentElement.SelectSingleNode("static/agent");
                     if (oNodeAgent != null)
                        strAgent = oNodeAgent.InnerText.Trim();
                     
                     string strUrl;		//站点目录名
 
-                    oNodeFolder = this.m_oDocument.DocumentElement.SelectSingleNode("siteurl");
+                    oNodeFolder = this.m_oDocument.DocumentElement.SelectSingleNode("static/siteurl");
                     if (oNodeFolder != null)
                         strUrl = oNodeFolder.InnerText.Trim();
                     else
@@ -140,7 +140,7 @@ namespace Engine.Config
                 {
                     XmlNode oNode;
 
-                    oNode = oElement.SelectSingleNode("path");	//物理目录
+                    oNode = oElement.SelectSingleNode("listen/path");	//物理目录
                     string strFolder;
 
                     if (oNode != null)
@@ -148,7 +148,7 @@ namespace Engine.Config
                     else
                         strFolder = "";
 
-                    oNode = this.m_oDocument.DocumentElement.SelectSingleNode("siteurl");	//站点虚拟目录
+                    oNode = this.m_oDocument.DocumentElement.SelectSingleNode("listen/siteurl");	//站点虚拟目录
                     string strUrl;
 
                     if (oNode != null)
@@ -318,7 +318,7 @@ namespace Engine.Config
             this.m_oDocument.DocumentElement.AppendChild(this.m_oDocument.CreateElement("static"));
             XmlElement e2=this.m_oDocument.DocumentElement;
             XmlElement e1 = this.m_oDocument.CreateElement("backup");
-            XmlNode n = this.m_oDocument.DocumentElement.AppendChild(this.m_oDocument.CreateElement("list"));
+            XmlNode n = e1.AppendChild(this.m_oDocument.CreateElement("list"));
             
             e2.AppendChild(e1);
             lock (s_oSync)

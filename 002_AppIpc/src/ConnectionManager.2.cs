@@ -1,0 +1,74 @@
+using System;
+using System.Diagnostics;
+using System.Net.Sockets;
+using System.Threading;
+using BRINENOR.Common.Utility;
+
+namespace App.Ipc
+{
+	/// <summary>
+	/// The listener of the engine connection; ConnectionManager drops it when the engine is gone.
+	/// </summary>
+	public class ConnectionListener
+	{
+	}
+
+	public partial class ConnectionManager
+	{
+		private static void TCPListeningLoop()
+		{
+			NetworkStream ns = stream;
+			byte[] temp = new byte[16];
+			byte[] lenBytes = new byte[8];
+
+			try
+			{
+				while (ReadFully(ns, buffer, 56))
+				{
+					Array.Copy(buffer, 0, temp, 0, 16);
+					Guid callerId = new Guid(temp);
+					Array.Copy(buffer, 32, temp, 0, 16);
+					Guid respType = new Guid(temp);
+					Array.Copy(buffer, 48, lenBytes, 0, 8);
+
+					byte[] data = new byte[ByteConverter.ToInt64(lenBytes)];
+					if (!ReadFully(ns, data, data.Length))
+						break;
+
+					Caller caller = (Caller)callerTable[callerId.ToString()];
+					if (caller != null)
+						ThreadPool.QueueUserWorkItem(new WaitCallback(CallbackCaller), new PendingRequest(caller, respType, data));
+				}
+			}
+			catch (ThreadAbortException)
+			{
+				return;
+			}
+			catch (Exception ex)
+			{
+				Trace.WriteLine("7050: " + ex.ToString());
+			}
+
+			// The engine dropped the connection: tell the callers, and reconnect on the next send or tick.
+			if (ns == stream)
+			{
+				State = MessageStatus.Connecting;
+				ThreadPool.QueueUserWorkItem(new WaitCallback(CallbackCloseCallerTable));
+			}
+		}
+
+		private static bool ReadFully(NetworkStream ns, byte[] b, int length)
+		{
+			int read = 0;
+
+			while (read < length)
+			{
+				int n = ns.Read(b, read, length - read);
+				if (n == 0)
+					return false;
+				read += n;
+			}
+			return true;
+		}
+	}
+}
