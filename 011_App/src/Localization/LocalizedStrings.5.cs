@@ -6,7 +6,7 @@ namespace Localization
     {
         public String GetCachedText147()
         {
-            try { cachedText147 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",518630931))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",518630931))); if (text != null) { cachedText147 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText147;
         }
         public void SetCachedText147(String value){
@@ -15,7 +15,7 @@ namespace Localization
 
         public String GetCachedText148()
         {
-            try { cachedText148 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1776608270))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1776608270))); if (text != null) { cachedText148 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText148;
         }
         public void SetCachedText148(String value){
@@ -24,7 +24,7 @@ namespace Localization
 
         public String GetCachedText149()
         {
-            try { cachedText149 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",2024668893))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",2024668893))); if (text != null) { cachedText149 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText149;
         }
         public void SetCachedText149(String value){
@@ -33,7 +33,7 @@ namespace Localization
 
         public String GetCachedText150()
         {
-            try { cachedText150 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",797435060))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",797435060))); if (text != null) { cachedText150 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText150;
         }
         public void SetCachedText150(String value){
@@ -42,7 +42,7 @@ namespace Localization
 
         public String GetCachedText151()
         {
-            try { cachedText151 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1899905240))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1899905240))); if (text != null) { cachedText151 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText151;
         }
         public void SetCachedText151(String value){
@@ -51,7 +51,7 @@ namespace Localization
 
         public String GetCachedText152()
         {
-            try { cachedText152 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",783416292))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",783416292))); if (text != null) { cachedText152 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText152;
         }
         public void SetCachedText152(String value){
@@ -60,7 +60,7 @@ namespace Localization
 
         public String GetCachedText153()
         {
-            try { cachedText153 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",19869335))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",19869335))); if (text != null) { cachedText153 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText153;
         }
         public void SetCachedText153(String value){
@@ -69,7 +69,7 @@ namespace Localization
 
         public String GetCachedText154()
         {
-            try { cachedText154 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",247879989))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",247879989))); if (text != null) { cachedText154 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText154;
         }
         public void SetCachedText154(String value){
@@ -78,7 +78,7 @@ namespace Localization
 
         public String GetCachedText155()
         {
-            try { cachedText155 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1357195480))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1357195480))); if (text != null) { cachedText155 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText155;
         }
         public void SetCachedText155(String value){
@@ -87,7 +87,7 @@ namespace Localization
 
         public String GetCachedText156()
         {
-            try { cachedText156 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1378862810))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1378862810))); if (text != null) { cachedText156 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText156;
         }
         public void SetCachedText156(String value){
@@ -96,7 +96,7 @@ namespace Localization
 
         public String GetCachedText157()
         {
-            try { cachedText157 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",304869884))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",304869884))); if (text != null) { cachedText157 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText157;
         }
         public void SetCachedText157(String value){
@@ -105,7 +105,7 @@ namespace Localization
 
         public String GetCachedText158()
         {
-            try { cachedText158 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",996493165))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",996493165))); if (text != null) { cachedText158 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText158;
         }
         public void SetCachedText158(String value){
@@ -114,7 +114,7 @@ namespace Localization
 
         public String GetCachedText159()
         {
-            try { cachedText159 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",189428602))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",189428602))); if (text != null) { cachedText159 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText159;
         }
         public void SetCachedText159(String value){
@@ -123,7 +123,7 @@ namespace Localization
 
         public String GetCachedText160()
         {
-            try { cachedText160 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",214048654))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",214048654))); if (text != null) { cachedText160 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText160;
         }
         public void SetCachedText160(String value){
@@ -132,7 +132,7 @@ namespace Localization
 
         public String GetCachedText161()
         {
-            try { cachedText161 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1860408035))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1860408035))); if (text != null) { cachedText161 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText161;
         }
         public void SetCachedText161(String value){
@@ -141,7 +141,7 @@ namespace Localization
 
         public String GetCachedText162()
         {
-            try { cachedText162 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",2138800685))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",2138800685))); if (text != null) { cachedText162 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText162;
         }
         public void SetCachedText162(String value){
@@ -150,7 +150,7 @@ namespace Localization
 
         public String GetCachedText163()
         {
-            try { cachedText163 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1720846790))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1720846790))); if (text != null) { cachedText163 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText163;
         }
         public void SetCachedText163(String value){
@@ -159,7 +159,7 @@ namespace Localization
 
         public String GetCachedText164()
         {
-            try { cachedText164 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1218241188))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1218241188))); if (text != null) { cachedText164 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText164;
         }
         public void SetCachedText164(String value){
@@ -168,7 +168,7 @@ namespace Localization
 
         public String GetCachedText165()
         {
-            try { cachedText165 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1081100494))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1081100494))); if (text != null) { cachedText165 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText165;
         }
         public void SetCachedText165(String value){
@@ -177,7 +177,7 @@ namespace Localization
 
         public String GetCachedText166()
         {
-            try { cachedText166 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1191304102))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1191304102))); if (text != null) { cachedText166 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText166;
         }
         public void SetCachedText166(String value){
@@ -186,7 +186,7 @@ namespace Localization
 
         public String GetCachedText167()
         {
-            try { cachedText167 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1496023379))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1496023379))); if (text != null) { cachedText167 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText167;
         }
         public void SetCachedText167(String value){
@@ -195,7 +195,7 @@ namespace Localization
 
         public String GetCachedText168()
         {
-            try { cachedText168 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",591283037))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",591283037))); if (text != null) { cachedText168 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText168;
         }
         public void SetCachedText168(String value){
@@ -204,7 +204,7 @@ namespace Localization
 
         public String GetCachedText169()
         {
-            try { cachedText169 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1378149011))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1378149011))); if (text != null) { cachedText169 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText169;
         }
         public void SetCachedText169(String value){
@@ -213,7 +213,7 @@ namespace Localization
 
         public String GetCachedText170()
         {
-            try { cachedText170 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",118827500))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",118827500))); if (text != null) { cachedText170 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText170;
         }
         public void SetCachedText170(String value){
@@ -222,7 +222,7 @@ namespace Localization
 
         public String GetCachedText171()
         {
-            try { cachedText171 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",896657107))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",896657107))); if (text != null) { cachedText171 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText171;
         }
         public void SetCachedText171(String value){
@@ -231,7 +231,7 @@ namespace Localization
 
         public String GetCachedText172()
         {
-            try { cachedText172 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",186863891))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",186863891))); if (text != null) { cachedText172 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText172;
         }
         public void SetCachedText172(String value){
@@ -240,7 +240,7 @@ namespace Localization
 
         public String GetCachedText173()
         {
-            try { cachedText173 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1812660645))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1812660645))); if (text != null) { cachedText173 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText173;
         }
         public void SetCachedText173(String value){
@@ -249,7 +249,7 @@ namespace Localization
 
         public String GetCachedText174()
         {
-            try { cachedText174 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1721719918))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1721719918))); if (text != null) { cachedText174 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText174;
         }
         public void SetCachedText174(String value){
@@ -258,7 +258,7 @@ namespace Localization
 
         public String GetCachedText175()
         {
-            try { cachedText175 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1670054034))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1670054034))); if (text != null) { cachedText175 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText175;
         }
         public void SetCachedText175(String value){
@@ -267,7 +267,7 @@ namespace Localization
 
         public String GetCachedText176()
         {
-            try { cachedText176 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1071054620))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1071054620))); if (text != null) { cachedText176 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText176;
         }
         public void SetCachedText176(String value){
@@ -276,7 +276,7 @@ namespace Localization
 
         public String GetCachedText177()
         {
-            try { cachedText177 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",683925334))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",683925334))); if (text != null) { cachedText177 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText177;
         }
         public void SetCachedText177(String value){
@@ -285,7 +285,7 @@ namespace Localization
 
         public String GetCachedText178()
         {
-            try { cachedText178 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",593128216))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",593128216))); if (text != null) { cachedText178 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText178;
         }
         public void SetCachedText178(String value){
@@ -294,7 +294,7 @@ namespace Localization
 
         public String GetCachedText179()
         {
-            try { cachedText179 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1859890050))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1859890050))); if (text != null) { cachedText179 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText179;
         }
         public void SetCachedText179(String value){
@@ -303,7 +303,7 @@ namespace Localization
 
         public String GetCachedText180()
         {
-            try { cachedText180 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",197508991))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",197508991))); if (text != null) { cachedText180 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText180;
         }
         public void SetCachedText180(String value){
@@ -312,7 +312,7 @@ namespace Localization
 
         public String GetCachedText181()
         {
-            try { cachedText181 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1102002290))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1102002290))); if (text != null) { cachedText181 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText181;
         }
         public void SetCachedText181(String value){
@@ -321,7 +321,7 @@ namespace Localization
 
         public String GetCachedText182()
         {
-            try { cachedText182 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1225711401))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1225711401))); if (text != null) { cachedText182 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText182;
         }
         public void SetCachedText182(String value){
@@ -330,7 +330,7 @@ namespace Localization
 
         public String GetCachedText183()
         {
-            try { cachedText183 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1955599601))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1955599601))); if (text != null) { cachedText183 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText183;
         }
         public void SetCachedText183(String value){
@@ -339,7 +339,7 @@ namespace Localization
 
         public String GetCachedText184()
         {
-            try { cachedText184 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",460411668))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",460411668))); if (text != null) { cachedText184 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText184;
         }
         public void SetCachedText184(String value){
@@ -348,7 +348,7 @@ namespace Localization
 
         public String GetCachedText185()
         {
-            try { cachedText185 = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",729565409))); } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",729565409))); if (text != null) { cachedText185 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText185;
         }
         public void SetCachedText185(String value){

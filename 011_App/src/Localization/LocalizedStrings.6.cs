@@ -9,7 +9,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText186() {
 		try {
-			  cachedText186 = Translate(string.Intern(Localizer.DecodeString("", 1375214080)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1375214080))); if (text != null) { cachedText186 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -26,7 +26,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText187() {
 		try {
-			  cachedText187 = Translate(string.Intern(Localizer.DecodeString("", 1359176761)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1359176761))); if (text != null) { cachedText187 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -43,7 +43,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText188() {
 		try {
-			  cachedText188 = Translate(string.Intern(Localizer.DecodeString("", 1234589884)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1234589884))); if (text != null) { cachedText188 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -60,7 +60,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText189() {
 		try {
-			  cachedText189 = Translate(string.Intern(Localizer.DecodeString("", 1598783688)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1598783688))); if (text != null) { cachedText189 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -77,7 +77,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText190() {
 		try {
-			  cachedText190 = Translate(string.Intern(Localizer.DecodeString("", 413662794)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 413662794))); if (text != null) { cachedText190 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -94,7 +94,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText191() {
 		try {
-			  cachedText191 = Translate(string.Intern(Localizer.DecodeString("", 2059700092)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 2059700092))); if (text != null) { cachedText191 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -111,7 +111,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText192() {
 		try {
-			  cachedText192 = Translate(string.Intern(Localizer.DecodeString("", 1521859806)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1521859806))); if (text != null) { cachedText192 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -128,7 +128,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText193() {
 		try {
-			  cachedText193 = Translate(string.Intern(Localizer.DecodeString("", 729039762)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 729039762))); if (text != null) { cachedText193 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -179,7 +179,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText196() {
 		try {
-			  cachedText196 = Translate(string.Intern(Localizer.DecodeString("", 965029348)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 965029348))); if (text != null) { cachedText196 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -196,7 +196,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText197() {
 		try {
-			  cachedText197 = Translate(string.Intern(Localizer.DecodeString("", 1374022120)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1374022120))); if (text != null) { cachedText197 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -213,7 +213,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText198() {
 		try {
-			  cachedText198 = Translate(string.Intern(Localizer.DecodeString("", 1893987397)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1893987397))); if (text != null) { cachedText198 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -230,7 +230,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText199() {
 		try {
-			  cachedText199 = Translate(string.Intern(Localizer.DecodeString("", 1902611242)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1902611242))); if (text != null) { cachedText199 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -247,7 +247,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText200() {
 		try {
-			  cachedText200 = Translate(string.Intern(Localizer.DecodeString("", 1880817205)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1880817205))); if (text != null) { cachedText200 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -264,7 +264,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText201() {
 		try {
-			  cachedText201 = Translate(string.Intern(Localizer.DecodeString("", 1281181085)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1281181085))); if (text != null) { cachedText201 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -281,7 +281,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText202() {
 		try {
-			  cachedText202 = Translate(string.Intern(Localizer.DecodeString("", 2074831541)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 2074831541))); if (text != null) { cachedText202 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -298,7 +298,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText203() {
 		try {
-			  cachedText203 = Translate(string.Intern(Localizer.DecodeString("", 398459259)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 398459259))); if (text != null) { cachedText203 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -315,7 +315,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText204() {
 		try {
-			  cachedText204 = Translate(string.Intern(Localizer.DecodeString("", 1905841393)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1905841393))); if (text != null) { cachedText204 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -332,7 +332,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText205() {
 		try {
-			  cachedText205 = Translate(string.Intern(Localizer.DecodeString("", 2048261600)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 2048261600))); if (text != null) { cachedText205 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -349,7 +349,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText69() {
 		try {
-			  cachedText69 = Translate(string.Intern(Localizer.DecodeString("", 1713041349)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1713041349))); if (text != null) { cachedText69 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -366,7 +366,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText70() {
 		try {
-			  cachedText70 = Translate(string.Intern(Localizer.DecodeString("", 1118239294)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 1118239294))); if (text != null) { cachedText70 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
@@ -383,7 +383,7 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetText71() {
 		try {
-			  cachedText71 = Translate(string.Intern(Localizer.DecodeString("", 445633064)));
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 445633064))); if (text != null) { cachedText71 = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;

@@ -4,7 +4,7 @@ using App.Engine.UI;
 
 namespace Localization {
   public partial class LocalizedStrings {
-    private Languages.LanguagePack languagePack;
+    private BRINENOR.Languages.Localizer languagePack;
 
     public LocalizedStrings()
     {
@@ -316,10 +316,77 @@ namespace Localization {
       cachedText259 = "{0} is not currently online";
       cachedText260 = "Are you sure you want to delete this member from the {0} group?";
       cachedText261 = "Individuals";
+      cachedText262 = "< &Back";
+      cachedText263 = "&Next >";
+      cachedText264 = "&Cancel";
+      cachedText265 = "&OK";
+      cachedText266 = "&Apply";
+      cachedText267 = "&Finish";
+      cachedText268 = "&Browse...";
+      cachedText269 = "Share a Folder";
+      cachedText270 = "Select the folder to share.";
+      cachedText271 = "Resume interrupted copies of the files in “{0}”";
+      cachedText272 = "Preferences";
+      cachedText273 = "General";
+      cachedText274 = "Choose your options, then click OK or Apply.";
+      cachedText275 = "Start VelvaDex when I log on";
+      cachedText276 = "Starts VelvaDex each time you log on to this computer";
+      cachedText277 = "Show the dashboard";
+      cachedText278 = "Shows the dashboard when VelvaDex starts";
+      cachedText279 = "Show new instant messages automatically";
+      cachedText280 = "Reset all settings to their defaults";
+      cachedText281 = "Restores the default settings when you click OK or Apply";
+      cachedText282 = "Log On to VelvaDex";
+      cachedText283 = "User ID:";
+      cachedText284 = "Password:";
+      cachedText285 = "&Remember my password";
+      cachedText286 = "&Log On";
+      cachedText287 = "Invalid Password";
+      cachedText288 = "Re-type Password:";
+      cachedText289 = "Organization:";
+      cachedText290 = "Last Name:";
+      cachedText291 = "First Name:";
+      cachedText292 = "Authentication Information";
+      cachedText293 = "Email:";
+      cachedText294 = "License Information";
+      cachedText295 = "Password and Re-type Password do not match!";
+      cachedText296 = "Account Created";
+      cachedText297 = "The VelvaDex server could not be reached. Please try again later.";
+      cachedText298 = "The email address ";
+      cachedText299 = " is already in use.";
+      cachedText300 = "The account could not be created.";
+      cachedText301 = "Shared Folder Invitation";
+      cachedText302 = "Where do you want to keep the files of this shared folder?";
+      cachedText303 = "In a folder named as the inviter's folder";
+      cachedText304 = "In my VelvaDex shared folders";
+      cachedText305 = "In this folder:";
+      cachedText306 = "&Don't ask me again";
+      cachedText307 = "Select the folder for the shared files.";
+      cachedText308 = "Confirm Folder";
+      cachedText309 = "The files in “{0}” will be shared with {1}. Do you want to use this folder?";
+      cachedText310 = "Uses a chosen folder without asking next time";
+      cachedText311 = "&Use Folder";
+      cachedText312 = "Shares the files of this folder";
+      cachedText313 = "&Back";
+      cachedText314 = "Returns to the choice of folder";
+      cachedText315 = "Clean offline file directories";
+      cachedText316 = "{0} no longer shares files with you. Do you want to remove the offline copies of these files?";
+      cachedText317 = "Remove offline files on this machine (recommended)";
+      cachedText318 = "Do not remove files. Prompt me again later.";
+      cachedText319 = "Confirm";
+      cachedText320 = "Contact Offline";
+      cachedText321 = "Online ";
+      cachedText322 = "Offline ";
+      cachedText323 = "A virus was found in a downloaded file ({0}). The file has been deleted.";
+      cachedText324 = "Virus Found!";
+      cachedText325 = "&Account...";
+      cachedText326 = "&Search...";
+      cachedText327 = "&About VelvaDex";
+      cachedText328 = "E&xit";
       try
       {
-        languagePack = Languages.LanguagePack.Instance();
-        LanguageCode = languagePack.LanguageCode;
+        languagePack = BRINENOR.Languages.Localizer.GetInstance();
+        LanguageCode = languagePack.CultureCode;
       }
       catch (Exception e)
       {

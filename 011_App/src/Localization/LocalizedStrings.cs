@@ -25,7 +25,7 @@ namespace Localization
             {
                 if (lookupEnabled)
                 {
-                    text = _17750ac3942ab666.__n842075695e653f01cd710a4a(key);
+                    text = languagePack.Translate(key);
                 }
             }
             catch (Exception ex)
@@ -354,6 +354,73 @@ namespace Localization
         string cachedText259 = null;
         string cachedText260 = null;
         string cachedText261 = null;
+        string cachedText262 = null;
+        string cachedText263 = null;
+        string cachedText264 = null;
+        string cachedText265 = null;
+        string cachedText266 = null;
+        string cachedText267 = null;
+        string cachedText268 = null;
+        string cachedText269 = null;
+        string cachedText270 = null;
+        string cachedText271 = null;
+        string cachedText272 = null;
+        string cachedText273 = null;
+        string cachedText274 = null;
+        string cachedText275 = null;
+        string cachedText276 = null;
+        string cachedText277 = null;
+        string cachedText278 = null;
+        string cachedText279 = null;
+        string cachedText280 = null;
+        string cachedText281 = null;
+        string cachedText282 = null;
+        string cachedText283 = null;
+        string cachedText284 = null;
+        string cachedText285 = null;
+        string cachedText286 = null;
+        string cachedText287 = null;
+        string cachedText288 = null;
+        string cachedText289 = null;
+        string cachedText290 = null;
+        string cachedText291 = null;
+        string cachedText292 = null;
+        string cachedText293 = null;
+        string cachedText294 = null;
+        string cachedText295 = null;
+        string cachedText296 = null;
+        string cachedText297 = null;
+        string cachedText298 = null;
+        string cachedText299 = null;
+        string cachedText300 = null;
+        string cachedText301 = null;
+        string cachedText302 = null;
+        string cachedText303 = null;
+        string cachedText304 = null;
+        string cachedText305 = null;
+        string cachedText306 = null;
+        string cachedText307 = null;
+        string cachedText308 = null;
+        string cachedText309 = null;
+        string cachedText310 = null;
+        string cachedText311 = null;
+        string cachedText312 = null;
+        string cachedText313 = null;
+        string cachedText314 = null;
+        string cachedText315 = null;
+        string cachedText316 = null;
+        string cachedText317 = null;
+        string cachedText318 = null;
+        string cachedText319 = null;
+        string cachedText320 = null;
+        string cachedText321 = null;
+        string cachedText322 = null;
+        string cachedText323 = null;
+        string cachedText324 = null;
+        string cachedText325 = null;
+        string cachedText326 = null;
+        string cachedText327 = null;
+        string cachedText328 = null;
 
         public string GetLocale()
         {

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 
 using App.Engine.UI;
-using Localization.Network;
+using App.Network;
 
 
 namespace Chat.Engine

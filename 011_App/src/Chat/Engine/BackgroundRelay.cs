@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 
-using Localization.Network.Common;
+using BRINENOR.Network.Common;
 
 
 namespace Chat.Engine

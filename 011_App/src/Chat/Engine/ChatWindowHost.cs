@@ -4,7 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using App.Engine.UI;
-using Localization.Common.Utility;
+using BRINENOR.Common.Utility;
 
 namespace Chat.Engine
 { 
@@ -63,7 +63,7 @@ namespace Chat.Engine
 	
 			// Invoke marshals the call onto the thread that created the window; calling before Run
 			// has created it fails on null.
-			chatWindow.Invoke(new ControlMethodInvoker(chatWindow.ShowOverlay)); 
+			chatWindow.Invoke(new SimpleCallback(chatWindow.ShowOverlay)); 
 	
 		} 
 	
@@ -80,7 +80,7 @@ namespace Chat.Engine
 	
 				x[0] = e; 
 	
-				chatWindow.Invoke(new StringMethodInvoker(chatWindow.ReceiveMessage), x); 
+				chatWindow.Invoke(new ObjectCallback(chatWindow.ReceiveMessage), x); 
 	
 			} 
 	
@@ -92,7 +92,7 @@ namespace Chat.Engine
 	
 			} 
 	
-			this.chatWindow.Invoke(new ControlMethodInvoker(chatWindow.Activate)); 
+			this.chatWindow.Invoke(new SimpleCallback(chatWindow.Activate)); 
 	
 		} 
 	

@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Collections;
 
-using Localization.Network.Common;
+using BRINENOR.Network.Common;
 
 namespace Chat.Engine
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-using Localization.IPC;
+using App.Ipc;
 
 namespace Chat.Engine
 {

@@ -8,13 +8,13 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using Localization.Common.Utility;
-using Localization.Directory.Common;
-using Chat.Engine.Config;
+using BRINENOR.Common.Utility;
+using App.Directory.Common;
+using Engine.Config;
 using App.Engine.UI;
-using Localization.IPC;
-using Localization.Network.Common;
-using Localization.Network;
+using App.Ipc;
+using BRINENOR.Network.Common;
+using App.Network;
 
 namespace Chat.Engine
 {
@@ -575,7 +575,7 @@ public sealed class SyncApplication
 
 								AppState.ActivityTracker.AddDownload( request.PeerId, upload, upload.TransferId, tempPathAndFile );
 								PeerGateway.SendData( request.PeerId, ConnectionTypes.UploadRequest, upload );
-								AppState.IpcHost.Broadcast( IpcMessageIds.TransfersChanged, ObjectSerializer.Serialize( AppState.ActivityTracker.GetTransfers() ) );
+								AppState.IpcHost.Broadcast( IpcMessageIds.TransfersChanged, BinarySerializer.Serialize( AppState.ActivityTracker.GetTransfers() ) );
 
 								if (existing != null)
 								{
@@ -669,14 +669,14 @@ public sealed class SyncApplication
 
 							if (messageId == IpcMessageIds.JoinGroup)
 							{
-								String t = (String) ObjectSerializer.Deserialize( data );
+								String t = (String) BinarySerializer.Deserialize( data );
 								SyncManager.AddGroup( t, true );
 								return;
 							}
 
 							if (messageId == IpcMessageIds.LeaveGroup)
 							{
-								String t = (String) ObjectSerializer.Deserialize( data );
+								String t = (String) BinarySerializer.Deserialize( data );
 								SyncManager.RemoveGroup( t, true );
 								return;
 							}
@@ -881,7 +881,7 @@ public sealed class SyncApplication
 
 							if (AppState.MainForm.DownloadsWindow != null && AppState.MainForm.DownloadsWindow.Visible)
 							{
-								AppState.MainForm.DownloadsWindow.Invoke( new ControlMethodInvoker(AppState.MainForm.DownloadsWindow.Reactivate));
+								AppState.MainForm.DownloadsWindow.Invoke( new SimpleCallback(AppState.MainForm.DownloadsWindow.RefreshTransfers));
 							}
 							
 							if (PeerGateway.HasPeer(peerId))

@@ -5,39 +5,36 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 
-using BRINENOR.Common;
 using BRINENOR.Common.Utility;
-using BRINENOR.Windows.Forms;
-using BRINENOR.Controls;
-using BRINENOR.Engine.Config;
-using BRINENOR.Directory.Common;
+using App.Controls;
+using Engine.Config;
+using App.Directory.Common;
 using Localization;
 using Chat.Engine;
-using sdlang;
 
 namespace App.Engine.UI
 {
 	public partial class AccountForm : System.Windows.Forms.Form
 	{
 		#region Controls
-        private BRINENOR.Controls.MainTabs nbWizard1;
+        private PagedTabControl nbWizard1;
         private System.Windows.Forms.TabPage licInfoPage;
         private System.Windows.Forms.TabPage userInfoPage;
 		private System.Windows.Forms.Button bCancel;
 		private System.Windows.Forms.Button bNext;
 		private System.Windows.Forms.Button bPrev;
 		private System.Windows.Forms.Label label2;
-		private BRINENOR.Controls.Divider ph1;
+		private LineDivider ph1;
         private System.Windows.Forms.Label Label3;
         private System.Windows.Forms.Label Label4;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Label label8;
-        private BRINENOR.Controls.Divider ph2;
+        private LineDivider ph2;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Label label7;
-        private BRINENOR.Controls.Divider ph4;
+        private LineDivider ph4;
         private System.Windows.Forms.TextBox txtPassword;
         private System.Windows.Forms.TextBox txtPassConfirm;
         private System.Windows.Forms.TextBox tbFirst;
@@ -48,7 +45,7 @@ namespace App.Engine.UI
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label label6;
-        private BRINENOR.Controls.Divider ph3;
+        private LineDivider ph3;
         private LocalizedStrings lang;
         private System.Windows.Forms.Label lbVersionNumber;
         private System.Windows.Forms.Label lblFatalError;
@@ -76,29 +73,29 @@ namespace App.Engine.UI
      	#region strings
 					private void setStrings()
 					{
-                        linkLabel1.Text = lang.AppStrCRM001_newAccount_onlineHelp;
-					    label25.Text = lang.AppStrCRM030_newAccount_title_2;
+                        linkLabel1.Text = lang.GetText05();
+					    label25.Text = lang.SD_ERR_NOSPACE;
 					    label6.Text = lang.AppStrCRM028_newAccount_licenseInformation;
-					    lblFatalError.Text = lang.AppStrCRM043_newAccount_required;
+					    lblFatalError.Text = lang.GetRegRequired();
 					    label7.Text = lang.AppStrCRM008_newAccount_organization;
 					    label1.Text = lang.AppStrCRM009_newAccount_lastName;
 					    label9.Text = lang.AppStrCRM010_newAccount_firstName;
-					    label8.Text = lang.AppStrCRM023_newAccount_personalOptionalInfo;
+					    label8.Text = lang.SD_SENDMSG_CHECKALL;
 					    label10.Text = lang.AppStrCRM005_newAccount_reTypePassword;
-					    label5.Text = lang.AppStrCRM004_newAccount_password;
-					    Label4.Text = lang.AppStrCRM044_newAccount_licenseKey;
+					    label5.Text = lang.PasswordLabel;
+					    Label4.Text = lang.SD_REGBETA_OPT_REGION;
 					    Label3.Text = lang.AppStrCRM018_newAccount_Email;
 					    label2.Text = lang.AppStrCRM016_newAccount_authInfo;
 
 					    // BUTTONS
-					    bPrev.Text = lang.AppStrCRM013_newAccount_bPrev;
-					    bNext.Text = lang.AppStrCRM014_newAccount_bNext;
-					    bCancel.Text = lang.AppStrCRM015_newAccount_bCancel;
+					    bPrev.Text = lang.PreviousText;
+					    bNext.Text = lang.NextText;
+					    bCancel.Text = lang.CancelButton;
 
 					    // LABELS
-					    label23.Text = lang.AppStrCRM022_newAccount_typeEmailAgain;
+					    label23.Text = lang.ReEmailLabel;
 
-					    this.Text = lang.AppStrCRM012_newAccount_title;
+					    this.Text = lang.SD_ERR_NOSPACE;
 					}
 			#endregion 
 
@@ -128,7 +125,7 @@ namespace App.Engine.UI
             hpNewAccount.SetShowHelp(this, true);
 
 			setStrings();
-			nbWizard1.hideTabs();
+			nbWizard1.RebuildPages();
 		}
 
 		/// <summary>
@@ -163,69 +160,69 @@ namespace App.Engine.UI
          tbLast.Text = tbLast.Text.Trim();
          tbOrgName.Text = tbOrgName.Text.Trim();
 
-         if (!InputValidator.IsEmailValid(txtEmail.Text))
+         if (!Validator.IsValidEmail(txtEmail.Text))
          {
-            MessageBox.Show(this, lang.AppStrCRM038_newAccount_emailInvalid, lang.AppStrCRM038_newAccount_emailInvalid, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(this, lang.SD_ERROR_EMAIL, lang.SD_ERROR_EMAIL, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
          }
          if (txtEmail.Text != txtemailAgain.Text)
          {
-            MessageBox.Show(this, lang.AppStrCRM037_newAccount_emailMismatch, lang.AppStrCRM038_newAccount_emailInvalid, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(this, lang.EmailMatchError, lang.SD_ERROR_EMAIL, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
          }
-         if (!InputValidator.IsPasswordValid(txtPassword.Text))
+         if (!Validator.HasMinimumLength(txtPassword.Text))
          {
-            MessageBox.Show(this, lang.AppStrCRM053_newAccount_passwordInvalid, lang.AppStrCRM054_newAccount_passwordTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(this, lang.PasswordInvalidError, lang.InvalidPasswordTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
          }
          if (txtPassword.Text != txtPassConfirm.Text)
          {
-            MessageBox.Show(this, lang.AppStrCRM042_newAccount_passwordMismatch, lang.AppStrCRM054_newAccount_passwordTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(this, lang.AppStrCRM042_newAccount_passwordMismatch, lang.InvalidPasswordTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
          }
          if (0 >= txtEmail.Text.Length || 0 >= tbLicense.Text.Length || 0 >= txtPassword.Text.Length
             || 0 >= tbFirst.Text.Length || 0 >= tbLast.Text.Length)
          {
-            MessageBox.Show(lang.AppStrCRM055_newAccount_fieldsRequired, lang.AppStrCRM036_newAccount_msgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(lang.SD_REG_MB_TEXT, lang.SD_REG_MB_CAP, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
          }
 
          bNext.Enabled = false;
 
          AccountRecord thisAccount = new AccountRecord();
-         thisAccount.username = Guid.NewGuid().ToString();
-         thisAccount.licenseKey = tbLicense.Text;
-         thisAccount.email = txtEmail.Text;
-         thisAccount.password = txtPassword.Text;
-         thisAccount.firstName = tbFirst.Text;
-         thisAccount.lastName = tbLast.Text;
-         thisAccount.orgName = tbOrgName.Text;
-         thisAccount.clientId = SyncManager.ClientId;
+         thisAccount.UserName = Guid.NewGuid().ToString();
+         thisAccount.LicenseKey = tbLicense.Text;
+         thisAccount.Email = txtEmail.Text;
+         thisAccount.Password = txtPassword.Text;
+         thisAccount.FirstName = tbFirst.Text;
+         thisAccount.LastName = tbLast.Text;
+         thisAccount.OrgName = tbOrgName.Text;
+         thisAccount.ClientId = SyncManager.ClientId;
          ValidationResult result = AccountService.CreateAccount(thisAccount);
 
          if (result.Success)
          {
             // update the local account
             AppConfig accountConfig = new AppConfig();
-            accountConfig.SetAccount(thisAccount.username, thisAccount.email);
+            accountConfig.SetAccount(thisAccount.UserName, thisAccount.Email);
 
             // update the settings
             Hashtable settings = new Hashtable();
-            settings[ConfigKeys.USERNAME] = thisAccount.username;
-            settings[ConfigKeys.EMAIL] = thisAccount.email;
-            settings[ConfigKeys.FIRSTNAME] = thisAccount.firstName;
-            settings[ConfigKeys.LASTNAME] = thisAccount.lastName;
-            settings[ConfigKeys.ORGNAME] = thisAccount.orgName;
-            ConfigStore store = new ConfigStore(thisAccount.username);
+            settings[ConfigKeys.USERNAME] = thisAccount.UserName;
+            settings[ConfigKeys.EMAIL] = thisAccount.Email;
+            settings[ConfigKeys.FIRSTNAME] = thisAccount.FirstName;
+            settings[ConfigKeys.LASTNAME] = thisAccount.LastName;
+            settings[ConfigKeys.ORGNAME] = thisAccount.OrgName;
+            ConfigStore store = new ConfigStore(thisAccount.UserName);
             store.SetMultiple(settings);
 
-            label12.Text = lang.AppStrCRM046_newAccount_accountCreated;
+            label12.Text = lang.SD_LOWDISKSPACE_TOUT_CAP;
             label13.Text = lang.AppStrCRM045_newAccount_accountCreatedTitle;
             bNext.Enabled = false;
-            bCancel.Text = lang.AppStrCRM047_newAccount_bClose;
+            bCancel.Text = lang.GetConsoleMenuClose();
             canClose = false;
             this.lblFatalError.Visible = false;
-            nbWizard1.next();
+            nbWizard1.SelectNextPage();
             return;
          }
 
@@ -235,10 +232,10 @@ namespace App.Engine.UI
                label12.Text = lang.AppStrCRM048_newAccount_serverError;
                break;
             case ResultCode.InvalidLicense:
-               label12.Text = lang.AppStrCRM049_newAccount_invalidLicense;
+               label12.Text = lang.SD_LOWSPACE_TOUT_TEXT;
                break;
             case ResultCode.EmailInUse:
-               label12.Text = lang.AppStrCRM050_newAccount_emailInUse_1 + thisAccount.email + lang.AppStrCRM051_newAccount_emailInUse_2;
+               label12.Text = lang.AppStrCRM050_newAccount_emailInUse_1 + thisAccount.Email + lang.AppStrCRM051_newAccount_emailInUse_2;
                break;
             default:
                label12.Text = lang.AppStrCRM052_newAccount_unknownError;
@@ -248,7 +245,7 @@ namespace App.Engine.UI
          bPrev.Enabled = true;
          bNext.Enabled = false;
          this.lblFatalError.Visible = false;
-         nbWizard1.next();
+         nbWizard1.SelectNextPage();
 		}
 		#endregion
 
@@ -258,7 +255,7 @@ namespace App.Engine.UI
 			this.bPrev.Enabled = false;
 			this.bNext.Enabled = true;
 			this.lblFatalError.Visible = true;
-			this.nbWizard1.previous();
+			this.nbWizard1.SelectPreviousPage();
 		}
 
 		#region Funny stuff that modifies page 1 and 2
@@ -275,8 +272,8 @@ namespace App.Engine.UI
 				this.Height-m_y);
 
 		Brush bsh = new System.Drawing.Drawing2D.LinearGradientBrush(rect, 
-				GradientColors.UI_BACKGROUND_ALT,
-				GradientColors.UI_BACKGROUND,
+				GradientColors.Yellow1,
+				GradientColors.Yellow2,
 				System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 		e.Graphics.FillRectangle( bsh, rect);
 
@@ -305,7 +302,7 @@ namespace App.Engine.UI
 			}
 			catch( System.Exception ex )
 			{
-				System.Diagnostics.Trace.WriteLine( "LinkErr: " + lang.AppStrCRM056_newAccount_helpUrl + D.EOL + ex.ToString() );
+				System.Diagnostics.Trace.WriteLine( "LinkErr: " + lang.RegistrationLinkUrl + Environment.NewLine + ex.ToString() );
 			}
 		}
 		
@@ -313,11 +310,11 @@ namespace App.Engine.UI
 		{
 			try
 			{
-				System.Diagnostics.Process.Start( lang.AppStrCRM056_newAccount_helpUrl );
+				System.Diagnostics.Process.Start( lang.RegistrationLinkUrl );
 			}
 			catch( System.Exception ex )
 			{
-				System.Diagnostics.Trace.WriteLine( "LinkErr: " + lang.AppStrCRM057_newAccount_helpPage + D.EOL + ex.ToString() );
+				System.Diagnostics.Trace.WriteLine( "LinkErr: " + lang.RegistrationLinkUrl + Environment.NewLine + ex.ToString() );
 			}
 		}
 
@@ -400,7 +397,7 @@ namespace App.Engine.UI
 		private void txtEmail_MouseEnter(object sender, System.EventArgs e)
 		{
 			toolTip1.ShowAlways = true;
-			string tipMessage = lang.AppStrCRM058_newAccount_emailToolTip;
+			string tipMessage = lang.ValidEmailText;
 			this.toolTip1.SetToolTip(this.txtEmail, tipMessage);
 		}
 }

@@ -7,10 +7,10 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using SD.Controls;
+using App.Controls;
 using BRINENOR.Common.Utility;
-using BRINENOR.Network;
-using SD.Engine.Config;
+using App.Network;
+using Engine.Config;
 using Chat.Engine;
 using Localization;
 
@@ -33,9 +33,9 @@ namespace App.Engine.UI
         private System.Windows.Forms.ToolTip ttChkRunOnStartup;
         private System.Windows.Forms.ToolTip ttChkDesktop;
         private System.Windows.Forms.ToolTip ttChkDashboard;
-        private SD.Controls.Divider dividerLine;
-        private SD.Engine.Config.SettingsFile m_objARunOnStartup;
-        SD.Engine.Config.ChatSettings m_objPreferences;
+        private LineDivider dividerLine;
+        private SettingsFile m_objARunOnStartup;
+        ChatSettings m_objPreferences;
 
         System.Drawing.Bitmap m_imgSideBar = null;
 
@@ -110,8 +110,8 @@ namespace App.Engine.UI
 
             try
             {
-                m_objARunOnStartup = new SD.Engine.Config.SettingsFile();
-                m_objPreferences = new SD.Engine.Config.ChatSettings();
+                m_objARunOnStartup = new SettingsFile();
+                m_objPreferences = new ChatSettings();
                 if (m_objARunOnStartup != null && m_objPreferences != null)
                 {
                     chkDashboard.Checked = m_objPreferences.ShowDashboard;
@@ -199,13 +199,13 @@ namespace App.Engine.UI
             String filePath;
             try
             {
-                SD.Engine.Config.SettingsFile objPreferences = this.m_objARunOnStartup;
+                SettingsFile objPreferences = this.m_objARunOnStartup;
                 if (objPreferences == null)
                 {
                     return true;
                 }
 
-                SD.Engine.Config.ChatSettings objFontPreferences = this.m_objPreferences;
+                ChatSettings objFontPreferences = this.m_objPreferences;
 
                 if (section == PreferenceSection.All || section == PreferenceSection.Font)
                 {
@@ -257,8 +257,8 @@ namespace App.Engine.UI
             // draw background
             Rectangle rd = this.ClientRectangle;
 
-            Color startColor	= GradientColors.StartColor;
-            Color endColor		= GradientColors.EndColor;
+            Color startColor	= GradientColors.Yellow1;
+            Color endColor		= GradientColors.Yellow2;
             LinearGradientBrush lBrush =
                 new LinearGradientBrush(rd,
                 startColor,
@@ -312,17 +312,17 @@ namespace App.Engine.UI
         private void initFonts()
         {
             TabPage tpFonts = m_tabFonts;
-            tpFonts.Text = m_resLocText.FontTab;
-            grbFont.Text = m_resLocText.FontGroup;
-            lblFontFamily.Text = m_resLocText.FontFamilyLabel;
-            lblFontSize.Text = m_resLocText.FontSizeLabel;
-            btnFont.Text = m_resLocText.FontButton;
-            lblFontColor.Text = m_resLocText.FontColorLabel;
-            lblFontStyle.Text = m_resLocText.FontStyleLabel;
-            grbBlockedUsers.Text = m_resLocText.BlockedUsersGroup;
-            btnUnblock.Text = m_resLocText.UnblockButton;
-            m_tabBlocked.Text = m_resLocText.BlockedUsersTab;
-            txtFontSample.Text = m_resLocText.FontSampleText;
+            tpFonts.Text = m_resLocText.GetText21();
+            grbFont.Text = m_resLocText.GetText20();
+            lblFontFamily.Text = m_resLocText.GetText19();
+            lblFontSize.Text = m_resLocText.GetText18();
+            btnFont.Text = m_resLocText.GetText17();
+            lblFontColor.Text = m_resLocText.GetText16();
+            lblFontStyle.Text = m_resLocText.GetText15();
+            grbBlockedUsers.Text = m_resLocText.GetText07();
+            btnUnblock.Text = m_resLocText.GetText08();
+            m_tabBlocked.Text = m_resLocText.GetText09();
+            txtFontSample.Text = m_resLocText.GetText03();
         }
 
         private FontStyle getFontStyle(bool DefaultCase)
@@ -487,9 +487,9 @@ namespace App.Engine.UI
                 lstBlockedUsers.Items.Remove(user);
             }
 
-            if (AppState.MainForm.ChannelsWindow != null && AppState.MainForm.ChannelsWindow.Visible)
+            if (AppState.MainForm.ConnectWindow != null && AppState.MainForm.ConnectWindow.Visible)
             {
-                AppState.MainForm.ChannelsWindow.Invoke(new ControlMethodInvoker(AppState.MainForm.ChannelsWindow.RefreshChannels));
+                AppState.MainForm.ConnectWindow.Invoke(new SimpleCallback(AppState.MainForm.ConnectWindow.RefreshChannels));
             }
         }
 

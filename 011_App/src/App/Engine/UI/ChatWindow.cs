@@ -6,13 +6,15 @@ using System.Threading;
 using System.Windows.Forms;
 using Chat.Engine;
 using Localization;
+using BRINENOR.Common.Utility;
+using Engine.Config;
 
 
 namespace App.Engine.UI
 {
     public partial class ChatWindow : System.Windows.Forms.Form
     {
-        private Chat.Engine.Config.ChatSettings CHATCONFIG = null;
+        private ChatSettings CHATCONFIG = null;
         private string _glsays = " says:\r\n";
         private System.Windows.Forms.RichTextBox f_ChatWindowTextBox; //[C] conversation text 
         private System.Guid f_SessionID;
@@ -68,24 +70,24 @@ namespace App.Engine.UI
                 sLan = language.LanguageCode;
                 if (sLan == "DE")
                 {
-                    imgSendHover = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.SendButtonHoverDe));
-                    imgSendPressed = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.SendButtonPressedDe));
-                    imgNotTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.NotTypingDe));
-                    imgTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.TypingDe));
+                    imgSendHover = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonHoverDe));
+                    imgSendPressed = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonDownDe));
+                    imgNotTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonDisabledDe));
+                    imgTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonUpDe));
                 }
                 else if (sLan == "FR")
                 {
-                    imgSendHover = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.SendButtonHoverFr));
-                    imgSendPressed = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.SendButtonPressedFr));
-                    imgNotTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.NotTypingFr));
-                    imgTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.TypingFr));
+                    imgSendHover = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonHoverFr));
+                    imgSendPressed = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonDownFr));
+                    imgNotTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonDisabledFr));
+                    imgTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonUpFr));
                 }
                 else
                 {
-                    imgSendHover = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.SendButtonHover));
-                    imgSendPressed = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.SendButtonPressed));
-                    imgNotTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.NotTyping));
-                    imgTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.Typing));
+                    imgSendHover = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonHover));
+                    imgSendPressed = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonDown));
+                    imgNotTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonDisabled));
+                    imgTyping = (System.Drawing.Bitmap)(resBits.GetObject(ResourceNames.ImButtonUp));
                 }
                 imgTyping.SetResolution(72, 72);
                 imgSendHover.SetResolution(72, 72);
@@ -96,8 +98,8 @@ namespace App.Engine.UI
                 this.helpProvider1.SetShowHelp(this, true);
                 this.UserProfileNameLabel.BackColor = System.Drawing.Color.FromArgb(245, 222, 185);
                 tmrLabelColor.Interval = 6000; //[C] 6 Sec
-                this.UserProfileNameLabel.Text = this.language.chatnoconnection;
-                this.WaitingForABLabel.Text = this.language.waitingforab;
+                this.UserProfileNameLabel.Text = this.language.GetText23();
+                this.WaitingForABLabel.Text = this.language.GetText22();
                 string otherLabel = "";
                 if (AppState.Profiles.Aliases.ContainsKey(this.f_ToUserID))
                 {
@@ -106,7 +108,7 @@ namespace App.Engine.UI
                     string myLabel = i.Title + " " + i.Subtitle;
                     MyFullName = myLabel;
                     this.UserProfileNameLabel.Text += otherLabel;
-                    this.Text = language.cwindowmessage + myLabel;
+                    this.Text = language.GetImTitle() + myLabel;
                     if (PeerGateway.HasPeer(i.Id))
                     {
                         bWaitingForAB = true;
@@ -117,17 +119,17 @@ namespace App.Engine.UI
                 {
                     MyFullName = "?";
                 }
-                this.TypingNoticeLabel.Text = MyFullName + this.language.istyping;
-                this._glsays = LocalizedStrings.Instance().csays + "\r\n";
-                this.MenuItem_Font.Text = this.language.ifonts;
-                MenuItem_Clear.Text = language.cclearall;
-                MenuItem_CopyConversation.Text = language.ccopyconvers;
-                MenuItem_SelectAll.Text = language.cselectall;
-                this.MenuItem_M_Font.Text = this.language.ifonts;
-                MenuItem_M_Clear.Text = language.cclearall;
-                MenuItem_M_Copy.Text = language.ccopyconvers;
-                MenuItem_M_SelectAll.Text = language.cselectall;
-                MenuItem_M_Paste.Text = language.cpaste;
+                this.TypingNoticeLabel.Text = MyFullName + this.language.GetImTypingNotice();
+                this._glsays = LocalizedStrings.Instance().GetImSays() + "\r\n";
+                this.MenuItem_Font.Text = this.language.GetText25();
+                MenuItem_Clear.Text = language.GetText27();
+                MenuItem_CopyConversation.Text = language.GetText28();
+                MenuItem_SelectAll.Text = language.GetText26();
+                this.MenuItem_M_Font.Text = this.language.GetText25();
+                MenuItem_M_Clear.Text = language.GetText27();
+                MenuItem_M_Copy.Text = language.GetText28();
+                MenuItem_M_SelectAll.Text = language.GetText26();
+                MenuItem_M_Paste.Text = language.GetText24();
                 this.TypingNoticeLabel.Visible = false;
                 tmrConnection.Enabled = true;
             }
@@ -154,7 +156,7 @@ namespace App.Engine.UI
             {
                 if (f_MessageRichTextBox.Text != "\r\n" && f_MessageRichTextBox.Text != "\n")
                 {
-                    string myMessageFormat = AppState.Profiles.Title + " [" + AppState.Profiles.Subtitle;
+                    string myMessageFormat = AppState.Profiles.Title + " [" + AppState.Profiles.Subtitle + "]";
                     string c = f_MessageRichTextBox.Text;
                     if (f_MessageRichTextBox.Text.EndsWith("\r\n"))
                     {
@@ -178,7 +180,7 @@ namespace App.Engine.UI
                 {
                     if (CHATCONFIG == null)
                     {
-                        CHATCONFIG = new Chat.Engine.Config.ChatSettings();
+                        CHATCONFIG = new ChatSettings();
                     }
                     string FontName = CHATCONFIG.myFont;
                     float FontSize = CHATCONFIG.myFontSize;
@@ -259,14 +261,14 @@ namespace App.Engine.UI
                     {
                         try
                         {
-                            Chat.Engine.Config.ChatSettings q = new Chat.Engine.Config.ChatSettings();
+                            ChatSettings q = new ChatSettings();
                             if (q.soundimtext > 0)
                             {
                                 System.Resources.ResourceManager resBits = new System.Resources.ResourceManager(ResourceNames.GraphicContent,
                                   System.Reflection.Assembly.GetExecutingAssembly());
                                 byte[] IMSOund = (byte[])resBits.GetObject(ResourceNames.ImSound);
-                                Localization.Common.Utility.NativeMethods.PlaySound(IMSOund, System.IntPtr.Zero,
-                                  Localization.Common.Utility.NativeMethods.PlaySoundFlags.SND_MEMORY | Localization.Common.Utility.NativeMethods.PlaySoundFlags.SND_ASYNC);
+                                NativeMethods.PlaySound(IMSOund, System.IntPtr.Zero,
+                                  NativeMethods.SoundFlags.Memory | NativeMethods.SoundFlags.Async);
                             }
                         }
                         catch (System.Exception exc)
@@ -300,9 +302,9 @@ namespace App.Engine.UI
                     this.f_ChatWindowTextBox.SelectionIndent = 0;
                     string first = SomeoneTypedString.Substring(0, pos);
                     string second = SomeoneTypedString.Substring(pos, SomeoneTypedString.Length - 1 - pos);
-                    first = first.Replace(" says:", this.language.csays);
-                    first = first.Replace(" dit:", this.language.csays);
-                    first = first.Replace(" sagt:", this.language.csays);
+                    first = first.Replace(" says:", this.language.GetImSays());
+                    first = first.Replace(" dit:", this.language.GetImSays());
+                    first = first.Replace(" sagt:", this.language.GetImSays());
                     this.f_ChatWindowTextBox.AppendText(first);
                     this.f_ChatWindowTextBox.SelectionIndent = 10;
                     this.f_ChatWindowTextBox.AppendText(second);
@@ -334,7 +336,7 @@ namespace App.Engine.UI
                     MessageString = MessageString.Replace("\n", "");
                     if (MessageString.Length > 0)
                     {
-                        string myMessageFormat2 = AppState.Profiles.Title + " [" + AppState.Profiles.Subtitle;
+                        string myMessageFormat2 = AppState.Profiles.Title + " [" + AppState.Profiles.Subtitle + "]";
                         string FullMessage = myMessageFormat2 + _glsays + MessageString;
                         SendMyMessage(FullMessage);
                         AppendMessage(FullMessage);
@@ -460,7 +462,7 @@ namespace App.Engine.UI
             try
             {
                 tmrLabelColor.Start();
-                CHATCONFIG = new Chat.Engine.Config.ChatSettings();
+                CHATCONFIG = new ChatSettings();
                 string FontName = CHATCONFIG.myFont;
                 string sColor = CHATCONFIG.myColor;
                 if (sColor.Length <= 0)
@@ -602,8 +604,8 @@ namespace App.Engine.UI
         }
         private void MyGreenTimerSendMessage(object sender, System.EventArgs e)
         {
-            Localization.Common.Utility.NativeMethods.FlashWindow(this.Handle, true);
-            Localization.Common.Utility.NativeMethods.FlashWindow(this.Handle, false);
+            NativeMethods.FlashWindow(this.Handle, true);
+            NativeMethods.FlashWindow(this.Handle, false);
         }
         private void ChatWindow_Activated(object sender, System.EventArgs e)
         {
@@ -624,8 +626,8 @@ namespace App.Engine.UI
             try
             {
                 sURL = e.LinkText.ToString();
-                sURL.Replace("%", "%25");
-                sURL.Replace("&", "%26");
+                sURL = sURL.Replace("%", "%25");
+                sURL = sURL.Replace("&", "%26");
                 Thread lt1 = new Thread(new System.Threading.ThreadStart(this.OpenWebBrowser));
                 lt1.Start();
             }

@@ -8,7 +8,7 @@ namespace App.Engine.UI
     using System.Drawing.Imaging;
     using System.Resources;
     using System.Windows.Forms;
-    using SD.Controls;
+    using App.Controls;
     using Chat.Engine;
     using Localization;
     
@@ -22,7 +22,7 @@ namespace App.Engine.UI
             Cancelled = 2
         }
 
-		private Divider _PanelLine;
+		private LineDivider _PanelLine;
 		private System.Windows.Forms.RadioButton	_RadioButtonAllow;
 		private System.Windows.Forms.RadioButton	_RadioButtonDeny;
 		private System.Windows.Forms.Button			_ButtonOK;
@@ -30,7 +30,7 @@ namespace App.Engine.UI
 		private System.Windows.Forms.Label			_LabelMessage;
 		private LocalizedStrings			_LangExtender;
 		private Bitmap _BmpHorizontal;
-		private Choice _State;
+		private Choice _State = Choice.Cancelled;
 		private System.Windows.Forms.HelpProvider _HelpProvider;
 
         internal Choice State
@@ -43,8 +43,8 @@ namespace App.Engine.UI
 
 		private void _UpdateText()
 		{
-			_ButtonCancel.Text = _LangExtender.PromptCancel;
-			_ButtonOK.Text = _LangExtender.PromptOk;
+			_ButtonCancel.Text = _LangExtender.CancelButton;
+			_ButtonOK.Text = _LangExtender.OkButton;
 			_RadioButtonDeny.Text = _LangExtender.CleanOfflineDirsDeny;
 			_RadioButtonAllow.Text = _LangExtender.CleanOfflineDirsAllow;
 			_LabelMessage.Text = _LangExtender.CleanOfflineDirsCaption;
@@ -106,7 +106,7 @@ namespace App.Engine.UI
 			this._RadioButtonDeny = new System.Windows.Forms.RadioButton();
 			this._ButtonOK = new System.Windows.Forms.Button();
 			this._ButtonCancel = new System.Windows.Forms.Button();
-			this._PanelLine = new SD.Controls.Divider();
+			this._PanelLine = new LineDivider();
 			this._LabelMessage = new System.Windows.Forms.Label();
 			this._HelpProvider = new System.Windows.Forms.HelpProvider();
 			this.SuspendLayout();
@@ -157,7 +157,7 @@ namespace App.Engine.UI
 			// 
 			this._PanelLine.BackColor = System.Drawing.SystemColors.Window;
 			this._PanelLine.Enabled = false;
-			this._PanelLine.Mode = SD.Controls.PanelMode.Horizontal;
+			this._PanelLine.Style = LineStyle.Single;
 			this._PanelLine.Location = new System.Drawing.Point(-3, 118);
 			this._PanelLine.Name = "_PanelLine";
 			this._PanelLine.Size = new System.Drawing.Size(456, 2);
@@ -205,8 +205,8 @@ namespace App.Engine.UI
 										   this.Height - LowestY //Height
 				);
 			LinearGradientBrush  _LGBrush = new LinearGradientBrush(Area,
-																	GradientColors.SemiDarkGray,
-				                                                    GradientColors.SemiLightGray,
+																	GradientColors.Yellow1,
+				                                                    GradientColors.Yellow2,
 																    LinearGradientMode.Horizontal
 				);
 

@@ -3,12 +3,12 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using Localization;
-using Localization.Controls;
+using App.Controls;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Resources;
 using Chat.Engine;
-using Chat.Engine.Config;
+using Engine.Config;
 using System.IO;
 
 namespace App.Engine.UI
@@ -29,7 +29,7 @@ namespace App.Engine.UI
 		
 	#region Controls
 		
-		private Localization.Controls.Divider coolBar1;
+		private LineDivider coolBar1;
 		private System.Windows.Forms.FolderBrowserDialog FolderBrowser;
 		private System.Windows.Forms.Button Ok;
 		private System.Windows.Forms.Label LabelTop;
@@ -118,7 +118,7 @@ namespace App.Engine.UI
 		{
 			sSpecialID = idIndex;
 			sSourceName = sName;
-			LabelTop.Text = string.Format(_strings.SourceDescriptionFormat,  sName, sFolder);
+			LabelTop.Text = string.Format(_strings.GetCachedText170(),  sName, sFolder);
 		}
 		
 		private void SetText()
@@ -132,7 +132,7 @@ namespace App.Engine.UI
 			
 			FolderBrowser.Description = _strings.FolderBrowserDescription;
 			
-			Help.Text = _strings.HelpText;
+			Help.Text = _strings.BrowserExtensionsHelp;
 			this.Text = _strings.FolderPickerTitle;
 		}
 		
@@ -210,7 +210,7 @@ namespace App.Engine.UI
 
 		private void TargetFolder_TextChanged(object sender, System.EventArgs e)
 		{
-			if (Directory.Exists(TargetFolder.Text)) {
+			if (System.IO.Directory.Exists(TargetFolder.Text)) {
 				Ok.Enabled = true;
 			} else
 				Ok.Enabled = false;
@@ -226,7 +226,7 @@ namespace App.Engine.UI
 			// height, so h is negative if the divider reaches past it.
 			int h = base.Height - height;
 			Rectangle rWindow = new Rectangle(0, height, base.Width, h);
-			LinearGradientBrush lgb = new LinearGradientBrush(rWindow, GradientColors.StartColor, GradientColors.EndColor, LinearGradientMode.Horizontal);
+			LinearGradientBrush lgb = new LinearGradientBrush(rWindow, GradientColors.Yellow1, GradientColors.Yellow2, LinearGradientMode.Horizontal);
 			e.Graphics.FillRectangle(lgb, rWindow); 			
 				
 

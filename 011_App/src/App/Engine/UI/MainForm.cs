@@ -9,15 +9,15 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using Localization;
-using SD.Controls;
+using App.Controls;
 using Chat.Engine;
 
 namespace App.Engine.UI
 {
  public class MainForm : Form
  {
-  private MainTabs _tabControl;
-  private Divider _divider;
+  private PagedTabControl _tabControl;
+  private LineDivider _divider;
   private FolderBrowserDialog _folderBrowse;
   private Button _buttonCancel;
   private Button _buttonApply;
@@ -41,11 +41,11 @@ namespace App.Engine.UI
    _folderBrowse.Description = _parameters.BrowseFolderDescription;
    _buttonCancel.Text = _parameters.PreviousText;
    _buttonApply.Text = _parameters.NextText;
-   _buttonOk.Text = _parameters.CancelText;
-   _label.Text = _parameters.ShareDescription;
+   _buttonOk.Text = _parameters.CancelButton;
+   _label.Text = _parameters.GetCachedText179();
    _directoryBrowse.Text = _parameters.BrowseText;
-   _label2.Text = _parameters.ConnectDescription;
-   _label1.Text = _parameters.ConnectHint;
+   _label2.Text = _parameters.GetCachedText184();
+   _label1.Text = _parameters.GetCachedText185();
    _copyWithResume.Text = _parameters.CopyWithResumeText;
    this.Text = _parameters.Title;
   }
@@ -66,7 +66,7 @@ namespace App.Engine.UI
    //
    InitializeComponent();
 
-   _tabControl.Initialize();
+   _tabControl.RebuildPages();
    _localize();
 
    //
@@ -100,7 +100,7 @@ namespace App.Engine.UI
   /// </summary>
   private void InitializeComponent()
   {
-   this._tabControl = new MainTabs();
+   this._tabControl = new PagedTabControl();
    this._tabShare = new System.Windows.Forms.TabPage();
    this._directoryBrowse = new System.Windows.Forms.Button();
    this._directory = new System.Windows.Forms.TextBox();
@@ -109,7 +109,7 @@ namespace App.Engine.UI
    this._copyWithResume = new System.Windows.Forms.CheckBox();
    this._label1 = new System.Windows.Forms.Label();
    this._label2 = new System.Windows.Forms.Label();
-   this._divider = new Divider();
+   this._divider = new LineDivider();
    this._folderBrowse = new System.Windows.Forms.FolderBrowserDialog();
    this._buttonCancel = new System.Windows.Forms.Button();
    this._buttonApply = new System.Windows.Forms.Button();
@@ -214,7 +214,7 @@ namespace App.Engine.UI
    // 
    this._divider.BackColor = System.Drawing.SystemColors.Window;
    this._divider.Enabled = false;
-   this._divider.Mode = PanelMode.Horizontal;
+   this._divider.Style = LineStyle.Single;
    this._divider.Location = new System.Drawing.Point(0, 168);
    this._divider.Name = "";
    this._divider.Size = new System.Drawing.Size(520, 2);
@@ -297,7 +297,7 @@ namespace App.Engine.UI
 
   private void _directory_TextChanged(Object source, EventArgs e)
   {
-   if(Directory.Exists(_directory.Text))
+   if(System.IO.Directory.Exists(_directory.Text))
    {
     _buttonApply.Enabled = true;
    } else {
@@ -314,7 +314,7 @@ namespace App.Engine.UI
    _label2.Text = String.Format(_label2Text, targetFolderName);
    _copyWithResume.Text = String.Format(_resumeText, targetFolderName);
 
-   _tabControl.ShowNextPage();
+   _tabControl.SelectNextPage();
 
    _buttonCancel.Enabled = true;
    _buttonApply.Enabled = false;
@@ -323,11 +323,11 @@ namespace App.Engine.UI
 
   private void executeCancel(Object source, EventArgs e)
   {
-   _tabControl.ShowPreviousPage();
+   _tabControl.SelectPreviousPage();
 
    _buttonCancel.Enabled = false;
    _buttonApply.Enabled = true;
-   _buttonOk.Text = _parameters.CancelText;
+   _buttonOk.Text = _parameters.CancelButton;
   }
 
   private void _buttonOk_Click(Object source, EventArgs e)
@@ -338,10 +338,10 @@ namespace App.Engine.UI
     // Operate...
     //
 
-    if(_tabControl.PageIndex == 1)
+    if(_tabControl.VisiblePageIndex == 1)
     {
      string directoryName = _directory.Text.Trim();
-     if(Directory.Exists(directoryName))
+     if(System.IO.Directory.Exists(directoryName))
      {
       SyncManager.AddGroup(directoryName, _copyWithResume.Checked);
      }
@@ -370,8 +370,8 @@ namespace App.Engine.UI
    r = new Rectangle(0, top, base.Width, base.Height - top);
 
    LinearGradientBrush b = new LinearGradientBrush(r
-    , GradientColors.StartColor
-    , GradientColors.EndColor
+    , GradientColors.Yellow1
+    , GradientColors.Yellow2
     , LinearGradientMode.Horizontal);
 
    Graphics g = e.Graphics;

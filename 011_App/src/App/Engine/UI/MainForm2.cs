@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -14,7 +13,6 @@ using System.Threading;
 
 using Chat.Engine;
 using Localization;
-using BRINENOR.Network;
 using BRINENOR.Network.Common;
 
 namespace App.Engine.UI
@@ -86,31 +84,31 @@ namespace App.Engine.UI
 			string x = ""; 
 			switch ( state ){
 				case ConnectionState.Unknown:
-				    x = _strings.StateUnknown;
+				    x = _strings.GetTransferPending();
                     break;
 				case ConnectionState.Waiting:
-				    x = _strings.StateWaiting;
+				    x = _strings.GetTransferQueued();
                     break;
 				case ConnectionState.Transferring:
-				    x = _strings.StateTransferring;
+				    x = _strings.GetTransferInProgress();
                     break;
 				case ConnectionState.Completed:
-				    x = _strings.StateCompleted;
+				    x = _strings.GetTransferComplete();
                     break;
 				case ConnectionState.Rejected:
-                    x = _strings.StateRejected;
+                    x = _strings.GetTransferCancelled();
 					break;
 				case ConnectionState.NotAFile:
-                    x = _strings.StateNotAFile;
+                    x = _strings.GetTransferStopped();
 					break;
 				case ConnectionState.InvalidCommand:
-                    x = _strings.StateInvalidCommand;
+                    x = _strings.GetTransferStopped();
 					break;
 				case ConnectionState.InvalidFile:
-                    x = _strings.StateInvalidFile;
+                    x = _strings.GetTransferStopped();
 					break;
                 default:
-                    x = _strings.StateUnknown;
+                    x = _strings.GetTransferPending();
 					break;
 			}
 			return x;
@@ -122,7 +120,7 @@ namespace App.Engine.UI
 			
 			_cleared = false;	
 
-			_transferManager = BRINENOR.Network.TransferManager.GetInstance();
+			_transferManager = AppState.ActivityTracker;
 
 			ResourceManager resMan = new ResourceManager(ResourceNames.ResourceBaseName,System.Reflection.Assembly.GetExecutingAssembly());
 			this.Icon = (System.Drawing.Icon)resMan.GetObject(ResourceNames.FormIcon);
@@ -147,16 +145,16 @@ namespace App.Engine.UI
 			uploadsListView.ListViewItemSorter = _uploadSorter;
 			downloadsListView.ListViewItemSorter = _downloadSorter;
 
-			openUploadFolderMenuItem.Text = _strings.MenuOpenFolder;
-			cancelUploadMenuItem.Text = _strings.MenuCancelTransfer;
-			openDownloadFolderMenuItem.Text = _strings.MenuOpenFolder;
-			removeDownloadMenuItem.Text = _strings.MenuRemove;
-			this.Text = _strings.TransfersTitle;
-			clearButton.Text = _strings.ClearButton;
-			uploadsTabPage.Text = _strings.UploadsTab;
-			downloadsTabPage.Text = _strings.DownloadsTab;
-			uploadsLabel.Text = _strings.UploadsLabel;
-			downloadsLabel.Text = _strings.DownloadsLabel;
+			openUploadFolderMenuItem.Text = _strings.GetTransferMenuOpen();
+			cancelUploadMenuItem.Text = _strings.GetTransferMenuCancelUp();
+			openDownloadFolderMenuItem.Text = _strings.GetTransferMenuOpen();
+			removeDownloadMenuItem.Text = _strings.GetTransferMenuCancelDown();
+			this.Text = _strings.SD_TRANSFERS_TITLE;
+			clearButton.Text = _strings.SD_TRANSFERS_BTN_CLEAR;
+			uploadsTabPage.Text = _strings.SD_TRANSFERS_TAB_UPLOADS;
+			downloadsTabPage.Text = _strings.SD_TRANSFERS_TAB_DOWNLOADS;
+			uploadsLabel.Text = _strings.GetStaticUploads();
+			downloadsLabel.Text = _strings.GetStaticDownloads();
 
 			tabControl.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			uploadsListView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
@@ -167,18 +165,18 @@ namespace App.Engine.UI
 			uploadsListView.View = View.Details;
 			downloadsListView.View = View.Details;
 
-			uploadsListView.Columns.Add(_strings.ColumnFileName, 150, HorizontalAlignment.Left);
-			uploadsListView.Columns.Add(_strings.ColumnFolder, 150, HorizontalAlignment.Left);
-			uploadsListView.Columns.Add(_strings.ColumnStatus, 70, HorizontalAlignment.Left);
-			uploadsListView.Columns.Add(_strings.ColumnProgress, 120, HorizontalAlignment.Left);
-			uploadsListView.Columns.Add(_strings.ColumnTime, 170, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.GetTransferColFile(), 150, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.SD_TRANSFERS_LIST_TITLE_PATH, 150, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.SD_TRANSFERS_LIST_TITLE_STATUS, 70, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.SD_TRANSFERS_LIST_TITLE_PERCENT, 120, HorizontalAlignment.Left);
+			uploadsListView.Columns.Add(_strings.SD_TRANSFERS_LIST_TITLE_DATETIME, 170, HorizontalAlignment.Left);
 
-			downloadsListView.Columns.Add(_strings.ColumnFileName, 150, HorizontalAlignment.Left);
-			downloadsListView.Columns.Add(_strings.ColumnFolder, 150, HorizontalAlignment.Left);
-			downloadsListView.Columns.Add(_strings.ColumnStatus, 70, HorizontalAlignment.Left);
-			downloadsListView.Columns.Add(_strings.ColumnPeer, 70, HorizontalAlignment.Left);
-			downloadsListView.Columns.Add(_strings.ColumnProgress, 120, HorizontalAlignment.Left);
-			downloadsListView.Columns.Add(_strings.ColumnTime, 170, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.GetTransferColFile(), 150, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.SD_TRANSFERS_LIST_TITLE_PATH, 150, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.SD_TRANSFERS_LIST_TITLE_STATUS, 70, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.GetTransferRemoteUserName(), 70, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.SD_TRANSFERS_LIST_TITLE_PERCENT, 120, HorizontalAlignment.Left);
+			downloadsListView.Columns.Add(_strings.SD_TRANSFERS_LIST_TITLE_DATETIME, 170, HorizontalAlignment.Left);
 
 			_downloadSortColumn = 0;
 			_uploadSortColumn = 0;
@@ -253,7 +251,7 @@ namespace App.Engine.UI
 			return x;
 		}
 
-        private void RefreshTransfers()
+        internal void RefreshTransfers()
 		{
 			try
 			{
@@ -278,7 +276,7 @@ namespace App.Engine.UI
                                 string state = GetStateText(record.State);
                                 uploadsListView.Items[index].SubItems[2].Text = state;
                                 uploadsListView.Items[index].SubItems[3].Text = record.Progress.ToString();
-                                uploadsListView.Items[index].SubItems.Add(System.DateTime.Now.ToString());
+                                uploadsListView.Items[index].SubItems[4].Text = System.DateTime.Now.ToString();
 							}
 							else
 							{
@@ -305,6 +303,7 @@ namespace App.Engine.UI
 								uploadsListView.Items[index].SubItems.Add(xd);
 
                                 uploadsListView.Items[index].SubItems.Add(record.Progress.ToString());
+                                uploadsListView.Items[index].SubItems.Add(System.DateTime.Now.ToString());
                            }
 			                uploadsListView.Items[index].Tag = record;
                         }
@@ -400,7 +399,7 @@ namespace App.Engine.UI
             try
 			{
 				LinearGradientBrush brB;
-				brB = new LinearGradientBrush( this.ClientRectangle, GradientColors.StartColor, GradientColors.EndColor,LinearGradientMode.Vertical);
+				brB = new LinearGradientBrush( this.ClientRectangle, GradientColors.Yellow1, GradientColors.Yellow2,LinearGradientMode.Vertical);
 				e.Graphics.FillRectangle(brB,this.ClientRectangle);
             }
 			catch

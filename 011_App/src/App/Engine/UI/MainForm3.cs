@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
 using Localization;
-using SD.Engine.Config;
-using SD.Controls;
+using Engine.Config;
+using App.Controls;
 
 namespace App.Engine.UI
 {
@@ -13,7 +13,7 @@ namespace App.Engine.UI
 	public class MainForm3 : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label m_lbDisplayInfo;
-		private SD.Controls.Divider m_lineSeparator;
+		private LineDivider m_lineSeparator;
 		private System.Windows.Forms.CheckBox m_cbShowDifferences;
 		private System.Windows.Forms.Button m_btnIgnore;
 		private System.Windows.Forms.Button m_btnUpload;
@@ -68,7 +68,7 @@ namespace App.Engine.UI
 			this.Text = m_resMgr.ConflictDialogTitle;
 			m_lbDisplayInfo.Text = m_resMgr.ConflictDialogMessage;
 			m_toolTipShowDif.SetToolTip(m_cbShowDifferences, m_resMgr.ShowDifferencesToolTip);
-			m_cbShowDifferences.Text = m_resMgr.ShowDifferencesText;
+			m_cbShowDifferences.Text = m_resMgr.DontAskAgainText;
 			m_btnUpload.Text = m_resMgr.UploadText;
 			m_toolTipUpload.SetToolTip(m_btnUpload, m_resMgr.UploadToolTip);
 			m_btnIgnore.Text = m_resMgr.IgnoreText;
@@ -88,7 +88,7 @@ namespace App.Engine.UI
 			this.m_btnUpload = new System.Windows.Forms.Button();
 			this.m_cbShowDifferences = new System.Windows.Forms.CheckBox();
 			this.m_lbDisplayInfo = new System.Windows.Forms.Label();
-			this.m_lineSeparator = new SD.Controls.Divider();
+			this.m_lineSeparator = new LineDivider();
 			this.m_toolTipUpload = new System.Windows.Forms.ToolTip(this.components);
 			this.m_toolTipIgnore = new System.Windows.Forms.ToolTip(this.components);
 			this.m_toolTipShowDif = new System.Windows.Forms.ToolTip(this.components);
@@ -141,7 +141,7 @@ namespace App.Engine.UI
 			// 
 			this.m_lineSeparator.BackColor = System.Drawing.SystemColors.Window;
 			this.m_lineSeparator.Enabled = false;
-			this.m_lineSeparator.Mode = SD.Controls.PanelMode.Default;
+			this.m_lineSeparator.Style = LineStyle.Single;
 			this.m_lineSeparator.Location = new System.Drawing.Point(0, 104);
 			this.m_lineSeparator.Name = "m_lineSeparator";
 			this.m_lineSeparator.Size = new System.Drawing.Size(520, 2);
@@ -222,7 +222,7 @@ namespace App.Engine.UI
 			int x = leftY + m_lineSeparator.Height;
 			System.Drawing.Rectangle r1 = new System.Drawing.Rectangle(0, x, base.Width, base.Height - x);
 			System.Drawing.Drawing2D.LinearGradientBrush b1 = 
-				new System.Drawing.Drawing2D.LinearGradientBrush(r1, GradientColors.Color2, GradientColors.Color1, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
+				new System.Drawing.Drawing2D.LinearGradientBrush(r1, GradientColors.Yellow2, GradientColors.Yellow1, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 			e.Graphics.FillRectangle(b1, r1);
 
 			Bitmap bm = m_watermark;

@@ -5,7 +5,7 @@ namespace App.Engine.UI
   using System.Drawing.Drawing2D;
   using System.ComponentModel;
   using System.Windows.Forms;
-  using Localization.Controls;
+  using App.Controls;
 
   /// <summary>
   /// Summary description for MessageForm.
@@ -24,7 +24,7 @@ namespace App.Engine.UI
     /// </summary>
     private const int MaxButtonCount    = 4;
 
-    private Divider cctfcContainer1;
+    private LineDivider cctfcContainer1;
     private MessageForm() 
     {
       InitializeComponent();
@@ -37,7 +37,7 @@ namespace App.Engine.UI
     /// <param name="ShowOnTop">if set to <c>true</c> [show on top].</param>
     public MessageForm( string DialogTitle , string MessageText , bool ShowOnTop ): this()
     {
-      this.Text        = (0 < DialogTitle.Length)   ? DialogTitle  : Constant.String.Empty;
+      this.Text        = (0 < DialogTitle.Length)   ? DialogTitle  : string.Empty;
       lblMessage.Text      = (0 < MessageText.Length)   ? MessageText  : "No message provided";
 
       TopMost         = ShowOnTop;
@@ -146,7 +146,7 @@ namespace App.Engine.UI
     private void InitializeComponent()
     {
       this.lblMessage = new System.Windows.Forms.Label();
-      this.cctfcContainer1 = new Divider();
+      this.cctfcContainer1 = new LineDivider();
       this.SuspendLayout();
       // 
       // lblMessage
@@ -162,7 +162,7 @@ namespace App.Engine.UI
       // 
       this.cctfcContainer1.BackColor = System.Drawing.SystemColors.Window;
       this.cctfcContainer1.Enabled = false;
-      this.cctfcContainer1.FadeColorsStyle = PanelMode.BrightNeutral;
+      this.cctfcContainer1.Style = LineStyle.Single;
       this.cctfcContainer1.Location = new System.Drawing.Point(-64, 72);
       this.cctfcContainer1.Name = "cctfcContainer1";
       this.cctfcContainer1.Size = new System.Drawing.Size(520, 2);
@@ -198,8 +198,8 @@ namespace App.Engine.UI
                         this.Width , this.Height - topOfGradient );
 
       LinearGradientBrush gradientBrush  = new LinearGradientBrush ( gradientRect ,
-                                  GradientColors.BackLightGradient ,
-                                  GradientColors.BackDarkGradient ,
+                                  GradientColors.Yellow2 ,
+                                  GradientColors.Yellow1 ,
                                   LinearGradientMode.Horizontal );
       // Draw gradient behind image
       e.Graphics.FillRectangle ( gradientBrush ,

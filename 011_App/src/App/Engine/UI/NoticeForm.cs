@@ -23,8 +23,8 @@ namespace App.Engine.UI
     {
       InitializeComponent();
 
-      btnOK.Text               = Text;
-      lblMessage.Text            = ButtonText;
+      btnOK.Text               = ButtonText;
+      lblMessage.Text            = Text;
     }
     /// <summary>
     /// Clean up any resources being used.
@@ -66,8 +66,8 @@ namespace App.Engine.UI
         Rectangle gradientRect   = new Rectangle ( 0, topOfGradient , this.Width , this.Height - topOfGradient );
 
         LinearGradientBrush gradientBrush  = new LinearGradientBrush ( gradientRect ,
-                                    GradientColors.BackLightGradient ,
-                                    GradientColors.BackDarkGradient ,
+                                    GradientColors.Yellow2 ,
+                                    GradientColors.Yellow1 ,
                                     LinearGradientMode.Horizontal );
 
         // Draw gradient behind image

@@ -310,7 +310,7 @@ namespace App.Engine.UI
 					 !NotificationPopup._popup.timerTick.Enabled )
 				{
 					// get ready for the message, have a synchronous invoke since this can happen on any thread
-					object o = NotificationPopup._popup.Invoke(new ControlMethodInvoker(NotificationPopup._popup.timerTick.Start));
+					object o = NotificationPopup._popup.Invoke(new SimpleCallback(NotificationPopup._popup.timerTick.Start));
 				}
 			}
 			finally
@@ -351,7 +351,7 @@ namespace App.Engine.UI
 					 !NotificationPopup._popup.timerTick.Enabled )
 				{
 					// get ready for the message, have a synchronous invoke since this can happen on any thread
-					NotificationPopup._popup.Invoke(new ControlMethodInvoker(NotificationPopup._popup.timerTick.Start));
+					NotificationPopup._popup.Invoke(new SimpleCallback(NotificationPopup._popup.timerTick.Start));
 				}
 			}
 			finally

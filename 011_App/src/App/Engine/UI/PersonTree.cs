@@ -1,7 +1,7 @@
 namespace App.Engine.UI
 {
     using Chat.Engine;
-    using Chat.Engine.Config;
+    using global::Engine.Config;
     using System;
     using System.Collections;
     using System.Diagnostics;
@@ -20,7 +20,7 @@ namespace App.Engine.UI
         private System.Drawing.Color _dropHighlightColor;
         private System.Drawing.Color _accentColor;
         private bool _editMode;
-        private AppStrings _strings;
+        private Localization.LocalizedStrings _strings;
         private ContextMenu _contextMenu;
         private MenuItem _deleteItem;
         private MenuItem _removeFromGroupItem;
@@ -40,14 +40,14 @@ namespace App.Engine.UI
         // Methods
         public PersonTree()
         {
-            this._strings = AppStrings.Instance();
+            this._strings = Localization.LocalizedStrings.Instance();
             this.InitializeMenu();
             this.Font = new Font(this.Font, FontStyle.Bold);
             base.ShowPlusMinus = false;
             base.ShowRootLines = false;
             try
             {
-                Localization.Common.Utility.NativeMethods.HideTVHScroll(base.Handle);
+                BRINENOR.Common.Utility.NativeMethods.HideTVHScroll(base.Handle);
             }
             catch (Exception)
             {
@@ -157,7 +157,7 @@ namespace App.Engine.UI
                     if (this.LabelExists(e.Label))
                     {
                         e.CancelEdit = true;
-                        MessageBox.Show(this._strings.NameExistsMessage);
+                        MessageBox.Show(this._strings.get_Text257());
                         e.Node.BeginEdit();
                     }
                     else if (this.ApplyLabelEdit(e.Label) == EditResult.Accepted)
@@ -437,7 +437,7 @@ namespace App.Engine.UI
                 tag.Id = e;
                 tag.Label = label;
                 node.NodeFont = new Font(this.Font, FontStyle.Bold);
-                node.ForeColor = GradientColors.HeaderColor;
+                node.ForeColor = GradientColors.Yellow3;
                 node.Tag = tag;
                 node.Text = label;
                 node.SelectedImageIndex = (int)LinkState.Complete;
@@ -542,7 +542,7 @@ namespace App.Engine.UI
                         return false;
                     }
                     NodeData tag = (NodeData)base.SelectedNode.Parent.Tag;
-                    string text = string.Format(this._strings.RemoveFromGroupQuestion, tag.Label);
+                    string text = string.Format(this._strings.GetText260(), tag.Label);
                     DialogResult result = MessageBox.Show(null, text, this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                     if (result == DialogResult.Yes)
                     {
@@ -566,7 +566,7 @@ namespace App.Engine.UI
                 {
                     return false;
                 }
-                if (MessageBox.Show(null, this._strings.DeleteQuestion, this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                if (MessageBox.Show(null, this._strings.GetContactsDeleteConfirm(), this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     this.RemoveSelected(true);
                 }
@@ -699,8 +699,8 @@ namespace App.Engine.UI
                     }
                     this._onlineRoot.NodeFont = new Font(this.Font, FontStyle.Bold);
                     this._offlineRoot.NodeFont = new Font(this.Font, FontStyle.Bold);
-                    this._onlineRoot.ForeColor = GradientColors.HeaderColor;
-                    this._offlineRoot.ForeColor = GradientColors.HeaderColor;
+                    this._onlineRoot.ForeColor = GradientColors.Yellow3;
+                    this._offlineRoot.ForeColor = GradientColors.Yellow3;
                     this._onlineRoot.Text = string.Concat(new object[] { this._strings.OnlineGroupText, "(", this._onlineRoot.Nodes.Count, ")" });
                     this._offlineRoot.Text = string.Concat(new object[] { this._strings.OfflineGroupText, "(", this._offlineRoot.Nodes.Count, ")" });
                     base.ExpandAll();
@@ -768,7 +768,7 @@ namespace App.Engine.UI
                 }
                 if (!PeerGateway.HasPeer((Guid)base.SelectedNode.Tag))
                 {
-                    string text = string.Format(this._strings.OfflineMessage, base.SelectedNode.Text);
+                    string text = string.Format(this._strings.GetText259(), base.SelectedNode.Text);
                     MessageBox.Show(text, this._strings.OfflineCaption);
                     return false;
                 }
@@ -823,17 +823,17 @@ namespace App.Engine.UI
 
         private void ApplyMenuText()
         {
-            this._chatItem.Text = this._strings.ChatMenuText;
-            this._unblockItem.Text = this._strings.UnblockMenuText;
-            this._blockItem.Text = this._strings.BlockMenuText;
-            this._removeFromGroupItem.Text = this._strings.RemoveFromGroupMenuText;
-            this._deleteItem.Text = this._strings.DeleteMenuText;
-            this._groupViewItem.Text = this._strings.GroupViewMenuText;
-            this._listViewItem.Text = this._strings.ListViewMenuText;
-            this._deleteGroupItem.Text = this._strings.DeleteGroupMenuText;
-            this._renameGroupItem.Text = this._strings.RenameGroupMenuText;
-            this._copyToItem.Text = this._strings.CopyToMenuText;
-            this._moveToItem.Text = this._strings.MoveToMenuText;
+            this._chatItem.Text = this._strings.GetContactsChat();
+            this._unblockItem.Text = this._strings.ContactsMenuUnblock;
+            this._blockItem.Text = this._strings.Text97;
+            this._removeFromGroupItem.Text = this._strings.ContactsMenuRemove;
+            this._deleteItem.Text = this._strings.Text100;
+            this._groupViewItem.Text = this._strings.get_Text254();
+            this._listViewItem.Text = this._strings.get_Text253();
+            this._deleteGroupItem.Text = this._strings.get_Text246();
+            this._renameGroupItem.Text = this._strings.get_Text247();
+            this._copyToItem.Text = this._strings.get_Text256();
+            this._moveToItem.Text = this._strings.get_Text255();
         }
 
         private bool IsLinked(Guid e, Guid x)
@@ -1146,7 +1146,7 @@ namespace App.Engine.UI
 
         private void OnSortClick(object sender, EventArgs args)
         {
-            this.SortTree();
+            this.SortNodes();
         }
 
         private System.Windows.Forms.TreeNode FindGroup(string name)

@@ -11,8 +11,7 @@ using System.Drawing.Drawing2D;
 using BRINENOR.Common.Utility;
 
 using System.Windows.Forms;
-using SD.Controls;
-using BRINENOR.Common;
+using App.Controls;
 using System.Drawing.Imaging;
 using Chat.Engine;
 using Localization;
@@ -31,7 +30,7 @@ namespace App.Engine.UI {
 		private System.Windows.Forms.Label lblQuotoLabel;
 		private System.Windows.Forms.Label lblQuota;
 		private System.Windows.Forms.Label lblCurrentUsage;
-		private Divider PanelBackground;
+		private LineDivider PanelBackground;
 		private System.Windows.Forms.Label lblResetTime;
 		private System.Windows.Forms.Label lblResetTimeLabel;
 
@@ -70,7 +69,7 @@ namespace App.Engine.UI {
 			this.lblCurrentUsage = new System.Windows.Forms.Label();
 			this.lblResetTime = new System.Windows.Forms.Label();
 			this.lblResetTimeLabel = new System.Windows.Forms.Label();
-			this.PanelBackground = new Divider();
+			this.PanelBackground = new LineDivider();
 			this.lblQuota = new System.Windows.Forms.Label();
 			this.linkLabel1 = new System.Windows.Forms.LinkLabel();
 			this.hlpRelay = new System.Windows.Forms.HelpProvider();
@@ -146,7 +145,7 @@ namespace App.Engine.UI {
 			// 
 			this.PanelBackground.BackColor = System.Drawing.SystemColors.Window;
 			this.PanelBackground.Enabled = false;
-			this.PanelBackground.Mode = PanelMode.Normal;
+			this.PanelBackground.Style = LineStyle.Single;
 			this.PanelBackground.Location = new System.Drawing.Point(-40, 280);
 			this.PanelBackground.Name = "PanelBackground";
 			this.PanelBackground.Size = new System.Drawing.Size(520, 2);
@@ -248,27 +247,27 @@ namespace App.Engine.UI {
 		private void InitialDraw()
 		{
 			this.Text			= i18n.RelayUsageTitle; //"Your Relay Usage";
-			this.label2.Text	= i18n.RelayDescription;
-			this.linkLabel1.Text= i18n.UpgradePlanLink;//"Upgrade your subscription plan";
+			this.label2.Text	= i18n.RelayUsageMessage;
+			this.linkLabel1.Text= i18n.RelayUsageLinkText;//"Upgrade your subscription plan";
 
-			this.lblCurrentUsageLabel.Text = i18n.AllowedUsageLabel;
+			this.lblCurrentUsageLabel.Text = i18n.RelayUsageQuota;
 
-			this.lblResetTimeLabel.Text = i18n.TimeToResetLabel;//"Time to Reset:";
-			this.lblQuotoLabel.Text		= i18n.CurrentUsageLabel;
-			this.lblPlanText.Text		=i18n.CurrentPlanLabel;
+			this.lblResetTimeLabel.Text = i18n.RelayUsageReset;//"Time to Reset:";
+			this.lblQuotoLabel.Text		= i18n.RelayUsageCurrent;
+			this.lblPlanText.Text		=i18n.PlanTypeDescription;
 	
 			this.lblPlanType.Text		= AppState.Profiles.Lease.PlanName;
 			if (quotaInMB != -1)
 				this.lblQuota.Text		= quotaInMB.ToString();
 			else
-				this.lblQuota.Text		= i18n.UnlimitedText;
-			this.lblCurrentUsage.Text	= BRINENOR.Common.Utility.Units.BytesToMegabytes(currentUsage).ToString();
+				this.lblQuota.Text		= i18n.RelayUsageUnlimited;
+			this.lblCurrentUsage.Text	= BRINENOR.Common.Utility.ByteConverter.ToMegabytes(currentUsage).ToString();
 
 			int d = tillReset / 24;
 			int h = tillReset % 24;
 
 			if (tillReset > 0)
-				this.lblResetTime.Text	= d + i18n.DaysText + h + i18n.HoursText;
+				this.lblResetTime.Text	= d + i18n.RelayUsageDays + h + i18n.RelayUsageHours;
 			else
 				this.lblResetTime.Text	= "Updated when";
 
@@ -296,7 +295,7 @@ namespace App.Engine.UI {
 		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			e.Link.Visited = true;
-			string url = i18n.UpgradeUrl;
+			string url = i18n.RelayUsageUpgradeLink;
 			System.Diagnostics.Process.Start(url);			
 		}
 

@@ -102,6 +102,111 @@ namespace App.Engine.UI {
 			get { return "IMBG_BTNDISABLED_FR.bmp"; }
 		}
 
+		public static string MainFormResources
+		{
+			get { return "BG"; }
+		}
+
+		public static string ResourceBaseName
+		{
+			get { return "BG"; }
+		}
+
+		public static string Labels
+		{
+			get { return "BG"; }
+		}
+
+		public static string ResourceFile
+		{
+			get { return "BG"; }
+		}
+
+		public static string PreferencesFormResources
+		{
+			get { return "BG"; }
+		}
+
+		public static string GraphicContent
+		{
+			get { return "BG"; }
+		}
+
+		public static string CreateSharesUI
+		{
+			get { return "BG"; }
+		}
+
+		public static string BaseName
+		{
+			get { return "BG"; }
+		}
+
+		public static string MainFormIcon
+		{
+			get { return "AppIcon"; }
+		}
+
+		public static string FormIcon
+		{
+			get { return "AppIcon"; }
+		}
+
+		public static string ApplicationIcon
+		{
+			get { return "AppIcon"; }
+		}
+
+		public static string AppIcon
+		{
+			get { return "AppIcon"; }
+		}
+
+		public static string IconResourceID
+		{
+			get { return "AppIcon"; }
+		}
+
+		public static string SeparatorBitmap
+		{
+			get { return "BGLogo"; }
+		}
+
+		public static string LogoBitmap
+		{
+			get { return "BGLogo"; }
+		}
+
+		public static string SideBarImage
+		{
+			get { return "BGLogo"; }
+		}
+
+		public static string Logo
+		{
+			get { return "BGLogo"; }
+		}
+
+		public static string BannerImage
+		{
+			get { return "BGLogo"; }
+		}
+
+		public static string BitmapHorizontalID
+		{
+			get { return "BGLogo"; }
+		}
+
+		public static string SdConflict
+		{
+			get { return "BGLogo"; }
+		}
+
+		public static string ArrowUp
+		{
+			get { return "ArrowUp"; }
+		}
+
 		private ResourceNames()
 		{
 		}

@@ -10,11 +10,11 @@ namespace App.Engine.UI
   using System.Collections;
   using System.Text;
   using Chat.Engine;
-  using Chat.Engine.Config;
+  using global::Engine.Config;
   using Localization;
-  using Localization.Common.Utility;
-  using Localization.Controls;
-  using Localization.Directory.Common;
+  using BRINENOR.Common.Utility;
+  using App.Controls;
+  using App.Directory.Common;
 
   public partial class SettingsForm : Form
   {
@@ -31,7 +31,7 @@ namespace App.Engine.UI
     private System.ComponentModel.Container components = null;
 
     private bool _cancel = true;
-    private Divider cctfcContainer1;
+    private LineDivider cctfcContainer1;
 
     #endregion
 
@@ -97,7 +97,7 @@ namespace App.Engine.UI
     #region Toolbar Button handlers  
     private void Login_Load ( object sender, EventArgs e )
     {
-      ActionItem settingsItem = AppState.MainForm.SettingsItem;
+      MenuItem settingsItem = AppState.MainForm.AccountItem;
       settingsItem.Enabled = false;
       AppState.MainForm.ConnectItem.Enabled = false;
 
@@ -138,9 +138,9 @@ namespace App.Engine.UI
 
       pwdPassword.Text      = pwdPassword.Text.Trim();
 
-      if ( ! InputValidator.IsValid ( pwdPassword.Text ) )
+      if ( ! Validator.HasMinimumLength ( pwdPassword.Text ) )
       {
-        MessageBox.Show ( this , _dm.InvalidPasswordMessage , _dm.InvalidPasswordTitle , MessageBoxButtons.OK , MessageBoxIcon.Warning );
+        MessageBox.Show ( this , _dm.PasswordInvalidError , _dm.InvalidPasswordTitle , MessageBoxButtons.OK , MessageBoxIcon.Warning );
       }
       else
       {
@@ -148,7 +148,7 @@ namespace App.Engine.UI
         requestToLogin = new DirectoryEntry();
         requestToLogin.Key = selectedItem.Key;
         requestToLogin.Text = selectedItem.Text;
-        requestToLogin.Password = TextUtility.Encode ( pwdPassword.Text , Encoding.UTF8 );
+        requestToLogin.Password = Md5Hash.HashString ( pwdPassword.Text , Encoding.UTF8 );
 
         _ResponseFromLogin = SyncManager.Login( requestToLogin );
 
@@ -214,8 +214,8 @@ namespace App.Engine.UI
                               this.Height - topOfGradient );
 
       LinearGradientBrush gradientBrush    = new LinearGradientBrush ( gradientRect ,
-                                  GradientColors.BackLightGradient ,
-                                  GradientColors.BackDarkGradient ,
+                                  GradientColors.Yellow2 ,
+                                  GradientColors.Yellow1 ,
                                   LinearGradientMode.Horizontal );
       // Draw gradient behind image
       e.Graphics.FillRectangle ( gradientBrush ,

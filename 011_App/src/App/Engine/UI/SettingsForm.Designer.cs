@@ -1,0 +1,114 @@
+namespace App.Engine.UI
+{
+  using System.Windows.Forms;
+  using App.Controls;
+  using App.Directory.Common;
+  using Chat.Engine;
+
+  public partial class SettingsForm
+  {
+    private ConfigRecord _ResponseFromLogin;
+
+    #region Initialize Components
+    private void Initialize()
+    {
+      this.lblUserID = new System.Windows.Forms.Label();
+      this.cboSecurityServer = new System.Windows.Forms.ComboBox();
+      this.lblPassword = new System.Windows.Forms.Label();
+      this.pwdPassword = new System.Windows.Forms.TextBox();
+      this.chkConfigureSettings = new System.Windows.Forms.CheckBox();
+      this.cctfcContainer1 = new LineDivider();
+      this.btnLogin = new System.Windows.Forms.Button();
+      this.btnCancel = new System.Windows.Forms.Button();
+      this.helpProvider1 = new System.Windows.Forms.HelpProvider();
+      this.SuspendLayout();
+      // 
+      // lblUserID
+      // 
+      this.lblUserID.Location = new System.Drawing.Point(16, 18);
+      this.lblUserID.Name = "lblUserID";
+      this.lblUserID.Size = new System.Drawing.Size(88, 16);
+      this.lblUserID.TabIndex = 0;
+      // 
+      // cboSecurityServer
+      // 
+      this.cboSecurityServer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+      this.cboSecurityServer.Location = new System.Drawing.Point(112, 16);
+      this.cboSecurityServer.Name = "cboSecurityServer";
+      this.cboSecurityServer.Size = new System.Drawing.Size(192, 21);
+      this.cboSecurityServer.TabIndex = 1;
+      // 
+      // lblPassword
+      // 
+      this.lblPassword.Location = new System.Drawing.Point(16, 50);
+      this.lblPassword.Name = "lblPassword";
+      this.lblPassword.Size = new System.Drawing.Size(88, 16);
+      this.lblPassword.TabIndex = 2;
+      // 
+      // pwdPassword
+      // 
+      this.pwdPassword.Location = new System.Drawing.Point(112, 48);
+      this.pwdPassword.Name = "pwdPassword";
+      this.pwdPassword.PasswordChar = '*';
+      this.pwdPassword.Size = new System.Drawing.Size(192, 20);
+      this.pwdPassword.TabIndex = 3;
+      // 
+      // chkConfigureSettings
+      // 
+      this.chkConfigureSettings.FlatStyle = System.Windows.Forms.FlatStyle.System;
+      this.chkConfigureSettings.Location = new System.Drawing.Point(112, 76);
+      this.chkConfigureSettings.Name = "chkConfigureSettings";
+      this.chkConfigureSettings.Size = new System.Drawing.Size(192, 20);
+      this.chkConfigureSettings.TabIndex = 4;
+      // 
+      // cctfcContainer1
+      // 
+      this.cctfcContainer1.Location = new System.Drawing.Point(0, 108);
+      this.cctfcContainer1.Name = "cctfcContainer1";
+      this.cctfcContainer1.Size = new System.Drawing.Size(400, 2);
+      this.cctfcContainer1.TabIndex = 5;
+      // 
+      // btnLogin
+      // 
+      this.btnLogin.FlatStyle = System.Windows.Forms.FlatStyle.System;
+      this.btnLogin.Location = new System.Drawing.Point(148, 120);
+      this.btnLogin.Name = "btnLogin";
+      this.btnLogin.Size = new System.Drawing.Size(75, 23);
+      this.btnLogin.TabIndex = 6;
+      this.btnLogin.Click += new System.EventHandler(this.btnLogin_Click);
+      // 
+      // btnCancel
+      // 
+      this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
+      this.btnCancel.Location = new System.Drawing.Point(229, 120);
+      this.btnCancel.Name = "btnCancel";
+      this.btnCancel.Size = new System.Drawing.Size(75, 23);
+      this.btnCancel.TabIndex = 7;
+      this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+      // 
+      // SettingsForm
+      // 
+      this.AcceptButton = this.btnLogin;
+      this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+      this.BackColor = System.Drawing.SystemColors.ControlLightLight;
+      this.ClientSize = new System.Drawing.Size(320, 156);
+      this.Controls.Add(this.btnCancel);
+      this.Controls.Add(this.btnLogin);
+      this.Controls.Add(this.cctfcContainer1);
+      this.Controls.Add(this.chkConfigureSettings);
+      this.Controls.Add(this.pwdPassword);
+      this.Controls.Add(this.lblPassword);
+      this.Controls.Add(this.cboSecurityServer);
+      this.Controls.Add(this.lblUserID);
+      this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+      this.MaximizeBox = false;
+      this.MinimizeBox = false;
+      this.Name = "SettingsForm";
+      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+      this.Load += new System.EventHandler(this.Login_Load);
+      this.Paint += new System.Windows.Forms.PaintEventHandler(this.cctfcContainer1_Paint);
+      this.ResumeLayout(false);
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,73 @@
+namespace Localization
+{
+    public partial class LocalizedStrings
+    {
+        public string PreviousText { get { string value = Translate("SD_BTN_BACK"); if (value != null) { cachedText262 = value; } return cachedText262; } }
+        public string NextText { get { string value = Translate("SD_BTN_NEXT"); if (value != null) { cachedText263 = value; } return cachedText263; } }
+        public string CancelButton { get { string value = Translate("SD_BTN_CANCEL"); if (value != null) { cachedText264 = value; } return cachedText264; } }
+        public string OkButton { get { string value = Translate("SD_BTN_OK"); if (value != null) { cachedText265 = value; } return cachedText265; } }
+        public string ApplyButton { get { string value = Translate("SD_BTN_APPLY"); if (value != null) { cachedText266 = value; } return cachedText266; } }
+        public string FinishText { get { string value = Translate("SD_BTN_FINISH"); if (value != null) { cachedText267 = value; } return cachedText267; } }
+        public string BrowseText { get { string value = Translate("SD_BTN_BROWSE"); if (value != null) { cachedText268 = value; } return cachedText268; } }
+        public string Title { get { string value = Translate("SD_SHARE_TITLE"); if (value != null) { cachedText269 = value; } return cachedText269; } }
+        public string BrowseFolderDescription { get { string value = Translate("SD_SHARE_BROWSE"); if (value != null) { cachedText270 = value; } return cachedText270; } }
+        public string CopyWithResumeText { get { string value = Translate("SD_SHARE_RESUME"); if (value != null) { cachedText271 = value; } return cachedText271; } }
+        public string PreferencesTitle { get { string value = Translate("SD_PREF_TITLE"); if (value != null) { cachedText272 = value; } return cachedText272; } }
+        public string GeneralTab { get { string value = Translate("SD_PREF_GENERAL_TAB"); if (value != null) { cachedText273 = value; } return cachedText273; } }
+        public string PreferencesInstructions { get { string value = Translate("SD_PREF_INSTRUCTIONS"); if (value != null) { cachedText274 = value; } return cachedText274; } }
+        public string PreferencesRunOnStartup { get { string value = Translate("SD_PREF_RUNONSTARTUP"); if (value != null) { cachedText275 = value; } return cachedText275; } }
+        public string PreferencesRunOnStartupTip { get { string value = Translate("SD_PREF_RUNONSTARTUP_TIP"); if (value != null) { cachedText276 = value; } return cachedText276; } }
+        public string PreferencesDashboard { get { string value = Translate("SD_PREF_DASHBOARD"); if (value != null) { cachedText277 = value; } return cachedText277; } }
+        public string PreferencesDashboardTip { get { string value = Translate("SD_PREF_DASHBOARD_TIP"); if (value != null) { cachedText278 = value; } return cachedText278; } }
+        public string PreferencesAutoShow { get { string value = Translate("SD_PREF_AUTOSHOW"); if (value != null) { cachedText279 = value; } return cachedText279; } }
+        public string PreferencesResetOption { get { string value = Translate("SD_PREF_RESET"); if (value != null) { cachedText280 = value; } return cachedText280; } }
+        public string PreferencesResetTip { get { string value = Translate("SD_PREF_RESET_TIP"); if (value != null) { cachedText281 = value; } return cachedText281; } }
+        public string SettingsTitle { get { string value = Translate("SD_LOGON_TITLE"); if (value != null) { cachedText282 = value; } return cachedText282; } }
+        public string UserIdLabel { get { string value = Translate("SD_LOGON_USERID"); if (value != null) { cachedText283 = value; } return cachedText283; } }
+        public string PasswordLabel { get { string value = Translate("SD_LOGON_PASSWORD"); if (value != null) { cachedText284 = value; } return cachedText284; } }
+        public string ConfigureSettingsLabel { get { string value = Translate("SD_LOGON_REMEMBER"); if (value != null) { cachedText285 = value; } return cachedText285; } }
+        public string LoginButton { get { string value = Translate("SD_LOGON_BUTTON"); if (value != null) { cachedText286 = value; } return cachedText286; } }
+        public string InvalidPasswordTitle { get { string value = Translate("SD_LOGON_INVALIDPASSWORD"); if (value != null) { cachedText287 = value; } return cachedText287; } }
+        public string AppStrCRM005_newAccount_reTypePassword { get { string value = Translate("SD_REG_REPASSWORD"); if (value != null) { cachedText288 = value; } return cachedText288; } }
+        public string AppStrCRM008_newAccount_organization { get { string value = Translate("SD_REG_ORGANIZATION"); if (value != null) { cachedText289 = value; } return cachedText289; } }
+        public string AppStrCRM009_newAccount_lastName { get { string value = Translate("SD_REG_LASTNAME"); if (value != null) { cachedText290 = value; } return cachedText290; } }
+        public string AppStrCRM010_newAccount_firstName { get { string value = Translate("SD_REG_FIRSTNAME"); if (value != null) { cachedText291 = value; } return cachedText291; } }
+        public string AppStrCRM016_newAccount_authInfo { get { string value = Translate("SD_REG_AUTHINFO"); if (value != null) { cachedText292 = value; } return cachedText292; } }
+        public string AppStrCRM018_newAccount_Email { get { string value = Translate("SD_REG_EMAIL"); if (value != null) { cachedText293 = value; } return cachedText293; } }
+        public string AppStrCRM028_newAccount_licenseInformation { get { string value = Translate("SD_REG_LICENSEINFO"); if (value != null) { cachedText294 = value; } return cachedText294; } }
+        public string AppStrCRM042_newAccount_passwordMismatch { get { string value = Translate("SD_ERROR_PASSWORDMATCH"); if (value != null) { cachedText295 = value; } return cachedText295; } }
+        public string AppStrCRM045_newAccount_accountCreatedTitle { get { string value = Translate("SD_REG_CREATED"); if (value != null) { cachedText296 = value; } return cachedText296; } }
+        public string AppStrCRM048_newAccount_serverError { get { string value = Translate("SD_REG_SERVERERROR"); if (value != null) { cachedText297 = value; } return cachedText297; } }
+        public string AppStrCRM050_newAccount_emailInUse_1 { get { string value = Translate("SD_REG_EMAILINUSE1"); if (value != null) { cachedText298 = value; } return cachedText298; } }
+        public string AppStrCRM051_newAccount_emailInUse_2 { get { string value = Translate("SD_REG_EMAILINUSE2"); if (value != null) { cachedText299 = value; } return cachedText299; } }
+        public string AppStrCRM052_newAccount_unknownError { get { string value = Translate("SD_REG_UNKNOWNERROR"); if (value != null) { cachedText300 = value; } return cachedText300; } }
+        public string FolderPickerTitle { get { string value = Translate("SD_FOLDERPICK_TITLE"); if (value != null) { cachedText301 = value; } return cachedText301; } }
+        public string FolderLabelText { get { string value = Translate("SD_FOLDERPICK_LABEL"); if (value != null) { cachedText302 = value; } return cachedText302; } }
+        public string RemoteOptionText { get { string value = Translate("SD_FOLDERPICK_REMOTE"); if (value != null) { cachedText303 = value; } return cachedText303; } }
+        public string LocalOptionText { get { string value = Translate("SD_FOLDERPICK_LOCAL"); if (value != null) { cachedText304 = value; } return cachedText304; } }
+        public string CustomOptionText { get { string value = Translate("SD_FOLDERPICK_CUSTOM"); if (value != null) { cachedText305 = value; } return cachedText305; } }
+        public string DontAskAgainText { get { string value = Translate("SD_DONTASKAGAIN"); if (value != null) { cachedText306 = value; } return cachedText306; } }
+        public string FolderBrowserDescription { get { string value = Translate("SD_FOLDERPICK_BROWSE"); if (value != null) { cachedText307 = value; } return cachedText307; } }
+        public string ConflictDialogTitle { get { string value = Translate("SD_CONFLICT_TITLE"); if (value != null) { cachedText308 = value; } return cachedText308; } }
+        public string ConflictDialogMessage { get { string value = Translate("SD_CONFLICT_MESSAGE"); if (value != null) { cachedText309 = value; } return cachedText309; } }
+        public string ShowDifferencesToolTip { get { string value = Translate("SD_CONFLICT_SHOWDIFF_TIP"); if (value != null) { cachedText310 = value; } return cachedText310; } }
+        public string UploadText { get { string value = Translate("SD_CONFLICT_UPLOAD"); if (value != null) { cachedText311 = value; } return cachedText311; } }
+        public string UploadToolTip { get { string value = Translate("SD_CONFLICT_UPLOAD_TIP"); if (value != null) { cachedText312 = value; } return cachedText312; } }
+        public string IgnoreText { get { string value = Translate("SD_CONFLICT_IGNORE"); if (value != null) { cachedText313 = value; } return cachedText313; } }
+        public string IgnoreToolTip { get { string value = Translate("SD_CONFLICT_IGNORE_TIP"); if (value != null) { cachedText314 = value; } return cachedText314; } }
+        public string CleanOfflineDirsTitle { get { string value = Translate("SD_CLEANOFFLINE_TITLE"); if (value != null) { cachedText315 = value; } return cachedText315; } }
+        public string CleanOfflineDirsCaption { get { string value = Translate("SD_CLEANOFFLINE_CAPTION"); if (value != null) { cachedText316 = value; } return cachedText316; } }
+        public string CleanOfflineDirsAllow { get { string value = Translate("SD_CLEANOFFLINE_ALLOW"); if (value != null) { cachedText317 = value; } return cachedText317; } }
+        public string CleanOfflineDirsDeny { get { string value = Translate("SD_CLEANOFFLINE_DENY"); if (value != null) { cachedText318 = value; } return cachedText318; } }
+        public string ConfirmCaption { get { string value = Translate("SD_CONTACTS_CONFIRM"); if (value != null) { cachedText319 = value; } return cachedText319; } }
+        public string OfflineCaption { get { string value = Translate("SD_CONTACTS_OFFLINE_CAPTION"); if (value != null) { cachedText320 = value; } return cachedText320; } }
+        public string OnlineGroupText { get { string value = Translate("SD_CONTACTS_ONLINE"); if (value != null) { cachedText321 = value; } return cachedText321; } }
+        public string OfflineGroupText { get { string value = Translate("SD_CONTACTS_OFFLINE"); if (value != null) { cachedText322 = value; } return cachedText322; } }
+        public string VirusFoundFormat { get { string value = Translate("SD_VIRUSFOUND_TEXT"); if (value != null) { cachedText323 = value; } return cachedText323; } }
+        public string VirusFoundCaption { get { string value = Translate("SD_VIRUSFOUND_CAPTION"); if (value != null) { cachedText324 = value; } return cachedText324; } }
+        public string AccountMenuText { get { string value = Translate("SD_TRAY_MNU_ACCOUNT"); if (value != null) { cachedText325 = value; } return cachedText325; } }
+        public string SearchMenuText { get { string value = Translate("SD_TRAY_MNU_SEARCH"); if (value != null) { cachedText326 = value; } return cachedText326; } }
+        public string AboutMenuText { get { string value = Translate("SD_TRAY_MNU_ABOUT"); if (value != null) { cachedText327 = value; } return cachedText327; } }
+        public string ExitMenuText { get { string value = Translate("SD_TRAY_MNU_EXIT"); if (value != null) { cachedText328 = value; } return cachedText328; } }
+    }
+}
