@@ -59,6 +59,7 @@ namespace App.Ipc
 			callerTable = new Hashtable(5);
 			isConnecting = false;
 			buffer = new byte[56];
+			RegisterClient(Guid.Empty, new ResponseHandler(OnBroadcast));
 
 			timer.Elapsed += new System.Timers.ElapsedEventHandler(timer_Tick);
 			timer.Start();

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.Net.Sockets;
 using System.Threading;
@@ -7,14 +8,34 @@ using BRINENOR.Common.Utility;
 namespace App.Ipc
 {
 	/// <summary>
-	/// The listener of the engine connection; ConnectionManager drops it when the engine is gone.
+	/// The listener of the engine connection: the engine's latest session snapshot. ConnectionManager
+	/// drops it when the engine is gone.
 	/// </summary>
 	public class ConnectionListener
 	{
+		public bool IsLoggedOn;
+		public Hashtable Channels;
 	}
 
 	public partial class ConnectionManager
 	{
+		// The engine's broadcasts reach the caller Guid.Empty; a dropped connection reaches it with no data.
+		private static void OnBroadcast(Guid respType, byte[] arrBytes, long byteLength)
+		{
+			if (respType == MessageTypes.SessionReset)
+			{
+				SessionSnapshot snapshot = new SessionSnapshot();
+				snapshot.Deserialize(arrBytes);
+
+				ConnectionListener listener = new ConnectionListener();
+				listener.IsLoggedOn = snapshot.ShowWindows;
+				listener.Channels = snapshot.Channels;
+				Listener = listener;
+			}
+			else if (arrBytes == null)
+				Listener = null;
+		}
+
 		private static void TCPListeningLoop()
 		{
 			NetworkStream ns = stream;

@@ -133,11 +133,11 @@ namespace BRINENOR.COM
 		{
 			try
 			{
-                SD.IPC.ContactRequest req = new SD.IPC.ContactRequest();
+                App.Ipc.GroupLookupRequest req = new App.Ipc.GroupLookupRequest();
 
-                req.szUserName = tbContact.Text.Trim();
+                req.Name = tbContact.Text.Trim();
 
-                SD.IPC.IpcClient.SendRequest1(System.Guid.Empty, _Language_IpcId, SD.IPC.IpcCommand.AddNewContactRequest, req.Serialize());
+                App.Ipc.ConnectionManager.SendMessage(System.Guid.Empty, _Language_IpcId, App.Ipc.MessageTypes.AuthRequest, req.Serialize());
 				
 				Close();
 			}

@@ -1,11 +1,9 @@
 using System;
 using System.Diagnostics;
 
-using BRINENOR.Common;
-using SD.Engine;
-using SD.Engine.Config;
+using Engine.Config;
 using BRINENOR.Common.Utility;
-using SD.IPC;
+using App.Ipc;
 
 namespace BRINENOR.COM
 {
@@ -16,7 +14,7 @@ namespace BRINENOR.COM
 		{
 			try
 			{
-                if (Path != null && System.IO.File.Exists(System.IO.Path.Combine(Path, ConfigFiles.STRING_VELVADEX_SYSTEM_CONFIG_FILE_NAME)))
+                if (Path != null && System.IO.File.Exists(System.IO.Path.Combine(Path, UserConfig.ConfigFileName)))
                 {
                     return true;
                 }
@@ -32,7 +30,7 @@ namespace BRINENOR.COM
 		{
             try
             {
-                IpcClient.SendRequest1(System.Guid.Empty, System.Guid.Empty, IpcCommand.ManageFoldersRequest, new byte[0]);
+                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.MetricsReport, new byte[0]);
             }
             catch (Exception ex)
             {
@@ -44,7 +42,7 @@ namespace BRINENOR.COM
 		{
             try
             {
-                IpcClient.SendRequest1(System.Guid.Empty, System.Guid.Empty, IpcCommand.ManageMembersRequest, new byte[0]);
+                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.StatusRequested, new byte[0]);
             }
             catch (Exception ex)
 			{
@@ -56,9 +54,9 @@ namespace BRINENOR.COM
 		{
 			try
 			{
-				byte[] b = BRINENOR.Common.Utility.ArgumentEncoder.String2ByteArray(szFolderName);
+				byte[] b = BinarySerializer.Serialize(szFolderName);
 
-                IpcClient.SendRequest1(System.Guid.Empty, System.Guid.Empty, IpcCommand.ShareFolderRequest, b);
+                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.ConnectionOpened, b);
 			}
 			catch (Exception ex)
 			{
@@ -70,9 +68,9 @@ namespace BRINENOR.COM
 		{
             try
 			{
-				byte[] b = BRINENOR.Common.Utility.ArgumentEncoder.String2ByteArray(szFolderName);
+				byte[] b = BinarySerializer.Serialize(szFolderName);
 
-                IpcClient.SendRequest1(System.Guid.Empty, System.Guid.Empty, IpcCommand.UnshareFolderRequest, b);
+                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.ConnectionClosed, b);
 			}
 			catch (Exception ex)
 			{
@@ -84,7 +82,7 @@ namespace BRINENOR.COM
 		{
 			try
 			{
-                if (IpcClient.LoginManager.IsLoggedOn == true)
+                if (ConnectionManager.Listener.IsLoggedOn == true)
 				{
 					return true;
 				}

@@ -6,8 +6,7 @@ namespace BRINENOR.COM
 	using System.Windows.Forms;
 	using System.Collections;
 	using System.Diagnostics;
-	using SD.IPC;
-	using SD.Engine.Config;
+	using Engine.Config;
 
 	[System.Runtime.InteropServices.ComVisible(false)]
 	public partial class InviteForm : System.Windows.Forms.Form
@@ -65,12 +64,12 @@ namespace BRINENOR.COM
 			this._strings = SDCOM.LocalizedStrings.GetInstance(); 
 			this.InitializeComponent();
 			this.setStrings();
-			this.GateLists = IpcClient.Instance.GateLists;
+			this.GateLists = new Hashtable { { UserConfigStore.DefaultGroupId, this._strings.AllMembers } };
 			
 			// Load saved info
 			try{
-				SD.Engine.Config.ConfigStore c = new ConfigStore();
-				System.Drawing.Rectangle r = c.GetDataRectangle("InviteWindow");
+				UserSettings c = new UserSettings();
+				System.Drawing.Rectangle r = c.LoadBounds("InviteWindow");
 				if(r != Rectangle.Empty){
 					this.StartPosition = FormStartPosition.CenterParent;
 					this.Width = r.Width;
@@ -91,8 +90,8 @@ namespace BRINENOR.COM
 		{
 			// Save window info
 			try{
-				SD.Engine.Config.ConfigStore c = new ConfigStore();
-				c.SetDataRectangle("InviteWindow",new Rectangle(this.Left,this.Top,this.Width,this.Height));
+				UserSettings c = new UserSettings();
+				c.SaveBounds("InviteWindow",new Rectangle(this.Left,this.Top,this.Width,this.Height));
 			} catch {}
 			if( disposing && this.components != null ){
 				this.components.Dispose();
@@ -199,7 +198,7 @@ namespace BRINENOR.COM
 			if(arrBuddies == null)
 			{
 				arrBuddies = new ArrayList();
-				arrBuddies.Add(SD.Engine.Config.WellKnownIds.AllStaff);
+				arrBuddies.Add(UserConfigStore.DefaultGroupId);
 			}
 			
 			AddMatchingNodes(nOne , arrBuddies );
@@ -261,7 +260,7 @@ namespace BRINENOR.COM
 					ginfo.IsSelectable = true;
 				}
 				
-				if(ginfo.Id == WellKnownIds.AllStaff)
+				if(ginfo.Id == UserConfigStore.DefaultGroupId)
 				{
 					grpnode.Expand();
 				}
@@ -284,7 +283,7 @@ namespace BRINENOR.COM
 					{
 						GroupEntry ginfoOne = (GroupEntry)nOne.Tag;
 						
-						if(ginfoOne.Id == WellKnownIds.AllStaff)
+						if(ginfoOne.Id == UserConfigStore.DefaultGroupId)
 						{
 							this.groupTree.Nodes.Insert(0 , nOne);
 						}
@@ -365,7 +364,7 @@ namespace BRINENOR.COM
 		{
 			try{
 				AddNewContactForm newContact = new AddNewContactForm();
-				newContact.GotGateway = this.GotGateway;
+				newContact.Language_IpcId = this.GotGateway;
 				newContact.ShowDialog(this);
 				newContact.Close();
 				newContact.Dispose();
@@ -377,7 +376,7 @@ namespace BRINENOR.COM
 		// gradient fill for the background
 		private void OnPaintForm(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			LinearGradientBrush brushBack = new LinearGradientBrush(base.ClientRectangle , GradientPalette.BackColorStart , GradientPalette.BackColorEnd , System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
+			LinearGradientBrush brushBack = new LinearGradientBrush(base.ClientRectangle , GradientPalette.StartColor , GradientPalette.EndColor , System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 			
 			e.Graphics.FillRectangle(brushBack , base.ClientRectangle);
 		}

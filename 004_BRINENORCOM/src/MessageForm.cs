@@ -8,7 +8,7 @@ namespace BRINENOR.COM {
 	public class MessageForm : System.Windows.Forms.Form { 
 		private const int MaxButtons = 4; 
 		private System.Windows.Forms.Label lblMessage; 
-		private SD.Controls.ContentPanel pnlSeparator; 
+		private App.Controls.LineDivider pnlSeparator; 
 		private System.ComponentModel.Container components = null; 
 		private MessageForm() {
 			//
@@ -111,7 +111,7 @@ namespace BRINENOR.COM {
 		} 
 		private void InitializeComponent() { 
 			lblMessage = new System.Windows.Forms.Label(); 
-			pnlSeparator = new SD.Controls.ContentPanel(); 
+			pnlSeparator = new App.Controls.LineDivider(); 
 
 			base.SuspendLayout();
 			// lblMessage
@@ -124,7 +124,7 @@ namespace BRINENOR.COM {
 			// pnlSeparator
 			pnlSeparator.BackColor = System.Drawing.SystemColors.Window; 
 			pnlSeparator.Enabled = false;
-			pnlSeparator.State = SD.Controls.PanelState.None; 
+			pnlSeparator.Style = App.Controls.LineStyle.Single; 
 			pnlSeparator.Location = new System.Drawing.Point(-56, 80); 
 			pnlSeparator.Name = string.Intern(""); 
 			pnlSeparator.Size = new System.Drawing.Size(520, 2); 

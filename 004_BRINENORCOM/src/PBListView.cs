@@ -15,7 +15,7 @@ namespace BRINENOR.COM {
 		[ComVisibleAttribute(false)] 
 		public delegate void ProgressRefreshHandler(); 
 		public event PBListView.ProgressRefreshHandler ProgressChanged; 
-		internal event BRINENOR.Common.Utility.DestroyHandler Destroying; 
+		internal event BRINENOR.Common.Utility.SimpleCallback Destroying; 
 		private int progressColumn = 2; 
 		public int ProgressColumn {
 			get {

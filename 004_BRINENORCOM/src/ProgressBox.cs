@@ -35,6 +35,9 @@ namespace BRINENOR.COM {
 				} 
 			}
 		} 
+		public ProgressBox() {
+			InitializeComponent(); 
+		} 
 		public ProgressBox(int newPercent) : this() {
 			percent = newPercent; 
 		} 

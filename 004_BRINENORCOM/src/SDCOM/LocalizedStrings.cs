@@ -791,7 +791,7 @@ namespace SDCOM
 
 			//  SD.Languages is not nice as this library shouldn't need working languages.
 			try {
-				this._17750ac3942ab666 = BRINENOR.Languages.LanguageManager.c03b5d42009bec3a();
+				this._languagePack = BRINENOR.Languages.Localizer.GetInstance();
 			}
 			catch(System.Exception x) {
 				System.Diagnostics.Trace.WriteLine("7041: " + x.ToString());
@@ -799,7 +799,7 @@ namespace SDCOM
 				this._languagesAvailable = false;
 			}
 
-			if(this._17750ac3942ab666 == null) this._languagesAvailable = false;	// manageLanguage object not created
+			if(this._languagePack == null) this._languagesAvailable = false;	// manageLanguage object not created
 			_embeddedResources = new ResourceManager("Velvadex.NG.Embedded", Assembly.GetExecutingAssembly());
 
 			if(_embeddedResources != null) {
@@ -823,8 +823,8 @@ namespace SDCOM
 			string text = null;
 			try {
 				if( this._languagesAvailable == true) {
-					text = this._17750ac3942ab666.__n842075695e653f01cd710a4a(key);
-					if(text=="") {
+					text = this._languagePack.Translate(key);
+					if(string.IsNullOrEmpty(text)) {
 						text = _embeddedResources.GetString(key);  // use built-in language
 					}
 				}
@@ -840,6 +840,7 @@ namespace SDCOM
 		}
 
 		private static LocalizedStrings _instance;
+		private BRINENOR.Languages.Localizer _languagePack;		// language pack
 
 		private bool _languagesAvailable;		// language manager available?
 
