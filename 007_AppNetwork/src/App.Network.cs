@@ -59,6 +59,50 @@ namespace App.Network
 		{
 		}
 
+		/// <summary>
+		/// Opens the session that a peer asked for through the relay: answers its handshake with a
+		/// session key encrypted with its public key and signed with ours. Without a common cipher
+		/// the answer is a refusal and no session is kept.
+		/// </summary>
+		internal static void Create(RelayClient _remote_connection, Common.HandshakeMessage handshake)
+		{
+			PeerConnection session = new PeerConnection(_remote_connection, handshake.UserId);
+			session.Name = handshake.DeviceId;
+			session._o_in_s_PeerPublicKey = new RSACryptoServiceProvider();
+			session._o_in_s_PeerPublicKey.FromXmlString(handshake.PublicKey);
+			Common.SymmetricAlgorithmType used;
+			session._l_in_SessionKey = CryptoHelper.CreateAlgorithm(handshake.Cipher, handshake.SupportedCiphers, handshake.MinKeyLength, out used);
+			Common.KeyExchangeMessage keyMessage = new Common.KeyExchangeMessage();
+			if (session._l_in_SessionKey == null)
+			{
+				keyMessage.Flag = Common.MessageFlag.Rejected;
+			}
+			else
+			{
+				keyMessage.Cipher = used;
+				keyMessage.EncryptedKey = CryptoHelper.Encrypt(session._l_in_SessionKey.Key, session._o_in_s_PeerPublicKey);
+				keyMessage.EncryptedIV = CryptoHelper.Encrypt(session._l_in_SessionKey.IV, session._o_in_s_PeerPublicKey);
+				keyMessage.Sign(ConnectionManager.PrivateKey);
+			}
+			byte[] keyBytes = ((Common.IMessageSerializer)keyMessage).Serialize(session.Name);
+			byte[] sendData = new byte[_mi_in_vBlockHeaderLength + keyBytes.Length];
+			System.Array.Copy(handshake.UserId.ToByteArray(), 0, sendData, 0, 16);
+			System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, sendData, 16, 16);
+			System.Array.Copy(Common.MessageTypes.KeyExchange.ToByteArray(), 0, sendData, 32, 16);
+			System.Array.Copy(ByteConverter.GetBytes((long)keyBytes.Length), 0, sendData, 48, 8);
+			System.Array.Copy(keyBytes, 0, sendData, _mi_in_vBlockHeaderLength, keyBytes.Length);
+			session.SendEncryptedData(sendData);
+			if (session._l_in_SessionKey == null)
+			{
+				session.Disconnect();
+				return;
+			}
+			session.ConnectionInfo = used;
+			session.State = ConnectionState.Established;
+			ConnectionManager.Register(handshake.UserId, session);
+			ThreadPool.QueueUserWorkItem(new WaitCallback(session.NotifyStateChanged));
+		}
+
 		private void SendEncryptedData(byte[] dataToSend)
 		{
 			if (this._remote_connection != null && this._remote_connection.IsConnected())
@@ -104,31 +148,31 @@ namespace App.Network
 				_remote_connection.GetStream().EndWrite(ar);
 				while (_l_in_dataQueue.Count > 0)
 				{
-					Common.Message data = null;
+					Common.ObjectMessage data = null;
 					object syncRoot = _l_in_dataQueue.SyncRoot;
 					lock (syncRoot)
 					{
-						data = (Common.Message)_l_in_dataQueue.Dequeue();
+						data = (Common.ObjectMessage)_l_in_dataQueue.Dequeue();
 					}
 					byte[] encryptedBody;
 					byte[] sendData;
-					if (data.Body != null)
+					if (data.Data != null)
 					{
-						encryptedBody = CryptoHelper.Encrypt(data.Body, _l_in_SessionKey.CreateEncryptor());
+						encryptedBody = CryptoHelper.Encrypt(data.Data, _l_in_SessionKey.CreateEncryptor());
 						sendData = new byte[_mi_in_vBlockHeaderLength + encryptedBody.Length];
 						System.Array.Copy(encryptedBody, 0, sendData, _mi_in_vBlockHeaderLength, encryptedBody.Length);
-						System.Array.Copy(ByteUtility.GetBytes((long)encryptedBody.Length), 0, sendData, 48, 8);
+						System.Array.Copy(ByteConverter.GetBytes((long)encryptedBody.Length), 0, sendData, 48, 8);
 					}
 					else
 					{
 						sendData = new byte[_mi_in_vBlockHeaderLength];
-						byte[] zeroLenght = ByteUtility.GetBytes(0L);
+						byte[] zeroLenght = ByteConverter.GetBytes(0L);
 						System.Array.Copy(zeroLenght, 0, sendData, 48, 8);
 					}
 
-					System.Array.Copy(data.PeerId.ToByteArray(), 0, sendData, 0, 16);
+					System.Array.Copy(data.ToUserId.ToByteArray(), 0, sendData, 0, 16);
 					System.Array.Copy(data.FromUserId.ToByteArray(), 0, sendData, 16, 16);
-					System.Array.Copy(data.TypeId.ToByteArray(), 0, sendData, 32, 16);
+					System.Array.Copy(data.ObjectType.ToByteArray(), 0, sendData, 32, 16);
 					SendEncryptedData(sendData);
 				}
 			}
@@ -150,9 +194,9 @@ namespace App.Network
 			Common.HandshakeMessage exchange = new Common.HandshakeMessage();
 
 			exchange.UserId = ConnectionManager.LocalUserId;
-			exchange.SupportedCiphers = Common.Config.GetSupportedCiphers();
-			exchange.Cipher = Common.Config.GetPreferredCipher();
-			exchange.MinKeyLength = Common.Config.MinKeyLength;
+			exchange.SupportedCiphers = Common.CipherFactory.GetSupportedCiphers();
+			exchange.Cipher = Common.CipherFactory.GetRijndaelAlgorithm();
+			exchange.MinKeyLength = Common.CipherFactory.KEY_SIZE;
 			exchange.DeviceId = ConnectionManager.LocalDeviceId;
 			exchange.SetPublicKey(ConnectionManager.PrivateKey);
 			byte[] exchangeBytes = ((Common.IMessageSerializer)exchange).Serialize(Name);
@@ -161,7 +205,7 @@ namespace App.Network
 			
 			System.Array.Copy(exchange.UserId.ToByteArray(), 0, sendData, 16, 16);
             System.Array.Copy(Common.MessageTypes.Handshake.ToByteArray(), 0, sendData, 32, 16);
-			System.Array.Copy(ByteUtility.GetBytes((long)exchangeBytes.Length), 0, sendData, 48, 8);
+			System.Array.Copy(ByteConverter.GetBytes((long)exchangeBytes.Length), 0, sendData, 48, 8);
 			System.Array.Copy(exchangeBytes, 0, sendData, _mi_in_vBlockHeaderLength, exchangeBytes.Length);
 			SendEncryptedData(sendData);
 			State = ConnectionState.WaitingForKey;
@@ -231,7 +275,7 @@ namespace App.Network
                     Disconnect();
                     return;
                 }
-                _l_in_SessionKey = Common.Config.CreateAlgorithm(keyMessage.Cipher);
+                _l_in_SessionKey = Common.CipherFactory.CreateAlgorithm(keyMessage.Cipher);
                 if (_l_in_SessionKey == null)
                 {
                     Disconnect();
@@ -270,7 +314,7 @@ namespace App.Network
 
         internal override int QueryBufferSize()
         {
-            return _remote_connection.BufferSize;
+            return _remote_connection.SendBufferSize;
         }
 
         internal override void Close2(bool skipCleanup)
@@ -306,9 +350,9 @@ namespace App.Network
             }
         }
 
-        public override bool Send(Common.Message sd)
+        public override bool Send(Common.ObjectMessage sd)
         {
-            lock (_l_in_dataQueue)
+            lock (_l_in_dataQueue.SyncRoot)
             { 
                 if (_l_in_dataQueue.Count < 30)
                 {
@@ -331,7 +375,7 @@ namespace App.Network
 					byte[] encryptedBody = CryptoHelper.Encrypt(body, _l_in_SessionKey.CreateEncryptor());
 					byte[] sendData = new byte[header.Length+encryptedBody.Length];
 
-					byte[] zeroLenght = ByteUtility.GetBytes((long)encryptedBody.Length);
+					byte[] zeroLenght = ByteConverter.GetBytes((long)encryptedBody.Length);
 					System.Array.Copy(zeroLenght, 0, header, 48, 8);
 
 					header.CopyTo(sendData, 0);
@@ -365,7 +409,7 @@ namespace App.Network
 					System.Guid controlID = Common.MessageTypes.KeepAlive;
 					System.Array.Copy(controlID.ToByteArray(), 0, data, 32, 16);
 
-					byte[] zeroLenght = ByteUtility.GetBytes(0L);
+					byte[] zeroLenght = ByteConverter.GetBytes(0L);
 
 					System.Array.Copy(peerID, 0, data, 0, 16);
 					System.Array.Copy(fromUserID.ToByteArray(), 0, data, 16, 16);

@@ -82,14 +82,14 @@ namespace App.Network
 			}
 			return result;
 		}
-		public static SymmetricAlgorithm CreateAlgorithm(Common.CipherFlags requestedCryptoSurvived, Common.CipherFlags requestedCryptoAllowed, int minKeylength, out Common.CipherFlags actualMethodUsed)
+		public static SymmetricAlgorithm CreateAlgorithm(Common.SymmetricAlgorithmType requestedCryptoSurvived, Common.SymmetricAlgorithmType requestedCryptoAllowed, int minKeylength, out Common.SymmetricAlgorithmType actualMethodUsed)
 		{
-            actualMethodUsed = default(Common.CipherFlags);
+            actualMethodUsed = default(Common.SymmetricAlgorithmType);
 			SymmetricAlgorithm _l_in_temp_sessionKeyGenerator = null;
-			Common.CipherFlags _l_in_cryptoIndex = Common.Config.GetSupportedCiphers();
+			Common.SymmetricAlgorithmType _l_in_cryptoIndex = Common.CipherFactory.GetSupportedCiphers();
 			while ((requestedCryptoSurvived & _l_in_cryptoIndex) == requestedCryptoSurvived)
 			{
-				_l_in_temp_sessionKeyGenerator = Common.Config.CreateAlgorithm(requestedCryptoSurvived);
+				_l_in_temp_sessionKeyGenerator = Common.CipherFactory.CreateAlgorithm(requestedCryptoSurvived);
 				actualMethodUsed = requestedCryptoSurvived;
                 if (_l_in_temp_sessionKeyGenerator.KeySize < minKeylength && _l_in_temp_sessionKeyGenerator.ValidKeySize(minKeylength))
                 {
@@ -100,11 +100,11 @@ namespace App.Network
 			}
             if (_l_in_temp_sessionKeyGenerator == null)
             {
-                foreach (Common.CipherFlags md in Enum.GetValues(typeof(Common.CipherFlags)))
+                foreach (Common.SymmetricAlgorithmType md in Enum.GetValues(typeof(Common.SymmetricAlgorithmType)))
                 {
                     if ((md & _l_in_cryptoIndex) == md && (md & requestedCryptoAllowed) == md)
                     {
-                        _l_in_temp_sessionKeyGenerator = Common.Config.CreateAlgorithm(md);
+                        _l_in_temp_sessionKeyGenerator = Common.CipherFactory.CreateAlgorithm(md);
                         actualMethodUsed = md;
                         if (_l_in_temp_sessionKeyGenerator.KeySize >= minKeylength)
                             break;

@@ -8,7 +8,7 @@ namespace App.Network {
         /// </summary>
         protected internal System.DateTime LastActivity;
 
-        protected BRINENOR.Network.Common.CipherFlags ConnectionInfo;
+        protected BRINENOR.Network.Common.SymmetricAlgorithmType ConnectionInfo;
 
         /// <summary>
         /// The communication state of this connection.
@@ -51,7 +51,7 @@ namespace App.Network {
         /// Send a command to the remote host.
         /// </summary>
         /// <returns>True for a successful send; false for a failure.</returns>
-        public virtual bool Send(BRINENOR.Network.Common.Message sd) {
+        public virtual bool Send(BRINENOR.Network.Common.ObjectMessage sd) {
             // Base connections cannot send, so false means the message was not sent.
             return false;
         }

@@ -10,7 +10,7 @@ namespace App.Network
     using System.Diagnostics;
     using BRINENOR.Network.Common ;
     using BRINENOR.Common.Utility ;
-    using BRINENOR.Directory.Common;
+    using App.Directory.Common;
 
     #region legacy code for ConnectToTransportSocket
 
@@ -65,8 +65,8 @@ namespace App.Network
         private void SendClientDataMessage()
         {
             ClientMessage clientData = new ClientMessage();
-            clientData.NodeId = ConnectionManager.NodeId;
-            clientData.PublicKey = Security.EncodeString(ConnectionManager.PublicKey, Encoding.UTF8);
+            clientData.NodeId = ConnectionManager.LocalUserId;
+            clientData.PublicKey = Md5Hash.HashString(ConnectionManager.PublicKey, Encoding.UTF8);
             try
             {
                 byte[] message = ((IMessageSerializer)clientData).Serialize();
@@ -76,9 +76,9 @@ namespace App.Network
                 // 16-byte message type and an 8-byte payload length (16+16+16+8 = 56). The
                 // client-data message uses an empty session id.
                 System.Array.Copy(Guid.Empty.ToByteArray(), 0, request, 0, 16);
-                System.Array.Copy(ConnectionManager.NodeId.ToByteArray(), 0, request, 16, 16);
+                System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, request, 16, 16);
                 System.Array.Copy(MessageTypes.CLIENT_DATA_MESSAGE.ToByteArray(), 0, request, 32, 16);
-                System.Array.Copy(ByteUtility.LongToBytes((long)message.Length), 0, request, 48, 8);
+                System.Array.Copy(ByteConverter.GetBytes((long)message.Length), 0, request, 48, 8);
                 System.Array.Copy(message, 0, request, relayLengthFixedRC, message.Length);
                 SendData(request);
             }
@@ -166,6 +166,7 @@ namespace App.Network
                     if (c is PeerConnection && c != null)
                     {
                         c.Disconnect();
+                        c = null;
                     }
 					
                     // Only an absent entry or one in StatusReset is replaced. The lock makes this
@@ -288,9 +289,9 @@ namespace App.Network
                         // the stream without chunking.
                         byte[] packet = new byte[relayLengthFixedRC];
                         System.Array.Copy(sessionId.ToByteArray(), 0, packet, 0, 16);
-                        System.Array.Copy(ConnectionManager.NodeId.ToByteArray(), 0, packet, 16, 16);
+                        System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, packet, 16, 16);
                         System.Array.Copy(MessageTypes.SESSION_NOTICE.ToByteArray(), 0, packet, 32, 16);
-                        System.Array.Copy(ByteUtility.LongToBytes(0L), 0, packet, 48, 8);
+                        System.Array.Copy(ByteConverter.GetBytes(0L), 0, packet, 48, 8);
                         _netStream.Write(packet, 0, packet.Length);
                     }
                 }
@@ -311,10 +312,11 @@ namespace App.Network
                 {
                     byte[] packet = new byte[relayLengthFixedRC];
                     System.Array.Copy(sessionId.ToByteArray(), 0, packet, 0, 16);
-                    System.Array.Copy(ConnectionManager.NodeId.ToByteArray(), 0, packet, 16, 16);
+                    System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, packet, 16, 16);
                     System.Array.Copy(MessageTypes.DISCONNECT.ToByteArray(), 0, packet, 32, 16);
-                    System.Array.Copy(ByteUtility.LongToBytes(0L), 0, packet, 48, 8);
-                    SendData(packet);
+                    System.Array.Copy(ByteConverter.GetBytes(0L), 0, packet, 48, 8);
+                    // Written straight to the stream: SendData refuses once Shutdown has set _socketError.
+                    _netStream.Write(packet, 0, packet.Length);
                 }
             }
             catch (Exception ex)
@@ -336,7 +338,7 @@ namespace App.Network
                     System.Array.Copy(Guid.Empty.ToByteArray(), 0, packet, 0, 16);
                     System.Array.Copy(destination.ToByteArray(), 0, packet, 16, 16);
                     System.Array.Copy(MessageTypes.PING.ToByteArray(), 0, packet, 32, 16);
-                    System.Array.Copy(ByteUtility.LongToBytes(0L), 0, packet, 48, 8);
+                    System.Array.Copy(ByteConverter.GetBytes(0L), 0, packet, 48, 8);
                     SendData(packet);
                 }
             }
@@ -379,7 +381,7 @@ namespace App.Network
                     0,
                     relayLengthFixedRC,
                     new AsyncCallback(this.ReadCallback),
-                    null);
+                    _netStream);
             }
             catch (Exception ex)
             {

@@ -103,7 +103,7 @@ namespace App.Network {
                 this.LastActivity = System.DateTime.Now;
                 // The stream must exist before SendHandshake, which writes to it through SendRaw.
                 this.stream = this.client.GetStream();
-                App.Network.ConnectionManager.dy(this);
+                App.Network.ConnectionManager.OnRelayConnected(this);
                 // The handshake goes last; it moves State from Connected to Identifying.
                 this.SendHandshake();
             } catch (System.Net.Sockets.SocketException) {
@@ -111,19 +111,19 @@ namespace App.Network {
                 try {
                     // The fallback runs only when this manager flag is set. The flag is checked
                     // again inside the lock below.
-                    bool t = App.Network.ConnectionManager.b513a40c75443bbb;
-                    BRINENOR.Directory.Common.__n1d323db8eed393388a362c76 n = null;
+                    bool t = App.Network.ConnectionManager.SdModuleState;
+                    App.Directory.Common.NodeCredentials n = null;
                     if (t) {
-                        var recReq = new BRINENOR.Directory.Common.__n588324d533bd6ef98ffd4c03();
-                        recReq.__naf12b3c925d31c4dfcb08f40 = this.userId.ToString();
-                        n = BRINENOR.Directory.Common.f4f1431d19e225c5.__ne6ad1b44651cc7fd00923f9f(recReq);
-                        if (n != null && n.__nf8361e0e363ba713b177a0f1) {
+                        var recReq = new App.Directory.Common.NodePropertiesList();
+                        recReq.ListID = this.userId.ToString();
+                        n = App.Directory.Common.NodeProperties.GetPublicKey(recReq);
+                        if (n != null && n.ListChanged) {
                             // A peer connection is swapped in only if the user's slot is empty or
                             // still holds this connection, so a connection stored there by another
                             // path is kept.
-                            lock (App.Network.ConnectionManager.dd.SyncRoot) {
-                                App.Network.ConnectionBase o = (App.Network.ConnectionBase)App.Network.ConnectionManager.dd[this.userId];
-                                if ((o == null || o == this) && App.Network.ConnectionManager.b513a40c75443bbb) {
+                            lock (App.Network.ConnectionManager.Connections.SyncRoot) {
+                                App.Network.ConnectionBase o = (App.Network.ConnectionBase)App.Network.ConnectionManager.Connections[this.userId];
+                                if ((o == null || o == this) && App.Network.ConnectionManager.SdModuleState) {
                                     // Disconnect re-enters the lock on dd.SyncRoot on this same
                                     // thread, which Monitor allows. Close2 then removes this entry
                                     // and raises the disconnect notice before the peer connection
@@ -131,8 +131,8 @@ namespace App.Network {
                                     if (o == this)
                                         o.Disconnect();
                                     System.Security.Cryptography.RSACryptoServiceProvider r = new System.Security.Cryptography.RSACryptoServiceProvider();
-                                    r.FromXmlString(n.__n49af65455855127e01598f81);
-                                    App.Network.ConnectionManager.dd[this.userId] = new App.Network.PeerConnection(App.Network.ConnectionManager.dx(), n.__naf12b3c925d31c4dfcb08f40, r, n.__n86cdb851594e65a7f79435e4);
+                                    r.FromXmlString(n.PublicKey);
+                                    App.Network.ConnectionManager.Connections[this.userId] = new App.Network.PeerConnection(App.Network.ConnectionManager.dx(), n.ListID, r, n.NodeAttributes);
                                 }
                             }
                         }
@@ -182,7 +182,7 @@ namespace App.Network {
         private bool SendRaw(byte[] data) {
             // Returns false without throwing when closed or when the manager flag is clear.
             // Callers must check the result to learn that nothing was written.
-            if (this.closed || !App.Network.ConnectionManager.b513a40c75443bbb)
+            if (this.closed || !App.Network.ConnectionManager.SdModuleState)
                 return false;
 
             try {
@@ -244,31 +244,31 @@ namespace App.Network {
             try {
                 // Completes the zero-byte write started in BeginSendQueue.
                 this.stream.EndWrite(result);
-                BRINENOR.Network.Common.Message re;
+                BRINENOR.Network.Common.ObjectMessage re;
                 while (this.sendQueue.Count > 0) {
                     lock (this.sendQueue.SyncRoot) {
-                        re = (BRINENOR.Network.Common.Message)this.sendQueue.Dequeue();
+                        re = (BRINENOR.Network.Common.ObjectMessage)this.sendQueue.Dequeue();
                     }
 
                     byte[] dataEncrypt, request;
                     // A message with no body goes out as a bare 56-byte header with length 0.
-                    if (re.__ncd295f5d49b6d779dc5b7236 == null) {
+                    if (re.Data == null) {
                         request = new byte[HeaderLength];
-                        System.Array.Copy(BRINENOR.Common.Utility.ByteUtility.__n910f65d61943baff105b3b11(0), 0, request, 48, 8);
+                        System.Array.Copy(BRINENOR.Common.Utility.ByteConverter.GetBytes(0L), 0, request, 48, 8);
                     } else {
                         // The length field carries the encrypted size, not the plain body size. A
                         // fresh encryptor is made for each message.
-                        dataEncrypt = App.Network.CryptoHelper.Encrypt(re.__ncd295f5d49b6d779dc5b7236, this.cipher.CreateEncryptor());
+                        dataEncrypt = App.Network.CryptoHelper.Encrypt(re.Data, this.cipher.CreateEncryptor());
                         request = new byte[HeaderLength + dataEncrypt.Length];
-                        System.Array.Copy(BRINENOR.Common.Utility.ByteUtility.__n910f65d61943baff105b3b11(dataEncrypt.Length), 0, request, 48, 8);
+                        System.Array.Copy(BRINENOR.Common.Utility.ByteConverter.GetBytes((long)dataEncrypt.Length), 0, request, 48, 8);
                         System.Array.Copy(dataEncrypt, 0, request, HeaderLength, dataEncrypt.Length);
                     }
 
                     // These fill bytes 0, 16 and 32 of the header; the length at 48 was written
                     // above.
-                    System.Array.Copy(re.__ne066993e8b5ec156a123365d.ToByteArray(), 0, request, 0, 16);
-                    System.Array.Copy(re.fd617c1993ad1602.ToByteArray(), 0, request, 16, 16);
-                    System.Array.Copy(re.cfc06e7ce72a0f0b.ToByteArray(), 0, request, 32, 16);
+                    System.Array.Copy(re.ToUserId.ToByteArray(), 0, request, 0, 16);
+                    System.Array.Copy(re.FromUserId.ToByteArray(), 0, request, 16, 16);
+                    System.Array.Copy(re.ObjectType.ToByteArray(), 0, request, 32, 16);
                     // A false result is ignored, and the message is not requeued.
                     this.SendRaw(request);
                 }
@@ -289,12 +289,12 @@ namespace App.Network {
         private void SendHandshake() {
             try {
                 var id = new BRINENOR.Network.Common.HandshakeMessage();
-                id.__naf12b3c925d31c4dfcb08f40 = App.Network.ConnectionManager.dg;
-                id.__n2eba8296033c42353dc3a390 = BRINENOR.Network.Common.__nd77a04fe6815739c6bbec226.cd9920915b324a6e();
-                id.__nf7babaa7a22f61d1e501970e = BRINENOR.Network.Common.__nd77a04fe6815739c6bbec226.__na0610b6118e658b0d66b33d1();
-                id.c8c9badd9e27956d = BRINENOR.Network.Common.__nd77a04fe6815739c6bbec226.c8c9badd9e27956d;
-                id.__n86cdb851594e65a7f79435e4 = App.Network.ConnectionManager.dh;
-                id.e084496923196f91(App.Network.ConnectionManager.df);
+                id.UserId = App.Network.ConnectionManager.LocalUserId;
+                id.SupportedCiphers = BRINENOR.Network.Common.CipherFactory.GetSupportedCiphers();
+                id.Cipher = BRINENOR.Network.Common.CipherFactory.GetRijndaelAlgorithm();
+                id.MinKeyLength = BRINENOR.Network.Common.CipherFactory.KEY_SIZE;
+                id.DeviceId = App.Network.ConnectionManager.LocalDeviceId;
+                id.SetPublicKey(App.Network.ConnectionManager.PrivateKey);
 
                 // The body is serialized with Name; this path does not go through CryptoHelper.
                 byte[] ser = ((BRINENOR.Network.Common.IMessageSerializer)id).Serialize(this.Name), data;
@@ -303,18 +303,18 @@ namespace App.Network {
                 // 48–55 the body length.
                 byte[] h = this.userId.ToByteArray();
                 System.Array.Copy(h, 0, data, 0, 16);
-                h = id.__naf12b3c925d31c4dfcb08f40.ToByteArray();
+                h = id.UserId.ToByteArray();
                 System.Array.Copy(h, 0, data, 16, 16);
-                h = BRINENOR.Network.Common.e81f241ceb08f3d4.ce954042ac2fd699.ToByteArray();
+                h = BRINENOR.Network.Common.MessageTypes.Handshake.ToByteArray();
                 System.Array.Copy(h, 0, data, 32, 16);
-                h = BRINENOR.Common.Utility.ByteUtility.__n910f65d61943baff105b3b11(ser.Length);
+                h = BRINENOR.Common.Utility.ByteConverter.GetBytes((long)ser.Length);
                 System.Array.Copy(h, 0, data, 48, 8);
                 System.Array.Copy(ser, 0, data, HeaderLength, ser.Length);
-                this.SendRaw(data);
-
-                // Set even when SendRaw returned false, because SendRaw reports failure by return
-                // value rather than by exception.
+                // Set before the send, so that a quick key exchange is not overwritten, and even
+                // when SendRaw returns false, because SendRaw reports failure by return value
+                // rather than by exception.
                 this.State = App.Network.ConnectionState.Identifying;
+                this.SendRaw(data);
             } catch (System.Exception ex) {
                 this.Disconnect();
                 System.Diagnostics.Trace.WriteLine("7078: " + ex.ToString());
@@ -343,20 +343,20 @@ namespace App.Network {
                 // The two transfer-data types differ only in the flag passed to
                 // ProcessReceivedData. Types not matched here go to the manager along with this
                 // connection's user id.
-                if (p.MessageType == BRINENOR.Network.Common.e81f241ceb08f3d4.f0160ba28e49573b) {
+                if (p.MessageType == BRINENOR.Network.Common.MessageTypes.Transfer) {
                     App.Network.TransferManager.ProcessReceivedData((byte[])p.Payload, false);
-                } else if (p.MessageType == BRINENOR.Network.Common.e81f241ceb08f3d4.__n54cb30466e8abbfb6485bb54) {
+                } else if (p.MessageType == BRINENOR.Network.Common.MessageTypes.TransferComplete) {
                     App.Network.TransferManager.ProcessReceivedData((byte[])p.Payload, true);
-                } else if (p.MessageType == BRINENOR.Network.Common.e81f241ceb08f3d4.__nc3fe9e837f1f6050d622602c) {
-                    var reg = new BRINENOR.Network.Common.__nc3fe9e837f1f6050d622602c();
+                } else if (p.MessageType == BRINENOR.Network.Common.MessageTypes.TransferRequest) {
+                    var reg = new BRINENOR.Network.Common.TransferRequest();
                     ((BRINENOR.Network.Common.IMessageSerializer)reg).Deserialize((byte[])p.Payload);
-                    App.Network.TransferManager.cb(reg);
-                } else if (p.MessageType == BRINENOR.Network.Common.e81f241ceb08f3d4.e25f50faff621dd8) {
+                    App.Network.TransferManager.HandleRequest(reg);
+                } else if (p.MessageType == BRINENOR.Network.Common.MessageTypes.BlockInfo) {
                     var retReg = new BRINENOR.Network.Common.BlockInfo();
                     ((BRINENOR.Network.Common.IMessageSerializer)retReg).Deserialize((byte[])p.Payload);
                     App.Network.TransferManager.ApplyBlockInfo(retReg);
                 } else
-                    App.Network.ConnectionManager.a56c68a61eed9faf().d2c63315b62fce6b(this.userId, p.MessageType, (byte[])p.Payload);
+                    App.Network.ConnectionManager.GetInstance().DispatchMessage(this.userId, p.MessageType, (byte[])p.Payload);
             } catch (System.Exception ex) {
                 // Any failure while decoding or dispatching drops the connection.
                 System.Diagnostics.Trace.WriteLine("7093: " + ex);
@@ -368,7 +368,7 @@ namespace App.Network {
         /// Runs on the thread pool, queued by Close2.
         /// </summary>
         private void NotifyDisconnected(object state) {
-            App.Network.ConnectionManager.a56c68a61eed9faf().du(this.userId);
+            App.Network.ConnectionManager.GetInstance().OnConnectionStateChanged(this.userId);
         }
 
         internal override int QueuedCount() {
@@ -383,17 +383,17 @@ namespace App.Network {
         }
 
         /// <summary>
-        /// Header-only frame with length 0; the sender slot holds ConnectionManager.dg.
+        /// Header-only frame with length 0; the sender slot holds ConnectionManager.LocalUserId.
         /// </summary>
         internal void SendIdentity() {
             try {
                 if (this.stream != null) {
-                    byte[] data = new byte[HeaderLength], h = BRINENOR.Common.Utility.ByteUtility.__n910f65d61943baff105b3b11(0);
+                    byte[] data = new byte[HeaderLength], h = BRINENOR.Common.Utility.ByteConverter.GetBytes(0L);
                     byte[] header = this.userId.ToByteArray();
                     System.Array.Copy(header, 0, data, 0, 16);
-                    header = App.Network.ConnectionManager.dg.ToByteArray();
+                    header = App.Network.ConnectionManager.LocalUserId.ToByteArray();
                     System.Array.Copy(header, 0, data, 16, 16);
-                    header = BRINENOR.Network.Common.e81f241ceb08f3d4.a944950938fc3b15.ToByteArray();
+                    header = BRINENOR.Network.Common.MessageTypes.a944950938fc3b15.ToByteArray();
                     System.Array.Copy(header, 0, data, 32, 16);
                     System.Array.Copy(h, 0, data, 48, 8);
                     this.SendRaw(data);
@@ -422,11 +422,11 @@ namespace App.Network {
             // Only the connection registered for the user removes its entry and raises the notice.
             // A connection that has already been replaced, for example by a peer connection,
             // closes quietly.
-            if (App.Network.ConnectionManager.dd != null) {
-                lock (App.Network.ConnectionManager.dd.SyncRoot) {
-                    object se = App.Network.ConnectionManager.dd[this.userId];
+            if (App.Network.ConnectionManager.Connections != null) {
+                lock (App.Network.ConnectionManager.Connections.SyncRoot) {
+                    object se = App.Network.ConnectionManager.Connections[this.userId];
                     if (se != null && se == this)
-                        App.Network.ConnectionManager.dd.Remove(this.userId);
+                        App.Network.ConnectionManager.Connections.Remove(this.userId);
                     else
                         suppressNotification = true;
                 }
@@ -444,7 +444,7 @@ namespace App.Network {
         /// Initializes the first receive requests to a previously connected client.  This is to be to be used on a socket connection accepted by a server.
         /// </summary>
         public void StartReceive() {
-            if (!App.Network.ConnectionManager.b513a40c75443bbb || this.closed || this.stream == null)
+            if (!App.Network.ConnectionManager.SdModuleState || this.closed || this.stream == null)
                 return;
 
             try {
@@ -461,7 +461,7 @@ namespace App.Network {
         /// </summary>
         /// <param name="sd">Data to be sent.</param>
         /// <returns>A bool stating true on a successful send.</returns>
-        public override bool Send(BRINENOR.Network.Common.Message sd) {
+        public override bool Send(BRINENOR.Network.Common.ObjectMessage sd) {
             // At most 30 messages wait; beyond that, Send returns false and the message is not
             // queued. Enqueue and drain start both happen under the queue lock, so only one caller
             // at a time can see sending as false.
@@ -491,7 +491,7 @@ namespace App.Network {
             dataEncrypt = App.Network.CryptoHelper.Encrypt(dataEncrypt, n);
             data = new byte[header.Length + dataEncrypt.Length];
             long bl = dataEncrypt.Length;
-            System.Array.Copy(BRINENOR.Common.Utility.ByteUtility.__n910f65d61943baff105b3b11(bl), 0, header, 48, 8);
+            System.Array.Copy(BRINENOR.Common.Utility.ByteConverter.GetBytes(bl), 0, header, 48, 8);
             header.CopyTo(data, 0);
             dataEncrypt.CopyTo(data, header.Length);
             return this.SendRaw(data);
@@ -518,6 +518,7 @@ namespace App.Network {
             cs.client = new System.Net.Sockets.TcpClient();
             cs.rsa = key;
             cs.Name = pu;
+            cs.staleTimer = new System.Threading.Timer(new System.Threading.TimerCallback(cs.OnStaleTimer), null, 60000, System.Threading.Timeout.Infinite);
             System.Threading.Thread th = new System.Threading.Thread(ss);
             th.IsBackground = true;
             th.Start();
@@ -554,9 +555,9 @@ namespace App.Network {
                     System.Array.Copy(this.userId.ToByteArray(), 0, request, 0, 16);
                     h = fromUserID.ToByteArray();
                     System.Array.Copy(h, 0, request, 16, 16);
-                    h = BRINENOR.Network.Common.e81f241ceb08f3d4.__nab9b57886dbd352192e6fd59.ToByteArray();
+                    h = BRINENOR.Network.Common.MessageTypes.KeepAlive.ToByteArray();
                     System.Array.Copy(h, 0, request, 32, 16);
-                    h = BRINENOR.Common.Utility.ByteUtility.__n910f65d61943baff105b3b11(0);
+                    h = BRINENOR.Common.Utility.ByteConverter.GetBytes(0L);
                     System.Array.Copy(h, 0, request, 48, 8);
                     this.SendRaw(request);
                 }

@@ -58,7 +58,7 @@ namespace App.Network
 			try
 			{
 				TransferItem item = (TransferItem)o;
-				ConnectionManager.Instance ().ExpireItem (item);
+				ConnectionManager.GetInstance ().ExpireItem (item);
 			}
 			catch (Exception e)
 			{
@@ -95,9 +95,24 @@ namespace App.Network
 		}
 
 		/// <summary>
+		/// Takes a peer's request for one of our files and hands it to the dispatcher.
+		/// </summary>
+		public static void HandleRequest (TransferRequest request)
+		{
+			CacheEntry entry = new CacheEntry ();
+			entry.m_Id = request.TransferId;
+			entry.m_clientId = request.UserId;
+			entry.m_userId = request.UserId;
+			entry.m_sessionId = request.SessionId;
+			entry.m_filename = request.FileName;
+			entry.m_completedBytes = request.ReceivedBytes;
+			AddOrUpdateEntry (entry);
+		}
+
+		/// <summary>
 		/// Creates a transfer item and adds it to the transfer table.
 		/// </summary>
-		internal static void AddItem (Guid clientId, TransferDescriptor descriptor, Guid transferId, string filename)
+		public static void AddItem (Guid clientId, TransferDescriptor descriptor, Guid transferId, string filename)
 		{
 			TransferItem download = new TransferItem (clientId, descriptor, transferId, filename);
 			lock (m_downloads.SyncRoot)
@@ -173,18 +188,18 @@ namespace App.Network
 
 				byte[] data = new byte[8];
 				Array.Copy (dataBlock, 16, data, 0, 8);
-				totalBytes = ByteUtility.ToInt64 (data);
+				totalBytes = ByteConverter.ToInt64 (data);
 
 				if (compressed)
 				{
 					byte[] int32Val = new byte[4];
 					Array.Copy (dataBlock, 24, int32Val, 0, 4);
 					//Get Block ID
-					int blockID = ByteUtility.ToInt32 (int32Val);
+					int blockID = ByteConverter.ToInt32 (int32Val);
 
 					//Get offset within the block
 					Array.Copy (dataBlock, 28, int32Val, 0, 4);
-					int blockOffset = ByteUtility.ToInt32 (int32Val);
+					int blockOffset = ByteConverter.ToInt32 (int32Val);
 
 					lock (downloadItem)
 					{
@@ -229,7 +244,7 @@ namespace App.Network
 				else
 				{
 					Array.Copy (dataBlock, 24, data, 0, 8);
-					long offset = ByteUtility.ToInt64 (data);
+					long offset = ByteConverter.ToInt64 (data);
 
 					lock (downloadItem)
 					{
@@ -322,7 +337,7 @@ namespace App.Network
 			}
 		}
 
-		internal static ArrayList GetActiveItems ()
+		public static ArrayList GetActiveItems ()
 		{
 			ArrayList downloadList = new ArrayList ();
 			try
@@ -371,7 +386,7 @@ namespace App.Network
 			return downloadList;
 		}
 
-		internal static ArrayList GetPendingItems ()
+		public static ArrayList GetPendingItems ()
 		{
 			ArrayList multiShareList = new ArrayList ();
 			try
@@ -419,7 +434,7 @@ namespace App.Network
 			return multiShareList;
 		}
 
-		internal static ArrayList GetAllItems ()
+		public static ArrayList GetAllItems ()
 		{
 			ArrayList list = new ArrayList ();
 			list.AddRange (GetActiveItems ());
@@ -494,7 +509,7 @@ namespace App.Network
 							continue;
 					}
 
-					ConnectionManager manager = ConnectionManager.Instance ();
+					ConnectionManager manager = ConnectionManager.GetInstance ();
 					if (!manager.IsConnected (downloadItem.m_clientId))
 						continue;
 
@@ -549,7 +564,7 @@ namespace App.Network
 			return identifiers;
 		}
 
-		internal static void StopItem (Guid transferId, bool remove)
+		public static void StopItem (Guid transferId, bool remove)
 		{
 			TransferItem downloadItem = (TransferItem)m_downloads [transferId];
 			if (downloadItem == null)
@@ -557,7 +572,7 @@ namespace App.Network
 
 			if (remove)
 			{
-				lock (m_downloads)
+				lock (m_downloads.SyncRoot)
 				{
 					m_downloads.Remove (transferId);
 				}
@@ -576,13 +591,13 @@ namespace App.Network
 			downloadItem.m_state = ItemState.Cancelled;
 		}
 
-		internal static void CancelEntry (Guid entryId)
+		public static void CancelEntry (Guid entryId)
 		{
 			CacheEntry entry = (CacheEntry)m_multiSharing [entryId];
 			if (entry != null)
 			{
 				entry.m_state = ItemState.Cancelled;
-				lock (m_multiSharing)
+				lock (m_multiSharing.SyncRoot)
 				{
 					m_multiSharing.Remove (entryId);
 				}

@@ -4,13 +4,15 @@ using System.Runtime.Serialization;
 
 namespace BRINENOR.Network.Common
 {
+	[Flags]
 	public enum SymmetricAlgorithmType
 	{
-		Unsupported,
-		Rijndael,
-		TripleDES,
-		RC2,
-		DES
+		Rijndael = 1,
+		TripleDES = 2,
+		RC2 = 4,
+		DES = 8,
+		// Outside the mask of the supported ciphers, so the cipher negotiation never picks it.
+		Unsupported = 16
 	}
 
 	[Serializable()]

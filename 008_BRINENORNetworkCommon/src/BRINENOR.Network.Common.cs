@@ -136,6 +136,11 @@ namespace BRINENOR.Network.Common
 			return SymmetricAlgorithmType.Rijndael;
 		}
 
+		public static SymmetricAlgorithmType GetSupportedCiphers()
+		{
+			return SymmetricAlgorithmType.Rijndael | SymmetricAlgorithmType.TripleDES | SymmetricAlgorithmType.RC2 | SymmetricAlgorithmType.DES;
+		}
+
 		public static SymmetricAlgorithm CreateAlgorithm(SymmetricAlgorithmType algType)
 		{
 			SymmetricAlgorithm cryptoAlgorithm =null;

@@ -5,7 +5,7 @@ namespace BRINENOR.Network.Common
     /// <summary>
     /// 实体通用结构
     /// </summary>
-    public struct ObjectMessage
+    public class ObjectMessage
     {
         /// <summary>
         /// 发送对象指向
@@ -39,8 +39,8 @@ namespace BRINENOR.Network.Common
             this.ToUserId = newToUserID;
             this.FromUserId = newFromUserID;
             this.ObjectType = newObjectType;
-            // Only the array reference is stored, so the caller's buffer and every copy of this
-            // struct share one byte array; later changes to it show through. A null array is
+            // Only the array reference is stored, so the caller's buffer and every reference to this
+            // message share one byte array; later changes to it show through. A null array is
             // accepted as is, and no field is checked.
             this.Data = newData;
         }
