@@ -1050,6 +1050,31 @@ namespace Engine.Config
             return FindGroup(memId.ToString());
         }
 
+        /// <summary>
+        /// Các Contact bị chặn (Status = 2), mỗi dòng như của FindGroup
+        /// </summary>
+        public ArrayList BlockedUsers
+        {
+            get
+            {
+                ArrayList blocked = new ArrayList();
+                foreach (XmlNode contactNode in _document.DocumentElement.SelectNodes("./Contacts/Contact[Status = 2]"))
+                {
+                    XmlNode node = contactNode.Attributes["id"];
+                    if (node != null)
+                    {
+                        blocked.Add(FindGroup(node.InnerText.Trim()));
+                    }
+                }
+                return blocked;
+            }
+        }
+
+        public void SetUserStatus(Guid memId, int status)
+        {
+            throw new NotImplementedException("issue 7");
+        }
+
         public int CountGroups(Guid memId)
         {
             XmlNodeList groupNodes = _document.DocumentElement.SelectNodes("./Peers/Peer[@id = \"" + memId + "\"]/MemberGroups/MemberGroup");

@@ -308,6 +308,57 @@ namespace Engine.Config {
 				Update();
 			}
 		}
+		public Boolean ShowDashboard {
+			get {
+				XmlNode dashboard = _xmlDocument.DocumentElement.SelectSingleNode("./ShowDashboard");
+				if (dashboard == null || dashboard.InnerText.Trim().Length == 0) {
+					return false;
+				}
+				return dashboard.InnerText == "1";
+			}
+			set {
+				XmlNode dashboard = _xmlDocument.DocumentElement.SelectSingleNode("./ShowDashboard");
+				if (dashboard == null) {
+					dashboard = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("ShowDashboard"));
+				}
+				dashboard.InnerText = value ? "1" : "0";
+				Update();
+			}
+		}
+		public Int32 AutoShow {
+			get {
+				XmlNode autoShow = _xmlDocument.DocumentElement.SelectSingleNode("./AutoShow");
+				if (autoShow == null || autoShow.InnerText.Trim().Length == 0) {
+					return 0;
+				}
+				return Convert.ToInt32(autoShow.InnerText.Trim());
+			}
+			set {
+				XmlNode autoShow = _xmlDocument.DocumentElement.SelectSingleNode("./AutoShow");
+				if (autoShow == null) {
+					autoShow = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("AutoShow"));
+				}
+				autoShow.InnerText = value.ToString();
+				Update();
+			}
+		}
+		public Boolean SuppressFolderPrompt {
+			get {
+				XmlNode folderPrompt = _xmlDocument.DocumentElement.SelectSingleNode("./SuppressFolderPrompt");
+				if (folderPrompt == null || folderPrompt.InnerText.Trim().Length == 0) {
+					return false;
+				}
+				return folderPrompt.InnerText == "1";
+			}
+			set {
+				XmlNode folderPrompt = _xmlDocument.DocumentElement.SelectSingleNode("./SuppressFolderPrompt");
+				if (folderPrompt == null) {
+					folderPrompt = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("SuppressFolderPrompt"));
+				}
+				folderPrompt.InnerText = value ? "1" : "0";
+				Update();
+			}
+		}
 		public Rectangle LoadBounds(String window) {
 			XmlNode size = _xmlDocument.DocumentElement.SelectSingleNode("./" + window + "/Size");
 			Int32 x = 0, y = 0, width = 0, height = 0;

@@ -413,6 +413,53 @@ namespace Engine.Config
             }        
         }
 
+        /// <summary>添加一个备份目录（站点目录名和站点名）</summary>
+        /// <param name="pstrUrl">站点目录名</param>
+        /// <param name="pstrName">站点名</param>
+        public void SetAccount(string pstrUrl, string pstrName)
+        {
+            XmlNode oNode = m_oDocument.DocumentElement.SelectSingleNode("backup/list");
+            XmlElement oItem = m_oDocument.CreateElement("item");
+            XmlElement oElement = m_oDocument.CreateElement("siteurl");
+            oElement.InnerText = pstrUrl;
+            oItem.AppendChild(oElement);
+            oElement = m_oDocument.CreateElement("sitename");
+            oElement.InnerText = pstrName;
+            oItem.AppendChild(oElement);
+            oNode.AppendChild(oItem);
+            Save();
+        }
+
+        /// <summary>清除静态目录</summary>
+        public void ClearSavedLogin()
+        {
+            XmlNode oNode = m_oDocument.DocumentElement.SelectSingleNode("static");
+            if (oNode != null)
+            {
+                oNode.RemoveAll();
+                Save();
+            }
+        }
+
+        /// <summary>保存配置文件</summary>
+        private void Save()
+        {
+            lock (s_oSync)
+            {
+                System.IO.FileStream oFs = null;
+                try
+                {
+                    oFs = File.Open(s_strConfigFile, FileMode.Create,FileAccess.Write,FileShare.ReadWrite);
+                    m_oDocument.Save(oFs);
+                }
+                finally
+                {
+                    if (oFs!=null)
+                        oFs.Close();
+                }
+            }
+        }
+
         /// <summary>清除备份信息</summary>
         public void ClearEntries()
         {

@@ -13,7 +13,11 @@ namespace Chat.Engine
 
 		public static UdpListener Sessions;
 
-		public static NetworkClient Network;
+		public static ConnectionManager Network;
+
+		public static App.Ipc.IpcServer IpcHost;
+
+		public static ActivityTracker ActivityTracker;
 
 		public static bool ShowWindows;
 

@@ -96,6 +96,16 @@ namespace Chat.Engine
 	
 		} 
 	
+		public void AddMessage(string text)
+		{
+			throw new NotImplementedException("issue 7");
+		}
+
+		public void Close()
+		{
+			throw new NotImplementedException("issue 7");
+		}
+	
 		public bool IsWindowCreated() 
 		{ 
 	

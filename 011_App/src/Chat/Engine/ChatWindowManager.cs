@@ -358,7 +358,7 @@ namespace Chat.Engine
 							
 
 							PeerGateway.SendData(userId,
-												  ConnectionTypes.TypingMessage,
+												  ObjectTypes.ObjectTypeId02,
 												  typingMessage);
 						}
 						catch (Exception ex) 
@@ -404,7 +404,7 @@ namespace Chat.Engine
 							red.FontStyle = fontStyle;
 
 							PeerGateway.SendData(userId,
-												  ConnectionTypes.ChatMessage,
+												  ObjectTypes.ObjectTypeId03,
 												  red);
 						}
 						catch (Exception ex) 

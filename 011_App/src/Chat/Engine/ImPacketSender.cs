@@ -14,7 +14,7 @@ namespace Chat.Engine
 		#region Chat Methods
 		public static void SendPacket(System.Guid destinationId, System.Guid sessionId, System.Guid senderId, IPacket packet)
 		{
-			AppState.Channel.SendTo(destinationId, sessionId, senderId, packet.Serialize());
+			AppState.IpcHost.SendTo(destinationId, sessionId, senderId, packet.Serialize());
 		}
 
 		public static void SendSessionSnapshot()
@@ -35,10 +35,10 @@ namespace Chat.Engine
 				snapshot.Version = AppState.Profiles.Version;
 				snapshot.SessionName = AppState.Profiles.Name;
 
-				lock (AppState.Profiles.Channels.SyncRoot)
+				lock (AppState.Profiles.Aliases.SyncRoot)
 				{
-					snapshot.Channels = new Hashtable(AppState.Profiles.Channels.Count);
-					foreach (ChannelInfo channel in AppState.Profiles.Channels.Values)
+					snapshot.Channels = new Hashtable(AppState.Profiles.Aliases.Count);
+					foreach (ChannelInfo channel in AppState.Profiles.Aliases.Values)
 					{
 						var entry = new SessionEntry();
 
@@ -52,7 +52,7 @@ namespace Chat.Engine
 							entry.Members = channel.Members;
 						}
 
-						if (PeerGateway.HasPeer(entry.Id))
+						if (AppState.Network.IsConnected(entry.Id))
 						{
 							entry.Presence = PresenceState.Available;
 						}
@@ -77,12 +77,12 @@ namespace Chat.Engine
 				snapshot.LastChanged = AppState.Profiles.LastChanged;
 			}
 			
-			AppState.Channel.Send(IpcMessageIds.SessionSnapshot, ((IPacket)snapshot).Serialize());
+			AppState.IpcHost.Broadcast(MessageTypes.SessionReset, ((IPacket)snapshot).Serialize());
 		}
 		
 		public static void SendHeartbeat()
 		{
-			AppState.Channel.Send(IpcMessageIds.Heartbeat, null);
+			AppState.IpcHost.Broadcast(MessageTypes.ShutdownRequested, null);
 		}
 		#endregion Client model system messages
 	}

@@ -11,6 +11,11 @@ namespace Chat.Engine
 		private Guid userId; 
 		private string message;
 		private EventHandler popHandler;
+
+		public SessionPopHandler(Guid session, Guid user, string text)
+		{
+			throw new NotImplementedException("issue 7");
+		}
 	
 		private void Log(string text, bool isError) 
 		{ 

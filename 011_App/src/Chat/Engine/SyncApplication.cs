@@ -15,6 +15,7 @@ using App.Engine.UI;
 using App.Ipc;
 using BRINENOR.Network.Common;
 using App.Network;
+using Localization;
 
 namespace Chat.Engine
 {
@@ -26,13 +27,85 @@ public sealed class SyncApplication
 					private System.Timers.Timer								_syncTimer;
 					private int								_leaseRetries;
 					private bool								_autoRun;
-				private AppStrings _strings;
+				private LocalizedStrings _strings;
 				private static bool				_settingsOpen;
+				private static IntPtr				_mutex;
 
 	private SyncApplication()
 	{
-						_strings	= AppStrings.Instance();
+						_strings	= LocalizedStrings.Instance();
 						_settingsOpen	= false;
+	}
+
+	/// <summary>
+	/// Starts the engine: the trace log; the mutex that tells the IPC clients the engine runs; the
+	/// main window and its handlers; the IPC server on this profile's port (taken while an engine of
+	/// this profile runs, so a second one ends here); the peer network's handlers (it listens from
+	/// the log-on); the timers; then the command line's message, or the saved log-on.
+	/// </summary>
+	[STAThread]
+	static void Main(string[] args)
+	{
+						Trace.Listeners.Add(new FileTraceListener(Path.Combine(AppStorage.AppDataFolder, "Applog.txt")));
+						Trace.AutoFlush = true;
+
+						_mutex = NativeMethods.CreateMutex(IntPtr.Zero, true, string.Intern(App.Ipc.StringDecoder.Decode("", 1432214357)));
+
+						_instance = new SyncApplication();
+						Application.ThreadException += new ThreadExceptionEventHandler(_instance.OnThreadException);
+						SystemEvents.SessionEnding += new SessionEndingEventHandler(_instance.OnSessionEnding);
+
+						AppState.MainForm = new MainForm4();
+						AppState.MainForm.AccountItem.Click += new EventHandler(_instance.ShowOptions);
+						AppState.MainForm.ConnectItem.Click += new EventHandler(_instance.ShowOptions);
+						AppState.MainForm.DisconnectItem.Click += new EventHandler(_instance.OnLogoff);
+						AppState.MainForm.SharedFilesItem.Click += new EventHandler(_instance.ShowConnect);
+						AppState.MainForm.SearchItem.Click += new EventHandler(_instance.ShowConnect);
+						AppState.MainForm.ChatItem.Click += new EventHandler(_instance.ShowConnect);
+						AppState.MainForm.TransfersItem.Click += new EventHandler(_instance.ShowDownloads);
+						AppState.MainForm.AboutItem.Click += new EventHandler(_instance.ShowAbout);
+						AppState.MainForm.ExitItem.Click += new EventHandler(_instance.OnExit);
+						AppState.MainForm.GetTrayIcon().DoubleClick += new EventHandler(_instance.ShowConnectAndDownloads);
+
+						App.Ipc.IpcServer server = App.Ipc.IpcServer.GetInstance();
+						server.DataReceived += new App.Ipc.MessageReceivedHandler(_instance.OnIpcData);
+						server.NewConnection += new App.Ipc.ConnectionAcceptedHandler(_instance.OnIpcClosed);
+						try
+						{
+							server.Start();
+						}
+						catch (Exception ex)
+						{
+							Trace.WriteLine("9001: " + ex.ToString());
+							NativeMethods.CloseHandle(_mutex);
+							return;
+						}
+						AppState.IpcHost = server;
+
+						AppState.ActivityTracker = new ActivityTracker();
+						AppState.Network = App.Network.ConnectionManager.GetInstance();
+						AppState.Network.DataReceived += new PeerDataHandler(_instance.OnPeerData);
+						AppState.Network.ConnectionChanged += new PeerStateHandler(_instance.OnPeerConnected);
+						AppState.Network.DownloadCompleted += new DownloadCompletedHandler(_instance.OnFileDownloaded);
+
+						_instance._gcTimer = new System.Timers.Timer(300000);
+						_instance._gcTimer.Elapsed += new ElapsedEventHandler(_instance.OnGcTimerElapsed);
+						_instance._gcTimer.Start();
+						_instance._syncTimer = new System.Timers.Timer(60000);
+						_instance._syncTimer.Elapsed += new ElapsedEventHandler(_instance.OnSyncTimerElapsed);
+						_instance._syncTimer.Start();
+
+						ParsedMessage message = ParsedMessage.Parse(args);
+						if (message != null)
+						{
+							_instance.OnMessage(message);
+						}
+						else
+						{
+							_instance.OnLogin(null, null);
+						}
+
+						Application.Run(AppState.MainForm);
 	}
 
 	private void OnThreadException(Object sender, ThreadExceptionEventArgs e)
@@ -90,8 +163,8 @@ public sealed class SyncApplication
 								AppState.MainForm.ChatItem.Enabled = false;
 								AppState.MainForm.OptionsItem.Enabled = true;
 
-								AppStrings strings = AppStrings.Instance();
-								AppState.MainForm.StatusText = strings.LoggedOffStatus;
+								LocalizedStrings strings = LocalizedStrings.Instance();
+								AppState.MainForm.StatusText = strings.SD_TRAY_TOOLTIP_OFF;
 								if (AppState.MainForm.DownloadsWindow != null)
 								{
 									AppState.MainForm.DownloadsWindow.Close();
@@ -127,9 +200,9 @@ public sealed class SyncApplication
 							return;
 						}
 
-						AppConfig c = new AppConfig();
+						XmlConfigStore c = new XmlConfigStore();
 
-						if (c.UserId == 0)
+						if (c.BackupFolderCount == 0)
 						{
 							// Display the account form if necessary.
 							AccountForm account = new AccountForm();
@@ -148,24 +221,24 @@ public sealed class SyncApplication
 						settings.ShowDialog();
 						_settingsOpen = false;
 
-						if (settings.Cancelled)
+						if (settings.Cancel)
 						{
 							AppState.MainForm.ConnectItem.Enabled = true;
 							AppState.MainForm.AccountItem.Enabled = true;
 							return;
 						}
 
-						if (settings.Result != null && settings.Result.Succeeded)
+						if (settings.PreviousResponse != null && settings.PreviousResponse.Succeeded)
 						{
-							AppStrings strings = AppStrings.Instance();
+							LocalizedStrings strings = LocalizedStrings.Instance();
 
-							if (settings.ShowAccount)
+							if (settings.Configure)
 							{
 								AppState.MainForm.AccountItem.Enabled = false;
 								AppState.MainForm.AccountItem.Visible = true;
 
-								AppStrings n = AppStrings.Instance();
-								AppState.MainForm.AccountItem.Text = (n.AccountPrefix + AppState.Profiles.Name);
+								LocalizedStrings n = LocalizedStrings.Instance();
+								AppState.MainForm.AccountItem.Text = (n.GetTrayLogOnAs() + AppState.Profiles.Name);
 							}
 							else
 							{
@@ -181,7 +254,7 @@ public sealed class SyncApplication
 							AppState.MainForm.TransfersItem.Enabled = true;
 							AppState.MainForm.ChatItem.Enabled = true;
 							AppState.MainForm.OptionsItem.Enabled = true;
-							AppState.MainForm.StatusText = string.Format(strings.LoggedInFormat, AppState.Profiles.Name);
+							AppState.MainForm.StatusText = string.Format(strings.SD_TRAY_TOOLTIP_ON, AppState.Profiles.Name);
 							MessageDialogs.ShowNotice();
 							return;
 						}
@@ -199,15 +272,15 @@ public sealed class SyncApplication
 	// Log in tick.
 	private void OnLogin(object sender, EventArgs e)
 	{
-						AppConfig c = new AppConfig();
+						XmlConfigStore c = new XmlConfigStore();
 
-						Hashtable h = c.SavedValues;
+						Hashtable h = c.StaticFolder;
 						if (h != null)
 						{
 							DirectoryEntry nd = new DirectoryEntry();
-							nd.Id = (string) h[ConfigKeys.Id];
-							nd.Name = (string) h[ConfigKeys.Name];
-							nd.Password = (string) h[ConfigKeys.Password];
+							nd.Key = (string) h[SettingKeys.SettingKey01];
+							nd.Text = (string) h[SettingKeys.SettingKey02];
+							nd.Password = (string) h[SettingKeys.SettingKey03];
 
 							ConfigRecord result = SyncManager.Login(nd);
 							if (!result.Succeeded)
@@ -224,7 +297,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							AppStrings n = AppStrings.Instance();
+							LocalizedStrings n = LocalizedStrings.Instance();
 
 							AppState.MainForm.ConnectItem.Enabled = false;
 							AppState.MainForm.AccountItem.Enabled = false;
@@ -234,7 +307,7 @@ public sealed class SyncApplication
 							AppState.MainForm.TransfersItem.Enabled = true;
 							AppState.MainForm.ChatItem.Enabled = true;
 							AppState.MainForm.OptionsItem.Enabled = true;
-							AppState.MainForm.StatusText = string.Format(n.LoggedInFormat, AppState.Profiles.Name);
+							AppState.MainForm.StatusText = string.Format(n.SD_TRAY_TOOLTIP_ON, AppState.Profiles.Name);
 							MessageDialogs.ShowNotice();
 						}
 	}
@@ -242,10 +315,10 @@ public sealed class SyncApplication
 	// Log off tick
 	private void OnLogoff(object sender, EventArgs e)
 	{
-						AppStrings n = AppStrings.Instance();
+						LocalizedStrings n = LocalizedStrings.Instance();
 						IWin32Window parent = null;
 
-						DialogResult dgr = MessageBox.Show(parent, n.LogoffPrompt, string.Intern(Localizer.GetString("", 1718881852)), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+						DialogResult dgr = MessageBox.Show(parent, n.GetText190(), string.Intern(Localizer.GetString("", 1718881852)), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 						if (dgr == DialogResult.No)
 						{
 							return;
@@ -261,7 +334,7 @@ public sealed class SyncApplication
 						AppState.MainForm.TransfersItem.Enabled = false;
 						AppState.MainForm.ChatItem.Enabled = false;
 						AppState.MainForm.OptionsItem.Enabled = true;
-						AppState.MainForm.StatusText = n.LoggedOffStatus;
+						AppState.MainForm.StatusText = n.SD_TRAY_TOOLTIP_OFF;
 						if (AppState.MainForm.DownloadsWindow != null)
 						{
 							AppState.MainForm.DownloadsWindow.Close();
@@ -273,8 +346,8 @@ public sealed class SyncApplication
 	{
 						if (sender != this)
 						{
-							ChatSettings settings = new ChatSettings();
-							if (!settings.ExitWithoutPrompt)
+							UserSettings settings = new UserSettings();
+							if (!settings.HideExitWarning)
 							{
 								// Confirm exit.
 								ExitConfirmationForm x = new ExitConfirmationForm();
@@ -336,14 +409,16 @@ public sealed class SyncApplication
 							// Release Auto Run
 							try
 							{
-								SettingsFile c = new SettingsFile();
-								c.AutoRun = false;
+								BrowserRegistry c = new BrowserRegistry();
+								c.SetUserValue(false, "");
 							}
 							catch (Exception x)
 							{
 								Trace.WriteLine("9005: " + x.ToString());
 							}
 						}
+
+						NativeMethods.CloseHandle(_mutex);
 
 						Application.ExitThread();
 						Application.Exit();
@@ -392,7 +467,7 @@ public sealed class SyncApplication
 				}
 				else
 				{
-					DialogResult dgr = MessageBox.Show(null, _strings.NotConfiguredPrompt, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+					DialogResult dgr = MessageBox.Show(null, _strings.ConsoleNotLoggedOn, "", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if (dgr == DialogResult.Yes)
 					{
 						ShowOptions(null, null);
@@ -433,8 +508,8 @@ public sealed class SyncApplication
 							{
 								AppState.MainForm.ShowMainWindow();
 									
-								AppConfig c = new AppConfig();
-								if(c.UserId != 0)
+								XmlConfigStore c = new XmlConfigStore();
+								if(c.BackupFolderCount != 0)
 								{
 									new StartupLauncher().Run();
 									return;
@@ -446,7 +521,7 @@ public sealed class SyncApplication
 								account.Dispose();
 								c.Reload();
 									
-								if(c.UserId <= 0)
+								if(c.BackupFolderCount <= 0)
 								{
 									// Try again later.
 									return;
@@ -514,13 +589,13 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == IpcMessageIds.FileRequest)
+							if (messageId == App.Ipc.MessageTypes.FileTransfer)
 							{
 								// File Transfer Request
 								FileRequest request = new FileRequest();
 								request.Deserialize( data );
 								
-								if (!PeerGateway.HasPeer(request.PeerId))
+								if (!AppState.Network.IsConnected(request.PeerId))
 								{
 									return;
 								}
@@ -528,7 +603,7 @@ public sealed class SyncApplication
 								// Check for sender quota
 								if (!PeerGateway.IsOnline(request.PeerId) && AppState.Profiles.Lease.IsExpired(request.Size))
 								{
-									string quotaText = string.Format(_strings.QuotaExceededFormat, AppState.Profiles.Lease.QuotaLimit, SizeFormatter.Format(AppState.Profiles.Lease.DownloadedBytes));
+									string quotaText = string.Format(_strings.RelayWillBeExceededError, AppState.Profiles.Lease.QuotaLimit, ByteConverter.ToMegabytes(AppState.Profiles.Lease.DownloadedBytes));
 									MessageBox.Show(null, quotaText, string.Intern(Localizer.GetString("", 1862001299)), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
 									return;
 								}
@@ -537,14 +612,14 @@ public sealed class SyncApplication
 								if (NativeMethods.GetFreeDiskSpace(request.Directory) < (ulong) request.Size)
 								{
 									IWin32Window owner = null;
-									MessageBox.Show(owner, _strings.InsufficientDiskSpace, string.Intern(Localizer.GetString("", 1809941231)), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
+									MessageBox.Show(owner, _strings.InsufficientDiskSpaceError, string.Intern(Localizer.GetString("", 1809941231)), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
 									return;
 								}
 
 								ConnectionRecord existing = AppState.ActivityTracker.FindTransfer(request.FileName, request.PeerId, request.FileId);
 								if (existing != null &&
-									(existing.State != ConnectionState.Completed || File.Exists(existing.FilePath)) &&
-									existing.State != ConnectionState.Failed)
+									(existing.State != TransferState.Completed || File.Exists(existing.FilePath)) &&
+									existing.State != TransferState.Failed)
 								{
 									return;
 								}
@@ -574,8 +649,8 @@ public sealed class SyncApplication
 								}
 
 								AppState.ActivityTracker.AddDownload( request.PeerId, upload, upload.TransferId, tempPathAndFile );
-								PeerGateway.SendData( request.PeerId, ConnectionTypes.UploadRequest, upload );
-								AppState.IpcHost.Broadcast( IpcMessageIds.TransfersChanged, BinarySerializer.Serialize( AppState.ActivityTracker.GetTransfers() ) );
+								PeerGateway.SendData( request.PeerId, ObjectTypes.ObjectTypeId08, upload );
+								AppState.IpcHost.Broadcast( App.Ipc.MessageTypes.DataReceived, BinarySerializer.Serialize( AppState.ActivityTracker.GetTransfers() ) );
 
 								if (existing != null)
 								{
@@ -584,7 +659,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == IpcMessageIds.UploadDirectoryRequest)
+							if (messageId == App.Ipc.MessageTypes.ConfigUpdated)
 							{
 								UploadDirectoryRequest ee = new UploadDirectoryRequest();
 								ee.Deserialize( data );
@@ -593,7 +668,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == IpcMessageIds.ShowDownloads)
+							if (messageId == App.Ipc.MessageTypes.MetricsReport)
 							{
 								if (AppState.MainForm.DownloadsWindow == null || !AppState.MainForm.DownloadsWindow.Visible)
 								{
@@ -614,7 +689,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == IpcMessageIds.TransfersRequest)
+							if (messageId == App.Ipc.MessageTypes.RequestStarted)
 							{
 								// Transfers Request
 								TransfersRequest query = new TransfersRequest();
@@ -631,7 +706,7 @@ public sealed class SyncApplication
 								{
 									// Push transfers information for downloads and uploads.
 									TransferStatus f = new TransferStatus();
-									f.PeerId = e22.Id;
+									f.PeerId = e22.PeerId;
 									f.TransferId = e22.TransferId;
 									f.FileId = e22.FileId;
 									f.BytesTransferred = e22.BytesTransferred;
@@ -641,12 +716,12 @@ public sealed class SyncApplication
 									a[index++] = f;
 								}
 								ftr.Transfers = a;
-								ImPacketSender.SendPacket( source, target, IpcMessageIds.TransfersResponse, ftr );
+								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.RequestCompleted, ftr );
 								
 								return;
 							}
 
-							if (messageId == IpcMessageIds.ShowConnect)
+							if (messageId == App.Ipc.MessageTypes.StatusRequested)
 							{
 								if (AppState.MainForm.ConnectWindow == null || !AppState.MainForm.ConnectWindow.Visible)
 								{
@@ -667,21 +742,21 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == IpcMessageIds.JoinGroup)
+							if (messageId == App.Ipc.MessageTypes.ConnectionOpened)
 							{
 								String t = (String) BinarySerializer.Deserialize( data );
 								SyncManager.AddGroup( t, true );
 								return;
 							}
 
-							if (messageId == IpcMessageIds.LeaveGroup)
+							if (messageId == App.Ipc.MessageTypes.ConnectionClosed)
 							{
 								String t = (String) BinarySerializer.Deserialize( data );
 								SyncManager.RemoveGroup( t, true );
 								return;
 							}
 
-							if (messageId == IpcMessageIds.GroupLookupRequest)
+							if (messageId == App.Ipc.MessageTypes.AuthRequest)
 							{
 								GroupLookupRequest px = new GroupLookupRequest();
 								px.Deserialize( data );
@@ -726,7 +801,7 @@ public sealed class SyncApplication
 											ue.Description = fs.Description;
 											ue.Owner = RecordType.Remote;
 											ue.Members = new ArrayList();
-											ue.Members.Add( ConfigStore.CurrentUserId );
+											ue.Members.Add( UserConfigStore.DefaultGroupId );
 											SyncManager.NotifyGroupChanged(ue);
 
 											ds.Title = ue.Title;
@@ -738,11 +813,11 @@ public sealed class SyncApplication
 									}
 								}
 
-								ImPacketSender.SendPacket( source, target, IpcMessageIds.GroupLookupResponse, ds );
+								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.AuthResponse, ds );
 								return;
 							}
 
-							if (messageId == IpcMessageIds.CancelTransfer)
+							if (messageId == App.Ipc.MessageTypes.ErrorReported)
 							{
 								CancelTransfer cancel = new CancelTransfer();
 								cancel.Deserialize( data );
@@ -752,7 +827,7 @@ public sealed class SyncApplication
 								ConnectionEntry re1 = new ConnectionEntry();
 								re1.TransferId = cancel.TransferId;
 
-								PeerGateway.SendData( cancel.PeerId, ConnectionTypes.ConnectionEntry, re1 );
+								PeerGateway.SendData( cancel.PeerId, ObjectTypes.ObjectTypeId10, re1 );
 								return;
 							}
 						}
@@ -772,14 +847,14 @@ public sealed class SyncApplication
 	{
 						try
 						{
-							if (e.Equals( ConnectionTypes.FileCommand ))
+							if (e.Equals( ObjectTypes.ObjectTypeId01 ))
 							{
 								FileCommand ep = new FileCommand();
 								ep.Deserialize( x );
 
 								SyncManager.UpdateRemoteFiles( peerId, ep );
 							}
-							else if (e.Equals( ConnectionTypes.Typing ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId02 ))
 							{
 								ImMessage typing = new ImMessage();
 								typing.Deserialize( x );
@@ -787,7 +862,7 @@ public sealed class SyncApplication
 								ChatWindowManager manager = ChatWindowManager.GetInstance();
 								manager.NotifyTyping( typing.SessionId, peerId );
 							}
-							else if (e.Equals( ConnectionTypes.ChatMessage ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId03 ))
 							{
 								ImMessage message = new ImMessage();
 								message.Deserialize( x );
@@ -814,49 +889,49 @@ public sealed class SyncApplication
 
 								manager.ReceiveMessage( message.SessionId, peerId, message.Text, fontName, fontSize, fontColor, fontStyle );
 							}
-							else if (e.Equals( ConnectionTypes.FileBatch ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId04 ))
 							{
 								FileBatch batch = new FileBatch();
 								batch.Deserialize( x );
 
 								SyncManager.UpdateRemoteFiles( peerId, batch );
 							}
-							else if (e.Equals( ConnectionTypes.FileInfoPacket ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId05 ))
 							{
 								FileInfoPacket info = new FileInfoPacket();
 								info.Deserialize( x );
 
 								SyncManager.StoreFileInfo( peerId, info );
 							}
-							else if (e.Equals( ConnectionTypes.ChatRequest ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId06 ))
 							{
 								ChatRequest au = new ChatRequest();
 								au.Deserialize( x );
 
 								new BackgroundRelay(peerId, au).Start();
 							}
-							else if (e.Equals( ConnectionTypes.GroupChange ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId07 ))
 							{
 								GroupChange uc = new GroupChange();
 								uc.Deserialize( x );
 
 								SyncManager.ApplyGroupChange( peerId, uc );
 							}
-							else if (e.Equals( ConnectionTypes.UploadRequest ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId08 ))
 							{
 								UploadRequest re = new UploadRequest();
 								re.Deserialize( x );
 								
 								SyncManager.UploadFile( peerId, re );
 							}
-							else if (e.Equals( ConnectionTypes.FileDownload ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId09 ))
 							{
 								FileDownload ub = new FileDownload();
 								ub.Deserialize( x );
 
 								SyncManager.DownloadFile( peerId, ub );
 							}
-							else if (e.Equals( ConnectionTypes.ConnectionEntry ))
+							else if (e.Equals( ObjectTypes.ObjectTypeId10 ))
 							{
 								ConnectionEntry pe = new ConnectionEntry();
 								pe.Deserialize( x );
@@ -865,7 +940,7 @@ public sealed class SyncApplication
 							}
 						}
 						catch (SerializationException se) {
-							PeerGateway.Remove( peerId );
+							PeerGateway.Disconnect( peerId );
 							Trace.WriteLine("9010: " + se.ToString());
 						}
 						catch (Exception ex) {
@@ -884,7 +959,7 @@ public sealed class SyncApplication
 								AppState.MainForm.DownloadsWindow.Invoke( new SimpleCallback(AppState.MainForm.DownloadsWindow.RefreshTransfers));
 							}
 							
-							if (PeerGateway.HasPeer(peerId))
+							if (AppState.Network.IsConnected(peerId))
 							{
 								SyncManager.UploadDirectories( peerId );
 							}
@@ -962,8 +1037,8 @@ public sealed class SyncApplication
 						{
 							try
 							{
-								SettingsFile c = new SettingsFile();
-								String pathX = c.GetAvDirectory();
+								BrowserRegistry c = new BrowserRegistry();
+								String pathX = c.ReadLocalMachineValue();
 							
 								if(pathX != String.Empty)
 								{
@@ -995,17 +1070,17 @@ public sealed class SyncApplication
 	/// Renames downloaded file to original name and performs AntiVirus check.
 	/// </summary>
 	/// <param name="e">The completed download.</param>
-	public void OnFileDownloaded(DownloadCompletedInfo e)
+	public void OnFileDownloaded(TransferItem e)
 	{
 						try
 						{
 							// Update Quota
 							try
 							{
-								if(!PeerGateway.IsOnline( e.PeerId ))
+								if(!PeerGateway.IsOnline( e.m_clientId ))
 								{
 									LeaseTracker lease = AppState.Profiles.Lease;
-									lease.DownloadedBytes = lease.DownloadedBytes + e.Size;
+									lease.DownloadedBytes = lease.DownloadedBytes + e.m_totalBytes;
 								}
 							}
 							catch (Exception x)
@@ -1021,8 +1096,8 @@ public sealed class SyncApplication
 								// If AntiVirus is Enabled, scan download file.
 								if (AppState.IsConnected)
 								{
-									e.State = ConnectionState.Scanning;
-									virusFound = NativeMethods.AVCheckFile(e.TempPath, out Err);
+									e.m_state = ItemState.Scanning;
+									virusFound = NativeMethods.AVCheckFile(e.m_tempFilename, out Err);
 								}
 							}
 							catch (Exception x)
@@ -1035,21 +1110,21 @@ public sealed class SyncApplication
 							if (Err <= 0)
 							{
 								// Transfer complete.
-								e.State = ConnectionState.Completed;
+								e.m_state = ItemState.Completed;
 
 								// Rename received file.
-								File.Delete(e.FilePath);
-								File.Move(e.TempPath, e.FilePath);
+								File.Delete(e.m_filename);
+								File.Move(e.m_tempFilename, e.m_filename);
 
 								// Match original times.
-								File.SetCreationTime(e.FilePath, e.CreationTime);
-								File.SetLastWriteTime(e.FilePath, e.LastWriteTime);
+								File.SetCreationTime(e.m_filename, e.m_startTime);
+								File.SetLastWriteTime(e.m_filename, e.m_endTime);
 							}
 							else
 							{
 								// Delete file and do not store file as a valid download.
-								File.Delete(e.TempPath);
-								e.State = ConnectionState.Declined;
+								File.Delete(e.m_tempFilename);
+								e.m_state = ItemState.Declined;
 
 								// Inform user potential virus found.
 								IWin32Window owner = null;

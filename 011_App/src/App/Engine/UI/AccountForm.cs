@@ -203,18 +203,17 @@ namespace App.Engine.UI
          if (result.Success)
          {
             // update the local account
-            AppConfig accountConfig = new AppConfig();
+            XmlConfigStore accountConfig = new XmlConfigStore();
             accountConfig.SetAccount(thisAccount.UserName, thisAccount.Email);
 
             // update the settings
             Hashtable settings = new Hashtable();
-            settings[ConfigKeys.USERNAME] = thisAccount.UserName;
-            settings[ConfigKeys.EMAIL] = thisAccount.Email;
-            settings[ConfigKeys.FIRSTNAME] = thisAccount.FirstName;
-            settings[ConfigKeys.LASTNAME] = thisAccount.LastName;
-            settings[ConfigKeys.ORGNAME] = thisAccount.OrgName;
-            ConfigStore store = new ConfigStore(thisAccount.UserName);
-            store.SetMultiple(settings);
+            settings[SettingKeys.SettingKey02] = thisAccount.UserName;
+            settings[SettingKeys.SettingKey06] = thisAccount.Email;
+            settings[SettingKeys.SettingKey04] = thisAccount.FirstName;
+            settings[SettingKeys.SettingKey05] = thisAccount.LastName;
+            UserConfigStore store = new UserConfigStore(thisAccount.UserName);
+            store.SaveSettings(settings);
 
             label12.Text = lang.SD_LOWDISKSPACE_TOUT_CAP;
             label13.Text = lang.AppStrCRM045_newAccount_accountCreatedTitle;

@@ -34,8 +34,8 @@ namespace App.Engine.UI
         private System.Windows.Forms.ToolTip ttChkDesktop;
         private System.Windows.Forms.ToolTip ttChkDashboard;
         private LineDivider dividerLine;
-        private SettingsFile m_objARunOnStartup;
-        ChatSettings m_objPreferences;
+        private BrowserRegistry m_objARunOnStartup;
+        UserSettings m_objPreferences;
 
         System.Drawing.Bitmap m_imgSideBar = null;
 
@@ -110,12 +110,12 @@ namespace App.Engine.UI
 
             try
             {
-                m_objARunOnStartup = new SettingsFile();
-                m_objPreferences = new ChatSettings();
+                m_objARunOnStartup = new BrowserRegistry();
+                m_objPreferences = new UserSettings();
                 if (m_objARunOnStartup != null && m_objPreferences != null)
                 {
                     chkDashboard.Checked = m_objPreferences.ShowDashboard;
-                    chkDesktop.Checked = m_objARunOnStartup.IsRunOnStartup();
+                    chkDesktop.Checked = m_objARunOnStartup.IsRegistered();
                     chkRunOnStartup.Checked = false;
 
                     if (m_objPreferences.AutoShow > 0)
@@ -199,20 +199,20 @@ namespace App.Engine.UI
             String filePath;
             try
             {
-                SettingsFile objPreferences = this.m_objARunOnStartup;
+                BrowserRegistry objPreferences = this.m_objARunOnStartup;
                 if (objPreferences == null)
                 {
                     return true;
                 }
 
-                ChatSettings objFontPreferences = this.m_objPreferences;
+                UserSettings objFontPreferences = this.m_objPreferences;
 
                 if (section == PreferenceSection.All || section == PreferenceSection.Font)
                 {
-                    objFontPreferences.FontStyleName = txtFontStyle.Text;
-                    objFontPreferences.FontColor = txtFontColor.Text;
-                    objFontPreferences.FontName = txtFontFamily.Text;
-                    objFontPreferences.FontSize = (float)Convert.ToInt32(txtFontSize.Text);
+                    objFontPreferences.IMFontStyle = txtFontStyle.Text;
+                    objFontPreferences.IMFontColour = txtFontColor.Text;
+                    objFontPreferences.IMFontType = txtFontFamily.Text;
+                    objFontPreferences.IMFontSize = (float)Convert.ToInt32(txtFontSize.Text);
                 }
 
                 if (section == PreferenceSection.All || section == PreferenceSection.General)
@@ -229,18 +229,18 @@ namespace App.Engine.UI
                     if (chkDesktop.Checked)
                     {
                         filePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath.ToString(), "VelvaDex.exe");
-                        m_objARunOnStartup.SetRunOnStartup(true, filePath);
+                        m_objARunOnStartup.SetUserValue(true, filePath);
                     }
                     else
                     {
-                        m_objARunOnStartup.SetRunOnStartup(false, "");
+                        m_objARunOnStartup.SetUserValue(false, "");
                     }
 
                     objFontPreferences.ShowDashboard = chkDashboard.Checked;
 
                     if (chkRunOnStartup.Checked)
                     {
-                        objFontPreferences.ResetSettings();
+                        objFontPreferences.ResetDefaults();
                     }
                 }
             }
@@ -331,7 +331,7 @@ namespace App.Engine.UI
 
             if (DefaultCase)
             {
-                strFontStyles = m_objPreferences.FontStyleName;
+                strFontStyles = m_objPreferences.IMFontStyle;
             }
             else
             {
@@ -380,10 +380,10 @@ namespace App.Engine.UI
 
             try
             {
-                string strFontFamily = m_objPreferences.FontName;
-                float fontSize = m_objPreferences.FontSize;
-                string strFontColor = m_objPreferences.FontColor;
-                string strFontStyle = m_objPreferences.FontStyleName;
+                string strFontFamily = m_objPreferences.IMFontType;
+                float fontSize = m_objPreferences.IMFontSize;
+                string strFontColor = m_objPreferences.IMFontColour;
+                string strFontStyle = m_objPreferences.IMFontStyle;
 
                 if (strFontStyle.Length <= 0)
                 {
@@ -444,7 +444,7 @@ namespace App.Engine.UI
                 return;
             }
 
-            ConfigStore objStore = new ConfigStore(AppState.Profiles.ProfileId);
+            UserConfigStore objStore = new UserConfigStore(AppState.Profiles.Id);
             ArrayList unblockedUsers = new ArrayList();
 
             foreach (UserEntry user in lstBlockedUsers.SelectedItems)
@@ -455,22 +455,22 @@ namespace App.Engine.UI
                     PeerLists.BlockedPeers.Remove(user.UserId);
                     PeerLists.AllowedPeers.Add(user.UserId);
 
-                    ChannelInfo channel = (ChannelInfo)AppState.Profiles.Channels[user.UserId];
+                    ChannelInfo channel = (ChannelInfo)AppState.Profiles.Aliases[user.UserId];
                     if (channel != null)
                     {
                         channel.Owner = RecordType.Normal;
                     }
                     else
                     {
-                        Hashtable channelData = objStore.GetUserChannel(user.UserId);
+                        Hashtable channelData = objStore.FindGroup(user.UserId);
                         channel = new ChannelInfo();
                         channel.Name = user.Email;
                         channel.Title = user.FirstName;
                         channel.Subtitle = user.LastName;
-                        channel.Description = (string)channelData[ConfigKeys.Description];
-                        channel.Owner = (RecordType)int.Parse((string)channelData[ConfigKeys.Owner]);
-                        channel.Members = (ArrayList)channelData[ConfigKeys.Members];
-                        AppState.Profiles.Channels.Add(channel.Id, channel);
+                        channel.Description = (string)channelData[SettingKeys.SettingKey08];
+                        channel.Owner = (RecordType)int.Parse((string)channelData[SettingKeys.SettingKey02]);
+                        channel.Members = (ArrayList)channelData[SettingKeys.ContactGroups];
+                        AppState.Profiles.Aliases.Add(channel.Id, channel);
                     }
 
                     unblockedUsers.Add(user);
@@ -522,14 +522,14 @@ namespace App.Engine.UI
             }
 
             lstBlockedUsers.Items.Clear();
-            ConfigStore objStore = new ConfigStore(AppState.Profiles.ProfileId);
+            UserConfigStore objStore = new UserConfigStore(AppState.Profiles.Id);
             ArrayList blockedUsers = objStore.BlockedUsers;
 
             foreach (Hashtable row in blockedUsers)
             {
                 try
                 {
-                    lstBlockedUsers.Items.Add(new UserEntry(new Guid((string)row[ConfigKeys.UserId]), (string)row[ConfigKeys.Email], (string)row[ConfigKeys.FirstName], (string)row[ConfigKeys.LastName]));
+                    lstBlockedUsers.Items.Add(new UserEntry(new Guid((string)row[SettingKeys.SettingKey16]), (string)row[SettingKeys.SettingKey06], (string)row[SettingKeys.SettingKey04], (string)row[SettingKeys.SettingKey05]));
                 }
                 catch (Exception ex)
                 {

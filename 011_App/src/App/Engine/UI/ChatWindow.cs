@@ -14,7 +14,7 @@ namespace App.Engine.UI
 {
     public partial class ChatWindow : System.Windows.Forms.Form
     {
-        private ChatSettings CHATCONFIG = null;
+        private UserSettings CHATCONFIG = null;
         private string _glsays = " says:\r\n";
         private System.Windows.Forms.RichTextBox f_ChatWindowTextBox; //[C] conversation text 
         private System.Guid f_SessionID;
@@ -109,7 +109,7 @@ namespace App.Engine.UI
                     MyFullName = myLabel;
                     this.UserProfileNameLabel.Text += otherLabel;
                     this.Text = language.GetImTitle() + myLabel;
-                    if (PeerGateway.HasPeer(i.Id))
+                    if (AppState.Network.IsConnected(i.Id))
                     {
                         bWaitingForAB = true;
                         WaitingForABLabel.Visible = false;
@@ -180,16 +180,16 @@ namespace App.Engine.UI
                 {
                     if (CHATCONFIG == null)
                     {
-                        CHATCONFIG = new ChatSettings();
+                        CHATCONFIG = new UserSettings();
                     }
-                    string FontName = CHATCONFIG.myFont;
-                    float FontSize = CHATCONFIG.myFontSize;
+                    string FontName = CHATCONFIG.IMFontType;
+                    float FontSize = CHATCONFIG.IMFontSize;
                     if (FontSize <= 0)
                         FontSize = 10;
                     string FontStyle = GetFontStyle().ToString();
                     if (FontStyle.Length <= 0)
                         FontStyle = "Regular";
-                    string Color = CHATCONFIG.myColor;
+                    string Color = CHATCONFIG.IMFontColour;
                     if (FontName.Length <= 0)
                         FontName = "Microsoft Sans Serif";
                     if (Color.Length <= 0)
@@ -261,8 +261,8 @@ namespace App.Engine.UI
                     {
                         try
                         {
-                            ChatSettings q = new ChatSettings();
-                            if (q.soundimtext > 0)
+                            UserSettings q = new UserSettings();
+                            if (q.PlayIMSound > 0)
                             {
                                 System.Resources.ResourceManager resBits = new System.Resources.ResourceManager(ResourceNames.GraphicContent,
                                   System.Reflection.Assembly.GetExecutingAssembly());
@@ -387,8 +387,8 @@ namespace App.Engine.UI
             f.ShowColor = true;
             try
             {
-                f.Font = new System.Drawing.Font(CHATCONFIG.myFont, CHATCONFIG.myFontSize, GetFontStyle());
-                f.Color = System.Drawing.Color.FromName(CHATCONFIG.myColor);
+                f.Font = new System.Drawing.Font(CHATCONFIG.IMFontType, CHATCONFIG.IMFontSize, GetFontStyle());
+                f.Color = System.Drawing.Color.FromName(CHATCONFIG.IMFontColour);
             }
             catch (System.Exception ec)
             {
@@ -400,10 +400,10 @@ namespace App.Engine.UI
             f_MessageRichTextBox.Font = currentf;
             f_ChatWindowTextBox.ForeColor = f.Color;
             f_MessageRichTextBox.ForeColor = f.Color;
-            CHATCONFIG.myFStyle = f.Font.Style.ToString();
-            CHATCONFIG.myFont = f.Font.Name;
-            CHATCONFIG.myColor = f.Color.Name;
-            CHATCONFIG.myFontSize = f.Font.Size;
+            CHATCONFIG.IMFontStyle = f.Font.Style.ToString();
+            CHATCONFIG.IMFontType = f.Font.Name;
+            CHATCONFIG.IMFontColour = f.Color.Name;
+            CHATCONFIG.IMFontSize = f.Font.Size;
         }
         private void MenuItem33_Click(object sender, System.EventArgs e)
         {
@@ -431,7 +431,7 @@ namespace App.Engine.UI
         }
         private System.Drawing.FontStyle GetFontStyle()
         {
-            string sFStyle = CHATCONFIG.myFStyle;
+            string sFStyle = CHATCONFIG.IMFontStyle;
             if (sFStyle.Length <= 0)
                 sFStyle = "Regular";
             System.Drawing.FontStyle fontStyle = new System.Drawing.FontStyle();
@@ -462,12 +462,12 @@ namespace App.Engine.UI
             try
             {
                 tmrLabelColor.Start();
-                CHATCONFIG = new ChatSettings();
-                string FontName = CHATCONFIG.myFont;
-                string sColor = CHATCONFIG.myColor;
+                CHATCONFIG = new UserSettings();
+                string FontName = CHATCONFIG.IMFontType;
+                string sColor = CHATCONFIG.IMFontColour;
                 if (sColor.Length <= 0)
                     sColor = "Black";
-                float FontSize = CHATCONFIG.myFontSize;
+                float FontSize = CHATCONFIG.IMFontSize;
                 if (FontName.Length > 0)
                 {
                     System.Drawing.Font myFont = new
@@ -505,7 +505,7 @@ namespace App.Engine.UI
                     if (AppState.Profiles.Aliases.ContainsKey(this.f_ToUserID))
                     {
                         ChannelInfo myUser = (ChannelInfo)AppState.Profiles.Aliases[this.f_ToUserID];
-                        if (!PeerGateway.HasPeer(myUser.Id))
+                        if (!AppState.Network.IsConnected(myUser.Id))
                         {
                             if (bWaitingForAB == true)
                             {

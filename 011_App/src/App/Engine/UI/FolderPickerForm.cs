@@ -150,7 +150,7 @@ namespace App.Engine.UI
 				// whatever value it had.
 				sFolder = TargetFolder.Text.Trim();
 				returnOption = SourceMode.Undefined;
-				ChatSettings settings = new ChatSettings();
+				UserSettings settings = new UserSettings();
 				// The confirmation is skipped entirely when the saved setting suppresses it;
 				// otherwise the picker hides while the confirmation dialog is modal.
 				if (! settings.SuppressFolderPrompt) {

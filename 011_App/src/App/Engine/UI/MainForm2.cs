@@ -14,6 +14,7 @@ using System.Threading;
 using Chat.Engine;
 using Localization;
 using BRINENOR.Network.Common;
+using App.Ipc;
 
 namespace App.Engine.UI
 {
@@ -79,32 +80,32 @@ namespace App.Engine.UI
 			}
 			return _instance;
 		}
-        private string GetStateText(ConnectionState state)
+        private string GetStateText(TransferState state)
 		{
 			string x = ""; 
 			switch ( state ){
-				case ConnectionState.Unknown:
+				case TransferState.Unknown:
 				    x = _strings.GetTransferPending();
                     break;
-				case ConnectionState.Waiting:
+				case TransferState.Waiting:
 				    x = _strings.GetTransferQueued();
                     break;
-				case ConnectionState.Transferring:
+				case TransferState.Transferring:
 				    x = _strings.GetTransferInProgress();
                     break;
-				case ConnectionState.Completed:
+				case TransferState.Completed:
 				    x = _strings.GetTransferComplete();
                     break;
-				case ConnectionState.Rejected:
+				case TransferState.Rejected:
                     x = _strings.GetTransferCancelled();
 					break;
-				case ConnectionState.NotAFile:
+				case TransferState.NotAFile:
                     x = _strings.GetTransferStopped();
 					break;
-				case ConnectionState.InvalidCommand:
+				case TransferState.InvalidCommand:
                     x = _strings.GetTransferStopped();
 					break;
-				case ConnectionState.InvalidFile:
+				case TransferState.InvalidFile:
                     x = _strings.GetTransferStopped();
 					break;
                 default:
@@ -191,10 +192,10 @@ namespace App.Engine.UI
 		private string GetPeerName(ConnectionRecord record)
 		{
 			string x = "";
-			object[] channels = new object[AppState.SessionState.Channels.Count];
-			lock (AppState.SessionState.Channels.SyncRoot)
+			object[] channels = new object[AppState.Profiles.Aliases.Count];
+			lock (AppState.Profiles.Aliases.SyncRoot)
 			{
-				AppState.SessionState.Channels.Values.CopyTo(channels, 0);
+				AppState.Profiles.Aliases.Values.CopyTo(channels, 0);
 			}
 			foreach (ChannelInfo channel in channels)
 			{
@@ -281,7 +282,7 @@ namespace App.Engine.UI
 							else
 							{
 								if (_seenUploads.Contains(record.TransferId.ToString()) && record.Progress == 100 ||
-                                    record.State == ConnectionState.InvalidFile)
+                                    record.State == TransferState.InvalidFile)
 								{
 									continue;
 								}
@@ -543,7 +544,7 @@ namespace App.Engine.UI
 
 				ConnectionEntry entry = new ConnectionEntry();
                 entry.TransferId = record.TransferId;
-                PeerGateway.SendData(record.PeerId, ConnectionTypes.ConnectionEntry, entry);
+                PeerGateway.SendData(record.PeerId, ObjectTypes.ObjectTypeId10, entry);
 			}		
         }
 

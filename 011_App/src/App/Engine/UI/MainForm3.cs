@@ -209,8 +209,8 @@ namespace App.Engine.UI
 		/// <summary>User wants to upload the local save file changes</summary>
 		private void CallBackUpload(object sender, System.EventArgs e)
 		{
-			ChatSettings oUserConfig = new ChatSettings();
-			oUserConfig.ShowConflictFiles = m_cbShowDifferences.Checked;
+			UserSettings oUserConfig = new UserSettings();
+			oUserConfig.SuppressFolderPrompt = m_cbShowDifferences.Checked;
 			Close();
 		}
 

@@ -55,8 +55,8 @@ namespace App.Engine.UI
             this.ApplyMenuText();
             this._dragNode = null;
             this._dropTarget = null;
-            ChatSettings settings = new ChatSettings();
-            this._editMode = settings.ShowGroups;
+            UserSettings settings = new UserSettings();
+            this._editMode = settings.ShowMemberGroups;
             this.SetEditMode(this._editMode);
             System.Windows.Forms.TreeNode node = new System.Windows.Forms.TreeNode();
             this._defaultBackColor = node.BackColor;
@@ -96,7 +96,7 @@ namespace App.Engine.UI
                     NodeData tag = (NodeData)base.SelectedNode.Tag;
                     if (tag != null)
                     {
-                        return (tag.Id == ConfigStore.DefaultGroupId);
+                        return (tag.Id == UserConfigStore.DefaultGroupId);
                     }
                 }
                 return false;
@@ -365,15 +365,15 @@ namespace App.Engine.UI
         public void SetEditMode(bool e)
         {
             this._editMode = e;
-            ChatSettings settings = new ChatSettings();
-            settings.ShowGroups = this._editMode;
+            UserSettings settings = new UserSettings();
+            settings.ShowMemberGroups = this._editMode;
             base.Nodes.Clear();
             if (this._editMode)
             {
                 object[] pending = AppState.Profiles.GetPending();
                 if ((pending == null) || (pending.Length == 0))
                 {
-                    this.AddNode(ConfigStore.DefaultGroupId, "Individuals", true);
+                    this.AddNode(UserConfigStore.DefaultGroupId, "Individuals", true);
                 }
             }
             else
@@ -399,7 +399,7 @@ namespace App.Engine.UI
             int num = 0;
             try
             {
-                num = new ConfigStore(AppState.Profiles.Id).GetLinkCount(e);
+                num = new UserConfigStore(AppState.Profiles.Id).CountGroups(e);
             }
             catch
             {
@@ -445,10 +445,10 @@ namespace App.Engine.UI
                 this.InsertNode(node, null);
                 if (x)
                 {
-                    ConfigStore config = new ConfigStore(AppState.Profiles.Id);
+                    UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
                     Hashtable ht = new Hashtable();
-                    ht.Add(ConfigKeys.Name, label);
-                    config.AddGroup(e, ht);
+                    ht.Add(SettingKeys.GlobalGroupName, label);
+                    config.UpsertGroup(e, ht);
                     AppState.Profiles.Pending.Add(e, label);
                     ImPacketSender.SendSessionSnapshot();
                     node.Text = label;
@@ -468,13 +468,13 @@ namespace App.Engine.UI
             {
                 if (e.Trim().Length > 0)
                 {
-                    ConfigStore config = new ConfigStore(AppState.Profiles.Id);
+                    UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
                     NodeData tag = (NodeData)base.SelectedNode.Tag;
                     if (tag.Label != e)
                     {
                         Hashtable ht = new Hashtable();
-                        ht.Add(ConfigKeys.Name, e);
-                        config.UpdateGroup(tag.Id, ht);
+                        ht.Add(SettingKeys.GlobalGroupName, e);
+                        config.UpsertGroup(tag.Id, ht);
                         tag.Label = e;
                         AppState.Profiles.Pending.Remove(tag.Id);
                         AppState.Profiles.Pending.Add(tag.Id, e);
@@ -586,8 +586,8 @@ namespace App.Engine.UI
                 if (this._editMode)
                 {
                     base.Nodes.Clear();
-                    ConfigStore localConfig = new ConfigStore(AppState.Profiles.Id);
-                    ArrayList groups = localConfig.Groups;
+                    UserConfigStore localConfig = new UserConfigStore(AppState.Profiles.Id);
+                    ArrayList groups = localConfig.MemberGroups;
                     if (AppState.Profiles.Pending == null)
                     {
                         AppState.Profiles.Pending = new Hashtable();
@@ -598,8 +598,8 @@ namespace App.Engine.UI
                     }
                     foreach (Hashtable ht in groups)
                     {
-                        Guid groupId = new Guid((string)ht[ConfigKeys.Id]);
-                        string groupName = (string)ht[ConfigKeys.Name];
+                        Guid groupId = new Guid((string)ht[SettingKeys.GlobalGroupId]);
+                        string groupName = (string)ht[SettingKeys.GlobalGroupName];
                         AppState.Profiles.Pending.Add(groupId, groupName);
                         this.AddNode(groupId, groupName, false);
                     }
@@ -623,7 +623,7 @@ namespace App.Engine.UI
                         {
                             node.Text = info.Name;
                         }
-                        if (PeerGateway.HasPeer(info.Id))
+                        if (AppState.Network.IsConnected(info.Id))
                         {
                             node.ImageIndex = node.SelectedImageIndex = 0;
                         }
@@ -678,7 +678,7 @@ namespace App.Engine.UI
                         {
                             node.Text = info.Name;
                         }
-                        if (PeerGateway.HasPeer(info.Id))
+                        if (AppState.Network.IsConnected(info.Id))
                         {
                             node.ImageIndex = node.SelectedImageIndex = 0;
                             this._onlineRoot.Nodes.Add(node);
@@ -755,7 +755,7 @@ namespace App.Engine.UI
             {
                 return false;
             }
-            return !this.IsSelectedRootNode() && PeerGateway.HasPeer((Guid)base.SelectedNode.Tag);
+            return !this.IsSelectedRootNode() && AppState.Network.IsConnected((Guid)base.SelectedNode.Tag);
         }
 
         public bool RemoveSelectedPerson()
@@ -766,7 +766,7 @@ namespace App.Engine.UI
                 {
                     return false;
                 }
-                if (!PeerGateway.HasPeer((Guid)base.SelectedNode.Tag))
+                if (!AppState.Network.IsConnected((Guid)base.SelectedNode.Tag))
                 {
                     string text = string.Format(this._strings.GetText259(), base.SelectedNode.Text);
                     MessageBox.Show(text, this._strings.OfflineCaption);
@@ -870,7 +870,7 @@ namespace App.Engine.UI
                     foreach (System.Windows.Forms.TreeNode node in base.Nodes)
                     {
                         NodeData tag = (NodeData)node.Tag;
-                        if (tag.Id == ConfigStore.DefaultGroupId)
+                        if (tag.Id == UserConfigStore.DefaultGroupId)
                         {
                             return node;
                         }
@@ -968,7 +968,7 @@ namespace App.Engine.UI
                 {
                     return true;
                 }
-                ConfigStore config = new ConfigStore(AppState.Profiles.Id);
+                UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
                 NodeData tag = (NodeData)e.Tag;
                 NodeData tag2 = (NodeData)source.Parent.Tag;
                 if (this.IsLinked((Guid)source.Tag, tag.Id))
@@ -976,7 +976,7 @@ namespace App.Engine.UI
                     return true;
                 }
                 this.InsertNode((System.Windows.Forms.TreeNode)source.Clone(), e);
-                config.SetLink((Guid)source.Tag, tag.Id, true);
+                config.SetGroupMember((Guid)source.Tag, tag.Id, true);
                 ChannelInfo info = (ChannelInfo)AppState.Profiles.Aliases[(Guid)source.Tag];
                 if (!info.Members.Contains(tag.Id))
                 {
@@ -989,7 +989,7 @@ namespace App.Engine.UI
                     {
                         parent.Nodes.Remove(source);
                     }
-                    config.SetLink((Guid)source.Tag, tag2.Id, false);
+                    config.SetGroupMember((Guid)source.Tag, tag2.Id, false);
                     info.Members.Remove(tag2.Id);
                 }
                 ImPacketSender.SendSessionSnapshot();
@@ -1033,7 +1033,7 @@ namespace App.Engine.UI
                     }
                     ChannelInfo info = (ChannelInfo)AppState.Profiles.Aliases[(Guid)base.SelectedNode.Tag];
                     this._chatItem.Visible = true;
-                    if (PeerGateway.HasPeer((Guid)base.SelectedNode.Tag))
+                    if (AppState.Network.IsConnected((Guid)base.SelectedNode.Tag))
                     {
                         this._chatItem.Enabled = true;
                     }
@@ -1078,7 +1078,7 @@ namespace App.Engine.UI
                     }
                     ChannelInfo info = (ChannelInfo)AppState.Profiles.Aliases[(Guid)base.SelectedNode.Tag];
                     this._chatItem.Visible = true;
-                    if (PeerGateway.HasPeer((Guid)base.SelectedNode.Tag))
+                    if (AppState.Network.IsConnected((Guid)base.SelectedNode.Tag))
                     {
                         this._chatItem.Enabled = true;
                     }
@@ -1176,7 +1176,7 @@ namespace App.Engine.UI
                         return;
                     }
                     NodeData tag = (NodeData)node.Tag;
-                    if (tag.Id == ConfigStore.DefaultGroupId)
+                    if (tag.Id == UserConfigStore.DefaultGroupId)
                     {
                         base.Nodes.Insert(0, node);
                         return;
@@ -1184,7 +1184,7 @@ namespace App.Engine.UI
                     foreach (System.Windows.Forms.TreeNode current in base.Nodes)
                     {
                         NodeData tag2 = (NodeData)current.Tag;
-                        if ((string.Compare(tag.Label, tag2.Label, true) >= 0) || (tag2.Id == ConfigStore.DefaultGroupId))
+                        if ((string.Compare(tag.Label, tag2.Label, true) >= 0) || (tag2.Id == UserConfigStore.DefaultGroupId))
                         {
                             if (current.NextNode != null)
                             {
@@ -1235,7 +1235,7 @@ namespace App.Engine.UI
         {
             try
             {
-                ConfigStore config = new ConfigStore(AppState.Profiles.Id);
+                UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
                 if (all)
                 {
                     System.Windows.Forms.TreeNode selectedNode = base.SelectedNode;
@@ -1277,7 +1277,7 @@ namespace App.Engine.UI
                             {
                                 info.Members.Remove(parentTag.Id);
                             }
-                            config.SetLink(id, parentTag.Id, false);
+                            config.SetGroupMember(id, parentTag.Id, false);
                         }
                         base.Nodes.Remove(selectedNode);
                         ImPacketSender.SendSessionSnapshot();
@@ -1303,7 +1303,7 @@ namespace App.Engine.UI
                     foreach (System.Windows.Forms.TreeNode node in base.Nodes)
                     {
                         NodeData tag = (NodeData)node.Tag;
-                        if (tag.Id == ConfigStore.DefaultGroupId)
+                        if (tag.Id == UserConfigStore.DefaultGroupId)
                         {
                             System.Windows.Forms.TreeNode copy = (System.Windows.Forms.TreeNode)node.Clone();
                             if (node.IsExpanded)

@@ -107,13 +107,13 @@ namespace App.Engine.UI
       #endregion
       #region load file info
       // Configured server list...
-      AppConfig config = new AppConfig();
-      ArrayList list      = config.Servers;
+      XmlConfigStore config = new XmlConfigStore();
+      ArrayList list      = config.BackupFolders;
       foreach ( Hashtable entry in list )
       {
         ComboItem item = new ComboItem();
-        item.Key = (string)entry[ConfigKeys.Key];
-        item.Text = (string)entry[ConfigKeys.Text];
+        item.Key = (string)entry[SettingKeys.SettingKey01];
+        item.Text = (string)entry[SettingKeys.SettingKey02];
         cboSecurityServer.Items.Add ( item );
       }
       if ( list.Count > 0 )
@@ -122,7 +122,7 @@ namespace App.Engine.UI
       }
 
       // Saved login settings
-      Hashtable toggleSettings = config.SavedLogin;
+      Hashtable toggleSettings = config.StaticFolder;
       chkConfigureSettings.Checked = null != toggleSettings ? true : false;
       #endregion
     }
@@ -158,15 +158,15 @@ namespace App.Engine.UI
           if ( chkConfigureSettings.Checked )
           {
             Hashtable settings = new Hashtable();
-            settings[ConfigKeys.Key] = requestToLogin.Key;
-            settings[ConfigKeys.Text] = requestToLogin.Text;
-            settings[ConfigKeys.Password] = requestToLogin.Password;
-            AppConfig config = new AppConfig();
-            config.SavedLogin = settings;
+            settings[SettingKeys.SettingKey01] = requestToLogin.Key;
+            settings[SettingKeys.SettingKey02] = requestToLogin.Text;
+            settings[SettingKeys.SettingKey03] = requestToLogin.Password;
+            XmlConfigStore config = new XmlConfigStore();
+            config.StaticFolder = settings;
           }
           else
           {
-            AppConfig config = new AppConfig();
+            XmlConfigStore config = new XmlConfigStore();
             config.ClearSavedLogin();
           }
           #endregion

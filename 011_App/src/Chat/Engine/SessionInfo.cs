@@ -1,0 +1,35 @@
+using System;
+using System.Collections;
+
+namespace Chat.Engine
+{
+	/// <summary>
+	/// The logged-on user: who it is, its contacts (Aliases: contact id -> ChannelInfo), its groups
+	/// not yet stored (Pending: group id -> name) and its relay lease. SyncManager.Login makes it.
+	/// </summary>
+	public class SessionInfo
+	{
+		public Guid Id;
+
+		public string Name;
+
+		public string Title;
+
+		public string Subtitle;
+
+		public string Version;
+
+		public DateTime LastChanged;
+
+		public Hashtable Aliases = Hashtable.Synchronized(new Hashtable());
+
+		public Hashtable Pending;
+
+		public LeaseTracker Lease = new LeaseTracker();
+
+		public object[] GetPending()
+		{
+			throw new NotImplementedException("issue 7");
+		}
+	}
+}
