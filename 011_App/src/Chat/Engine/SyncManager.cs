@@ -11,7 +11,7 @@ namespace Chat.Engine
 	/// <summary>
 	/// The log-on of the user and the shared folders of the logged-on user.
 	/// </summary>
-	public sealed class SyncManager
+	public sealed partial class SyncManager
 	{
 		/// <summary>
 		/// The node's key: its public half goes to the directory, the peers check our handshakes with it.
@@ -160,26 +160,6 @@ namespace Chat.Engine
 		public static void rw(Guid peerId, ChatRequest request)
 		{
 			throw new NotImplementedException("issue 8");
-		}
-
-		public static void NotifyGroupChanged(ChannelInfo channel)
-		{
-			throw new NotImplementedException("issue 7");
-		}
-
-		public static void DeleteGroup(Guid personId)
-		{
-			throw new NotImplementedException("issue 7");
-		}
-
-		public static void SetGroupState(Guid personId, bool enabled)
-		{
-			throw new NotImplementedException("issue 7");
-		}
-
-		public static void MarkGroupDeleted(Guid personId)
-		{
-			throw new NotImplementedException("issue 7");
 		}
 	}
 }
