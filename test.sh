@@ -17,7 +17,7 @@ mkdir -p "$home"
 log=$(mktemp)
 set +e
 HOME="$home" USER=tester MONO_IOMAP=all xvfb-run -a -s "-screen 0 1024x768x24" \
-	mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe "$out/VelvaDex.Tests.dll" -noshadow "$@" 2>&1 | tee "$log"
+	mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe "$out/VelvaDex.Tests.dll" -noshadow -noappdomain "$@" 2>&1 | tee "$log"
 set -e
 summary=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$log" | tail -1)
 total=$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$summary")

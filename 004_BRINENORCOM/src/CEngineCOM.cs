@@ -14,7 +14,7 @@ namespace BRINENOR.COM
 		{
 			try
 			{
-                if (Path != null && System.IO.File.Exists(System.IO.Path.Combine(Path, UserConfig.ConfigFileName)))
+                if (Path != null && System.IO.File.Exists(System.IO.Path.Combine(Path, CFolderView.FileListName)))
                 {
                     return true;
                 }

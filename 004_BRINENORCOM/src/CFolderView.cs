@@ -18,9 +18,10 @@ namespace BRINENOR.COM
 	[System.Runtime.InteropServices.ComVisible(true)]
 	public class CFolderView : IVelvaDexWindowHandles
 	{
-		// The engine's record of a shared folder's files, in the folder: one file a line, tab-separated:
-		// file id, owner's id, name, path on the owner's computer, size in bytes, last write time (UTC, "o").
-		private const string FileListName = "sd.dat";
+		// The engine's record of a shared folder's files, in the folder and the mark of a shared folder: one
+		// file a line, tab-separated: file id, owner's id, name, path on the owner's computer, size in bytes,
+		// last write time (UTC, "o").
+		internal const string FileListName = "sd.dat";
 
 		private TabControl _tabs;
 		private Panel _container;

@@ -459,6 +459,7 @@ namespace App.Network
         }
     }
 
+    [System.Serializable]
     public class PeerInfo
     {
         public string Name;
@@ -471,6 +472,7 @@ namespace App.Network
         public ItemState Status;
         public long CreatedTicks;
         public long LastSeenTicks;
+        public System.Guid FileId;
         public PeerInfo() { }
     }
 }

@@ -298,25 +298,27 @@ namespace App.Network
 	}
 
 	/// <summary>
-	/// The state of a transfer, for the network and for the engine's transfer lists.
+	/// The state of a transfer, for the network and for the engine's transfer lists. The first
+	/// eleven have the values of App.Ipc.TransferState (Error = Failed), in which the engine tells
+	/// its IPC clients the state of a transfer.
 	/// </summary>
 	public enum ItemState
 	{
-		Pending,
-		Ready,
+		Unknown,
 		Waiting,
 		Transferring,
 		Completed,
-		Cancelled,
-		Removed,
-		Error,
-		Unknown,
 		Rejected,
 		NotAFile,
 		InvalidCommand,
 		InvalidFile,
+		Error,
 		Scanning,
-		Declined
+		Declined,
+		Pending,
+		Ready,
+		Cancelled,
+		Removed
 	}
 
 	public enum ItemKind

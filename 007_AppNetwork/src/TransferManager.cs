@@ -264,8 +264,11 @@ namespace App.Network
 
 				if (downloadItem.m_bytesDownloaded == downloadItem.m_totalBytes)
 				{
-					if (downloadItem.m_writer != null)
+					// Packets of a relayed transfer are taken on several threads: only one finishes it.
+					lock (downloadItem)
 					{
+						if (downloadItem.m_writer == null)
+							return;
 						downloadItem.m_writer.Close ();
 						downloadItem.m_writer = null;
 					}
@@ -361,6 +364,7 @@ namespace App.Network
 					download.ClientId = downloadItem.m_clientId;
 					download.CreatedTicks = downloadItem.m_totalBytes;
 					download.LastSeenTicks = downloadItem.m_bytesDownloaded;
+					download.FileId = downloadItem.m_descriptor.FileId;
 
 					if (downloadItem.m_state == ItemState.Ready)
 					{
@@ -440,6 +444,33 @@ namespace App.Network
 			list.AddRange (GetActiveItems ());
 			list.AddRange (GetPendingItems ());
 			return list;
+		}
+
+		/// <summary>
+		/// The transfers with the given peer, downloads and uploads.
+		/// </summary>
+		public static ArrayList GetTransfersFor (Guid clientId)
+		{
+			ArrayList list = new ArrayList ();
+			foreach (PeerInfo item in GetAllItems ())
+			{
+				if (item.ClientId == clientId)
+					list.Add (item);
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// The download of the peer's file with the given name and id, or null.
+		/// </summary>
+		public static PeerInfo FindTransfer (string fileName, Guid clientId, Guid fileId)
+		{
+			foreach (PeerInfo item in GetActiveItems ())
+			{
+				if (item.ClientId == clientId && item.FileId == fileId && Path.GetFileName (item.Name) == fileName)
+					return item;
+			}
+			return null;
 		}
 
 		internal static void RemoveEntry (CacheEntry entry)

@@ -334,14 +334,17 @@ namespace BRINENOR.Network.Common
 			FileName = 3,
 			SourcePath = 4,
 			Restart = 5,
-			ReceivedBytes = 6
+			ReceivedBytes = 6,
+			FileId = 7
 		}
 
-		public TransferDescriptor():base(7)
+		public TransferDescriptor():base(8)
 		{
+			UserId = Guid.Empty;
 			SessionId = Guid.Empty;
 			Restart = false;
 			ReceivedBytes = 0;
+			FileId = Guid.Empty;
 		}
 
 		public Guid UserId
@@ -384,6 +387,15 @@ namespace BRINENOR.Network.Common
 		{
 			get{ return (long)Properties[(int)Field.ReceivedBytes]; }
 			set{ Properties[(int)Field.ReceivedBytes] = value; }
+		}
+
+		/// <summary>
+		/// The file's id in the shared folder's list, by which the engine's clients know the download.
+		/// </summary>
+		public Guid FileId
+		{
+			get{ return (Guid)Properties[(int)Field.FileId]; }
+			set{ Properties[(int)Field.FileId] = value; }
 		}
 	}
 

@@ -155,7 +155,7 @@ namespace Engine.Config
             {
                 ArrayList contacts = new ArrayList();
 
-                XmlNodeList contactNodes = _document.DocumentElement.SelectNodes("./Contacts/Contact[Status = 2 or Status = 4]");
+                XmlNodeList contactNodes = _document.DocumentElement.SelectNodes("./Contacts/Contact");
 
                 XmlNode node;
                 string peerId;
@@ -172,7 +172,7 @@ namespace Engine.Config
                     node = contactNode.SelectSingleNode("./AddedDate");
                     string addedDate = node == null ? "" : node.InnerText.Trim();
 
-                    if (peerId.Length > 0 && peerSerial.Length > 0)
+                    if (peerId.Length > 0)
                     {
                         Hashtable contact = new Hashtable(3);
                         contact[SettingKeys.SettingKey16] = peerId;
@@ -590,7 +590,7 @@ namespace Engine.Config
         }
 
         /// <summary>
-        /// Thêm hoặc xóa một MemberGroup của Peer
+        /// Thêm hoặc xóa một MemberGroup của Peer hoặc Contact
         /// </summary>
         public void SetGroupMember(Guid memberId, Guid groupId, bool add)
         {
@@ -602,7 +602,7 @@ namespace Engine.Config
             try
             {
                 //Tìm Node thành viên trong UserConfig.xml
-                XmlNode peerNode = _document.DocumentElement.SelectSingleNode("./Peers/Peer[@id = \"" + memberId + "\"]");
+                XmlNode peerNode = _document.DocumentElement.SelectSingleNode("./Peers/Peer[@id = \"" + memberId + "\"] | ./Contacts/Contact[@id = \"" + memberId + "\"]");
                 if (peerNode == null)
                 {
                     return;
@@ -1023,7 +1023,7 @@ namespace Engine.Config
                     groupId = groupNode.Attributes["id"].InnerText.Trim();
                     if (groupId.Length > 0)
                     {
-                        memberGroups.Add(groupId);
+                        memberGroups.Add(new Guid(groupId));
                     }
                 }
 
@@ -1070,14 +1070,75 @@ namespace Engine.Config
             }
         }
 
+        /// <summary>
+        /// Thêm hoặc cập nhật một Contact (các khóa như của FindGroup)
+        /// </summary>
+        public void SetContact(Guid memId, Hashtable contactInfo)
+        {
+            XmlNode contactNode = _document.DocumentElement.SelectSingleNode("./Contacts/Contact[@id = \"" + memId + "\"]");
+            if (contactNode == null)
+            {
+                contactNode = _document.DocumentElement.SelectSingleNode("./Contacts").AppendChild(_document.CreateElement("Contact"));
+                XmlAttribute idAttribute = _document.CreateAttribute("id");
+                idAttribute.InnerText = memId.ToString();
+                contactNode.Attributes.Append(idAttribute);
+            }
+            AppStorage.SetXmlElementText(contactNode, "Status", (string)contactInfo[SettingKeys.SettingKey02]);
+            AppStorage.SetXmlElementText(contactNode, "Name", (string)contactInfo[SettingKeys.SettingKey04]);
+            AppStorage.SetXmlElementText(contactNode, "Slogan", (string)contactInfo[SettingKeys.SettingKey05]);
+            AppStorage.SetXmlElementText(contactNode, "Email", (string)contactInfo[SettingKeys.SettingKey06]);
+            AppStorage.SetXmlElementText(contactNode, "DisplayName", (string)contactInfo[SettingKeys.SettingKey08]);
+            AppStorage.SetXmlElementText(contactNode, "MemberGroups", "");
+            XmlNode groupsNode = contactNode.SelectSingleNode("./MemberGroups");
+            foreach (object groupId in (ArrayList)contactInfo[SettingKeys.ContactGroups])
+            {
+                XmlAttribute groupIdAttribute = _document.CreateAttribute("id");
+                groupIdAttribute.Value = groupId.ToString();
+                groupsNode.AppendChild(_document.CreateElement("MemberGroup")).Attributes.Append(groupIdAttribute);
+            }
+            Save();
+        }
+
         public void SetUserStatus(Guid memId, int status)
         {
-            throw new NotImplementedException("issue 7");
+            XmlNode contactNode = _document.DocumentElement.SelectSingleNode("./Contacts/Contact[@id = \"" + memId + "\"]");
+            if (contactNode != null)
+            {
+                AppStorage.SetXmlElementText(contactNode, "Status", status.ToString());
+                Save();
+            }
+        }
+
+        public void RemoveContact(Guid memId)
+        {
+            XmlNode contactNode = _document.DocumentElement.SelectSingleNode("./Contacts/Contact[@id = \"" + memId + "\"]");
+            if (contactNode != null)
+            {
+                contactNode.ParentNode.RemoveChild(contactNode);
+                Save();
+            }
+        }
+
+        private void Save()
+        {
+            lock (_syncRoot)
+            {
+                FileStream stream = null;
+                try
+                {
+                    stream = File.Open(_configPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+                    _document.Save(stream);
+                }
+                finally
+                {
+                    if (stream != null) stream.Close();
+                }
+            }
         }
 
         public int CountGroups(Guid memId)
         {
-            XmlNodeList groupNodes = _document.DocumentElement.SelectNodes("./Peers/Peer[@id = \"" + memId + "\"]/MemberGroups/MemberGroup");
+            XmlNodeList groupNodes = _document.DocumentElement.SelectNodes("./Peers/Peer[@id = \"" + memId + "\"]/MemberGroups/MemberGroup | ./Contacts/Contact[@id = \"" + memId + "\"]/MemberGroups/MemberGroup");
             return groupNodes.Count;
         }
 

@@ -122,7 +122,7 @@ namespace VelvaDex.Tests.Com
 			Directory.CreateDirectory(dir);
 			IVelvaDexEngineCOM com = new CEngineCOM();
 			Assert.False(com.IsSDFolder(dir));
-			new UserConfig(Guid.NewGuid(), Guid.NewGuid(), dir);	// the shared folder's config file
+			File.WriteAllText(Path.Combine(dir, "sd.dat"), "");	// the shared folder's file list
 			Assert.True(com.IsSDFolder(dir));
 			Directory.Delete(dir, true);
 		}

@@ -17,8 +17,6 @@ namespace Chat.Engine
 
 		public static App.Ipc.IpcServer IpcHost;
 
-		public static ActivityTracker ActivityTracker;
-
 		public static bool ShowWindows;
 
 		public static SessionInfo Profiles;

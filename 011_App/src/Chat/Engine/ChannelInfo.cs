@@ -16,7 +16,10 @@ namespace Chat.Engine
 
 		public string Subtitle;
 
-		public string DisplayName;
+		public string DisplayName
+		{
+			get { return Name; }
+		}
 
 		public string Description;
 

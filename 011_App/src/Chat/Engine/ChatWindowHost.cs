@@ -98,12 +98,12 @@ namespace Chat.Engine
 	
 		public void AddMessage(string text)
 		{
-			throw new NotImplementedException("issue 7");
+			chatWindow.Invoke(new ObjectCallback(chatWindow.ReceiveMessage), new object[] { text });
 		}
 
 		public void Close()
 		{
-			throw new NotImplementedException("issue 7");
+			chatWindow.Invoke(new SimpleCallback(chatWindow.Close));
 		}
 	
 		public bool IsWindowCreated() 

@@ -13,11 +13,16 @@ namespace Chat.Engine
 		/// <summary>Seconds the lease runs.</summary>
 		public int Expiry;
 
+		/// <summary>Megabytes the relay may carry to us in the lease; -1 = no limit.</summary>
 		public long Limit;
 
+		/// <summary>The plan that the lease belongs to.</summary>
 		public string Token;
 
+		/// <summary>Bytes received through the relay.</summary>
 		public long DownloadedBytes;
+
+		private DateTime _granted;
 
 		public void Configure(int interval, int expiry, long limit, string token)
 		{
@@ -25,41 +30,44 @@ namespace Chat.Engine
 			Expiry = expiry;
 			Limit = limit;
 			Token = token;
+			_granted = DateTime.Now;
 		}
 
+		/// <summary>True when a download of this size through the relay would go past the limit.</summary>
 		public bool IsExpired(long size)
 		{
-			throw new NotImplementedException("issue 9");
+			return Limit >= 0 && DownloadedBytes + size > Limit * 1024 * 1024;
 		}
 
 		public long QuotaLimit
 		{
-			get { throw new NotImplementedException("issue 9"); }
+			get { return Limit; }
 		}
 
 		public string PlanName
 		{
-			get { throw new NotImplementedException("issue 9"); }
+			get { return Token; }
 		}
 
 		public bool IsOverQuota()
 		{
-			throw new NotImplementedException("issue 9");
+			return IsExpired(0);
 		}
 
 		public int QuotaInMB
 		{
-			get { throw new NotImplementedException("issue 9"); }
+			get { return (int)Limit; }
 		}
 
 		public long AllocatedInBytes
 		{
-			get { throw new NotImplementedException("issue 9"); }
+			get { return DownloadedBytes; }
 		}
 
+		/// <summary>Hours until the lease runs out.</summary>
 		public int RenewalTimeInHours
 		{
-			get { throw new NotImplementedException("issue 9"); }
+			get { return Math.Max(0, (int)(_granted.AddSeconds(Expiry) - DateTime.Now).TotalHours); }
 		}
 	}
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Net;
+using System.Security.Cryptography;
 
+using App.Directory.Common;
 using App.Network;
 using BRINENOR.Network.Common;
 
@@ -43,11 +45,32 @@ namespace Chat.Engine
 		}
 
 		/// <summary>
-		/// Connects directly to a contact at the address it announced on the local network.
+		/// Connects directly to a contact at the address it announced on the local network, with the
+		/// port and key it told the directory (through the relay when that fails), unless it is
+		/// connected already.
 		/// </summary>
 		public static void SetAddress(Guid peer, IPAddress address)
 		{
-			throw new NotImplementedException("issue 7");
+			if (ConnectionManager.Connections[peer] != null)
+			{
+				return;
+			}
+			NodePropertiesList query = new NodePropertiesList();
+			query.ListID = peer.ToString();
+			NodeCredentials node = NodeProperties.GetPublicKey(query);
+			if (node == null || !node.ListChanged)
+			{
+				return;
+			}
+			RSACryptoServiceProvider key = new RSACryptoServiceProvider();
+			key.FromXmlString(node.PublicKey);
+			lock (ConnectionManager.Connections.SyncRoot)
+			{
+				if (ConnectionManager.Connections[peer] == null)
+				{
+					ConnectionManager.Connections[peer] = TcpConnection.Create(peer, address.ToString(), node.Port, key, node.NodeAttributes);
+				}
+			}
 		}
 	}
 

@@ -61,62 +61,6 @@ namespace Chat.Engine
 	}
 
 	/// <summary>
-	/// Asks a peer to send one of its files (from Offset when Resume is set).
-	/// </summary>
-	[Serializable()]
-	public class UploadRequest : SerializableBase
-	{
-		private enum Field : int
-		{
-			FileName = 0,
-			SourcePath = 1,
-			FileId = 2,
-			TransferId = 3,
-			Offset = 4,
-			Resume = 5
-		}
-
-		public UploadRequest():base(6)
-		{}
-
-		public string FileName
-		{
-			get{ return (string)Properties[(int)Field.FileName]; }
-			set{ Properties[(int)Field.FileName] = value; }
-		}
-
-		public string SourcePath
-		{
-			get{ return (string)Properties[(int)Field.SourcePath]; }
-			set{ Properties[(int)Field.SourcePath] = value; }
-		}
-
-		public Guid FileId
-		{
-			get{ return (Guid)Properties[(int)Field.FileId]; }
-			set{ Properties[(int)Field.FileId] = value; }
-		}
-
-		public Guid TransferId
-		{
-			get{ return (Guid)Properties[(int)Field.TransferId]; }
-			set{ Properties[(int)Field.TransferId] = value; }
-		}
-
-		public long Offset
-		{
-			get{ return (long)Properties[(int)Field.Offset]; }
-			set{ Properties[(int)Field.Offset] = value; }
-		}
-
-		public bool Resume
-		{
-			get{ return (bool)Properties[(int)Field.Resume]; }
-			set{ Properties[(int)Field.Resume] = value; }
-		}
-	}
-
-	/// <summary>
 	/// Tells the peer that a transfer was cancelled.
 	/// </summary>
 	[Serializable()]
@@ -133,30 +77,134 @@ namespace Chat.Engine
 	}
 
 	/// <summary>
-	/// The shared-folder records that peers exchange; their fields come with the shared-folder
-	/// logic (SyncManager).
+	/// A file of a shared folder that its owner deleted.
 	/// </summary>
 	[Serializable()]
 	public class FileCommand : SerializableBase
-	{}
+	{
+		public FileCommand():base(2)
+		{}
 
+		public Guid GroupId
+		{
+			get{ return (Guid)Properties[0]; }
+			set{ Properties[0] = value; }
+		}
+
+		public Guid FileId
+		{
+			get{ return (Guid)Properties[1]; }
+			set{ Properties[1] = value; }
+		}
+	}
+
+	/// <summary>
+	/// All the files that a member has in a shared folder, one line each (the line of sd.dat).
+	/// </summary>
 	[Serializable()]
 	public class FileBatch : SerializableBase
-	{}
+	{
+		public FileBatch():base(2)
+		{}
 
+		public Guid GroupId
+		{
+			get{ return (Guid)Properties[0]; }
+			set{ Properties[0] = value; }
+		}
+
+		public string[] Files
+		{
+			get{ return (string[])Properties[1]; }
+			set{ Properties[1] = value; }
+		}
+	}
+
+	/// <summary>
+	/// A file that a member added to a shared folder or changed (its line of sd.dat).
+	/// </summary>
 	[Serializable()]
 	public class FileInfoPacket : SerializableBase
-	{}
+	{
+		public FileInfoPacket():base(2)
+		{}
 
+		public Guid GroupId
+		{
+			get{ return (Guid)Properties[0]; }
+			set{ Properties[0] = value; }
+		}
+
+		public string File
+		{
+			get{ return (string)Properties[1]; }
+			set{ Properties[1] = value; }
+		}
+	}
+
+	/// <summary>
+	/// A member joined a shared folder (an invitation accepted) or left it (declined, or no longer shared).
+	/// </summary>
 	[Serializable()]
 	public class GroupChange : SerializableBase
-	{}
+	{
+		public GroupChange():base(2)
+		{}
 
+		public Guid GroupId
+		{
+			get{ return (Guid)Properties[0]; }
+			set{ Properties[0] = value; }
+		}
+
+		public bool Joined
+		{
+			get{ return (bool)Properties[1]; }
+			set{ Properties[1] = value; }
+		}
+	}
+
+	/// <summary>
+	/// An invitation to a shared folder: its group and its path on the inviter's computer.
+	/// </summary>
 	[Serializable()]
 	public class ChatRequest : SerializableBase
-	{}
+	{
+		public ChatRequest():base(2)
+		{}
 
+		public Guid GroupId
+		{
+			get{ return (Guid)Properties[0]; }
+			set{ Properties[0] = value; }
+		}
+
+		public string Path
+		{
+			get{ return (string)Properties[1]; }
+			set{ Properties[1] = value; }
+		}
+	}
+
+	/// <summary>
+	/// A member's file of a shared folder to fetch into the folder (its line of sd.dat).
+	/// </summary>
 	[Serializable()]
 	public class FileDownload : SerializableBase
-	{}
+	{
+		public FileDownload():base(2)
+		{}
+
+		public Guid GroupId
+		{
+			get{ return (Guid)Properties[0]; }
+			set{ Properties[0] = value; }
+		}
+
+		public string File
+		{
+			get{ return (string)Properties[1]; }
+			set{ Properties[1] = value; }
+		}
+	}
 }

@@ -5,7 +5,7 @@ namespace Chat.Engine
 {
 	/// <summary>
 	/// The logged-on user: who it is, its contacts (Aliases: contact id -> ChannelInfo), its groups
-	/// not yet stored (Pending: group id -> name) and its relay lease. SyncManager.Login makes it.
+	/// (Pending: group id -> name) and its relay lease. SyncManager.Login makes it.
 	/// </summary>
 	public class SessionInfo
 	{
@@ -29,7 +29,13 @@ namespace Chat.Engine
 
 		public object[] GetPending()
 		{
-			throw new NotImplementedException("issue 7");
+			if (Pending == null)
+			{
+				return null;
+			}
+			object[] groups = new object[Pending.Count];
+			Pending.Keys.CopyTo(groups, 0);
+			return groups;
 		}
 	}
 }

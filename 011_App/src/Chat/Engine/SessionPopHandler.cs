@@ -1,5 +1,6 @@
 using System;
 
+using App.Engine.UI;
 
 namespace Chat.Engine
 { 
@@ -12,9 +13,20 @@ namespace Chat.Engine
 		private string message;
 		private EventHandler popHandler;
 
+		/// <summary>
+		/// Shows the message of the session in a notification popup; a click on it restores the
+		/// session's window.
+		/// </summary>
 		public SessionPopHandler(Guid session, Guid user, string text)
 		{
-			throw new NotImplementedException("issue 7");
+			sessionId = session;
+			userId = user;
+			message = text;
+			popHandler = new EventHandler(OnPop);
+			if (text.Length > 0)
+			{
+				NotificationPopup.ShowMessage(text, popHandler);
+			}
 		}
 	
 		private void Log(string text, bool isError) 

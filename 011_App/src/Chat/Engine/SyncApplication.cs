@@ -41,7 +41,7 @@ public sealed class SyncApplication
 	/// Starts the engine: the trace log; the mutex that tells the IPC clients the engine runs; the
 	/// main window and its handlers; the IPC server on this profile's port (taken while an engine of
 	/// this profile runs, so a second one ends here); the peer network's handlers (it listens from
-	/// the log-on); the timers; then the command line's message, or the saved log-on.
+	/// the log-on); the virus scanner; the timers; then the command line's message, or the saved log-on.
 	/// </summary>
 	[STAThread]
 	static void Main(string[] args)
@@ -59,7 +59,7 @@ public sealed class SyncApplication
 						AppState.MainForm.AccountItem.Click += new EventHandler(_instance.ShowOptions);
 						AppState.MainForm.ConnectItem.Click += new EventHandler(_instance.ShowOptions);
 						AppState.MainForm.DisconnectItem.Click += new EventHandler(_instance.OnLogoff);
-						AppState.MainForm.SharedFilesItem.Click += new EventHandler(_instance.ShowConnect);
+						AppState.MainForm.SharedFilesItem.Click += new EventHandler(_instance.ShowShareWizard);
 						AppState.MainForm.SearchItem.Click += new EventHandler(_instance.ShowConnect);
 						AppState.MainForm.ChatItem.Click += new EventHandler(_instance.ShowConnect);
 						AppState.MainForm.TransfersItem.Click += new EventHandler(_instance.ShowDownloads);
@@ -82,11 +82,26 @@ public sealed class SyncApplication
 						}
 						AppState.IpcHost = server;
 
-						AppState.ActivityTracker = new ActivityTracker();
 						AppState.Network = App.Network.ConnectionManager.GetInstance();
 						AppState.Network.DataReceived += new PeerDataHandler(_instance.OnPeerData);
 						AppState.Network.ConnectionChanged += new PeerStateHandler(_instance.OnPeerConnected);
 						AppState.Network.DownloadCompleted += new DownloadCompletedHandler(_instance.OnFileDownloaded);
+
+						// The virus scanner of the downloads, then its update.
+						try
+						{
+							BrowserRegistry registry = new BrowserRegistry();
+							AppState.IsConnected = NativeMethods.AVInitialize(registry.ReadLocalMachineValue());
+						}
+						catch (Exception ex)
+						{
+							Trace.WriteLine("9013: " + ex.ToString());
+						}
+						Thread update = new Thread(new ThreadStart(RunAvUpdate));
+						update.IsBackground = true;
+						update.Start();
+						AppState.Sessions = new UdpListener();
+						AppState.Sessions.AddressReceived += new PeerAddressHandler(_instance.OnPeerAddress);
 
 						_instance._gcTimer = new System.Timers.Timer(300000);
 						_instance._gcTimer.Elapsed += new ElapsedEventHandler(_instance.OnGcTimerElapsed);
@@ -493,6 +508,14 @@ public sealed class SyncApplication
 		
 	}
 
+	// The share wizard: a folder becomes a shared folder.
+	private void ShowShareWizard(object sender, EventArgs e)
+	{
+						MainForm wizard = new MainForm();
+						wizard.ShowDialog();
+						wizard.Dispose();
+	}
+
 	private void ShowAbout(object sender, EventArgs e)
 	{
 						AboutForm af = new AboutForm();
@@ -616,20 +639,20 @@ public sealed class SyncApplication
 									return;
 								}
 
-								ConnectionRecord existing = AppState.ActivityTracker.FindTransfer(request.FileName, request.PeerId, request.FileId);
+								PeerInfo existing = TransferManager.FindTransfer(request.FileName, request.PeerId, request.FileId);
 								if (existing != null &&
-									(existing.State != TransferState.Completed || File.Exists(existing.FilePath)) &&
-									existing.State != TransferState.Failed)
+									(existing.Status != ItemState.Completed || File.Exists(existing.Name)) &&
+									existing.Status != ItemState.Error)
 								{
 									return;
 								}
 
-								UploadRequest upload = new UploadRequest();
+								TransferDescriptor upload = new TransferDescriptor();
 								upload.FileName = request.FileName;
 								upload.SourcePath = request.SourcePath;
 								upload.FileId = request.FileId;
 								upload.TransferId = Guid.NewGuid();
-								upload.Offset = 0L;
+								upload.ReceivedBytes = 0L;
 								
 								String tempPathAndFile = Path.Combine( request.Directory, request.FileName );
 
@@ -644,17 +667,17 @@ public sealed class SyncApplication
 										request.Size <= (long) MITEVIO.SpeedSync.FILESIZEMAX)
 									{
 										// Resume the partial file.
-										upload.Resume = true;
+										upload.Restart = true;
 									}
 								}
 
-								AppState.ActivityTracker.AddDownload( request.PeerId, upload, upload.TransferId, tempPathAndFile );
-								PeerGateway.SendData( request.PeerId, ObjectTypes.ObjectTypeId08, upload );
-								AppState.IpcHost.Broadcast( App.Ipc.MessageTypes.DataReceived, BinarySerializer.Serialize( AppState.ActivityTracker.GetTransfers() ) );
+								TransferManager.AddItem( request.PeerId, upload, upload.TransferId, tempPathAndFile );
+								PeerGateway.SendData( request.PeerId, BRINENOR.Network.Common.MessageTypes.TransferDescriptor, upload );
+								AppState.IpcHost.Broadcast( App.Ipc.MessageTypes.DataReceived, BinarySerializer.Serialize( TransferManager.GetAllItems() ) );
 
 								if (existing != null)
 								{
-									AppState.ActivityTracker.RemoveTransfer( existing.TransferId, true );
+									TransferManager.StopItem( existing.ServerId, true );
 								}
 								return;
 							}
@@ -695,23 +718,23 @@ public sealed class SyncApplication
 								TransfersRequest query = new TransfersRequest();
 								query.Deserialize( data );
 
-								ArrayList li = AppState.ActivityTracker.GetTransfersFor( query.OwnerId );
+								ArrayList li = TransferManager.GetTransfersFor( query.OwnerId );
 								
 								TransfersResponse ftr = new TransfersResponse();
 								ftr.OwnerId = query.OwnerId;
 
 								TransferStatus[] a = new TransferStatus[li.Count];
 								int index = 0;
-								foreach (ConnectionRecord e22 in li)
+								foreach (PeerInfo e22 in li)
 								{
 									// Push transfers information for downloads and uploads.
 									TransferStatus f = new TransferStatus();
-									f.PeerId = e22.PeerId;
-									f.TransferId = e22.TransferId;
+									f.PeerId = e22.ClientId;
+									f.TransferId = e22.ServerId;
 									f.FileId = e22.FileId;
-									f.BytesTransferred = e22.BytesTransferred;
-									f.State = e22.State;
-									f.FileName = Path.GetFileName( e22.FilePath );
+									f.BytesTransferred = e22.LastSeenTicks;
+									f.State = (TransferState) e22.Status;
+									f.FileName = Path.GetFileName( e22.Name );
 
 									a[index++] = f;
 								}
@@ -822,7 +845,7 @@ public sealed class SyncApplication
 								CancelTransfer cancel = new CancelTransfer();
 								cancel.Deserialize( data );
 
-								AppState.ActivityTracker.RemoveTransfer( cancel.TransferId );
+								TransferManager.StopItem( cancel.TransferId, false );
 
 								ConnectionEntry re1 = new ConnectionEntry();
 								re1.TransferId = cancel.TransferId;
@@ -847,6 +870,11 @@ public sealed class SyncApplication
 	{
 						try
 						{
+							if (PeerLists.BlockedPeers.Contains( peerId ))
+							{
+								return;
+							}
+
 							if (e.Equals( ObjectTypes.ObjectTypeId01 ))
 							{
 								FileCommand ep = new FileCommand();
@@ -917,9 +945,9 @@ public sealed class SyncApplication
 
 								SyncManager.ApplyGroupChange( peerId, uc );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId08 ))
+							else if (e.Equals( BRINENOR.Network.Common.MessageTypes.TransferDescriptor ))
 							{
-								UploadRequest re = new UploadRequest();
+								TransferDescriptor re = new TransferDescriptor();
 								re.Deserialize( x );
 								
 								SyncManager.UploadFile( peerId, re );
@@ -936,7 +964,8 @@ public sealed class SyncApplication
 								ConnectionEntry pe = new ConnectionEntry();
 								pe.Deserialize( x );
 
-								AppState.ActivityTracker.CloseTransfer( pe.TransferId );
+								TransferManager.StopItem( pe.TransferId, false );
+								TransferManager.CancelEntry( pe.TransferId );
 							}
 						}
 						catch (SerializationException se) {
@@ -958,6 +987,8 @@ public sealed class SyncApplication
 							{
 								AppState.MainForm.DownloadsWindow.Invoke( new SimpleCallback(AppState.MainForm.DownloadsWindow.RefreshTransfers));
 							}
+
+							SyncManager.RefreshChannels();
 							
 							if (AppState.Network.IsConnected(peerId))
 							{

@@ -1,4 +1,10 @@
 using System;
+using System.Collections;
+
+using App.Directory.Common;
+using App.Engine.UI;
+using BRINENOR.Common.Utility;
+using Engine.Config;
 
 namespace Chat.Engine
 {
@@ -7,24 +13,121 @@ namespace Chat.Engine
 	/// </summary>
 	public sealed partial class SyncManager
 	{
+		/// <summary>
+		/// At the log-on: the user's names from the directory, its groups and contacts from its store
+		/// (the blocked ones into PeerLists.BlockedPeers); then the local network hears that it is here.
+		/// </summary>
+		public static void LoadContacts()
+		{
+			SessionInfo session = AppState.Profiles;
+			ProfileQuery query = new ProfileQuery();
+			query.UserName = session.Name;
+			ProfileResult profile = AccountService.FindProfile(query);
+			if (profile != null)
+			{
+				session.Title = profile.Title;
+				session.Subtitle = profile.Subtitle;
+			}
+
+			UserConfigStore store = new UserConfigStore(session.Id);
+			session.Pending = new Hashtable();
+			foreach (Hashtable group in store.MemberGroups)
+			{
+				session.Pending[new Guid((string)group[SettingKeys.GlobalGroupId])] = group[SettingKeys.GlobalGroupName];
+			}
+			PeerLists.BlockedPeers.Clear();
+			foreach (Hashtable row in store.Contacts)
+			{
+				Hashtable contact = store.FindGroup((string)row[SettingKeys.SettingKey16]);
+				ChannelInfo channel = new ChannelInfo();
+				channel.Id = new Guid((string)contact[SettingKeys.SettingKey16]);
+				channel.Name = (string)contact[SettingKeys.SettingKey06];
+				channel.Title = (string)contact[SettingKeys.SettingKey04];
+				channel.Subtitle = (string)contact[SettingKeys.SettingKey05];
+				channel.Description = (string)contact[SettingKeys.SettingKey08];
+				channel.Owner = (RecordType)int.Parse((string)contact[SettingKeys.SettingKey02]);
+				channel.Members = (ArrayList)contact[SettingKeys.ContactGroups];
+				session.Aliases[channel.Id] = channel;
+				if (channel.Owner == RecordType.Blocked)
+				{
+					PeerLists.BlockedPeers.Add(channel.Id);
+				}
+			}
+
+			if (AppState.Sessions != null)
+			{
+				AppState.Sessions.Announce();
+			}
+		}
+
+		/// <summary>
+		/// A new or changed contact: stored, put among the session's contacts, and shown to the IPC
+		/// clients and in the contacts window.
+		/// </summary>
 		public static void NotifyGroupChanged(ChannelInfo channel)
 		{
-			throw new NotImplementedException("issue 7");
+			Hashtable contact = new Hashtable();
+			contact[SettingKeys.SettingKey02] = ((int)channel.Owner).ToString();
+			contact[SettingKeys.SettingKey04] = channel.Title;
+			contact[SettingKeys.SettingKey05] = channel.Subtitle;
+			contact[SettingKeys.SettingKey06] = channel.Name;
+			contact[SettingKeys.SettingKey08] = channel.Description;
+			contact[SettingKeys.ContactGroups] = channel.Members;
+			new UserConfigStore(AppState.Profiles.Id).SetContact(channel.Id, contact);
+			AppState.Profiles.Aliases[channel.Id] = channel;
+
+			ImPacketSender.SendSessionSnapshot();
+			RefreshChannels();
 		}
 
+		/// <summary>
+		/// Rebuilds the contacts window when it is open (it shows the contacts' presence).
+		/// </summary>
+		internal static void RefreshChannels()
+		{
+			ConnectForm window = AppState.MainForm.ConnectWindow;
+			if (window != null && window.Visible)
+			{
+				window.Invoke(new SimpleCallback(window.RefreshChannels));
+			}
+		}
+
+		/// <summary>
+		/// Deletes the contact from the store and the session.
+		/// </summary>
 		public static void DeleteGroup(Guid personId)
 		{
-			throw new NotImplementedException("issue 7");
+			new UserConfigStore(AppState.Profiles.Id).RemoveContact(personId);
+			AppState.Profiles.Aliases.Remove(personId);
 		}
 
+		/// <summary>
+		/// Blocks the contact (enabled false: its messages and requests are dropped) or lets it in
+		/// again.
+		/// </summary>
 		public static void SetGroupState(Guid personId, bool enabled)
 		{
-			throw new NotImplementedException("issue 7");
+			RecordType state = enabled ? RecordType.Normal : RecordType.Blocked;
+			new UserConfigStore(AppState.Profiles.Id).SetUserStatus(personId, (int)state);
+			ChannelInfo channel = (ChannelInfo)AppState.Profiles.Aliases[personId];
+			if (channel != null)
+			{
+				channel.Owner = state;
+			}
+			PeerLists.BlockedPeers.Remove(personId);
+			if (!enabled)
+			{
+				PeerLists.BlockedPeers.Add(personId);
+			}
+			ImPacketSender.SendSessionSnapshot();
 		}
 
+		/// <summary>
+		/// Unblocks the contact.
+		/// </summary>
 		public static void MarkGroupDeleted(Guid personId)
 		{
-			throw new NotImplementedException("issue 7");
+			SetGroupState(personId, true);
 		}
 	}
 }

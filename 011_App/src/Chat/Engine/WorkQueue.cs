@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Diagnostics;
 
 namespace Chat.Engine
 {
@@ -7,43 +9,42 @@ namespace Chat.Engine
 	/// </summary>
 	public sealed class WorkQueue
 	{
+		private static ArrayList _paths = ArrayList.Synchronized(new ArrayList());
+
 		private WorkQueue()
 		{
 		}
 
+		/// <summary>
+		/// Queues the path; it is handled at once while logged on.
+		/// </summary>
 		public static void Enqueue(string path)
 		{
-			throw new NotImplementedException("issue 8");
-		}
-	}
-
-	/// <summary>
-	/// Looks up an unknown remote user in the directory and adds it as a contact.
-	/// </summary>
-	internal sealed class UserRefreshTask
-	{
-		private Guid userId;
-
-		public UserRefreshTask(Guid id)
-		{
-			userId = id;
+			_paths.Add(path);
+			if (AppState.ShowWindows)
+			{
+				Drain();
+			}
 		}
 
-		public void Start()
+		/// <summary>
+		/// Handles the queued paths (the log-on calls it): each is opened, or fetched first.
+		/// </summary>
+		public static void Drain()
 		{
-			throw new NotImplementedException("issue 7");
-		}
-	}
-
-	/// <summary>
-	/// Announces and hears the presence of contacts on the local network (their addresses go to
-	/// SyncApplication.OnPeerAddress).
-	/// </summary>
-	public sealed class UdpListener
-	{
-		public void CloseAll()
-		{
-			throw new NotImplementedException("issue 7");
+			while (_paths.Count > 0)
+			{
+				string path = (string)_paths[0];
+				_paths.RemoveAt(0);
+				try
+				{
+					SyncManager.OpenFile(path);
+				}
+				catch (Exception ex)
+				{
+					Trace.WriteLine("9091: " + ex.ToString());
+				}
+			}
 		}
 	}
 }

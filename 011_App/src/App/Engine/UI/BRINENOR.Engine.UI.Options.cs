@@ -464,6 +464,7 @@ namespace App.Engine.UI
                     {
                         Hashtable channelData = objStore.FindGroup(user.UserId);
                         channel = new ChannelInfo();
+                        channel.Id = user.UserId;
                         channel.Name = user.Email;
                         channel.Title = user.FirstName;
                         channel.Subtitle = user.LastName;

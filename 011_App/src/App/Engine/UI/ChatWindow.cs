@@ -301,7 +301,7 @@ namespace App.Engine.UI
                     pos = pos + 2;
                     this.f_ChatWindowTextBox.SelectionIndent = 0;
                     string first = SomeoneTypedString.Substring(0, pos);
-                    string second = SomeoneTypedString.Substring(pos, SomeoneTypedString.Length - 1 - pos);
+                    string second = SomeoneTypedString.Substring(pos, SomeoneTypedString.Length - pos);
                     first = first.Replace(" says:", this.language.GetImSays());
                     first = first.Replace(" dit:", this.language.GetImSays());
                     first = first.Replace(" sagt:", this.language.GetImSays());

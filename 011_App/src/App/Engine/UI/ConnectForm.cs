@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Localization;
 
@@ -11,17 +12,50 @@ namespace App.Engine.UI
 
 		public ConnectForm()
 		{
+			LocalizedStrings strings = LocalizedStrings.Instance();
 			personTree = new PersonTree();
 			personTree.Dock = DockStyle.Fill;
 			Controls.Add(personTree);
+			Menu = new MainMenu(new MenuItem[] {
+				new MenuItem(strings.get_Text244(), new MenuItem[] { new MenuItem(strings.get_Text245(), new EventHandler(OnNewGroupClick)) }) });
 			ClientSize = new System.Drawing.Size(260, 400);
 			StartPosition = FormStartPosition.CenterScreen;
-			Text = LocalizedStrings.Instance().get_Text118().Replace("&", "");
+			Text = strings.get_Text118().Replace("&", "");
 		}
 
 		public void RefreshChannels()
 		{
 			personTree.RebuildTree();
+		}
+
+		/// <summary>Asks for the name of a new group and adds it in the group view.</summary>
+		private void OnNewGroupClick(object sender, EventArgs e)
+		{
+			LocalizedStrings strings = LocalizedStrings.Instance();
+			MessageForm form = new MessageForm(strings.get_Text238(), strings.get_Text239(), false);
+			TextBox name = new TextBox();
+			name.Location = new Point(8, 32);
+			name.Size = new Size(368, 20);
+			form.Controls.Add(name);
+			name.BringToFront();
+			form.AddButton(strings.CancelButton, DialogResult.Cancel, false, true);
+			form.AddButton(strings.OkButton, DialogResult.OK, true, false);
+			if (form.ShowDialog(this) == DialogResult.OK && name.Text.Trim().Length > 0)
+			{
+				if (!personTree.IsEditing())
+				{
+					personTree.SetEditMode(true);
+				}
+				if (personTree.LabelExists(name.Text.Trim()))
+				{
+					MessageBox.Show(strings.get_Text257());
+				}
+				else
+				{
+					personTree.AddNode(name.Text.Trim(), true);
+				}
+			}
+			form.Dispose();
 		}
 	}
 }

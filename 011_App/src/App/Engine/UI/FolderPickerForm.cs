@@ -174,7 +174,7 @@ namespace App.Engine.UI
 			// The "don't ask again" choice is recorded only when the dialog actually closes
 			// through OK.
 			this.bReturnDontAskAgain = cbDontAskAgain.Checked;
-			Close();
+			DialogResult = DialogResult.OK;
 		}
 		
 		private void FolderBrowse_Click(object sender, System.EventArgs e)

@@ -6,8 +6,6 @@ namespace App.Engine.UI
 {
 	public partial class MainForm2
 	{
-		private ActivityTracker _transferManager;
-
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
 		{
@@ -108,7 +106,7 @@ namespace App.Engine.UI
 			this.openDownloadFolderMenuItem.Enabled = false;
 			this.openDownloadFolderMenuItem.Click += new System.EventHandler(this.OpenDownloadFolder);
 			this.removeDownloadMenuItem.Enabled = false;
-			this.removeDownloadMenuItem.Click += new System.EventHandler(this.OnRemoveDownloadClick);
+			this.removeDownloadMenuItem.Click += new System.EventHandler(this.OnCancelDownloadClick);
 			// 
 			// clearButton
 			// 

@@ -14,7 +14,7 @@ using System.Threading;
 using Chat.Engine;
 using Localization;
 using BRINENOR.Network.Common;
-using App.Ipc;
+using App.Network;
 
 namespace App.Engine.UI
 {
@@ -80,32 +80,38 @@ namespace App.Engine.UI
 			}
 			return _instance;
 		}
-        private string GetStateText(TransferState state)
+        private string GetStateText(ItemState state)
 		{
 			string x = ""; 
 			switch ( state ){
-				case TransferState.Unknown:
+				case ItemState.Unknown:
 				    x = _strings.GetTransferPending();
                     break;
-				case TransferState.Waiting:
+				case ItemState.Waiting:
 				    x = _strings.GetTransferQueued();
                     break;
-				case TransferState.Transferring:
+				case ItemState.Transferring:
 				    x = _strings.GetTransferInProgress();
                     break;
-				case TransferState.Completed:
+				case ItemState.Ready:
+				case ItemState.Completed:
 				    x = _strings.GetTransferComplete();
                     break;
-				case TransferState.Rejected:
+				case ItemState.Cancelled:
+				case ItemState.Rejected:
                     x = _strings.GetTransferCancelled();
 					break;
-				case TransferState.NotAFile:
+				case ItemState.Declined:
+                    x = _strings.GetTransferInfected();
+					break;
+				case ItemState.Error:
+				case ItemState.NotAFile:
                     x = _strings.GetTransferStopped();
 					break;
-				case TransferState.InvalidCommand:
+				case ItemState.InvalidCommand:
                     x = _strings.GetTransferStopped();
 					break;
-				case TransferState.InvalidFile:
+				case ItemState.InvalidFile:
                     x = _strings.GetTransferStopped();
 					break;
                 default:
@@ -120,8 +126,6 @@ namespace App.Engine.UI
             _strings = LocalizedStrings.Instance();
 			
 			_cleared = false;	
-
-			_transferManager = AppState.ActivityTracker;
 
 			ResourceManager resMan = new ResourceManager(ResourceNames.ResourceBaseName,System.Reflection.Assembly.GetExecutingAssembly());
 			this.Icon = (System.Drawing.Icon)resMan.GetObject(ResourceNames.FormIcon);
@@ -189,7 +193,7 @@ namespace App.Engine.UI
 		}
 		#region methods
 
-		private string GetPeerName(ConnectionRecord record)
+		private string GetPeerName(PeerInfo record)
 		{
 			string x = "";
 			object[] channels = new object[AppState.Profiles.Aliases.Count];
@@ -199,7 +203,7 @@ namespace App.Engine.UI
 			}
 			foreach (ChannelInfo channel in channels)
 			{
-				if (record.PeerId == channel.Id)
+				if (record.ClientId == channel.Id)
 				{
 					x = channel.Title + " " + channel.Subtitle + "(" + channel.Name + ")";
 					break;
@@ -214,7 +218,7 @@ namespace App.Engine.UI
 			try
 			{
 				string text = path;
-				string separator = @"\";
+				string separator = System.IO.Path.DirectorySeparatorChar.ToString();
 				string source = path;
 				int index = text.LastIndexOf(separator,source.Length - 1); 
 				int start;
@@ -239,7 +243,7 @@ namespace App.Engine.UI
 			string x = path;
 			try
 			{
-				int index = path.LastIndexOf(@"\" , path.Length - 1);
+				int index = path.LastIndexOf(System.IO.Path.DirectorySeparatorChar , path.Length - 1);
 				if (index > 0)
 				{
 					x = path.Substring(0 , index);
@@ -258,52 +262,50 @@ namespace App.Engine.UI
 			{
 				if (Monitor.TryEnter(_refreshLock))
 				{					
-					ArrayList alUploads = _transferManager.GetUploadPeers();
-					foreach (System.Guid peerId in alUploads)
 					{
-                        ArrayList alFileUploads = _transferManager.GetUploads(peerId); 
-                        foreach (ConnectionRecord record in alFileUploads)
+                        ArrayList alFileUploads = TransferManager.GetPendingItems(); 
+                        foreach (PeerInfo record in alFileUploads)
 						{
 							int index = 0;
 
-                            if (_cleared && record.Progress == 100)
+                            if (_cleared && record.Port == 100)
 							{
 								continue;
 							}
 
-                            if (hatUploadItems.Contains(record.TransferId.ToString()))
+                            if (hatUploadItems.Contains(record.ServerId.ToString()))
 							{
-                                index = (int) hatUploadItems[record.TransferId.ToString()];
-                                string state = GetStateText(record.State);
+                                index = (int) hatUploadItems[record.ServerId.ToString()];
+                                string state = GetStateText(record.Status);
                                 uploadsListView.Items[index].SubItems[2].Text = state;
-                                uploadsListView.Items[index].SubItems[3].Text = record.Progress.ToString();
+                                uploadsListView.Items[index].SubItems[3].Text = record.Port.ToString();
                                 uploadsListView.Items[index].SubItems[4].Text = System.DateTime.Now.ToString();
 							}
 							else
 							{
-								if (_seenUploads.Contains(record.TransferId.ToString()) && record.Progress == 100 ||
-                                    record.State == TransferState.InvalidFile)
+								if (_seenUploads.Contains(record.ServerId.ToString()) && record.Port == 100 ||
+                                    record.Status == ItemState.InvalidFile)
 								{
 									continue;
 								}
-								_seenUploads[record.TransferId.ToString()] = 10;
+								_seenUploads[record.ServerId.ToString()] = 10;
                                 index = this.uploadsListView.Items.Count;
                                 
-                                hatUploadItems[record.TransferId.ToString()] = index;
+                                hatUploadItems[record.ServerId.ToString()] = index;
 
 								string s1;
-                                s1 = GetFileName(record.FilePath.ToString());
+                                s1 = GetFileName(record.Name.ToString());
 
                                 uploadsListView.Items.Add(s1);
 
-                                string xc = GetFolder(record.FilePath.ToString());
+                                string xc = GetFolder(record.Name.ToString());
                                 				
 								uploadsListView.Items[index].SubItems.Add(xc);
 
-                                string xd = GetStateText( record.State );
+                                string xd = GetStateText( record.Status );
 								uploadsListView.Items[index].SubItems.Add(xd);
 
-                                uploadsListView.Items[index].SubItems.Add(record.Progress.ToString());
+                                uploadsListView.Items[index].SubItems.Add(record.Port.ToString());
                                 uploadsListView.Items[index].SubItems.Add(System.DateTime.Now.ToString());
                            }
 			                uploadsListView.Items[index].Tag = record;
@@ -315,42 +317,49 @@ namespace App.Engine.UI
                         UpdateItemIndexes(this.uploadsListView, this.hatUploadItems);                        
 					}
 
+					ArrayList selected = new ArrayList();
+					foreach (ListViewItem item in downloadsListView.SelectedItems)
+					{
+						selected.Add(((PeerInfo) item.Tag).ServerId);
+					}
 					downloadsListView.Items.Clear();
 					_currentDownloads.Clear();
 
-					ArrayList alFileDownloads = _transferManager.GetDownloads();
+					ArrayList alFileDownloads = TransferManager.GetActiveItems();
 
-					foreach (ConnectionRecord record in alFileDownloads)
+					foreach (PeerInfo record in alFileDownloads)
 					{
                         int index = 0;
-						_currentDownloads[record.FilePath.ToString()]=true;
+						_currentDownloads[record.Name.ToString()]=true;
 						
-						if (!_knownDownloads.Contains(record.FilePath))
+						if (!_knownDownloads.Contains(record.Name))
 						{
-							_knownDownloads[record.FilePath.ToString()] = true;
+							_knownDownloads[record.Name.ToString()] = true;
 						}
 
                         index = downloadsListView.Items.Count;
 						
 						string sf;
-                        sf = GetFileName(record.FilePath.ToString());
+                        sf = GetFileName(record.Name.ToString());
 
                         downloadsListView.Items.Add(sf);
 
                         string si;
-                        si = GetFolder(record.FilePath.ToString());
+                        si = GetFolder(record.Name.ToString());
 						downloadsListView.Items[index].SubItems.Add(si);
 
-                        string s4 = GetStateText(record.State);
+                        string s4 = GetStateText(record.Status);
 						downloadsListView.Items[index].SubItems.Add(s4);
 
                         string h8 = GetPeerName(record);
 						downloadsListView.Items[index].SubItems.Add(h8);
 
-						downloadsListView.Items[index].SubItems.Add(record.Progress.ToString());
+						downloadsListView.Items[index].SubItems.Add(record.Port.ToString());
 
 						System.DateTime dt = System.DateTime.Now;
 						downloadsListView.Items[index].SubItems.Add(dt.ToString());
+						downloadsListView.Items[index].Tag = record;
+						downloadsListView.Items[index].Selected = selected.Contains(record.ServerId);
 					}						
 					
 					foreach (string xd in new ArrayList(_knownDownloads.Keys))		
@@ -517,7 +526,7 @@ namespace App.Engine.UI
 			if (downloadsListView.SelectedItems.Count > 0)
 			{
 				openDownloadFolderMenuItem.Enabled = true;
-				removeDownloadMenuItem.Enabled = false;
+				removeDownloadMenuItem.Enabled = true;
 			}
 			else
 			{
@@ -538,19 +547,28 @@ namespace App.Engine.UI
 		{
 			foreach ( ListViewItem item in uploadsListView.SelectedItems)
 			{
-				ConnectionRecord record = (ConnectionRecord) item.Tag;
+				PeerInfo record = (PeerInfo) item.Tag;
 
-				AppState.ActivityTracker.Cancel(record.TransferId);
+				TransferManager.CancelEntry(record.ServerId);
 
 				ConnectionEntry entry = new ConnectionEntry();
-                entry.TransferId = record.TransferId;
-                PeerGateway.SendData(record.PeerId, ObjectTypes.ObjectTypeId10, entry);
+                entry.TransferId = record.ServerId;
+                PeerGateway.SendData(record.ClientId, ObjectTypes.ObjectTypeId10, entry);
 			}		
         }
 
 		private void OnCancelDownloadClick(object sender, System.EventArgs e)
 		{
+			foreach ( ListViewItem item in downloadsListView.SelectedItems)
+			{
+				PeerInfo record = (PeerInfo) item.Tag;
 
+				TransferManager.StopItem(record.ServerId, false);
+
+				ConnectionEntry entry = new ConnectionEntry();
+				entry.TransferId = record.ServerId;
+				PeerGateway.SendData(record.ClientId, ObjectTypes.ObjectTypeId10, entry);
+			}
 		}
 
 		private void OnRemoveDownloadClick(object sender, System.EventArgs e)
@@ -605,8 +623,8 @@ namespace App.Engine.UI
 			cancelUploadMenuItem.Enabled = false;
 			foreach (ListViewItem item in uploadsListView.SelectedItems)
 			{
-				ConnectionRecord record = (ConnectionRecord) item.Tag;
-				if ((record.Progress >= 0) && (record.Progress<100))
+				PeerInfo record = (PeerInfo) item.Tag;
+				if ((record.Port >= 0) && (record.Port<100))
 				{
 					cancelUploadMenuItem.Enabled = true;
 					break;
@@ -618,10 +636,10 @@ namespace App.Engine.UI
 		{
 			foreach (ListViewItem item in listView.Items )
 			{
-                ConnectionRecord record = (ConnectionRecord) item.Tag;
-                if (indexes.Contains(record.TransferId.ToString()))
+                PeerInfo record = (PeerInfo) item.Tag;
+                if (indexes.Contains(record.ServerId.ToString()))
                 {
-                    indexes[record.TransferId.ToString()] = item.Index;
+                    indexes[record.ServerId.ToString()] = item.Index;
                 }
 			}
 		}

@@ -30,6 +30,8 @@ namespace App.Engine.UI
 		private MainMenu mainMenu;
 		private MenuItem fileMenu;
 		private MenuItem actionsMenu;
+		private MenuItem relayItem;
+		private RelayUsageForm relayWindow;
 		private NotifyIcon trayIcon;
 		private Label statusLabel;
 		private System.ComponentModel.IContainer components;
@@ -54,6 +56,7 @@ namespace App.Engine.UI
 			SharedFilesItem.Text = strings.get_Text117();
 			SearchItem.Text = strings.SearchMenuText;
 			TransfersItem.Text = strings.SD_TRAY_MNU_TRANSFERS;
+			relayItem.Text = strings.TrayMenuRelay;
 			ChatItem.Text = strings.get_Text118();
 			StatusText = strings.SD_TRAY_TOOLTIP_OFF;
 		}
@@ -110,6 +113,7 @@ namespace App.Engine.UI
 			this.SearchItem = new System.Windows.Forms.MenuItem();
 			this.TransfersItem = new System.Windows.Forms.MenuItem();
 			this.ChatItem = new System.Windows.Forms.MenuItem();
+			this.relayItem = new System.Windows.Forms.MenuItem();
 			this.trayIcon = new System.Windows.Forms.NotifyIcon(this.components);
 			this.statusLabel = new System.Windows.Forms.Label();
 			this.SuspendLayout();
@@ -121,12 +125,15 @@ namespace App.Engine.UI
 				this.AccountItem, this.ConnectItem, this.DisconnectItem, new MenuItem("-"),
 				this.OptionsItem, this.AboutItem, new MenuItem("-"), this.ExitItem });
 			this.actionsMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-				this.SharedFilesItem, this.SearchItem, this.TransfersItem, this.ChatItem });
+				this.SharedFilesItem, this.SearchItem, this.TransfersItem, this.relayItem, this.ChatItem });
+			this.actionsMenu.Popup += new System.EventHandler(this.OnActionsPopup);
+			this.relayItem.Click += new System.EventHandler(this.OnRelayClick);
 			// Logged off at start: the items that need a log-on are disabled.
 			this.DisconnectItem.Enabled = false;
 			this.SharedFilesItem.Enabled = false;
 			this.SearchItem.Enabled = false;
 			this.TransfersItem.Enabled = false;
+			this.relayItem.Enabled = false;
 			this.ChatItem.Enabled = false;
 			this.OptionsItem.Click += new System.EventHandler(this.OnOptionsClick);
 			// 
@@ -162,6 +169,23 @@ namespace App.Engine.UI
 			PreferencesForm preferences = new PreferencesForm();
 			preferences.ShowDialog();
 			preferences.Dispose();
+		}
+
+		// The relay usage is the logged-on user's, as the transfers are.
+		private void OnActionsPopup(object sender, System.EventArgs e)
+		{
+			relayItem.Enabled = TransfersItem.Enabled;
+		}
+
+		private void OnRelayClick(object sender, System.EventArgs e)
+		{
+			if (relayWindow == null)
+			{
+				relayWindow = new RelayUsageForm();
+			}
+			relayWindow.RefreshView();
+			relayWindow.Show();
+			relayWindow.Activate();
 		}
 
 		// Closing the window by hand goes through Exit, so the engine shuts down as it does from

@@ -23,7 +23,7 @@ namespace App.Engine.UI
             this._moveToItem = new MenuItem("");
             this._deleteSeparator = new MenuItem("-");
             this._renameGroupItem = new MenuItem("", new System.EventHandler(this.OnRenameClick));
-            this._deleteGroupItem = new MenuItem("");
+            this._deleteGroupItem = new MenuItem("", new System.EventHandler(this.OnDeleteGroupClick));
             this._groupSeparator = new MenuItem("-");
             this._groupViewItem = new MenuItem("", new System.EventHandler(this.OnGroupViewClick));
             this._listViewItem = new MenuItem("", new System.EventHandler(this.OnListViewClick));

@@ -277,7 +277,7 @@ namespace App.Engine.UI
                             this._dropTarget = parent;
                             this._dropTarget.BackColor = this._dropHighlightColor;
                             this._dropTarget.EnsureVisible();
-                            if (drgevent.KeyState == 2)
+                            if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                             {
                                 drgevent.Effect = DragDropEffects.Copy;
                             }
@@ -309,7 +309,7 @@ namespace App.Engine.UI
                     {
                         drgevent.Effect = DragDropEffects.None;
                     }
-                    else if (drgevent.KeyState == 2)
+                    else if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
                     {
                         drgevent.Effect = DragDropEffects.Copy;
                     }
@@ -574,6 +574,44 @@ namespace App.Engine.UI
             catch (Exception exception)
             {
                 Trace.WriteLine("9038: " + exception.ToString());
+                return false;
+            }
+            return true;
+        }
+
+        public bool DeleteSelectedGroup()
+        {
+            try
+            {
+                if (!this._editMode || (base.SelectedNode == null) || !this.IsSelectedRootNode() || this.IsDefaultGroupSelected)
+                {
+                    return false;
+                }
+                NodeData tag = (NodeData)base.SelectedNode.Tag;
+                if (MessageBox.Show(null, string.Format(this._strings.GetText258(), tag.Label), this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                {
+                    return false;
+                }
+                UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
+                foreach (System.Windows.Forms.TreeNode node in base.SelectedNode.Nodes)
+                {
+                    ChannelInfo info = (ChannelInfo)AppState.Profiles.Aliases[(Guid)node.Tag];
+                    info.Members.Remove(tag.Id);
+                    config.SetGroupMember(info.Id, tag.Id, false);
+                    if (info.Members.Count == 0)
+                    {
+                        info.Members.Add(UserConfigStore.DefaultGroupId);
+                        config.SetGroupMember(info.Id, UserConfigStore.DefaultGroupId, true);
+                    }
+                }
+                config.RemoveGroup(tag.Id);
+                AppState.Profiles.Pending.Remove(tag.Id);
+                ImPacketSender.SendSessionSnapshot();
+                this.RebuildTree();
+            }
+            catch (Exception exception)
+            {
+                Trace.WriteLine("9039: " + exception.ToString());
                 return false;
             }
             return true;
@@ -1144,6 +1182,11 @@ namespace App.Engine.UI
             this.BeginLabelEdit();
         }
 
+        private void OnDeleteGroupClick(object sender, EventArgs args)
+        {
+            this.DeleteSelectedGroup();
+        }
+
         private void OnSortClick(object sender, EventArgs args)
         {
             this.SortNodes();
@@ -1279,7 +1322,7 @@ namespace App.Engine.UI
                             }
                             config.SetGroupMember(id, parentTag.Id, false);
                         }
-                        base.Nodes.Remove(selectedNode);
+                        parent.Nodes.Remove(selectedNode);
                         ImPacketSender.SendSessionSnapshot();
                         this.UpdateGroupCounts();
                     }
