@@ -16,7 +16,7 @@ home=$(mktemp -d)/home/tester
 mkdir -p "$home"
 log=$(mktemp)
 set +e
-HOME="$home" USER=tester MONO_IOMAP=all xvfb-run -a -s "-screen 0 1024x768x24" \
+HOME="$home" USER=tester MONO_IOMAP=all xvfb-run -a -s "-screen 0 1024x768x24 -noreset" \
 	mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe "$out/VelvaDex.Tests.dll" -noshadow -noappdomain "$@" 2>&1 | tee "$log"
 set -e
 summary=$(grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$log" | tail -1)

@@ -180,11 +180,15 @@ namespace App.Network
 				if (downloadItem == null)
 					return;
 
-				if (downloadItem.m_state == ItemState.Cancelled)
-					return;
+				// A cancel (StopItem) takes the item's lock too: no packet reopens a cancelled download.
+				lock (downloadItem)
+				{
+					if (downloadItem.m_state == ItemState.Cancelled)
+						return;
 
-				downloadItem.m_lastContact = DateTime.Now;
-				downloadItem.m_state = ItemState.Transferring;
+					downloadItem.m_lastContact = DateTime.Now;
+					downloadItem.m_state = ItemState.Transferring;
+				}
 
 				byte[] data = new byte[8];
 				Array.Copy (dataBlock, 16, data, 0, 8);
@@ -203,6 +207,8 @@ namespace App.Network
 
 					lock (downloadItem)
 					{
+						if (downloadItem.m_state == ItemState.Cancelled)
+							return;
 						if (downloadItem.m_writer == null)
 						{
 							downloadItem.m_writer = File.Open (downloadItem.m_tempFilename, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
@@ -248,6 +254,8 @@ namespace App.Network
 
 					lock (downloadItem)
 					{
+						if (downloadItem.m_state == ItemState.Cancelled)
+							return;
 						if (downloadItem.m_writer == null)
 						{
 							downloadItem.m_totalBytes = totalBytes;
@@ -609,17 +617,20 @@ namespace App.Network
 				}
 			}
 
-			if (downloadItem.m_writer != null)
+			lock (downloadItem)
 			{
-				downloadItem.m_writer.Close ();
-				downloadItem.m_writer = null;
+				if (downloadItem.m_writer != null)
+				{
+					downloadItem.m_writer.Close ();
+					downloadItem.m_writer = null;
+				}
+
+				if (downloadItem.m_state == ItemState.Completed)
+					return;
+
+				ConnectionManager.PendingBytes -= downloadItem.m_totalBytes - downloadItem.m_bytesDownloaded;
+				downloadItem.m_state = ItemState.Cancelled;
 			}
-
-			if (downloadItem.m_state == ItemState.Completed)
-				return;
-
-			ConnectionManager.PendingBytes -= downloadItem.m_totalBytes - downloadItem.m_bytesDownloaded;
-			downloadItem.m_state = ItemState.Cancelled;
 		}
 
 		public static void CancelEntry (Guid entryId)
