@@ -83,7 +83,10 @@ namespace VelvaDex.Tests.Transfers
 		/// <summary>Connects to the peer at the address the directory has for it, or through the relay.</summary>
 		public void Connect(Guid peer, bool relayed)
 		{
-			NodeCredentials node = NodeProperties.GetPublicKey(new NodePropertiesList { ListID = peer.ToString() });
+			// Now and then Mono's HttpWebRequest misses the stand-in's answer and waits out its timeout: ask again.
+			NodeCredentials node = null;
+			for (int i = 0; i < 3 && node == null; i++)
+				node = NodeProperties.GetPublicKey(new NodePropertiesList { ListID = peer.ToString() });
 			var key = new RSACryptoServiceProvider();
 			key.FromXmlString(node.PublicKey);
 			lock (App.Network.ConnectionManager.Connections.SyncRoot)
