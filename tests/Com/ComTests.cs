@@ -2,14 +2,13 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using App.Ipc;
 using BRINENOR.COM;
 using BRINENOR.Common.Utility;
 using Engine.Config;
+using VelvaDex.Tests.Network;
 using Xunit;
 
 namespace VelvaDex.Tests.Com
@@ -29,10 +28,7 @@ namespace VelvaDex.Tests.Com
 		public EngineFixture()
 		{
 			Environment.SetEnvironmentVariable("VELVADEX_IPC_HOST", "127.0.0.1");
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			new UserSettings().IMClientPort = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
+			new UserSettings().IMClientPort = NetworkFixture.FreePort();
 			mutex = NativeMethods.CreateMutex(IntPtr.Zero, false, App.Ipc.StringDecoder.Decode("", 1432214357));
 			handler = (conn, source, type, data) => Received.Add(new object[] { source, type, data });
 			Server.DataReceived += handler;

@@ -1,9 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using App.Directory.Common;
+using VelvaDex.Tests.Network;
 using Xunit;
 
 namespace VelvaDex.Tests.BackEnd
@@ -16,10 +15,7 @@ namespace VelvaDex.Tests.BackEnd
 
 		public DirectoryStand()
 		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
+			int port = NetworkFixture.FreePort();
 			string accounts = Path.GetTempFileName();
 			File.WriteAllLines(accounts, new[] {
 				Ann + "\tann@example.com\tpw-a\tAnn\tAmes\tSales\t1000",
@@ -111,10 +107,7 @@ namespace VelvaDex.Tests.BackEnd
 		public void UnreachableServiceGivesTheResultsTheCallersHandle()
 		{
 			string url = Environment.GetEnvironmentVariable("VELVADEX_DIRECTORY_URL");
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
+			int port = NetworkFixture.FreePort();
 			Environment.SetEnvironmentVariable("VELVADEX_DIRECTORY_URL", "http://127.0.0.1:" + port + "/default.aspx");
 			try {
 				Assert.Equal(ResultCode.ServerError, AccountService.CreateAccount(new AccountRecord { LicenseKey = "k" }).Code);

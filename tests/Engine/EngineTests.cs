@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -12,6 +11,7 @@ using BRINENOR.Common.Utility;
 using Chat.Engine;
 using Engine.Config;
 using Localization;
+using VelvaDex.Tests.Network;
 using Xunit;
 
 namespace VelvaDex.Tests.Engine
@@ -25,7 +25,7 @@ namespace VelvaDex.Tests.Engine
 
 		public EngineStand()
 		{
-			int port = EngineTests.FreePort();
+			int port = NetworkFixture.FreePort();
 			string accounts = Path.GetTempFileName();
 			File.WriteAllText(accounts, Ann + "\tann\t" + Hashed + "\tAnn\tAmes\tSales\t1000\n");
 			string exe = Path.Combine(Path.GetDirectoryName(typeof(EngineStand).Assembly.Location), "DirectoryStub.exe");
@@ -48,15 +48,6 @@ namespace VelvaDex.Tests.Engine
 	public class EngineTests : IClassFixture<EngineStand>
 	{
 		public EngineTests(EngineStand stand) { }
-
-		public static int FreePort()
-		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
-		}
 
 		static bool Listening(int port)
 		{
@@ -134,7 +125,7 @@ namespace VelvaDex.Tests.Engine
 			string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			string data = Path.Combine(home, ".local/share/Elretra/VelvaDex");
 			Directory.CreateDirectory(data);
-			int ipcPort = FreePort(), peerPort = FreePort();
+			int ipcPort = NetworkFixture.FreePort(), peerPort = NetworkFixture.FreePort();
 			File.WriteAllText(Path.Combine(data, "config.ini"), "<config><IMClientPort>" + ipcPort + "</IMClientPort></config>");
 			File.WriteAllText(Path.Combine(data, "config.xml"), "<config><static><path>" + EngineStand.Ann + "</path><siteurl>ann</siteurl><agent>" + EngineStand.Hashed
 				+ "</agent></static><backup><list><item><siteurl>" + EngineStand.Ann + "</siteurl><sitename>ann</sitename></item></list></backup></config>");
@@ -167,7 +158,7 @@ namespace VelvaDex.Tests.Engine
 		[Fact]
 		public void LogOnShowsItsErrorSwitchesTheMenusAndLogOffSwitchesBack()
 		{
-			int peerPort = FreePort();
+			int peerPort = NetworkFixture.FreePort();
 			Environment.SetEnvironmentVariable("VELVADEX_PEER_PORT", peerPort.ToString());
 			var config = new XmlConfigStore();
 			config.ClearEntries();

@@ -1,13 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
-using System.Net;
-using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.Threading;
 using App.Ipc;
 using BRINENOR.Common.Utility;
 using Engine.Config;
+using VelvaDex.Tests.Network;
 using Xunit;
 
 namespace VelvaDex.Tests.Ipc
@@ -28,10 +27,7 @@ namespace VelvaDex.Tests.Ipc
 		public IpcFixture()
 		{
 			Environment.SetEnvironmentVariable("VELVADEX_IPC_HOST", "127.0.0.1");
-			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-			free.Start();
-			new UserSettings().IMClientPort = ((IPEndPoint)free.LocalEndpoint).Port;
-			free.Stop();
+			new UserSettings().IMClientPort = NetworkFixture.FreePort();
 			mutex = NativeMethods.CreateMutex(IntPtr.Zero, false, StringDecoder.Decode("", 1432214357));
 			Server.DataReceived += (conn, source, type, data) => Received.Add(new object[] { conn, source, type, data });
 			Server.Start();
