@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -120,7 +121,7 @@ namespace VelvaDex.Tests.Engine
 		}
 
 		[Fact]
-		public void EngineStartsWithSavedLogOnRunsOncePerProfileAndExits()
+		public void EngineStartsWithSavedLogOnTakesASecondStartsJoinAndExits()
 		{
 			string home = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			string data = Path.Combine(home, ".local/share/Elretra/VelvaDex");
@@ -129,20 +130,26 @@ namespace VelvaDex.Tests.Engine
 			File.WriteAllText(Path.Combine(data, "config.ini"), "<config><IMClientPort>" + ipcPort + "</IMClientPort></config>");
 			File.WriteAllText(Path.Combine(data, "config.xml"), "<config><static><path>" + EngineStand.Ann + "</path><siteurl>ann</siteurl><agent>" + EngineStand.Hashed
 				+ "</agent></static><backup><list><item><siteurl>" + EngineStand.Ann + "</siteurl><sitename>ann</sitename></item></list></backup></config>");
-			Func<Process> start = () => {
-				var info = new ProcessStartInfo("mono", "\"" + typeof(SyncManager).Assembly.Location + "\"") { UseShellExecute = false };
+			Func<string, Process> start = args => {
+				var info = new ProcessStartInfo("mono", "\"" + typeof(SyncManager).Assembly.Location + "\" " + args) { UseShellExecute = false };
 				info.EnvironmentVariables["HOME"] = home;
 				info.EnvironmentVariables["VELVADEX_IPC_HOST"] = "127.0.0.1";
 				info.EnvironmentVariables["VELVADEX_PEER_PORT"] = peerPort.ToString();
 				return Process.Start(info);
 			};
 			Assert.False(EngineMutexHeld());
-			Process engine = start();
+			Process engine = start("");
 			try {
 				Assert.True(Wait(() => Listening(peerPort)), "the saved log-on starts the peer network");
 				Assert.True(EngineMutexHeld());
 				Assert.True(Listening(ipcPort));
-				Assert.True(start().WaitForExit(30000), "a second engine of the profile ends");
+				string folder = Directory.CreateDirectory(Path.Combine(home, "shared")).FullName;
+				Process second = start("join \"" + folder + "\"");
+				Assert.True(second.WaitForExit(30000), "a second engine of the profile ends");
+				Assert.Equal(0, second.ExitCode);
+				string profile = Path.Combine(data, EngineStand.Ann, "profile.dat");
+				Assert.True(Wait(() => File.Exists(profile) && File.ReadAllText(profile).Contains(folder)), "the running engine shares the folder");
+				Assert.True(File.Exists(Path.Combine(folder, "sd.dat")));
 				// File > Exit, and Yes in the confirmation.
 				string main = "search --onlyvisible --name ^VelvaDex$ mousemove --window %1 ";
 				Keys(main + "15 10 click 1", main + "27 136 click 1", "search --onlyvisible --name ^&Yes$ mousemove --window %1 20 8 click 1");
@@ -174,7 +181,15 @@ namespace VelvaDex.Tests.Engine
 			string password = "search --onlyvisible --name ^Log.On.to.VelvaDex$ mousemove --window %1 264 57 click 1", logOn = "search --onlyvisible --name ^&Log.On$ mousemove --window %1 20 10 click 1";
 			Keys(password, "type wrong-pw", logOn, "mousemove 512 384 key Return", password, "key --repeat 10 BackSpace", "type secret1",
 				"search --onlyvisible --name ^&Remember mousemove --window %1 5 10 click 1", logOn);
+			// The engine leaves the dialog to its finalizer, which at exit would lay out the dialog's collected
+			// fonts for the error box it owns: the test disposes it.
+			SettingsForm dialog = null;
+			new Thread(() => {
+				for (; dialog == null; Thread.Sleep(100))
+					try { dialog = Application.OpenForms.OfType<SettingsForm>().FirstOrDefault(); } catch (InvalidOperationException) { }
+			}) { IsBackground = true }.Start();
 			Call(engine, "ShowOptions", null, null);
+			dialog.Dispose();
 			Assert.True((bool)State("ShowWindows"));
 			Assert.True(main.DisconnectItem.Enabled && main.TransfersItem.Enabled && !main.ConnectItem.Enabled);
 			Assert.Equal("ann is logged on", main.StatusText);

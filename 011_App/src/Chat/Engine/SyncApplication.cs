@@ -39,9 +39,10 @@ public sealed class SyncApplication
 
 	/// <summary>
 	/// Starts the engine: the trace log; the mutex that tells the IPC clients the engine runs; the
-	/// main window and its handlers; the IPC server on this profile's port (taken while an engine of
-	/// this profile runs, so a second one ends here); the peer network's handlers (it listens from
-	/// the log-on); the virus scanner; the timers; then the command line's message, or the saved log-on.
+	/// IPC server on this profile's port (taken while an engine of this profile runs, so a second one
+	/// hands that engine its command line's message and ends here); the main window and its handlers;
+	/// the peer network's handlers (it listens from the log-on); the virus scanner; the timers; then
+	/// the saved log-on (but for Setup) and the command line's message.
 	/// </summary>
 	[STAThread]
 	static void Main(string[] args)
@@ -55,6 +56,28 @@ public sealed class SyncApplication
 						Application.ThreadException += new ThreadExceptionEventHandler(_instance.OnThreadException);
 						SystemEvents.SessionEnding += new SessionEndingEventHandler(_instance.OnSessionEnding);
 
+						App.Ipc.IpcServer server = App.Ipc.IpcServer.GetInstance();
+						try
+						{
+							server.Start();
+						}
+						catch (Exception ex)
+						{
+							Trace.WriteLine("9001: " + ex.ToString());
+							if (ParsedMessage.Parse(args) != null)
+							{
+								// The engine of this profile runs: it carries out the message.
+								App.Ipc.ConnectionManager.Connect();
+								for (int i = 0; i < 50 && App.Ipc.ConnectionManager.Listener == null; i++)
+								{
+									Thread.Sleep(100);
+								}
+								App.Ipc.ConnectionManager.SendMessage(Guid.Empty, Guid.Empty, App.Ipc.MessageTypes.CommandLine, BinarySerializer.Serialize(args));
+							}
+							NativeMethods.CloseHandle(_mutex);
+							return;
+						}
+
 						AppState.MainForm = new MainForm4();
 						AppState.MainForm.AccountItem.Click += new EventHandler(_instance.ShowOptions);
 						AppState.MainForm.ConnectItem.Click += new EventHandler(_instance.ShowOptions);
@@ -67,19 +90,8 @@ public sealed class SyncApplication
 						AppState.MainForm.ExitItem.Click += new EventHandler(_instance.OnExit);
 						AppState.MainForm.GetTrayIcon().DoubleClick += new EventHandler(_instance.ShowConnectAndDownloads);
 
-						App.Ipc.IpcServer server = App.Ipc.IpcServer.GetInstance();
 						server.DataReceived += new App.Ipc.MessageReceivedHandler(_instance.OnIpcData);
 						server.NewConnection += new App.Ipc.ConnectionAcceptedHandler(_instance.OnIpcClosed);
-						try
-						{
-							server.Start();
-						}
-						catch (Exception ex)
-						{
-							Trace.WriteLine("9001: " + ex.ToString());
-							NativeMethods.CloseHandle(_mutex);
-							return;
-						}
 						AppState.IpcHost = server;
 
 						AppState.Network = App.Network.ConnectionManager.GetInstance();
@@ -111,13 +123,13 @@ public sealed class SyncApplication
 						_instance._syncTimer.Start();
 
 						ParsedMessage message = ParsedMessage.Parse(args);
+						if (message == null || message.Type != MessageKind.Setup)
+						{
+							_instance.OnLogin(null, null);
+						}
 						if (message != null)
 						{
 							_instance.OnMessage(message);
-						}
-						else
-						{
-							_instance.OnLogin(null, null);
 						}
 
 						Application.Run(AppState.MainForm);
@@ -605,6 +617,14 @@ public sealed class SyncApplication
 	{
 						try
 						{
+							if (messageId == App.Ipc.MessageTypes.CommandLine)
+							{
+								// A second start of this profile hands on its command line.
+								ParsedMessage message = ParsedMessage.Parse( (string[]) BinarySerializer.Deserialize( data ) );
+								AppState.MainForm.BeginInvoke( new SimpleCallback(delegate { OnMessage( message ); }) );
+								return;
+							}
+
 							if (!AppState.ShowWindows)
 							{
 								MessageDialogs.ShowInfo();

@@ -490,7 +490,8 @@ namespace Chat.Engine
 
 		/// <summary>
 		/// Makes the folder a shared group with its marker and its first scan (a folder shared already
-		/// keeps its group), with the member who shared it with us, if any.
+		/// keeps its group), with the member who shared it with us, if any. The marker comes first:
+		/// a folder that cannot hold it (one that does not exist) saves no group.
 		/// </summary>
 		private static SharedGroup ShareFolder(Guid groupId, string path, int status, Guid member)
 		{
@@ -498,6 +499,10 @@ namespace Chat.Engine
 			{
 				ArrayList groups = SharedGroup.Load();
 				SharedGroup group = SharedGroup.Find(groups, Guid.Empty, FullPath(path));
+				if (!File.Exists(Path.Combine(FullPath(path), FileListName)))
+				{
+					File.WriteAllText(Path.Combine(FullPath(path), FileListName), "");
+				}
 				if (group == null)
 				{
 					group = new SharedGroup();
@@ -510,10 +515,6 @@ namespace Chat.Engine
 					}
 					groups.Add(group);
 					SharedGroup.Save(groups);
-				}
-				if (!File.Exists(Path.Combine(group.Path, FileListName)))
-				{
-					File.WriteAllText(Path.Combine(group.Path, FileListName), "");
 				}
 				Scan(group, new ArrayList());
 				return group;
