@@ -44,7 +44,7 @@ namespace App.Ipc
 
 			try
 			{
-				while (ReadFully(ns, buffer, 56))
+				while (ReadFully(ns, buffer, 0, 56))
 				{
 					Array.Copy(buffer, 0, temp, 0, 16);
 					Guid callerId = new Guid(temp);
@@ -53,7 +53,7 @@ namespace App.Ipc
 					Array.Copy(buffer, 48, lenBytes, 0, 8);
 
 					byte[] data = new byte[ByteConverter.ToInt64(lenBytes)];
-					if (!ReadFully(ns, data, data.Length))
+					if (!ReadFully(ns, data, 0, data.Length))
 						break;
 
 					Caller caller = (Caller)callerTable[callerId.ToString()];
@@ -78,13 +78,17 @@ namespace App.Ipc
 			}
 		}
 
-		private static bool ReadFully(NetworkStream ns, byte[] b, int length)
+		/// <summary>
+		/// Reads length bytes into b at offset; false when the stream ends first. The peer network
+		/// (App.Network) reads its frames with it too.
+		/// </summary>
+		public static bool ReadFully(System.IO.Stream ns, byte[] b, int offset, int length)
 		{
 			int read = 0;
 
 			while (read < length)
 			{
-				int n = ns.Read(b, read, length - read);
+				int n = ns.Read(b, offset + read, length - read);
 				if (n == 0)
 					return false;
 				read += n;

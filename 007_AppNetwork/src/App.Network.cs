@@ -71,26 +71,8 @@ namespace App.Network
 			session._o_in_s_PeerPublicKey = new RSACryptoServiceProvider();
 			session._o_in_s_PeerPublicKey.FromXmlString(handshake.PublicKey);
 			Common.SymmetricAlgorithmType used;
-			session._l_in_SessionKey = CryptoHelper.CreateAlgorithm(handshake.Cipher, handshake.SupportedCiphers, handshake.MinKeyLength, out used);
-			Common.KeyExchangeMessage keyMessage = new Common.KeyExchangeMessage();
-			if (session._l_in_SessionKey == null)
-			{
-				keyMessage.Flag = Common.MessageFlag.Rejected;
-			}
-			else
-			{
-				keyMessage.Cipher = used;
-				keyMessage.EncryptedKey = CryptoHelper.Encrypt(session._l_in_SessionKey.Key, session._o_in_s_PeerPublicKey);
-				keyMessage.EncryptedIV = CryptoHelper.Encrypt(session._l_in_SessionKey.IV, session._o_in_s_PeerPublicKey);
-				keyMessage.Sign(ConnectionManager.PrivateKey);
-			}
-			byte[] keyBytes = ((Common.IMessageSerializer)keyMessage).Serialize(session.Name);
-			byte[] sendData = new byte[_mi_in_vBlockHeaderLength + keyBytes.Length];
-			System.Array.Copy(handshake.UserId.ToByteArray(), 0, sendData, 0, 16);
-			System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, sendData, 16, 16);
-			System.Array.Copy(Common.MessageTypes.KeyExchange.ToByteArray(), 0, sendData, 32, 16);
-			System.Array.Copy(ByteConverter.GetBytes((long)keyBytes.Length), 0, sendData, 48, 8);
-			System.Array.Copy(keyBytes, 0, sendData, _mi_in_vBlockHeaderLength, keyBytes.Length);
+			byte[] sendData;
+			session._l_in_SessionKey = CryptoHelper.AnswerHandshake(handshake, session._o_in_s_PeerPublicKey, out used, out sendData);
 			session.SendEncryptedData(sendData);
 			if (session._l_in_SessionKey == null)
 			{

@@ -117,5 +117,35 @@ namespace App.Network
         
 			return _l_in_temp_sessionKeyGenerator;
 		}
+
+		/// <summary>
+		/// Answers a peer's handshake, directly or through the relay: a session key for the best cipher
+		/// both sides take, encrypted with the peer's public key and signed with ours, in a key exchange
+		/// frame to the peer. Without a common cipher the frame is a refusal and the key null.
+		/// </summary>
+		public static SymmetricAlgorithm AnswerHandshake(Common.HandshakeMessage handshake, RSACryptoServiceProvider peerKey, out Common.SymmetricAlgorithmType used, out byte[] frame)
+		{
+			SymmetricAlgorithm sessionKey = CreateAlgorithm(handshake.Cipher, handshake.SupportedCiphers, handshake.MinKeyLength, out used);
+			Common.KeyExchangeMessage keyMessage = new Common.KeyExchangeMessage();
+			if (sessionKey == null)
+			{
+				keyMessage.Flag = Common.MessageFlag.Rejected;
+			}
+			else
+			{
+				keyMessage.Cipher = used;
+				keyMessage.EncryptedKey = Encrypt(sessionKey.Key, peerKey);
+				keyMessage.EncryptedIV = Encrypt(sessionKey.IV, peerKey);
+				keyMessage.Sign(ConnectionManager.PrivateKey);
+			}
+			byte[] keyBytes = ((Common.IMessageSerializer)keyMessage).Serialize(handshake.DeviceId);
+			frame = new byte[56 + keyBytes.Length];
+			System.Array.Copy(handshake.UserId.ToByteArray(), 0, frame, 0, 16);
+			System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, frame, 16, 16);
+			System.Array.Copy(Common.MessageTypes.KeyExchange.ToByteArray(), 0, frame, 32, 16);
+			System.Array.Copy(BRINENOR.Common.Utility.ByteConverter.GetBytes((long)keyBytes.Length), 0, frame, 48, 8);
+			System.Array.Copy(keyBytes, 0, frame, 56, keyBytes.Length);
+			return sessionKey;
+		}
 	}
 }

@@ -21,7 +21,7 @@ namespace App.Network
             {
                 int n = stream.EndRead(ar);
                 byte[] id = new byte[16], length = new byte[8];
-                if (n <= 0 || !TcpConnection.Read(stream, _receiveBuffer, n, relayLengthFixedRC - n))
+                if (n <= 0 || !App.Ipc.ConnectionManager.ReadFully(stream, _receiveBuffer, n, relayLengthFixedRC - n))
                     throw new System.IO.EndOfStreamException();
 
                 System.Array.Copy(_receiveBuffer, 16, id, 0, 16);
@@ -30,7 +30,7 @@ namespace App.Network
                 Guid type = new Guid(id);
                 System.Array.Copy(_receiveBuffer, 48, length, 0, 8);
                 byte[] body = new byte[ByteConverter.ToInt64(length)];
-                if (!TcpConnection.Read(stream, body, 0, body.Length))
+                if (!App.Ipc.ConnectionManager.ReadFully(stream, body, 0, body.Length))
                     throw new System.IO.EndOfStreamException();
 
                 try

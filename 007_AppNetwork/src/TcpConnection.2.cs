@@ -25,21 +25,6 @@ namespace App.Network {
         }
 
         /// <summary>
-        /// Reads count bytes into buffer; false when the stream ends first.
-        /// </summary>
-        internal static bool Read(System.IO.Stream stream, byte[] buffer, int offset, int count) {
-            while (count > 0) {
-                int n = stream.Read(buffer, offset, count);
-                if (n <= 0)
-                    return false;
-
-                offset += n;
-                count -= n;
-            }
-            return true;
-        }
-
-        /// <summary>
         /// Completes the header read that StartReceive began, reads the body and handles the
         /// frame: the handshake and the key exchange here, the rest decrypted and dispatched.
         /// </summary>
@@ -47,7 +32,7 @@ namespace App.Network {
             try {
                 int n = this.stream.EndRead(result);
                 byte[] id = new byte[16], length = new byte[8];
-                if (n <= 0 || !Read(this.stream, this.readBuffer, n, HeaderLength - n)) {
+                if (n <= 0 || !App.Ipc.ConnectionManager.ReadFully(this.stream, this.readBuffer, n, HeaderLength - n)) {
                     this.Disconnect();
                     return;
                 }
@@ -56,7 +41,7 @@ namespace App.Network {
                 System.Guid type = new System.Guid(id);
                 System.Array.Copy(this.readBuffer, 48, length, 0, 8);
                 byte[] body = new byte[BRINENOR.Common.Utility.ByteConverter.ToInt64(length)];
-                if (!Read(this.stream, body, 0, body.Length)) {
+                if (!App.Ipc.ConnectionManager.ReadFully(this.stream, body, 0, body.Length)) {
                     this.Disconnect();
                     return;
                 }
@@ -112,24 +97,8 @@ namespace App.Network {
             this.rsa.FromXmlString(hs.PublicKey);
 
             BRINENOR.Network.Common.SymmetricAlgorithmType used;
-            System.Security.Cryptography.SymmetricAlgorithm alg = App.Network.CryptoHelper.CreateAlgorithm(hs.Cipher, hs.SupportedCiphers, hs.MinKeyLength, out used);
-            var key = new BRINENOR.Network.Common.KeyExchangeMessage();
-            if (alg == null)
-                key.Flag = BRINENOR.Network.Common.MessageFlag.Rejected;
-            else {
-                key.Cipher = used;
-                key.EncryptedKey = App.Network.CryptoHelper.Encrypt(alg.Key, this.rsa);
-                key.EncryptedIV = App.Network.CryptoHelper.Encrypt(alg.IV, this.rsa);
-                key.Sign(App.Network.ConnectionManager.PrivateKey);
-            }
-
-            byte[] ser = ((BRINENOR.Network.Common.IMessageSerializer)key).Serialize(this.Name);
-            byte[] data = new byte[HeaderLength + ser.Length];
-            System.Array.Copy(this.userId.ToByteArray(), 0, data, 0, 16);
-            System.Array.Copy(App.Network.ConnectionManager.LocalUserId.ToByteArray(), 0, data, 16, 16);
-            System.Array.Copy(BRINENOR.Network.Common.MessageTypes.KeyExchange.ToByteArray(), 0, data, 32, 16);
-            System.Array.Copy(BRINENOR.Common.Utility.ByteConverter.GetBytes((long)ser.Length), 0, data, 48, 8);
-            System.Array.Copy(ser, 0, data, HeaderLength, ser.Length);
+            byte[] data;
+            System.Security.Cryptography.SymmetricAlgorithm alg = App.Network.CryptoHelper.AnswerHandshake(hs, this.rsa, out used, out data);
             this.SendRaw(data);
             if (alg == null) {
                 this.Disconnect();

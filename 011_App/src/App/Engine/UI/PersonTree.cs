@@ -277,7 +277,7 @@ namespace App.Engine.UI
                             this._dropTarget = parent;
                             this._dropTarget.BackColor = this._dropHighlightColor;
                             this._dropTarget.EnsureVisible();
-                            if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+                            if (drgevent.KeyState == 2)
                             {
                                 drgevent.Effect = DragDropEffects.Copy;
                             }
@@ -309,7 +309,7 @@ namespace App.Engine.UI
                     {
                         drgevent.Effect = DragDropEffects.None;
                     }
-                    else if ((Control.ModifierKeys & Keys.Control) == Keys.Control)
+                    else if (drgevent.KeyState == 2)
                     {
                         drgevent.Effect = DragDropEffects.Copy;
                     }
