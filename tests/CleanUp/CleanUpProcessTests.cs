@@ -63,6 +63,17 @@ namespace VelvaDex.Tests.CleanUp
 		}
 
 		[Fact]
+		public void LanguageArgumentChoosesTheLanguage()
+		{
+			var p = Start(new ProfileTree(), "DEUTSCH");
+			try {
+				Window("VelvaDex Deinstallation");
+			} finally {
+				p.Kill();
+			}
+		}
+
+		[Fact]
 		public void RunningEngineIsAskedForUntilCancelled()
 		{
 			var tree = new ProfileTree();

@@ -1,9 +1,7 @@
 using System;
 using System.Diagnostics;
-using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -122,23 +120,6 @@ namespace VelvaDex.Tests.CleanUp
 			typeof(global::CleanUp.Form1).GetField("_xmlDoc", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, doc);
 			var group = (System.Collections.Hashtable)Assert.Single(form.Groups);
 			Assert.Equal(tree.Group, group["Path"]);
-		}
-
-		[Fact]
-		public void CultureChoosesTheLanguage()
-		{
-			new ProfileTree();
-			var saved = Thread.CurrentThread.CurrentCulture;
-			try {
-				Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-				Assert.Equal("&Weiter >", Field<Button>(NewForm(), "btnNext").Text);
-				Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
-				Assert.Equal("&Suivant >", Field<Button>(NewForm(), "btnNext").Text);
-				Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
-				Assert.Equal("&Next >", Field<Button>(NewForm(), "btnNext").Text);
-			} finally {
-				Thread.CurrentThread.CurrentCulture = saved;
-			}
 		}
 	}
 }

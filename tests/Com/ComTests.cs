@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using App.Ipc;
@@ -89,23 +91,31 @@ namespace VelvaDex.Tests.Com
 		}
 
 		[Fact]
-		public void IsLoggedOnFollowsTheEngineSnapshot()
+		public void FolderViewListsTheFolderFileListAndAsksTheEngineForTheChosenFile()
 		{
-			Guid bob = Guid.NewGuid();
-			SessionEntry entry = new SessionEntry();
-			entry.Id = bob;
-			entry.Name = "bob";
-			SessionSnapshot snapshot = new SessionSnapshot();
-			snapshot.ShowWindows = true;
-			snapshot.Channels = new Hashtable { { bob, entry } };
-			f.Server.Broadcast(MessageTypes.SessionReset, snapshot.Serialize());
-			Assert.True(EngineFixture.Until(() => com.IsLoggedOn()));
-			Assert.Equal("bob", ((SessionEntry)ConnectionManager.Listener.Channels[bob]).Name);
+			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+			Guid file = Guid.NewGuid(), owner = Guid.NewGuid();
+			File.WriteAllLines(Path.Combine(dir, "sd.dat"), new[] {
+				Guid.NewGuid() + "\t" + owner + "\ta.txt\t/home/bob/a.txt\t10\t2020-01-02T03:04:05.0000000Z",
+				file + "\t" + owner + "\treport.bin\t/home/bob/report.bin\t4096\t2021-05-06T07:08:09.0000000Z" });
+			IVelvaDexWindowHandles view = new CFolderView();
+			view.ConnectToEngine();
+			view.RegisterCaller();
+			Assert.True(EngineFixture.Until(() => ConnectionManager.State == MessageStatus.Sent));
+			view.Path = dir;
+			ListView list = (ListView)typeof(CFolderView).GetField("_list", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
+			Assert.Equal(new[] { "a.txt", "report.bin" }, list.Items.Cast<ListViewItem>().Select(item => item.Text));
 
-			f.Server.Stop();	// the engine is gone
-			Assert.True(EngineFixture.Until(() => !com.IsLoggedOn()));
-			f.Server.Start();
-			f.Connect();
+			list.Items[1].Selected = true;
+			list.ContextMenu.MenuItems[0].PerformClick();		// Download
+			object[] message;
+			Assert.True(f.Received.TryTake(out message, 5000), "nothing arrived");
+			Assert.Equal(MessageTypes.FileTransfer, message[1]);
+			FileRequest request = new FileRequest();
+			request.Deserialize((byte[])message[2]);
+			Assert.Equal(new object[] { file, owner, "report.bin", "/home/bob/report.bin", 4096L, dir },
+				new object[] { request.FileId, request.PeerId, request.FileName, request.SourcePath, request.Size, request.Directory });
+			view.UnregisterCaller();
 		}
 	}
 

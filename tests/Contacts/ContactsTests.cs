@@ -231,6 +231,19 @@ namespace VelvaDex.Tests.Contacts
 		}
 
 		[Fact]
+		public void TheExtensionsManageRequestsOpenTheTransfersAndContactsWindows()
+		{
+			var com = new BRINENOR.COM.CEngineCOM();
+			var main = (MainForm4)ContactsFixture.State("MainForm");
+			com.ManageFolders();
+			Assert.True(Until(() => main.DownloadsWindow != null && main.DownloadsWindow.Visible));
+			main.DownloadsWindow.Invoke((MethodInvoker)main.DownloadsWindow.Close);
+			com.ManageMembers();
+			Assert.True(Until(() => main.ConnectWindow != null && main.ConnectWindow.Visible));
+			main.ConnectWindow.Invoke((MethodInvoker)main.ConnectWindow.Close);
+		}
+
+		[Fact]
 		public void AContactHeardOnTheLanIsConnectedDirectly()
 		{
 			BobIsAContact();

@@ -205,6 +205,16 @@ namespace VelvaDex.Tests.Engine
 		}
 
 		[Fact]
+		public void AboutShowsTheProductsVersion()
+		{
+			object engine = Activator.CreateInstance(typeof(SyncManager).Assembly.GetType("Chat.Engine.SyncApplication"), true);
+			Call(engine, "ShowAbout", null, null);
+			AboutForm about = Application.OpenForms.OfType<AboutForm>().Single();
+			Assert.StartsWith(Application.ProductName + " " + Application.ProductVersion + Environment.NewLine, about.Controls[0].Text);
+			about.Close();
+		}
+
+		[Fact]
 		public void AccountFormChecksItsFieldsAndShowsTheLicenceRefusal()
 		{
 			var form = new AccountForm();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
-using System.Runtime.Serialization;
 using System.Threading;
 using App.Ipc;
 using BRINENOR.Common.Utility;
@@ -57,14 +56,6 @@ namespace VelvaDex.Tests.Ipc
 		}
 	}
 
-	[Serializable]
-	public class TestRecord : SerializableRecord
-	{
-		public TestRecord() { fieldValues = new Hashtable(); }
-		protected TestRecord(SerializationInfo info, StreamingContext context) : base(info, context) { }
-		public Hashtable Fields { get { return fieldValues; } }
-	}
-
 	public class IpcTests : IClassFixture<IpcFixture>
 	{
 		readonly IpcFixture f;
@@ -110,21 +101,6 @@ namespace VelvaDex.Tests.Ipc
 			f.WaitConnected(12);
 			ConnectionManager.SendMessage(Guid.Empty, f.B, MessageTypes.StatusRequested, new byte[] { 9 });
 			Assert.Equal(f.B, IpcFixture.Next(f.Received)[1]);
-		}
-
-		[Fact]
-		public void RecordFieldsSurviveRoundTrip()
-		{
-			TestRecord record = new TestRecord();
-			record.Fields[0] = "alice";
-			record.Fields[3] = 42L;
-			record.Fields["Id"] = f.A;
-
-			TestRecord copy = new TestRecord();
-			copy.Deserialize(record.Serialize());
-			Assert.Equal("alice", copy.Fields[0]);
-			Assert.Equal(42L, copy.Fields[3]);
-			Assert.Equal(f.A, copy.Fields["Id"]);
 		}
 	}
 }

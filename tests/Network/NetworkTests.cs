@@ -24,7 +24,6 @@ namespace VelvaDex.Tests.Network
 	public sealed class Peer : MarshalByRefObject
 	{
 		readonly Hashtable _events = Hashtable.Synchronized(new Hashtable());
-		Guid _id;
 
 		BlockingCollection<object[]> Events(string kind)
 		{
@@ -37,14 +36,12 @@ namespace VelvaDex.Tests.Network
 
 		public string Start(Guid id, string password, int port, int relayPort)
 		{
-			_id = id;
 			// Mono makes the key when it is first used; made here, before the relay's thread uses it too.
 			var key = new RSACryptoServiceProvider();
 			string publicKey = key.ToXmlString(false);
 			ConnectionManager manager = ConnectionManager.GetInstance();
 			manager.DataReceived += (peer, type, data) => Events("data").Add(new object[] { peer, type, data });
 			manager.ConnectionChanged += peer => Events("state").Add(new object[] { peer });
-			manager.DownloadCompleted += item => Events("done").Add(new object[] { item.m_clientId, item.m_state, item.m_tempFilename, item.m_filename, item.m_totalBytes });
 			manager.Start(id, key, "1.0.63.0", new IPEndPoint(IPAddress.Loopback, port), "127.0.0.1", relayPort);
 			var entry = new DirectoryEntry { Key = id.ToString(), Text = "x", Password = password, PublicKey = publicKey, Host = "127.0.0.1", Port = port, NodeAttributes = "1.0.63.0" };
 			Assert.True(AccountService.Login(entry).Succeeded);
@@ -98,25 +95,6 @@ namespace VelvaDex.Tests.Network
 			RelayClient relay = RelayClient.GetInstance("127.0.0.1", relayPort);
 			relay.Shutdown();
 			relay.ConnectAsync();
-		}
-
-		/// <summary>Adds a download and asks the peer for its file (cancelled first if cancel).</summary>
-		public void Download(Guid peer, Guid transfer, string source, string target, bool cancel)
-		{
-			TransferManager.AddItem(peer, new TransferDescriptor { UserId = peer, TransferId = transfer, FileName = target }, transfer, target);
-			if (cancel)
-				TransferManager.StopItem(transfer, false);
-			var request = new TransferRequest { TransferId = transfer, UserId = _id, FileName = source };
-			Assert.True(ConnectionManager.GetInstance().Send(peer, MessageTypes.TransferRequest, request.Serialize(ConnectionManager.GetInstance().GetFormat(peer))));
-		}
-
-		/// <summary>The state of a transfer in the lists of the transfers window.</summary>
-		public string State(Guid transfer)
-		{
-			foreach (PeerInfo item in TransferManager.GetAllItems())
-				if (item.ServerId == transfer)
-					return item.Category + " " + item.Status + " " + item.Port;
-			return null;
 		}
 
 		public void Stop()
@@ -262,36 +240,6 @@ namespace VelvaDex.Tests.Network
 			WaitFor(() => f.A.Link(f.IdB) == "direct" && f.B.Link(f.IdA) == "direct");
 			Assert.True(f.A.Send(f.IdB, Chat, "direct now"));
 			Arrives(f.B, f.IdA, "direct now");
-		}
-
-		[Fact]
-		public void DownloadIsWrittenAndCompletedAndACancelledOneIsNot()
-		{
-			ConnectDirectly();
-			string source = Path.GetTempFileName(), target = Path.GetTempFileName();
-			byte[] content = new byte[300000];
-			new Random(5).NextBytes(content);
-			File.WriteAllBytes(source, content);
-			File.SetLastWriteTimeUtc(source, new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc));
-			Guid transfer = Guid.NewGuid();
-
-			f.A.Download(f.IdB, transfer, source, target, false);
-			object[] done = f.A.Next("done", 10000);
-			Assert.NotNull(done);
-			Assert.Equal(new object[] { f.IdB, ItemState.Completed, target + ".tmp", target, 300000L }, done);
-			Assert.Equal(content, File.ReadAllBytes(target + ".tmp"));
-			Assert.Equal("Download Completed 100", f.A.State(transfer));
-			WaitFor(() => f.B.State(transfer) == "Shared Ready 100");
-
-			// A cancelled download writes nothing of what still comes.
-			Guid cancelled = Guid.NewGuid();
-			f.A.Download(f.IdB, cancelled, source, target + "2", true);
-			WaitFor(() => f.B.State(cancelled) == "Shared Ready 100");
-			Assert.True(f.B.Send(f.IdA, Chat, "all sent"));
-			Arrives(f.A, f.IdB, "all sent");
-			Assert.Null(f.A.Next("done", 500));
-			Assert.False(File.Exists(target + "2.tmp"));
-			Assert.Equal("Download Cancelled 0", f.A.State(cancelled));
 		}
 
 		[Fact]

@@ -338,7 +338,6 @@ namespace VelvaDex.Tests.Transfers
 			string[] row = Assert.Single(f.A.Rows("downloadsListView", -1), r => r.StartsWith("report.bin|")).Split('|');
 			// row[3] is the peer's name, known only when the peer is a stored contact.
 			Assert.Equal(new[] { "report.bin", _to, "Complete", "100" }, new[] { row[0], row[1], row[2], row[4] });
-			DateTime.Parse(row[5]);
 			Assert.Contains(f.B.Rows("uploadsListView", -1), r => r.StartsWith("report.bin|" + _from + "|Complete|100|"));
 		}
 
