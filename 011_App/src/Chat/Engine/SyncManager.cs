@@ -497,17 +497,18 @@ namespace Chat.Engine
 		{
 			lock (SharedGroup.SyncRoot)
 			{
+				string folder = FullPath(path);
 				ArrayList groups = SharedGroup.Load();
-				SharedGroup group = SharedGroup.Find(groups, Guid.Empty, FullPath(path));
-				if (!File.Exists(Path.Combine(FullPath(path), FileListName)))
+				SharedGroup group = SharedGroup.Find(groups, Guid.Empty, folder);
+				if (!File.Exists(Path.Combine(folder, FileListName)))
 				{
-					File.WriteAllText(Path.Combine(FullPath(path), FileListName), "");
+					File.WriteAllText(Path.Combine(folder, FileListName), "");
 				}
 				if (group == null)
 				{
 					group = new SharedGroup();
 					group.Id = groupId;
-					group.Path = FullPath(path);
+					group.Path = folder;
 					group.Status = status;
 					if (member != Guid.Empty)
 					{
