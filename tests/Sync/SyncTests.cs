@@ -217,7 +217,8 @@ namespace VelvaDex.Tests.Sync
 			File.WriteAllText(Path.Combine(b, "a.txt"), "changed by bob");
 			File.SetLastWriteTimeUtc(Path.Combine(b, "a.txt"), DateTime.UtcNow.AddMinutes(1));
 			f.B.Scan();
-			WaitFor(() => Text(a, "a.txt") == "changed by bob");
+			// The fetched file takes Bob's time after its move; Ann's next scan must list that time.
+			WaitFor(() => Text(a, "a.txt") == "changed by bob" && File.GetLastWriteTimeUtc(Path.Combine(a, "a.txt")) > DateTime.UtcNow);
 
 			// A file deleted goes on the other side too.
 			File.Delete(Path.Combine(a, "b.txt"));
