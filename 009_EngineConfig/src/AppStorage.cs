@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 
 namespace Engine.Config
@@ -47,6 +49,29 @@ namespace Engine.Config
                 node = parent.AppendChild(parent.OwnerDocument.CreateElement(name));
             }
             node.InnerText = text;
+        }
+
+        /// <summary>Encrypts a secret for the current user (DPAPI), so that the config files hold no plain secret.</summary>
+        public static string Protect(string text)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(text), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>Decrypts what Protect wrote; empty when it cannot (not encrypted, or another user's).</summary>
+        public static string Unprotect(string text)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(text), null, DataProtectionScope.CurrentUser));
+            }
+            catch (FormatException)
+            {
+                return "";
+            }
+            catch (CryptographicException)
+            {
+                return "";
+            }
         }
     }
 }

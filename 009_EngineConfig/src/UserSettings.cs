@@ -184,7 +184,7 @@ namespace Engine.Config {
 				if (imFont == null || imFont.InnerText.Trim().Length == 0) {
 					return String.Empty;
 				}
-				return imFont.InnerText.Trim();
+				return AppStorage.Unprotect(imFont.InnerText.Trim());
 			}
 			set {
 				XmlNode imFont = _xmlDocument.DocumentElement.SelectSingleNode("./LastLoggedInPassword");
@@ -192,7 +192,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("LastLoggedInPassword"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = value.ToString();
+					imFont.InnerText = AppStorage.Protect(value.ToString());
 				}
 				Update();
 			}

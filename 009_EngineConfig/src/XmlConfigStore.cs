@@ -50,7 +50,7 @@ namespace Engine.Config
 
                     XmlNode oNodeAgent = this.m_oDocument.DocumentElement.SelectSingleNode("static/agent");
                     if (oNodeAgent != null)
-                       strAgent = oNodeAgent.InnerText.Trim();
+                       strAgent = AppStorage.Unprotect(oNodeAgent.InnerText.Trim());
                     
                     string strUrl;		//站点目录名
 
@@ -106,8 +106,8 @@ namespace Engine.Config
                     oNode.AppendChild(oElementFolder);		//保存站点目录
 
                     oElementFolder = m_oDocument.CreateElement("agent");
-                    oElementFolder.InnerText = strAgent;
-                    oNode.AppendChild(oElementFolder);		//保存代理目录
+                    oElementFolder.InnerText = AppStorage.Protect(strAgent);
+                    oNode.AppendChild(oElementFolder);		//保存代理目录（按当前用户加密）
 
                     lock (s_oSync)
                     {

@@ -44,6 +44,22 @@ namespace VelvaDex.Tests.EngineConfig
 		}
 
 		[Fact]
+		public void SavedPasswordsAreEncryptedInTheConfigFiles()
+		{
+			var login = new Hashtable();
+			login[SettingKeys.SettingKey01] = "account";
+			login[SettingKeys.SettingKey02] = "ann";
+			login[SettingKeys.SettingKey03] = "pw-hash";
+			new XmlConfigStore().StaticFolder = login;
+			new UserSettings().LastLoggedInPassword = "pw-last";
+			Assert.Equal("pw-hash", new XmlConfigStore().StaticFolder[SettingKeys.SettingKey03]);
+			Assert.Equal("pw-last", new UserSettings().LastLoggedInPassword);
+			Assert.DoesNotContain("pw-hash", File.ReadAllText(Path.Combine(AppStorage.AppDataFolder, "config.xml")));
+			Assert.DoesNotContain("pw-last", File.ReadAllText(Path.Combine(AppStorage.AppDataFolder, "config.ini")));
+			new XmlConfigStore().ClearSavedLogin();
+		}
+
+		[Fact]
 		public void NewOrBrokenSettingsFileGivesTheIpcPort()
 		{
 			string path = Fresh("config.ini");

@@ -128,11 +128,13 @@ namespace VelvaDex.Tests.Engine
 			Directory.CreateDirectory(data);
 			int ipcPort = NetworkFixture.FreePort(), peerPort = NetworkFixture.FreePort();
 			File.WriteAllText(Path.Combine(data, "config.ini"), "<config><IMClientPort>" + ipcPort + "</IMClientPort></config>");
-			File.WriteAllText(Path.Combine(data, "config.xml"), "<config><static><path>" + EngineStand.Ann + "</path><siteurl>ann</siteurl><agent>" + EngineStand.Hashed
+			File.WriteAllText(Path.Combine(data, "config.xml"), "<config><static><path>" + EngineStand.Ann + "</path><siteurl>ann</siteurl><agent>" + AppStorage.Protect(EngineStand.Hashed)
 				+ "</agent></static><backup><list><item><siteurl>" + EngineStand.Ann + "</siteurl><sitename>ann</sitename></item></list></backup></config>");
 			Func<string, Process> start = args => {
 				var info = new ProcessStartInfo("mono", "\"" + typeof(SyncManager).Assembly.Location + "\" " + args) { UseShellExecute = false };
 				info.EnvironmentVariables["HOME"] = home;
+				// The engine decrypts the saved password with this user's key, which lies in the test's config folder.
+				info.EnvironmentVariables["XDG_CONFIG_HOME"] = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 				info.EnvironmentVariables["VELVADEX_IPC_HOST"] = "127.0.0.1";
 				info.EnvironmentVariables["VELVADEX_PEER_PORT"] = peerPort.ToString();
 				return Process.Start(info);
