@@ -168,7 +168,12 @@ namespace App.Network
 			}
 			finally
 			{
-				_l_in_isSendingMessages = false;
+				// Cleared under the queue lock; a message queued after the loop saw the queue empty starts a new drain here.
+				lock (_l_in_dataQueue.SyncRoot)
+				{
+					_l_in_isSendingMessages = false;
+					SendBufferedMessageIfThereIs();
+				}
 			}
 		}
 		private void SendKeyExchange()

@@ -95,6 +95,8 @@ namespace App.Network
                 {
                     _l_in_temp_sessionKeyGenerator.KeySize = minKeylength;
                 }
+                if (_l_in_temp_sessionKeyGenerator.KeySize < minKeylength)
+                    _l_in_temp_sessionKeyGenerator = null;
 				
 				break;
 			}
@@ -109,8 +111,11 @@ namespace App.Network
                         if (_l_in_temp_sessionKeyGenerator.KeySize >= minKeylength)
                             break;
                         if (_l_in_temp_sessionKeyGenerator.ValidKeySize(minKeylength))
+                        {
                             _l_in_temp_sessionKeyGenerator.KeySize = minKeylength;
-                        break;
+                            break;
+                        }
+                        _l_in_temp_sessionKeyGenerator = null;
                     }
                 }
             }

@@ -215,28 +215,29 @@ namespace App.Network
                 {
                     int chunkSize = _listener.SendBufferSize;
                     bool retry = false;
-                    int chunks = 1;
+                    int chunks = 1, sent = 0;
                     do
                     {
                         try
                         {
-                            if (data.Length > chunkSize)
+                            // sent counts the bytes already written.
+                            if (data.Length - sent > chunkSize)
                             {
                                 // Sends ceil(len / chunkSize) - 1 full chunks, then the remainder.
                                 // With 70000 bytes and 32768-byte chunks that is 2 full chunks
                                 // (65536 bytes) and a last write of 4464 bytes. An exact multiple
                                 // such as 65536 gives 1 full chunk and a last write of 32768
                                 // bytes, so the last write is never empty.
-                                chunks = (int)Math.Ceiling((double)data.Length / chunkSize) - 1;
-                                for (int i = 0; i < chunks; i++)
+                                chunks = (int)Math.Ceiling((double)(data.Length - sent) / chunkSize) - 1;
+                                for (int i = 0; i < chunks; i++, sent += chunkSize)
                                 {
-                                    _netStream.Write(data, i * chunkSize, chunkSize);
+                                    _netStream.Write(data, sent, chunkSize);
                                 }
-                                _netStream.Write(data, chunks * chunkSize, data.Length - chunks * chunkSize);
+                                _netStream.Write(data, sent, data.Length - sent);
                             }
                             else
                             {
-                                _netStream.Write(data, 0, data.Length);
+                                _netStream.Write(data, sent, data.Length - sent);
                             }
                             retry = false;
                         }
@@ -246,14 +247,17 @@ namespace App.Network
                             if (ioEx.InnerException is SocketException &&
                                 ((SocketException)ioEx.InnerException).ErrorCode == 10055)
                             {
-                                // Error 10055 is WSAENOBUFS. Clamping to the packet length first
-                                // makes the halving shrink the writes even when the packet fitted
+                                // Error 10055 is WSAENOBUFS. Clamping to the bytes left first
+                                // makes the halving shrink the writes even when they fitted
                                 // in one chunk. For example, 100 bytes with a 32768-byte chunk
-                                // size retries at 50 bytes rather than at 16384. Each retry starts
-                                // over at offset 0 with the smaller chunk size.
-                                if (data.Length < chunkSize)
-                                    chunkSize = data.Length;
+                                // size retries at 50 bytes rather than at 16384. Each retry goes
+                                // on from the bytes already written with the smaller chunk size;
+                                // a chunk size that cannot be halved any more fails the send.
+                                if (data.Length - sent < chunkSize)
+                                    chunkSize = data.Length - sent;
                                 chunkSize /= 2;
+                                if (chunkSize == 0)
+                                    throw;
                                 retry = true;
                             }
                             else
@@ -286,13 +290,14 @@ namespace App.Network
                     if (IsConnected())
                     {
                         // A header-only packet with payload length 0. It is written straight to
-                        // the stream without chunking.
+                        // the stream without chunking, under the stream's lock as SendData writes.
                         byte[] packet = new byte[relayLengthFixedRC];
                         System.Array.Copy(sessionId.ToByteArray(), 0, packet, 0, 16);
                         System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, packet, 16, 16);
                         System.Array.Copy(MessageTypes.SESSION_NOTICE.ToByteArray(), 0, packet, 32, 16);
                         System.Array.Copy(ByteConverter.GetBytes(0L), 0, packet, 48, 8);
-                        _netStream.Write(packet, 0, packet.Length);
+                        lock (_netStream)
+                            _netStream.Write(packet, 0, packet.Length);
                     }
                 }
                 catch (Exception ex)
@@ -339,7 +344,9 @@ namespace App.Network
                     System.Array.Copy(destination.ToByteArray(), 0, packet, 16, 16);
                     System.Array.Copy(MessageTypes.PING.ToByteArray(), 0, packet, 32, 16);
                     System.Array.Copy(ByteConverter.GetBytes(0L), 0, packet, 48, 8);
-                    SendData(packet);
+                    // SendData has shut the socket down when it fails: reconnect as below.
+                    if (!SendData(packet) && ConnectionManager.SdModuleState)
+                        ConnectAsync();
                 }
             }
             catch (Exception ex)

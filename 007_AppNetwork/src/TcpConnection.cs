@@ -189,37 +189,41 @@ namespace App.Network {
                 // Locking the stream keeps the queue drain, keep-alives, identity frames and
                 // direct sends from interleaving the bytes of different frames.
                 lock (this.stream) {
-                    int buffSize = this.client.SendBufferSize, n, m;
+                    int buffSize = this.client.SendBufferSize, n, m, done = 0;
                     bool t;
 
                     do {
                         try {
-                            if (data.Length <= buffSize)
-                                this.stream.Write(data, 0, data.Length);
+                            // done counts the bytes already written.
+                            if (data.Length - done <= buffSize)
+                                this.stream.Write(data, done, data.Length - done);
                             else {
                                 // Example: 150000 bytes with a 65536-byte buffer gives m = 2. That
                                 // means two full chunks at offsets 0 and 65536, then the last
                                 // 18928 bytes at offset 131072.
-                                m = (int)System.Math.Ceiling((double)data.Length / (double)buffSize) - 1;
-                                for (n = 0; n < m; n++)
-                                    this.stream.Write(data, n*buffSize, buffSize);
+                                m = (int)System.Math.Ceiling((double)(data.Length - done) / (double)buffSize) - 1;
+                                for (n = 0; n < m; n++, done += buffSize)
+                                    this.stream.Write(data, done, buffSize);
 
-                                this.stream.Write(data, m*buffSize, data.Length - (m*buffSize));
+                                this.stream.Write(data, done, data.Length - done);
                             }
 
                             t = false;
                         } catch (System.IO.IOException ex) {
                             // On socket error 10055 the chunk size is halved and the write
-                            // restarts from offset 0. Any other I/O error propagates to the outer
+                            // goes on from the bytes already written. Any other I/O error, or a
+                            // chunk size that cannot be halved any more, propagates to the outer
                             // catch and disconnects.
                             if (ex.InnerException is System.Net.Sockets.SocketException &&
                                     ((System.Net.Sockets.SocketException)ex.InnerException).ErrorCode == 10055) {
-                                // Caps the chunk size at the data length before halving; for
+                                // Caps the chunk size at the bytes left before halving; for
                                 // example, 1000 bytes with a 65536-byte buffer gives 500.
-                                while (data.Length < buffSize)
-                                    buffSize = data.Length;
+                                while (data.Length - done < buffSize)
+                                    buffSize = data.Length - done;
 
                                 buffSize /= 2;
+                                if (buffSize == 0)
+                                    throw ex;
                                 t = true;
                             } else
                                 throw ex;
@@ -278,8 +282,13 @@ namespace App.Network {
 
                 System.Diagnostics.Trace.WriteLine("7077: " + erro.ToString());
             } finally {
-                // Cleared even on failure so that a later Send can start a new drain.
-                this.sending = false;
+                // Cleared even on failure so that a later Send can start a new drain. Cleared
+                // under the queue lock, and a message that Send queued after the loop saw the
+                // queue empty starts a new drain here.
+                lock (this.sendQueue.SyncRoot) {
+                    this.sending = false;
+                    this.BeginSendQueue();
+                }
             }
         }
 

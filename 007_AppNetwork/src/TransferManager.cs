@@ -654,6 +654,9 @@ namespace App.Network
 		internal static void ApplyBlockInfo (BlockInfo blockInfo)
 		{
 			CacheEntry entry = (CacheEntry)m_multiSharing [blockInfo.TransferId];
+			if (entry == null)
+				return;
+
 			lock (entry)
 			{
 				if (blockInfo.BlockCount > 0)

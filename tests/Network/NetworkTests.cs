@@ -212,6 +212,10 @@ namespace VelvaDex.Tests.Network
 			ConnectDirectly();
 			Assert.Equal(f.IdB, f.A.Next("state", 5000)[0]);
 			Assert.Equal(f.IdA, f.B.Next("state", 5000)[0]);
+			// A block list for an upload that B no longer has (cancelled, say) leaves the connection up.
+			var blocks = new BlockInfo { TransferId = Guid.NewGuid(), BlockCount = 1, Blocks = new[] { 0 } };
+			Assert.True(ConnectionManager.GetInstance().Send(f.IdB, MessageTypes.BlockInfo, blocks.Serialize()));
+			Assert.Null(f.B.Next("state", 1000));
 			Assert.True(f.A.Send(f.IdB, Chat, "hello B"));
 			Arrives(f.B, f.IdA, "hello B");
 			Assert.True(f.B.Send(f.IdA, Chat, "hello A"));
@@ -243,37 +247,40 @@ namespace VelvaDex.Tests.Network
 		}
 
 		[Fact]
-		public void HandshakeDropsAnUnverifiedAnswerAndRefusesAnUnsupportedCipher()
+		public void HandshakeDropsAnUnverifiedAnswerAndRefusesAnUnsupportedCipherOrAShortKey()
 		{
 			// B signs its answer with its own key; A checks it against another one and drops the connection.
 			f.A.Connect(f.IdB, f.PortB, new RSACryptoServiceProvider().ToXmlString(false));
 			Assert.Equal(f.IdB, f.A.Next("state", 10000)[0]);
 			Assert.Null(f.A.Link(f.IdB));
 
-			var handshake = new HandshakeMessage { UserId = Guid.NewGuid(), Cipher = SymmetricAlgorithmType.Unsupported, SupportedCiphers = SymmetricAlgorithmType.Unsupported, MinKeyLength = 256, DeviceId = "1.0.63.0" };
-			handshake.SetPublicKey(new RSACryptoServiceProvider());
-			byte[] body = handshake.Serialize(), frame = new byte[56 + body.Length];
-			f.IdA.ToByteArray().CopyTo(frame, 0);
-			handshake.UserId.ToByteArray().CopyTo(frame, 16);
-			MessageTypes.Handshake.ToByteArray().CopyTo(frame, 32);
-			ByteConverter.GetBytes((long)body.Length).CopyTo(frame, 48);
-			body.CopyTo(frame, 56);
-			using (var raw = new TcpClient("127.0.0.1", f.PortA)) {
-				NetworkStream stream = raw.GetStream();
-				stream.Write(frame, 0, frame.Length);
-				byte[] header = new byte[56], id = new byte[16], length = new byte[8];
-				Assert.True(ReadAll(stream, header, 0, 56));
-				Array.Copy(header, 32, id, 0, 16);
-				Assert.Equal(MessageTypes.KeyExchange, new Guid(id));
-				Array.Copy(header, 48, length, 0, 8);
-				byte[] answer = new byte[ByteConverter.ToInt64(length)];
-				Assert.True(ReadAll(stream, answer, 0, answer.Length));
-				var key = new KeyExchangeMessage();
-				key.Deserialize(answer);
-				Assert.Equal(MessageFlag.Rejected, key.Flag);
-				Assert.Equal(0, stream.Read(header, 0, 1));
+			// DES has no 256-bit key.
+			foreach (SymmetricAlgorithmType cipher in new[] { SymmetricAlgorithmType.Unsupported, SymmetricAlgorithmType.DES }) {
+				var handshake = new HandshakeMessage { UserId = Guid.NewGuid(), Cipher = cipher, SupportedCiphers = cipher, MinKeyLength = 256, DeviceId = "1.0.63.0" };
+				handshake.SetPublicKey(new RSACryptoServiceProvider());
+				byte[] body = handshake.Serialize(), frame = new byte[56 + body.Length];
+				f.IdA.ToByteArray().CopyTo(frame, 0);
+				handshake.UserId.ToByteArray().CopyTo(frame, 16);
+				MessageTypes.Handshake.ToByteArray().CopyTo(frame, 32);
+				ByteConverter.GetBytes((long)body.Length).CopyTo(frame, 48);
+				body.CopyTo(frame, 56);
+				using (var raw = new TcpClient("127.0.0.1", f.PortA)) {
+					NetworkStream stream = raw.GetStream();
+					stream.Write(frame, 0, frame.Length);
+					byte[] header = new byte[56], id = new byte[16], length = new byte[8];
+					Assert.True(ReadAll(stream, header, 0, 56));
+					Array.Copy(header, 32, id, 0, 16);
+					Assert.Equal(MessageTypes.KeyExchange, new Guid(id));
+					Array.Copy(header, 48, length, 0, 8);
+					byte[] answer = new byte[ByteConverter.ToInt64(length)];
+					Assert.True(ReadAll(stream, answer, 0, answer.Length));
+					var key = new KeyExchangeMessage();
+					key.Deserialize(answer);
+					Assert.Equal(MessageFlag.Rejected, key.Flag);
+					Assert.Equal(0, stream.Read(header, 0, 1));
+				}
+				Assert.Null(f.A.Link(handshake.UserId));
 			}
-			Assert.Null(f.A.Link(handshake.UserId));
 		}
 	}
 }
