@@ -68,12 +68,13 @@ namespace App.Ipc
 					this.Disconnect();
 					return;
 				}
+				// A client that closes before the whole frame is read is disconnected (the catch below).
 				while(bytesRead < _HeaderSize)
 				{
-					if(_stream.DataAvailable)
-						bytesRead += _stream.Read(_headerBuffer, bytesRead, _headerBuffer.Length - bytesRead);
-					if(bytesRead < _HeaderSize && !_stream.DataAvailable)
-						Thread.Sleep(50);
+					int read = _stream.Read(_headerBuffer, bytesRead, _headerBuffer.Length - bytesRead);
+					if(read == 0)
+						throw new EndOfStreamException();
+					bytesRead += read;
 				}
 
 				// Allocate Space and Get Data
@@ -96,14 +97,11 @@ namespace App.Ipc
 						Int64 totalRead = 0;
 						while(totalRead < len)
 						{
-							if(_stream.DataAvailable)
-							{
-								int n = _stream.Read(chunk, 0, (int)Math.Min((Int64)chunk.Length, len - totalRead));
-								payload.Write(chunk, 0, n);
-								totalRead += n;
-							}
-							if(totalRead < len && !_stream.DataAvailable)
-								Thread.Sleep(50);
+							int n = _stream.Read(chunk, 0, (int)Math.Min((Int64)chunk.Length, len - totalRead));
+							if(n == 0)
+								throw new EndOfStreamException();
+							payload.Write(chunk, 0, n);
+							totalRead += n;
 						}
 						buffer = payload.ToArray();
 					}

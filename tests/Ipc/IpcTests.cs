@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using App.Ipc;
 using BRINENOR.Common.Utility;
@@ -101,6 +103,29 @@ namespace VelvaDex.Tests.Ipc
 			f.WaitConnected(12);
 			ConnectionManager.SendMessage(Guid.Empty, f.B, MessageTypes.StatusRequested, new byte[] { 9 });
 			Assert.Equal(f.B, IpcFixture.Next(f.Received)[1]);
+		}
+
+		[Fact]
+		public void ClientThatClosesWithinAFrameIsDropped()
+		{
+			var connections = (Hashtable)typeof(IpcServer).GetField("_connections", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f.Server);
+			int before = connections.Count;
+			Action<int> count = n => {
+				for (int i = 0; i < 100 && connections.Count != n; i++)
+					Thread.Sleep(100);
+				Assert.Equal(n, connections.Count);
+			};
+			// Part of a header; then a header that announces 5 bytes, and 2 of them.
+			foreach (int sent in new[] { 20, 58 }) {
+				byte[] frame = new byte[sent];
+				if (sent > 56)
+					ByteConverter.GetBytes(5L).CopyTo(frame, 48);
+				using (var raw = new TcpClient("127.0.0.1", new UserSettings().IMClientPort)) {
+					count(before + 1);
+					raw.GetStream().Write(frame, 0, sent);
+				}
+				count(before);
+			}
 		}
 	}
 }
