@@ -94,6 +94,16 @@ namespace App.Directory.Common
 				}
 				HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
 				headers = resp.Headers;
+				// Without a content length (a chunked answer, say) the answer runs to the end of the stream.
+				if(resp.ContentLength < 0)
+				{
+					using(Stream s = resp.GetResponseStream())
+					using(MemoryStream all = new MemoryStream())
+					{
+						s.CopyTo(all);
+						return all.ToArray();
+					}
+				}
 				byte[] retval = new byte[resp.ContentLength];
 				int read = 0, offset = 0;
 				using(Stream s = resp.GetResponseStream())

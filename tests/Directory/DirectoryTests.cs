@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Threading.Tasks;
 using App.Directory.Common;
 using VelvaDex.Tests.Network;
 using Xunit;
@@ -54,6 +56,30 @@ namespace VelvaDex.Tests.BackEnd
 				Assert.Null(AccountService.FindProfile(new ProfileQuery { UserName = "ann@example.com" }));
 				Assert.Null(NodeProperties.GetPublicKey(new NodePropertiesList { ListID = DirectoryStand.Ann }));
 			} finally {
+				Environment.SetEnvironmentVariable("VELVADEX_DIRECTORY_URL", url);
+			}
+		}
+
+		[Fact]
+		public void AnswerWithoutAContentLengthIsReadToItsEnd()
+		{
+			string url = Environment.GetEnvironmentVariable("VELVADEX_DIRECTORY_URL");
+			int port = NetworkFixture.FreePort();
+			var listener = new HttpListener();
+			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			listener.Start();
+			Environment.SetEnvironmentVariable("VELVADEX_DIRECTORY_URL", "http://127.0.0.1:" + port + "/default.aspx");
+			try {
+				Task answer = Task.Run(() => {
+					HttpListenerContext context = listener.GetContext();
+					context.Response.SendChunked = true;
+					context.Response.OutputStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+					context.Response.Close();
+				});
+				Assert.Equal(new byte[] { 1, 2, 3 }, HttpRequestHelper.Post(null, "k", new byte[] { 9 }));
+				answer.Wait();
+			} finally {
+				listener.Stop();
 				Environment.SetEnvironmentVariable("VELVADEX_DIRECTORY_URL", url);
 			}
 		}
