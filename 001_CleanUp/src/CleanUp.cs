@@ -516,9 +516,12 @@ public class Form1 : Form {
 
             // The read handle is closed first, because the file is reopened with FileMode.Create.
             // That truncates it, so no old bytes remain past the end of the shorter saved XML.
-            fs = File.Open(_filePath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
-            _xmlDoc.Save(fs);
-            fs.Close();
+            // A file that did not load is left as it is.
+            if (_xmlDoc.DocumentElement != null) {
+              fs = File.Open(_filePath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+              _xmlDoc.Save(fs);
+              fs.Close();
+            }
           }
         }
       }
@@ -543,7 +546,8 @@ public class Form1 : Form {
       // for XP, if we want to preserve folder mappings, we need to clean out sd.dat files
       // in the various user Dirs
       var strMyDocs = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-      var strUser = Environment.UserName;
+      // The part after the user's profile folder, whose name may differ from the user name.
+      var strUser = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
 
       var i = strMyDocs.IndexOf(strUser);
       i += strUser.Length;

@@ -12,6 +12,10 @@ public class MetaBase
 
 	public int ProfileCount{
 		get{
+			// No document was loaded when the file was missing or unreadable.
+			if(_xmlDoc.DocumentElement==null){
+				return 0;
+			}
 			XmlNodeList _nodeList=_xmlDoc.DocumentElement.SelectNodes("./Profiles/Profile");
 			return _nodeList.Count;
 		}
@@ -20,6 +24,9 @@ public class MetaBase
 	public ArrayList Profiles{
 		get{
 			ArrayList _profiles=new ArrayList();
+			if(_xmlDoc.DocumentElement==null){
+				return _profiles;
+			}
 			XmlNodeList _nodeList=_xmlDoc.DocumentElement.SelectNodes("./Profiles/Profile");
 			foreach(XmlNode _xmlNode in _nodeList){
 				XmlNode _node=_xmlNode.SelectSingleNode("./UserID");
@@ -42,7 +49,9 @@ public class MetaBase
 	}
 
 	public void CloseFile(){
-		_fs.Close();
+		if(_fs!=null){
+			_fs.Close();
+		}
 	}
 
 	public MetaBase(string _filePath){

@@ -38,9 +38,11 @@ namespace VelvaDex.Tests.CleanUp
 			Thread.Sleep(300);
 		}
 
-		static Process Start(ProfileTree tree, string args)
+		static Process Start(ProfileTree tree, string args, string user = null)
 		{
 			var info = new ProcessStartInfo("mono", "\"" + typeof(global::CleanUp.Form1).Assembly.Location + "\" " + args) { UseShellExecute = false };
+			if (user != null)
+				info.EnvironmentVariables["USER"] = user;
 			info.EnvironmentVariables["TMP"] = tree.Root;
 			info.EnvironmentVariables["MONO_IOMAP"] = "all";
 			return Process.Start(info);
@@ -50,7 +52,8 @@ namespace VelvaDex.Tests.CleanUp
 		public void UninstallHidesAccountChoiceClosesAfterActingAndLogsUnderTmp()
 		{
 			var tree = new ProfileTree();
-			var p = Start(tree, "UNINSTALL");
+			// The user name in another case than its profile folder's, as Windows allows.
+			var p = Start(tree, "UNINSTALL", Environment.UserName.ToUpper());
 			string w = Window("VelvaDex Uninstall");
 			Click(w, 56, 95);
 			// Where "remove account settings" would stand: hidden, so the product folder stays.

@@ -108,6 +108,17 @@ namespace VelvaDex.Tests.CleanUp
 		}
 
 		[Fact]
+		public void MissingOrBrokenMetabaseHoldsNoProfile()
+		{
+			var tree = new ProfileTree();
+			new global::CleanUp.MetaBase(tree.Root + "/").CloseFile();
+			File.WriteAllText(Path.Combine(tree.Product, "metabase.dat"), "<MetaBase><Profiles>");
+			var broken = new global::CleanUp.MetaBase(tree.Product + "/");
+			Assert.Equal(0, broken.ProfileCount);
+			Assert.Empty(broken.Profiles);
+		}
+
+		[Fact]
 		public void DiscoveryListsEveryProfileAndGroupsSkipsIncompleteOnes()
 		{
 			var tree = new ProfileTree();
