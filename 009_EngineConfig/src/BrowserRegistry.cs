@@ -23,15 +23,18 @@ namespace Engine.Config
 			string str = string.Empty;
 			try
 			{
-				RegistryKey rk = Registry.LocalMachine.CreateSubKey("SOFTWARE");
-				using(RegistryKey rk1 = rk.CreateSubKey("IxdaZo"))
+				//只读打开：普通用户没有写本机注册表的权限
+				RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE");
+				using(RegistryKey rk1 = rk.OpenSubKey("IxdaZo"))
 				{
-					str = (string)rk1.GetValue("dbname","");
+					if (rk1!=null)
+						str = (string)rk1.GetValue("dbname","");
 				}
 				rk.Close();
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
+				System.Diagnostics.Trace.WriteLine("7116: " + ex.ToString());
 			}
 			return str;
 		}
@@ -105,7 +108,7 @@ namespace Engine.Config
 			get
 			{
 				//读取是否检测IE的插件
-				RegistryKey r = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer");
+				using(RegistryKey r = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer"))
 				using(RegistryKey r1 = r.CreateSubKey("Main"))
 				{
 					string str = (string)r1.GetValue("Enable Browser Extensions","yes");
@@ -116,7 +119,7 @@ namespace Engine.Config
 			set
 			{
 				//设置是否检测IE的插件
-				RegistryKey r = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer");
+				using(RegistryKey r = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer"))
 				using(RegistryKey r1 = r.CreateSubKey("Main"))
 				{
 					r1.SetValue("Enable Browser Extensions",value?"yes":"no");

@@ -621,6 +621,10 @@ namespace Engine.Config
                 else if (groupNode == null)
                 {
                     //Thêm MemberGroup vào Peer
+                    if (peerNode.SelectSingleNode("./MemberGroups") == null)
+                    {
+                        peerNode.AppendChild(_document.CreateElement("MemberGroups"));
+                    }
                     groupNode = peerNode.SelectSingleNode("./MemberGroups").AppendChild(_document.CreateElement("MemberGroup"));
                     XmlAttribute idAttribute = _document.CreateAttribute("id");
                     idAttribute.InnerText = groupId;

@@ -35,6 +35,7 @@ namespace Engine.Config {
 					CreateEmptyInternal();
 					Trace.WriteLine("7117: "+ex.ToString());
 				}
+				finally { if (fs != null) { fs.Close(); } }
 			}
 		}
 		public Int32 PlayIMSound {

@@ -344,7 +344,7 @@ namespace Engine.Config
         /// <param name="pstrValue">值</param>
         public void SetValue(string pstrEntry, string pstrValue)
         {
-            XmlNode oNode = this.m_oDocument.DocumentElement.SelectSingleNode("node[entry="+ToXPathLiteral(pstrEntry)+"]");
+            XmlNode oNode = this.m_oDocument.DocumentElement.SelectSingleNode("node/node[entry="+ToXPathLiteral(pstrEntry)+"]");
             if (oNode!=null)
                 return;		//项目已经存在
 

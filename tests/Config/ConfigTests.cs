@@ -41,6 +41,31 @@ namespace VelvaDex.Tests.EngineConfig
 			Guid stranger = Guid.NewGuid();
 			read.SetGroupMember(stranger, team, true);
 			Assert.Equal(0, read.CountGroups(stranger));
+			// A peer stored without groups gets its first one.
+			Guid bare = Guid.NewGuid();
+			var entry = new Hashtable();
+			entry[SettingKeys.SettingKey07] = "SN-2";
+			read.AddEntry(bare, entry);
+			read.SetGroupMember(bare, team, true);
+			Assert.Equal(1, new UserConfigStore(user).CountGroups(bare));
+		}
+
+		[Fact]
+		public void NewConfigXmlKeepsAccountsListenFolderAndOneValueAnEntry()
+		{
+			string path = Fresh("config.xml");
+			var store = new XmlConfigStore();
+			store.SetAccount("id-1", "ann");
+			var listen = new Hashtable();
+			listen[SettingKeys.SettingKey01] = "/srv/docs";
+			listen[SettingKeys.SettingKey02] = "docs";
+			store.ListenFolder = listen;
+			store.SetValue("lang", "EN");
+			store.SetValue("lang", "EN");
+			var read = new XmlConfigStore();
+			Assert.Equal(1, read.BackupFolderCount);
+			Assert.Equal("docs", read.ListenFolder[SettingKeys.SettingKey02]);
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(path), "<entry>"));
 		}
 
 		[Fact]
