@@ -12,7 +12,7 @@ namespace BRINENOR.Common.Utility
 	public class FileTraceListener : TextWriterTraceListener
 	{
 		private const int MILLISECOND_TIMEOUT = 50;
-		private static object logLock;
+		private static object logLock = new object();
 		private int threadID;
 		private string logFileName;
 		private StreamWriter logWriter;
@@ -29,7 +29,6 @@ namespace BRINENOR.Common.Utility
 				string folderPath =
 					Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"Elretra");
 				path  = Path.Combine(folderPath,string.Intern("Applog.txt"));
-				path += "\\Applog.txt";
 			
 			}
 			if (File.Exists(path))
@@ -49,7 +48,6 @@ namespace BRINENOR.Common.Utility
 					}
 				}
 			}
-			logLock = new object();
 			logFileName = path;
 			logWriter = File.AppendText(logFileName);
 			logWriter.WriteLine("");

@@ -32,7 +32,7 @@ namespace BRINENOR.Common.Utility
 
 		public static bool IsSignedNumber(string s)
 		{
-			if (s == null || s.Length == 0)
+			if (s == null || s.Length == 0 || s == "-")
 			{
 				return false;
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.IO;
+using BRINENOR.Common.Utility;
 using Engine.Config;
 using Xunit;
 
@@ -82,6 +83,21 @@ namespace VelvaDex.Tests.EngineConfig
 			Assert.DoesNotContain("pw-hash", File.ReadAllText(Path.Combine(AppStorage.AppDataFolder, "config.xml")));
 			Assert.DoesNotContain("pw-last", File.ReadAllText(Path.Combine(AppStorage.AppDataFolder, "config.ini")));
 			new XmlConfigStore().ClearSavedLogin();
+		}
+
+		[Fact]
+		public void TraceListenerWithoutAPathWritesTheDefaultLog()
+		{
+			string log = Path.Combine(Path.GetDirectoryName(AppStorage.AppDataFolder), "Applog.txt");
+			using (var listener = new FileTraceListener(""))
+				listener.WriteLine("default log");
+			Assert.Contains("default log", File.ReadAllText(log));
+		}
+
+		[Fact]
+		public void LoneMinusIsNoNumber()
+		{
+			Assert.False(Validator.IsSignedNumber("-"));
 		}
 
 		[Fact]
