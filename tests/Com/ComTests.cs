@@ -159,5 +159,11 @@ namespace VelvaDex.Tests.Com
 			form.CancelButton.PerformClick();
 			Assert.Null(form.GotArray);
 		}
+
+		[Fact]
+		public void AMissingTranslationLeavesTheServerAddressDefault()
+		{
+			Assert.NotNull(SDCOM.LocalizedStrings.GetInstance().ServerUrl);
+		}
 	}
 }

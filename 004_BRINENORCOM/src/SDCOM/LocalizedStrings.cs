@@ -746,7 +746,8 @@ namespace SDCOM
 		public string EditionName {
 			get {
 				try {
-					_editionName = Translate(string.Intern(BRINENOR.COM.StringDecoder.Decode("", 1194251287)));
+					string t = Translate(string.Intern(BRINENOR.COM.StringDecoder.Decode("", 1194251287)));
+					if(t != null) _editionName = t;
 				} catch(System.Exception e) {
 					this._errorMessage = e.ToString();
 					this._hasError = true;
@@ -763,7 +764,8 @@ namespace SDCOM
 		public string ServerUrl {
 			get {
 				try {
-					_serverUrl = Translate(string.Intern(BRINENOR.COM.StringDecoder.Decode("", 1838678159)));
+					string t = Translate(string.Intern(BRINENOR.COM.StringDecoder.Decode("", 1838678159)));
+					if(t != null) _serverUrl = t;
 				} catch(System.Exception e) {
 					this._errorMessage = e.ToString();
 					this._hasError = true;
