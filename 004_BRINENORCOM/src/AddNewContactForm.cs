@@ -137,12 +137,19 @@ namespace BRINENOR.COM
 
                 req.Name = tbContact.Text.Trim();
 
+                // a request is dropped while the engine is not connected; a send that fails drops the connection
+                bool connected = App.Ipc.ConnectionManager.State == App.Ipc.MessageStatus.Sent;
                 App.Ipc.ConnectionManager.SendMessage(System.Guid.Empty, _Language_IpcId, App.Ipc.MessageTypes.AuthRequest, req.Serialize());
+                if (!connected || App.Ipc.ConnectionManager.State != App.Ipc.MessageStatus.Sent)
+                    throw new System.InvalidOperationException();
 				
 				Close();
 			}
 			catch
 			{
+                // the contact was not asked for: say so, and stay open
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, _LanguageUID.InviteError, Text);
 			}
 		}
 

@@ -161,6 +161,31 @@ namespace VelvaDex.Tests.Com
 		}
 
 		[Fact]
+		public void NewContactThatCannotBeAskedForWarnsAndDoesNotReportOK()
+		{
+			ConnectionManager.CloseConnection();		// no link to the engine: the request is dropped
+			AddNewContactForm form = new AddNewContactForm();
+			form.Show();
+			var before = Application.OpenForms.Cast<Form>().ToList();
+			string notice = null;
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += delegate {
+				foreach (Form open in Application.OpenForms.Cast<Form>().Except(before).ToList()) {
+					notice = open.Text;
+					open.Close();
+				}
+			};
+			timer.Start();
+			form.Controls["tbContact"].Text = "bob@example.com";
+			form.AcceptButton.PerformClick();
+			timer.Stop();
+			Assert.Equal(form.Text, notice);
+			Assert.NotEqual(DialogResult.OK, form.DialogResult);
+			Assert.True(form.Visible);
+			form.Close();
+		}
+
+		[Fact]
 		public void AMissingTranslationLeavesTheServerAddressDefault()
 		{
 			Assert.NotNull(SDCOM.LocalizedStrings.GetInstance().ServerUrl);
