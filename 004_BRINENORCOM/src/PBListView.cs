@@ -37,7 +37,10 @@ namespace BRINENOR.COM {
 			try {
 				System.Threading.Monitor.Enter(this); 
 				try {
-					Items.Clear(); 
+					// a handle recreated for a style change keeps its items 
+					if (!RecreatingHandle) {
+						Items.Clear(); 
+					}
 				} finally {
 					System.Threading.Monitor.Exit(this); 
 				} 
@@ -45,19 +48,34 @@ namespace BRINENOR.COM {
 			catch (System.Exception m) {
 				System.Diagnostics.Trace.WriteLine("7043: " + m.ToString()); 
 			} 
+			base.OnHandleDestroyed(e); 
 		} 
 		/// <summary> 
-		/// Raises the destroy event when the control receives WM_DESTROY, 
-		/// and passes messages on to the ListView while it has a handle 
+		/// The progress boxes follow their columns when one is resized 
+		/// </summary> 
+		protected override void OnColumnWidthChanged(System.Windows.Forms.ColumnWidthChangedEventArgs e) {
+			base.OnColumnWidthChanged(e); 
+			if (ProgressChanged != null) { 
+				ProgressChanged(); 
+			} 
+		} 
+		/// <summary> 
+		/// Raises the destroy event when the control receives WM_DESTROY (not when 
+		/// the handle is only recreated), passes messages on to the ListView while 
+		/// it has a handle, and raises the progress event after a scroll 
+		/// (WM_HSCROLL, WM_VSCROLL, WM_MOUSEWHEEL) 
 		/// </summary> 
 		/// <param name="m"></param> 
 		protected override void WndProc(ref System.Windows.Forms.Message m) {
 			try {
-				if (m.Msg == 2 && Destroying != null) { 
+				if (m.Msg == 2 && Destroying != null && !RecreatingHandle) { 
 					Destroying(); 
 				} 
 				if (!Handle.Equals(System.IntPtr.Zero)) { 
 					base.WndProc(ref m); 
+				} 
+				if ((m.Msg == 0x114 || m.Msg == 0x115 || m.Msg == 0x20A) && ProgressChanged != null) { 
+					ProgressChanged(); 
 				} 
 			}
 			catch (System.Exception e) {

@@ -32,7 +32,7 @@ namespace VelvaDex.Tests.Com
 			Environment.SetEnvironmentVariable("VELVADEX_IPC_HOST", "127.0.0.1");
 			new UserSettings().IMClientPort = NetworkFixture.FreePort();
 			mutex = NativeMethods.CreateMutex(IntPtr.Zero, false, App.Ipc.StringDecoder.Decode("", 1432214357));
-			handler = (conn, source, type, data) => Received.Add(new object[] { source, type, data });
+			handler = (conn, source, type, data) => Received.Add(new object[] { source, type, data, conn });
 			Server.DataReceived += handler;
 			Server.Start();
 			Connect();
@@ -115,6 +115,23 @@ namespace VelvaDex.Tests.Com
 			request.Deserialize((byte[])message[2]);
 			Assert.Equal(new object[] { file, owner, "report.bin", "/home/bob/report.bin", 4096L, dir },
 				new object[] { request.FileId, request.PeerId, request.FileName, request.SourcePath, request.Size, request.Directory });
+
+			// The engine's answers show the download's progress box, which follows a column resize; a style change
+			// recreates the list's handle and keeps its rows and the view's caller.
+			Func<TransferState, Func<bool>, bool> answer = (state, shown) => {
+				TransferStatus t = new TransferStatus { FileId = file, PeerId = owner, State = state, BytesTransferred = 1024 };
+				f.Server.SendTo((Guid)message[3], (Guid)message[0], MessageTypes.RequestCompleted, new TransfersResponse { OwnerId = owner, Transfers = new[] { t } }.Serialize());
+				return EngineFixture.Until(() => { Application.DoEvents(); return shown(); });
+			};
+			Assert.True(answer(TransferState.Transferring, () => list.Controls.OfType<ProgressBox>().Any()));
+			Control box = list.Controls.OfType<ProgressBox>().Single();
+			int left = box.Left;
+			list.Columns[0].Width += 50;
+			Assert.Equal(left + 50, box.Left);
+			Assert.True(answer(TransferState.Completed, () => !list.Controls.OfType<ProgressBox>().Any()));
+			list.BorderStyle = BorderStyle.None;
+			Assert.Equal(2, list.Items.Count);
+			Assert.True(answer(TransferState.Transferring, () => list.Controls.OfType<ProgressBox>().Any()));
 			view.UnregisterCaller();
 		}
 	}
