@@ -45,6 +45,9 @@ namespace BRINENOR.COM {
 			if (disposing && components != null) { 
 				components.Dispose(); 
 			} 
+			if (disposing && textFont != null) { 
+				textFont.Dispose(); 
+			} 
 			base.Dispose(disposing); 
 		} 
 		#region Component Designer generated code 
@@ -78,6 +81,10 @@ namespace BRINENOR.COM {
 				barRect.Width = (barWidth <= 4) ? (0) : (barWidth - 4); 
 				barRect.Height = (Height <= 4) ? (0) : (Height - 4); 
 			}
+			// the font of the last layout is replaced 
+			if (textFont != null) {
+				textFont.Dispose(); 
+			}
 			if (Height > 4) {
 				textFont = new Font(FontFamily.GenericSansSerif, frameRect.Height - 2, GraphicsUnit.Pixel); 
 			}
@@ -86,14 +93,18 @@ namespace BRINENOR.COM {
 			}
 		} 
 		private void DrawProgress() {
-			Graphics g = CreateGraphics(); 
+			using Graphics g = CreateGraphics(); 
 			CalculateLayout(); 
-			Pen framePen = new Pen(Color.Blue, 1); 
-			LinearGradientBrush barBrush = new LinearGradientBrush(frameRect, Color.LightBlue, Color.Blue, 0f); 
-			SolidBrush textBrush = new SolidBrush(Color.Black); 
-			SolidBrush barTextBrush = new SolidBrush(Color.White); 
+			// a box too small for its frame has nothing to draw (the bar's gradient needs a width and a height) 
+			if (frameRect.Width == 0 || frameRect.Height == 0) {
+				return; 
+			}
+			using Pen framePen = new Pen(Color.Blue, 1); 
+			using LinearGradientBrush barBrush = new LinearGradientBrush(frameRect, Color.LightBlue, Color.Blue, 0f); 
+			using SolidBrush textBrush = new SolidBrush(Color.Black); 
+			using SolidBrush barTextBrush = new SolidBrush(Color.White); 
 			// set up the string format 
-			StringFormat format = new StringFormat(); 
+			using StringFormat format = new StringFormat(); 
 			format.Alignment = StringAlignment.Near; 
 			format.LineAlignment = StringAlignment.Center; 
 			g.Clear(SystemColors.Window); 

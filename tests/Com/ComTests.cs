@@ -116,8 +116,8 @@ namespace VelvaDex.Tests.Com
 			Assert.Equal(new object[] { file, owner, "report.bin", "/home/bob/report.bin", 4096L, dir },
 				new object[] { request.FileId, request.PeerId, request.FileName, request.SourcePath, request.Size, request.Directory });
 
-			// The engine's answers show the download's progress box, which follows a column resize; a style change
-			// recreates the list's handle and keeps its rows and the view's caller.
+			// The engine's answers show the download's progress box, which follows a column resize and paints a pixel
+			// wide; a style change recreates the list's handle and keeps its rows and the view's caller.
 			Func<TransferState, Func<bool>, bool> answer = (state, shown) => {
 				TransferStatus t = new TransferStatus { FileId = file, PeerId = owner, State = state, BytesTransferred = 1024 };
 				f.Server.SendTo((Guid)message[3], (Guid)message[0], MessageTypes.RequestCompleted, new TransfersResponse { OwnerId = owner, Transfers = new[] { t } }.Serialize());
@@ -128,6 +128,13 @@ namespace VelvaDex.Tests.Com
 			int left = box.Left;
 			list.Columns[0].Width += 50;
 			Assert.Equal(left + 50, box.Left);
+			Exception painted = null;
+			ThreadExceptionEventHandler caught = (sender, e) => painted = e.Exception;
+			Application.ThreadException += caught;
+			list.Columns[2].Width = 5;		// the box is a pixel wide
+			box.Refresh();
+			Application.ThreadException -= caught;
+			Assert.Null(painted);
 			Assert.True(answer(TransferState.Completed, () => !list.Controls.OfType<ProgressBox>().Any()));
 			list.BorderStyle = BorderStyle.None;
 			Assert.Equal(2, list.Items.Count);
