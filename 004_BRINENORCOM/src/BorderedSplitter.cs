@@ -13,11 +13,11 @@ namespace BRINENOR.COM {
 			Color faceColor = SystemColors.Control; 
 
 			// Fill a the control with the face color 
-			g.FillRectangle(new SolidBrush(faceColor), 0, 0, Width, Height - 3); 
+			using (SolidBrush brush = new SolidBrush(faceColor)) g.FillRectangle(brush, 0, 0, Width, Height - 3); 
 
 			// Draw the lines to give it a 3D look 
-			g.DrawLine(new Pen(Color.White), 0, Height - 2, Width, Height - 2); 
-			g.DrawLine(new Pen(SystemColors.ControlDark), 0, Height - 1, Width, Height - 1); 
+			using (Pen pen = new Pen(Color.White)) g.DrawLine(pen, 0, Height - 2, Width, Height - 2); 
+			using (Pen pen = new Pen(SystemColors.ControlDark)) g.DrawLine(pen, 0, Height - 1, Width, Height - 1); 
 			base.OnPaint(e); 
 		} 
 	} 

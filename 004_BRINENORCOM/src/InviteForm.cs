@@ -376,7 +376,7 @@ namespace BRINENOR.COM
 		// gradient fill for the background
 		private void OnPaintForm(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
-			LinearGradientBrush brushBack = new LinearGradientBrush(base.ClientRectangle , GradientPalette.StartColor , GradientPalette.EndColor , System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
+			using LinearGradientBrush brushBack = new LinearGradientBrush(base.ClientRectangle , GradientPalette.StartColor , GradientPalette.EndColor , System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
 			
 			e.Graphics.FillRectangle(brushBack , base.ClientRectangle);
 		}

@@ -152,7 +152,7 @@ namespace BRINENOR.COM {
 				int top = separatorLocation.Y + (pnlSeparator.Height); 
 				// fill the area below the separator with a gradient 
 				Rectangle area = new Rectangle(0, top, Width - 0, Height - top); 
-				LinearGradientBrush brush = new LinearGradientBrush(area, GradientPalette.StartColor, GradientPalette.EndColor, LinearGradientMode.Horizontal); 
+				using LinearGradientBrush brush = new LinearGradientBrush(area, GradientPalette.StartColor, GradientPalette.EndColor, LinearGradientMode.Horizontal); 
 				e.Graphics.FillRectangle(brush, area); 
 			}
 			catch { } 

@@ -47,7 +47,7 @@ namespace App.Controls
   
         protected override void OnPaint(PaintEventArgs e)
         {
-            Pen p = new Pen(this.ForeColor);
+            using Pen p = new Pen(this.ForeColor);
             // Draws only the top row, from x 0 to Width.
             e.Graphics.DrawLine(p, 0, 0, this.Width, 0);
             base.OnPaint(e);

@@ -62,9 +62,9 @@ namespace App.Controls
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            Pen p1 = new Pen(Color.FromKnownColor(KnownColor.ControlDark), 1);
+            using Pen p1 = new Pen(Color.FromKnownColor(KnownColor.ControlDark), 1);
             Color c = Color.FromKnownColor(KnownColor.ControlLightLight);
-            Pen p = new Pen(c, 1);
+            using Pen p = new Pen(c, 1);
             e.Graphics.DrawLine(p1, 0, 0, this.Width, 0);
             if (type == LineStyle.Double)
             {
