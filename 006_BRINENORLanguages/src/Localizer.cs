@@ -95,7 +95,7 @@ namespace BRINENOR.Languages
 				string resourceDB = this.getResourceDB();
 				myResources = new ResourceManager(resourceDB, System.Reflection.Assembly.GetExecutingAssembly());
 				LoadedNote = myResources.GetString("ProgName");
-				LoadedNote = "";
+				if (LoadedNote == null) LoadedNote = "";
 			}
 			catch (Exception myEx){
 				LastError = myEx.ToString();
