@@ -269,6 +269,15 @@ namespace VelvaDex.Tests.Contacts
 			Func<string, Control> control = name => (Control)typeof(ChatWindow).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window());
 			Assert.True(Until(() => window() != null && window().IsHandleCreated && window().Visible));
 
+			// A link that is no web address, here a program of this machine's, is not started.
+			string folder = System.IO.Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+			File.WriteAllText(Path.Combine(folder, "launch"), "#!/bin/sh\ntouch \"$(dirname \"$0\")/started\"\n");
+			Process.Start(new ProcessStartInfo("chmod", "+x " + Path.Combine(folder, "launch")) { UseShellExecute = false }).WaitForExit();
+			string link = string.Concat(Enumerable.Repeat("../", Environment.CurrentDirectory.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Length)) + folder.Substring(1) + "/launch";
+			Call(window(), "f_ChatWindowTextBox_LinkClicked", window(), new LinkClickedEventArgs(link));
+			Thread.Sleep(2000);
+			Assert.False(File.Exists(Path.Combine(folder, "started")));
+
 			manager.SendChatMessage(session, "Ann [Ames] says:\r\nhello", "Arial", 12f, "Blue", "Bold");
 			object[] sent = f.B.Next("data", 5000);
 			var message = new ImMessage();

@@ -643,13 +643,13 @@ namespace App.Engine.UI
                 try
                 {
                     System.Uri uri;
-                    if (System.Uri.TryCreate(sURL, System.UriKind.Absolute, out uri) &&
+                    if (!System.Uri.TryCreate(sURL, System.UriKind.Absolute, out uri) && !System.Uri.TryCreate("http://" + sURL, System.UriKind.Absolute, out uri) ||
                       uri.Scheme != System.Uri.UriSchemeHttp && uri.Scheme != System.Uri.UriSchemeHttps &&
                       uri.Scheme != System.Uri.UriSchemeFtp && uri.Scheme != System.Uri.UriSchemeMailto)
                     {
                         return;
                     }
-                    System.Diagnostics.Process.Start(sURL);
+                    System.Diagnostics.Process.Start(uri.OriginalString);
                 }
                 catch (System.Exception exc)
                 {
