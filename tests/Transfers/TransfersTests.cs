@@ -168,17 +168,26 @@ namespace VelvaDex.Tests.Transfers
 			_app.GetType().GetMethod("OnGcTimerElapsed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_app, new object[] { null, null });
 		}
 
-		/// <summary>Cancels the transfer of a file of this name from the transfers window (uploadsListView or downloadsListView).</summary>
-		public void Cancel(string list, string name)
+		/// <summary>Selects the row of a file of this name in the transfers window's list (uploadsListView or downloadsListView); the rows selected after the window's next refresh.</summary>
+		public string[] Selected(string list, string name)
 		{
 			MainForm2 window = MainForm2.GetInstance();
-			window.GetType().GetMethod("RefreshTransfers", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
+			MethodInfo refresh = window.GetType().GetMethod("RefreshTransfers", BindingFlags.Instance | BindingFlags.NonPublic);
+			refresh.Invoke(window, null);
 			ListView view = Field<ListView>(window, list);
 			view.Handle.ToString();
 			foreach (ListViewItem item in view.Items)
 				item.Selected = item.Text == name;
-			if (view.SelectedItems.Count != 1)
+			refresh.Invoke(window, null);
+			return view.SelectedItems.Cast<ListViewItem>().Select(item => item.Text).ToArray();
+		}
+
+		/// <summary>Cancels the transfer of a file of this name from the transfers window (uploadsListView or downloadsListView).</summary>
+		public void Cancel(string list, string name)
+		{
+			if (Selected(list, name).Length != 1)
 				throw new InvalidOperationException("not selected: " + name);
+			MainForm2 window = MainForm2.GetInstance();
 			window.GetType().GetMethod(list == "uploadsListView" ? "OnCancelUploadClick" : "OnCancelDownloadClick", BindingFlags.Instance | BindingFlags.NonPublic)
 				.Invoke(window, new object[] { null, EventArgs.Empty });
 		}
@@ -339,6 +348,8 @@ namespace VelvaDex.Tests.Transfers
 			// row[3] is the peer's name, known only when the peer is a stored contact.
 			Assert.Equal(new[] { "report.bin", _to, "Complete", "100" }, new[] { row[0], row[1], row[2], row[4] });
 			Assert.Contains(f.B.Rows("uploadsListView", -1), r => r.StartsWith("report.bin|" + _from + "|Complete|100|"));
+			// A row chosen stays chosen over the window's refreshes, for its folder and cancel actions.
+			Assert.Equal(new[] { "report.bin" }, f.A.Selected("downloadsListView", "report.bin"));
 		}
 
 		[Fact]
@@ -366,6 +377,11 @@ namespace VelvaDex.Tests.Transfers
 			string[] down = f.A.Rows("downloadsListView", 2).Select(r => r.Split('|')[2]).ToArray();
 			Assert.Equal(up.OrderBy(state => state, StringComparer.OrdinalIgnoreCase), up);
 			Assert.Equal(up.Reverse(), down);
+			// Sorted on the name either way, each row keeps its own texts over the window's refreshes.
+			foreach (int click in new[] { 0, 0 }) {
+				f.A.Rows("downloadsListView", click);
+				Assert.All(f.A.Rows("downloadsListView", -1), row => Assert.Equal(7, row.Split('|').Length));
+			}
 		}
 
 		[Fact]

@@ -196,9 +196,10 @@ namespace App.Engine.UI
 		private string GetPeerName(PeerInfo record)
 		{
 			string x = "";
-			object[] channels = new object[AppState.Profiles.Aliases.Count];
+			object[] channels;
 			lock (AppState.Profiles.Aliases.SyncRoot)
 			{
+				channels = new object[AppState.Profiles.Aliases.Count];
 				AppState.Profiles.Aliases.Values.CopyTo(channels, 0);
 			}
 			foreach (ChannelInfo channel in channels)
@@ -258,9 +259,11 @@ namespace App.Engine.UI
 
         internal void RefreshTransfers()
 		{
+			bool locked = false;
 			try
 			{
-				if (Monitor.TryEnter(_refreshLock))
+				Monitor.TryEnter(_refreshLock, ref locked);
+				if (locked)
 				{					
 					{
                         ArrayList alFileUploads = TransferManager.GetPendingItems(); 
@@ -296,7 +299,7 @@ namespace App.Engine.UI
 								string s1;
                                 s1 = GetFileName(record.Name.ToString());
 
-                                uploadsListView.Items.Add(s1);
+                                index = uploadsListView.Items.Add(s1).Index;
 
                                 string xc = GetFolder(record.Name.ToString());
                                 				
@@ -307,6 +310,8 @@ namespace App.Engine.UI
 
                                 uploadsListView.Items[index].SubItems.Add(record.Port.ToString());
                                 uploadsListView.Items[index].SubItems.Add(System.DateTime.Now.ToString());
+                                uploadsListView.Items[index].Tag = record;
+                                UpdateItemIndexes(this.uploadsListView, this.hatUploadItems);
                            }
 			                uploadsListView.Items[index].Tag = record;
                         }
@@ -342,7 +347,7 @@ namespace App.Engine.UI
 						string sf;
                         sf = GetFileName(record.Name.ToString());
 
-                        downloadsListView.Items.Add(sf);
+                        index = downloadsListView.Items.Add(sf).Index;
 
                         string si;
                         si = GetFolder(record.Name.ToString());
@@ -377,12 +382,18 @@ namespace App.Engine.UI
 
                     _downloadSorter.SortColumn = _downloadSortColumn;
                     downloadsListView.Sort();
-                    Monitor.Exit(_refreshLock);
 				}
 			}
 			catch (System.Exception ex)
 			{
 				System.Diagnostics.Trace.Write(ex.ToString());
+			}
+			finally
+			{
+				if (locked)
+				{
+					Monitor.Exit(_refreshLock);
+				}
 			}
 		}
 
