@@ -88,7 +88,7 @@ namespace Chat.Engine
 	
 			{ 
 	
-				chatWindow.WindowState = FormWindowState.Normal; 
+				chatWindow.Invoke(new SimpleCallback(delegate { chatWindow.WindowState = FormWindowState.Normal; })); 
 	
 			} 
 	

@@ -40,6 +40,7 @@ namespace App.Engine.UI
         private System.Windows.Forms.Label WaitingForABLabel;
         private bool bWaitingForAB;
         private string sURL;
+        private static byte[] IMSOund;
         private System.Windows.Forms.HelpProvider helpProvider1;
         private System.Drawing.Bitmap imgNotTyping;
         private System.Drawing.Bitmap imgSendHover;
@@ -266,7 +267,12 @@ namespace App.Engine.UI
                             {
                                 System.Resources.ResourceManager resBits = new System.Resources.ResourceManager(ResourceNames.GraphicContent,
                                   System.Reflection.Assembly.GetExecutingAssembly());
-                                byte[] IMSOund = (byte[])resBits.GetObject(ResourceNames.ImSound);
+                                if (IMSOund == null)
+                                {
+                                    // kept and pinned: the asynchronous playback reads it after PlaySound returns
+                                    IMSOund = (byte[])resBits.GetObject(ResourceNames.ImSound);
+                                    System.Runtime.InteropServices.GCHandle.Alloc(IMSOund, System.Runtime.InteropServices.GCHandleType.Pinned);
+                                }
                                 NativeMethods.PlaySound(IMSOund, System.IntPtr.Zero,
                                   NativeMethods.SoundFlags.Memory | NativeMethods.SoundFlags.Async);
                             }

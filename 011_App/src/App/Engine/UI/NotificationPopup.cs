@@ -309,8 +309,8 @@ namespace App.Engine.UI
 					 NotificationPopup._popup._state == PopupState.Hidden && 
 					 !NotificationPopup._popup.timerTick.Enabled )
 				{
-					// get ready for the message, have a synchronous invoke since this can happen on any thread
-					object o = NotificationPopup._popup.Invoke(new SimpleCallback(NotificationPopup._popup.timerTick.Start));
+					// get ready for the message, have an asynchronous invoke since this can happen on any thread
+					object o = NotificationPopup._popup.BeginInvoke(new SimpleCallback(NotificationPopup._popup.timerTick.Start));
 				}
 			}
 			finally
@@ -350,8 +350,8 @@ namespace App.Engine.UI
 					 NotificationPopup._popup._state == PopupState.Hidden && 
 					 !NotificationPopup._popup.timerTick.Enabled )
 				{
-					// get ready for the message, have a synchronous invoke since this can happen on any thread
-					NotificationPopup._popup.Invoke(new SimpleCallback(NotificationPopup._popup.timerTick.Start));
+					// get ready for the message, have an asynchronous invoke since this can happen on any thread
+					NotificationPopup._popup.BeginInvoke(new SimpleCallback(NotificationPopup._popup.timerTick.Start));
 				}
 			}
 			finally
