@@ -243,6 +243,9 @@ namespace VelvaDex.Tests.Engine
 			form.Show();
 			Field<CheckBox>(form, "chkDashboard").Checked = true;
 			Field<CheckBox>(form, "chkDesktop").Checked = true;
+			Field<TextBox>(form, "txtFontSize").Text = "big";
+			Call(form, "m_OKButtonClick", null, EventArgs.Empty);
+			Assert.True(form.Visible, "a size that is no number keeps the form open");
 			Field<TextBox>(form, "txtFontSize").Text = "14";
 			Call(form, "m_OKButtonClick", null, EventArgs.Empty);
 			Assert.True(new UserSettings().ShowDashboard);

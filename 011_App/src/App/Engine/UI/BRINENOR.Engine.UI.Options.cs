@@ -164,8 +164,10 @@ namespace App.Engine.UI
 
         private void m_OKButtonClick(object sender, System.EventArgs e) 
         {
-            saveChanges(PreferenceSection.All);
-            this.Close();
+            if (saveChanges(PreferenceSection.All))
+            {
+                this.Close();
+            }
         }
 
         private void EnableApplyButton()
@@ -190,8 +192,10 @@ namespace App.Engine.UI
                     section = PreferenceSection.All;
                     break;
             }
-            saveChanges(section);
-            btnApply.Enabled = false;
+            if (saveChanges(section))
+            {
+                btnApply.Enabled = false;
+            }
         }
 
         private bool saveChanges(PreferenceSection section)
