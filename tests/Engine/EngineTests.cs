@@ -183,15 +183,7 @@ namespace VelvaDex.Tests.Engine
 			string password = "search --onlyvisible --name ^Log.On.to.VelvaDex$ mousemove --window %1 264 57 click 1", logOn = "search --onlyvisible --name ^&Log.On$ mousemove --window %1 20 10 click 1";
 			Keys(password, "type wrong-pw", logOn, "mousemove 512 384 key Return", password, "key --repeat 10 BackSpace", "type secret1",
 				"search --onlyvisible --name ^&Remember mousemove --window %1 5 10 click 1", logOn);
-			// The engine leaves the dialog to its finalizer, which at exit would lay out the dialog's collected
-			// fonts for the error box it owns: the test disposes it.
-			SettingsForm dialog = null;
-			new Thread(() => {
-				for (; dialog == null; Thread.Sleep(100))
-					try { dialog = Application.OpenForms.OfType<SettingsForm>().FirstOrDefault(); } catch (InvalidOperationException) { }
-			}) { IsBackground = true }.Start();
 			Call(engine, "ShowOptions", null, null);
-			dialog.Dispose();
 			Assert.True((bool)State("ShowWindows"));
 			Assert.True(main.DisconnectItem.Enabled && main.TransfersItem.Enabled && !main.ConnectItem.Enabled);
 			Assert.Equal("ann is logged on", main.StatusText);

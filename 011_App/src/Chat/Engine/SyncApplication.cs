@@ -246,6 +246,7 @@ public sealed class SyncApplication
 						_settingsOpen = true;
 						SettingsForm settings = new SettingsForm();
 						settings.ShowDialog();
+						settings.Dispose();
 						_settingsOpen = false;
 
 						if (settings.Cancel)
@@ -565,6 +566,7 @@ public sealed class SyncApplication
 								_settingsOpen = true;
 								SettingsForm settings = new SettingsForm();
 								settings.ShowDialog();
+								settings.Dispose();
 								_settingsOpen = false;
 								return;
 							}
