@@ -179,11 +179,27 @@ namespace VelvaDex.Tests.Engine
 			State("Network", App.Network.ConnectionManager.GetInstance());
 			object engine = Activator.CreateInstance(typeof(SyncManager).Assembly.GetType("Chat.Engine.SyncApplication"), true);
 
-			// A wrong password: its error, then the right one with "remember me".
+			// A wrong password: its error, then the right one with "remember me"; with the browser extensions
+			// off, No to enabling them, and OK in the notice that follows.
+			Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Main").SetValue("Enable Browser Extensions", "no");
 			string password = "search --onlyvisible --name ^Log.On.to.VelvaDex$ mousemove --window %1 264 57 click 1", logOn = "search --onlyvisible --name ^&Log.On$ mousemove --window %1 20 10 click 1";
 			Keys(password, "type wrong-pw", logOn, "mousemove 512 384 key Return", password, "key --repeat 10 BackSpace", "type secret1",
-				"search --onlyvisible --name ^&Remember mousemove --window %1 5 10 click 1", logOn);
+				"search --onlyvisible --name ^&Remember mousemove --window %1 5 10 click 1", logOn,
+				"search --sync --onlyvisible --name ^&No$ mousemove --window %1 20 8 click 1");
+			string[] notice = null;
+			new Thread(() => {
+				for (; notice == null; Thread.Sleep(100))
+					try {
+						NoticeForm form = Application.OpenForms.OfType<NoticeForm>().FirstOrDefault();
+						if (form != null && form.Visible) {
+							notice = new[] { Field<Label>(form, "lblMessage").Text, Field<Button>(form, "btnOK").Text };
+							form.Invoke((MethodInvoker)Field<Button>(form, "btnOK").PerformClick);
+						}
+					} catch (InvalidOperationException) { }
+			}) { IsBackground = true }.Start();
 			Call(engine, "ShowOptions", null, null);
+			Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Main").SetValue("Enable Browser Extensions", "yes");
+			Assert.Equal(new[] { LocalizedStrings.Instance().BrowserExtensionsNoEnable, LocalizedStrings.Instance().OkButton }, notice);
 			Assert.True((bool)State("ShowWindows"));
 			Assert.True(main.DisconnectItem.Enabled && main.TransfersItem.Enabled && !main.ConnectItem.Enabled);
 			Assert.Equal("ann is logged on", main.StatusText);
