@@ -339,9 +339,9 @@ namespace Chat.Engine
 			{
 				lock (_sendLock)
 				{
-					var userId = (System.Guid) _sessionUsers[SessionID];
+					var userId = (System.Guid?) _sessionUsers[SessionID];
 
-					if (userId.ToString() != "")
+					if (userId.HasValue)
 					{
 						// Register Sending of Typing Message
 						Log("IM: Sending Typing Message SessionID: " + SessionID.ToString() + " To UserID: " + userId.ToString(), false);
@@ -357,7 +357,7 @@ namespace Chat.Engine
 							typingMessage.FontStyle = "Regular";
 							
 
-							PeerGateway.SendData(userId,
+							PeerGateway.SendData(userId.Value,
 												  ObjectTypes.ObjectTypeId02,
 												  typingMessage);
 						}
@@ -382,9 +382,9 @@ namespace Chat.Engine
 				
 				lock (_sendLock)
 				{
-					var userId = (System.Guid) _sessionUsers[SessionID];
+					var userId = (System.Guid?) _sessionUsers[SessionID];
 
-					if (userId.ToString() != "")
+					if (userId.HasValue)
 					{
 						// Register Sending
 						Log("IM: Sending Chat Message SessionID: " + SessionID.ToString() + " To UserID: " + userId.ToString() + " Message: " + message, false);
@@ -403,7 +403,7 @@ namespace Chat.Engine
 							red.FontColor = fontColor;
 							red.FontStyle = fontStyle;
 
-							PeerGateway.SendData(userId,
+							PeerGateway.SendData(userId.Value,
 												  ObjectTypes.ObjectTypeId03,
 												  red);
 						}
@@ -466,7 +466,7 @@ namespace Chat.Engine
 			Log("IM: Set Session Association: SessionID: " + SessionID.ToString() + " UserID: " + FromUserID.ToString(), false);
 			try
 			{
-				lock (_associationLock)
+				lock (_sessionUsers.SyncRoot)
 				{
 					if (_sessionUsers.ContainsKey(SessionID))
 					{

@@ -270,11 +270,11 @@ namespace App.Engine.UI
 				this.Width, 
 				this.Height-m_y);
 
-		Brush bsh = new System.Drawing.Drawing2D.LinearGradientBrush(rect, 
+		using (Brush bsh = new System.Drawing.Drawing2D.LinearGradientBrush(rect, 
 				GradientColors.Yellow1,
 				GradientColors.Yellow2,
-				System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
-		e.Graphics.FillRectangle( bsh, rect);
+				System.Drawing.Drawing2D.LinearGradientMode.Horizontal))
+			e.Graphics.FillRectangle( bsh, rect);
 
             // Draw logo at lower right
             {

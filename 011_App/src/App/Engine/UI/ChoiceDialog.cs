@@ -204,14 +204,13 @@ namespace App.Engine.UI
 										   this.Width, //Width
 										   this.Height - LowestY //Height
 				);
-			LinearGradientBrush  _LGBrush = new LinearGradientBrush(Area,
+			// Start off by filling the background with a LinearGradient brush first
+			using (LinearGradientBrush  _LGBrush = new LinearGradientBrush(Area,
 																	GradientColors.Yellow1,
 				                                                    GradientColors.Yellow2,
 																    LinearGradientMode.Horizontal
-				);
-
-			// Start off by filling the background with a LinearGradient brush first
-			e.Graphics.FillRectangle(_LGBrush, Area);
+				))
+				e.Graphics.FillRectangle(_LGBrush, Area);
 			_BmpHorizontal.MakeTransparent(_BmpHorizontal.GetPixel(0,0));
 			e.Graphics.DrawImage(_BmpHorizontal,  
 				                        (ClientRectangle.Width -_BmpHorizontal.Width),

@@ -226,8 +226,8 @@ namespace App.Engine.UI
 			// height, so h is negative if the divider reaches past it.
 			int h = base.Height - height;
 			Rectangle rWindow = new Rectangle(0, height, base.Width, h);
-			LinearGradientBrush lgb = new LinearGradientBrush(rWindow, GradientColors.Yellow1, GradientColors.Yellow2, LinearGradientMode.Horizontal);
-			e.Graphics.FillRectangle(lgb, rWindow); 			
+			using (LinearGradientBrush lgb = new LinearGradientBrush(rWindow, GradientColors.Yellow1, GradientColors.Yellow2, LinearGradientMode.Horizontal))
+				e.Graphics.FillRectangle(lgb, rWindow); 			
 				
 
 			// Treats the colour of the top-left pixel as the logo's background and makes every

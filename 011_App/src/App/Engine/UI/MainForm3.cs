@@ -221,9 +221,9 @@ namespace App.Engine.UI
 
 			int x = leftY + m_lineSeparator.Height;
 			System.Drawing.Rectangle r1 = new System.Drawing.Rectangle(0, x, base.Width, base.Height - x);
-			System.Drawing.Drawing2D.LinearGradientBrush b1 = 
-				new System.Drawing.Drawing2D.LinearGradientBrush(r1, GradientColors.Yellow2, GradientColors.Yellow1, System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
-			e.Graphics.FillRectangle(b1, r1);
+			using (System.Drawing.Drawing2D.LinearGradientBrush b1 = 
+				new System.Drawing.Drawing2D.LinearGradientBrush(r1, GradientColors.Yellow2, GradientColors.Yellow1, System.Drawing.Drawing2D.LinearGradientMode.Horizontal))
+				e.Graphics.FillRectangle(b1, r1);
 
 			Bitmap bm = m_watermark;
 			Bitmap bmTrans = m_watermark;

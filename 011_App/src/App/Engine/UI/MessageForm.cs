@@ -197,12 +197,12 @@ namespace App.Engine.UI
       Rectangle gradientRect  = new Rectangle ( 0 , topOfGradient ,
                         this.Width , this.Height - topOfGradient );
 
-      LinearGradientBrush gradientBrush  = new LinearGradientBrush ( gradientRect ,
+      // Draw gradient behind image
+      using ( LinearGradientBrush gradientBrush  = new LinearGradientBrush ( gradientRect ,
                                   GradientColors.Yellow2 ,
                                   GradientColors.Yellow1 ,
-                                  LinearGradientMode.Horizontal );
-      // Draw gradient behind image
-      e.Graphics.FillRectangle ( gradientBrush ,
+                                  LinearGradientMode.Horizontal ) )
+        e.Graphics.FillRectangle ( gradientBrush ,
                     gradientRect );
       #endregion
     }

@@ -641,9 +641,10 @@ namespace App.Engine.UI
                         AppState.Profiles.Pending.Add(groupId, groupName);
                         this.AddNode(groupId, groupName, false);
                     }
-                    object[] records = new object[AppState.Profiles.Aliases.Count];
+                    object[] records;
                     lock (AppState.Profiles.Aliases.SyncRoot)
                     {
+                        records = new object[AppState.Profiles.Aliases.Count];
                         AppState.Profiles.Aliases.Values.CopyTo(records, 0);
                     }
                     for (int i = 0; i < records.Length; i++)
@@ -697,9 +698,10 @@ namespace App.Engine.UI
                 {
                     this._onlineRoot.Nodes.Clear();
                     this._offlineRoot.Nodes.Clear();
-                    object[] records = new object[AppState.Profiles.Aliases.Count];
+                    object[] records;
                     lock (AppState.Profiles.Aliases.SyncRoot)
                     {
+                        records = new object[AppState.Profiles.Aliases.Count];
                         AppState.Profiles.Aliases.Values.CopyTo(records, 0);
                     }
                     for (int i = 0; i < records.Length; i++)

@@ -304,8 +304,8 @@ namespace App.Engine.UI {
 			int i = PanelBackground.Location.Y + PanelBackground.Height;
 
 			Rectangle  rect = new Rectangle(0, i, Width, Height - i);
-			Brush  TabBrush = new LinearGradientBrush(rect, GradientColors.Yellow1, GradientColors.Yellow2, LinearGradientMode.Horizontal);
-			e.Graphics.FillRectangle(TabBrush, rect);
+			using (Brush  TabBrush = new LinearGradientBrush(rect, GradientColors.Yellow1, GradientColors.Yellow2, LinearGradientMode.Horizontal))
+				e.Graphics.FillRectangle(TabBrush, rect);
 
 			bgImage.MakeTransparent(bgImage.GetPixel(0, 0));
 
