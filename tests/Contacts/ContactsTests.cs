@@ -277,6 +277,9 @@ namespace VelvaDex.Tests.Contacts
 			Call(window(), "f_ChatWindowTextBox_LinkClicked", window(), new LinkClickedEventArgs(link));
 			Thread.Sleep(2000);
 			Assert.False(File.Exists(Path.Combine(folder, "started")));
+			// A web address is handed on as it was sent.
+			Call(window(), "f_ChatWindowTextBox_LinkClicked", window(), new LinkClickedEventArgs("http://127.0.0.1:1/find?a=1&b=%20"));
+			Assert.Equal("http://127.0.0.1:1/find?a=1&b=%20", typeof(ChatWindow).GetField("sURL", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window()));
 
 			manager.SendChatMessage(session, "Ann [Ames] says:\r\nhello", "Arial", 12f, "Blue", "Bold");
 			object[] sent = f.B.Next("data", 5000);

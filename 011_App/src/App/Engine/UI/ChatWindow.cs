@@ -632,8 +632,8 @@ namespace App.Engine.UI
             try
             {
                 sURL = e.LinkText.ToString();
-                sURL = sURL.Replace("%", "%25");
-                sURL = sURL.Replace("&", "%26");
+                sURL.Replace("%", "%25");
+                sURL.Replace("&", "%26");
                 Thread lt1 = new Thread(new System.Threading.ThreadStart(this.OpenWebBrowser));
                 lt1.Start();
             }
