@@ -39,7 +39,7 @@ public sealed class ConfigItemNames {
   public static string Date = "Date";
 }
 
-public class Form1 : Form {
+public class CleanUpForm : Form {
   private static bool s_bPhaseOne = false;
   private string m_strCulture;
   private Button btnNext;
@@ -111,7 +111,7 @@ public class Form1 : Form {
     RemoveAll = 2
   }
 
-  public Form1() {
+  public CleanUpForm() {
     var appImages =
       new System.Resources.ResourceManager("CleanUp.Images", System.Reflection.Assembly.GetExecutingAssembly());
     bgLogo = (Bitmap)appImages.GetObject("BGLogo");
@@ -173,7 +173,7 @@ public class Form1 : Form {
   #region Windows Form Designer generated code
   private System.ComponentModel.Container components = null;
   private void InitializeComponent() {
-            var resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(CleanUpForm));
             this.Info = new System.Windows.Forms.Label();
             this.btnNext = new System.Windows.Forms.Button();
             this.radioNotRemove = new System.Windows.Forms.RadioButton();
@@ -239,7 +239,7 @@ public class Form1 : Form {
             this.groupBox1.TabIndex = 10;
             this.groupBox1.TabStop = false;
             // 
-            // Form1
+            // CleanUpForm
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.BackColor = System.Drawing.SystemColors.Control;
@@ -254,10 +254,10 @@ public class Form1 : Form {
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "Form1";
+            this.Name = "CleanUpForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "VelvaDex CleanUp";
-            this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
+            this.Paint += new System.Windows.Forms.PaintEventHandler(this.CleanUpForm_Paint);
             this.ResumeLayout(false);
 
   }
@@ -725,7 +725,7 @@ public class Form1 : Form {
 
     try {
       if (bProceed) {
-        Application.Run(new Form1());
+        Application.Run(new CleanUpForm());
       }
     } catch (Exception ex) {
       Trace.WriteLine("Exception: " + ex);
@@ -770,7 +770,7 @@ public class Form1 : Form {
     m_authCheck = AuthCheck();
   }
 
-  private void Form1_Paint(object sender, PaintEventArgs e) {
+  private void CleanUpForm_Paint(object sender, PaintEventArgs e) {
     System.Drawing.Drawing2D.LinearGradientBrush linBrush =
       new System.Drawing.Drawing2D.LinearGradientBrush(ClientRectangle, Color.FromArgb(253, 190, 93),
         Color.FromArgb(255, 231, 197), System.Drawing.Drawing2D.LinearGradientMode.Horizontal);

@@ -40,7 +40,7 @@ namespace VelvaDex.Tests.CleanUp
 
 		static Process Start(ProfileTree tree, string args, string user = null)
 		{
-			var info = new ProcessStartInfo("mono", "\"" + typeof(global::CleanUp.Form1).Assembly.Location + "\" " + args) { UseShellExecute = false };
+			var info = new ProcessStartInfo("mono", "\"" + typeof(global::CleanUp.CleanUpForm).Assembly.Location + "\" " + args) { UseShellExecute = false };
 			if (user != null)
 				info.EnvironmentVariables["USER"] = user;
 			info.EnvironmentVariables["TMP"] = tree.Root;

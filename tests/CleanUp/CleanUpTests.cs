@@ -41,16 +41,16 @@ namespace VelvaDex.Tests.CleanUp
 	public class CleanUpTests
 	{
 		static T Field<T>(object form, string name) =>
-			(T)typeof(global::CleanUp.Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(form);
+			(T)typeof(global::CleanUp.CleanUpForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(form);
 
-		static global::CleanUp.Form1 NewForm()
+		static global::CleanUp.CleanUpForm NewForm()
 		{
-			typeof(global::CleanUp.Form1).GetField("s_bPhaseOne", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-			return new global::CleanUp.Form1();
+			typeof(global::CleanUp.CleanUpForm).GetField("s_bPhaseOne", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+			return new global::CleanUp.CleanUpForm();
 		}
 
-		static void Next(global::CleanUp.Form1 form) =>
-			typeof(global::CleanUp.Form1).GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+		static void Next(global::CleanUp.CleanUpForm form) =>
+			typeof(global::CleanUp.CleanUpForm).GetMethod("btnNext_Click", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(form, new object[] { null, EventArgs.Empty });
 
 		static string Run(string radio, out ProfileTree tree)
@@ -128,7 +128,7 @@ namespace VelvaDex.Tests.CleanUp
 			Assert.Contains(names, n => Path.GetFullPath(n.Replace('\\', '/')).TrimEnd('/') == tree.Product);
 			var doc = new System.Xml.XmlDocument();
 			doc.Load(tree.Profile);
-			typeof(global::CleanUp.Form1).GetField("_xmlDoc", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, doc);
+			typeof(global::CleanUp.CleanUpForm).GetField("_xmlDoc", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, doc);
 			var group = (System.Collections.Hashtable)Assert.Single(form.Groups);
 			Assert.Equal(tree.Group, group["Path"]);
 		}
