@@ -122,7 +122,7 @@ public class CleanUpForm : Form {
     ThreadAuthCheck();
 
     // get current cultue
-    m_strCulture = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToString();
+    m_strCulture = System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
     GetCorrectLanguage(false);
     // The search starts at index 1 and only positive positions count. FRENCH is checked after
     // DEUTSCH, so it wins when both are given.
@@ -461,7 +461,7 @@ public class CleanUpForm : Form {
     _filePath = Path.Combine(path, _userID);
 
     if (!Directory.Exists(_filePath)) {
-      var z = Directory.CreateDirectory(_filePath);
+      Directory.CreateDirectory(_filePath);
     }
 
     _filePath = Path.Combine(_filePath, "profile.dat");
@@ -700,7 +700,7 @@ public class CleanUpForm : Form {
       TextWriterTraceListener writer = new TextWriterTraceListener(tmpDir);
       Trace.Listeners.Add(writer);
       Trace.AutoFlush = true;
-      Trace.WriteLine("VelvaDex Cleanup v" + Application.ProductVersion.ToString() + " Log Started: " + DateTime.Now);
+      Trace.WriteLine("VelvaDex Cleanup v" + Application.ProductVersion + " Log Started: " + DateTime.Now);
     } catch (Exception e) {
       e.ToString();
     }
