@@ -545,14 +545,14 @@ public class CleanUpForm : Form {
 
       // for XP, if we want to preserve folder mappings, we need to clean out sd.dat files
       // in the various user Dirs
-      var strMyDocs = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+      var strLocalAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
       // The part after the user's profile folder, whose name may differ from the user name.
       var strUser = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
 
-      var i = strMyDocs.IndexOf(strUser);
+      var i = strLocalAppData.IndexOf(strUser);
       i += strUser.Length;
-      var iLen = strMyDocs.Length - i;
-      var strCompare = strMyDocs.Substring(i, iLen);
+      var iLen = strLocalAppData.Length - i;
+      var strCompare = strLocalAppData.Substring(i, iLen);
       if (!strCompare.EndsWith("\\")) {
         strCompare += "\\";
       }
