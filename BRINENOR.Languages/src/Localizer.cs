@@ -78,7 +78,7 @@ namespace BRINENOR.Languages
 		/// <summary>
 		/// Liest den internationalisierten Namen des Programmes aus (Parameter ist 'ProgName')
 		/// </summary>
-		public string LoadedNote = "";
+		public string ProgramName = "";
 
 		/// <summary>
 		/// Zweistelliges Sprachkürzel der aktuellen Kultur in Großbuchstaben
@@ -94,8 +94,8 @@ namespace BRINENOR.Languages
 			try{
 				string resourceDB = this.getResourceDB();
 				myResources = new ResourceManager(resourceDB, System.Reflection.Assembly.GetExecutingAssembly());
-				LoadedNote = myResources.GetString("ProgName");
-				if (LoadedNote == null) LoadedNote = "";
+				ProgramName = myResources.GetString("ProgName");
+				if (ProgramName == null) ProgramName = "";
 			}
 			catch (Exception myEx){
 				LastError = myEx.ToString();
