@@ -57,7 +57,7 @@ namespace BRINENOR.Languages
 		/// </summary>
 		private string getResourceDB()
 		{
-			string x2Lang  = CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToString();
+			string x2Lang  = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
 			string xResDB;
 
 			if (x2Lang.Length > 0)
