@@ -102,9 +102,8 @@ namespace App.Controls
             {
                 Control oldControl = pagesContainers[this.visiblePageIndex];
                 oldControl.Visible = false;
-                Control[] containers = pagesContainers;
                 visiblePageIndex = visiblePageIndex - 1;
-                containers[visiblePageIndex].Visible = true;
+                pagesContainers[visiblePageIndex].Visible = true;
             }
         }
 	}
