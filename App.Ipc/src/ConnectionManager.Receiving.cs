@@ -22,7 +22,7 @@ namespace App.Ipc
 		// The engine's broadcasts reach the caller Guid.Empty; a dropped connection reaches it with no data.
 		private static void OnBroadcast(Guid respType, byte[] arrBytes, long byteLength)
 		{
-			if (respType == MessageTypes.SessionReset)
+			if (respType == MessageTypes.SessionSnapshot)
 			{
 				SessionSnapshot snapshot = new SessionSnapshot();
 				snapshot.Deserialize(arrBytes);

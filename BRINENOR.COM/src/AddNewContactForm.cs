@@ -139,7 +139,7 @@ namespace BRINENOR.COM
 
                 // a request is dropped while the engine is not connected; a send that fails drops the connection
                 bool connected = App.Ipc.ConnectionManager.State == App.Ipc.MessageStatus.Sent;
-                App.Ipc.ConnectionManager.SendMessage(System.Guid.Empty, _Language_IpcId, App.Ipc.MessageTypes.AuthRequest, req.Serialize());
+                App.Ipc.ConnectionManager.SendMessage(System.Guid.Empty, _Language_IpcId, App.Ipc.MessageTypes.GroupLookupRequest, req.Serialize());
                 if (!connected || App.Ipc.ConnectionManager.State != App.Ipc.MessageStatus.Sent)
                     throw new System.InvalidOperationException();
 				

@@ -30,7 +30,7 @@ namespace BRINENOR.COM
 		{
             try
             {
-                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.MetricsReport, new byte[0]);
+                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.ShowDownloads, new byte[0]);
             }
             catch (Exception ex)
             {
@@ -42,7 +42,7 @@ namespace BRINENOR.COM
 		{
             try
             {
-                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.StatusRequested, new byte[0]);
+                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.ShowConnect, new byte[0]);
             }
             catch (Exception ex)
 			{
@@ -56,7 +56,7 @@ namespace BRINENOR.COM
 			{
 				byte[] b = BinarySerializer.Serialize(szFolderName);
 
-                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.ConnectionOpened, b);
+                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.JoinGroup, b);
 			}
 			catch (Exception ex)
 			{
@@ -70,7 +70,7 @@ namespace BRINENOR.COM
 			{
 				byte[] b = BinarySerializer.Serialize(szFolderName);
 
-                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.ConnectionClosed, b);
+                ConnectionManager.SendMessage(System.Guid.Empty, System.Guid.Empty, MessageTypes.LeaveGroup, b);
 			}
 			catch (Exception ex)
 			{

@@ -212,7 +212,7 @@ namespace BRINENOR.COM
 				owners.Add(owner);
 				TransfersRequest request = new TransfersRequest();
 				request.OwnerId = owner;
-				ConnectionManager.SendMessage(Guid.Empty, _callerId, MessageTypes.RequestStarted, request.Serialize());
+				ConnectionManager.SendMessage(Guid.Empty, _callerId, MessageTypes.TransfersRequest, request.Serialize());
 			}
 		}
 
@@ -279,7 +279,7 @@ namespace BRINENOR.COM
 				CancelTransfer cancel = new CancelTransfer();
 				cancel.TransferId = t.TransferId;
 				cancel.PeerId = t.PeerId;
-				ConnectionManager.SendMessage(Guid.Empty, _callerId, MessageTypes.ErrorReported, cancel.Serialize());
+				ConnectionManager.SendMessage(Guid.Empty, _callerId, MessageTypes.CancelTransfer, cancel.Serialize());
 				t.State = TransferState.Rejected;
 				_toOpen.Remove(t.FileId);
 				ShowState(item);
@@ -297,7 +297,7 @@ namespace BRINENOR.COM
 		{
 			try
 			{
-				if (respType != MessageTypes.RequestCompleted)
+				if (respType != MessageTypes.TransfersResponse)
 					return;
 				TransfersResponse response = new TransfersResponse();
 				response.Deserialize(arrBytes);

@@ -86,8 +86,8 @@ namespace VelvaDex.Tests.Com
 				Assert.Equal(Guid.Empty, message[0]);
 				got[message[1]] = BinarySerializer.Deserialize((byte[])message[2]);
 			}
-			Assert.Equal(dir, got[MessageTypes.ConnectionOpened]);		// the engine's JoinGroup
-			Assert.Equal(dir, got[MessageTypes.ConnectionClosed]);		// the engine's LeaveGroup
+			Assert.Equal(dir, got[MessageTypes.JoinGroup]);		// the engine's JoinGroup
+			Assert.Equal(dir, got[MessageTypes.LeaveGroup]);		// the engine's LeaveGroup
 		}
 
 		[Fact]
@@ -120,7 +120,7 @@ namespace VelvaDex.Tests.Com
 			// wide; a style change recreates the list's handle and keeps its rows and the view's caller.
 			Func<TransferState, Func<bool>, bool> answer = (state, shown) => {
 				TransferStatus t = new TransferStatus { FileId = file, PeerId = owner, State = state, BytesTransferred = 1024 };
-				f.Server.SendTo((Guid)message[3], (Guid)message[0], MessageTypes.RequestCompleted, new TransfersResponse { OwnerId = owner, Transfers = new[] { t } }.Serialize());
+				f.Server.SendTo((Guid)message[3], (Guid)message[0], MessageTypes.TransfersResponse, new TransfersResponse { OwnerId = owner, Transfers = new[] { t } }.Serialize());
 				return EngineFixture.Until(() => { Application.DoEvents(); return shown(); });
 			};
 			Assert.True(answer(TransferState.Transferring, () => list.Controls.OfType<ProgressBox>().Any()));

@@ -167,7 +167,7 @@ namespace VelvaDex.Tests.Contacts
 
 		GroupLookupResponse.LookupStatus Lookup(string name)
 		{
-			IpcClient.SendMessage(Guid.Empty, f.Caller, App.Ipc.MessageTypes.AuthRequest, new GroupLookupRequest { Name = name }.Serialize());
+			IpcClient.SendMessage(Guid.Empty, f.Caller, App.Ipc.MessageTypes.GroupLookupRequest, new GroupLookupRequest { Name = name }.Serialize());
 			GroupLookupResponse answer;
 			Assert.True(f.Answers.TryTake(out answer, 10000), "no answer");
 			return answer.Status;

@@ -74,16 +74,16 @@ namespace VelvaDex.Tests.Ipc
 		public void RequestReachesServerAndAnswerOnlyItsCaller()
 		{
 			ConnectionManager.SendMessage(Guid.Empty, Guid.Empty, MessageTypes.NullMessageType, new byte[0]);
-			ConnectionManager.SendMessage(Guid.Empty, f.A, MessageTypes.AuthRequest, new byte[] { 1, 2, 3 });
+			ConnectionManager.SendMessage(Guid.Empty, f.A, MessageTypes.GroupLookupRequest, new byte[] { 1, 2, 3 });
 
 			object[] got = IpcFixture.Next(f.Received);
 			Assert.Equal(f.A, got[1]);
-			Assert.Equal(MessageTypes.AuthRequest, got[2]);
+			Assert.Equal(MessageTypes.GroupLookupRequest, got[2]);
 			Assert.Equal(new byte[] { 1, 2, 3 }, got[3]);
 
-			f.Server.SendTo((Guid)got[0], f.A, MessageTypes.AuthResponse, new byte[] { 4, 5 });
+			f.Server.SendTo((Guid)got[0], f.A, MessageTypes.GroupLookupResponse, new byte[] { 4, 5 });
 			object[] answer = IpcFixture.Next(f.AnswersA);
-			Assert.Equal(MessageTypes.AuthResponse, answer[0]);
+			Assert.Equal(MessageTypes.GroupLookupResponse, answer[0]);
 			Assert.Equal(new byte[] { 4, 5 }, answer[1]);
 			Assert.Equal(2L, answer[2]);
 			Thread.Sleep(300);
@@ -101,7 +101,7 @@ namespace VelvaDex.Tests.Ipc
 
 			f.Server.Start();
 			f.WaitConnected(12);
-			ConnectionManager.SendMessage(Guid.Empty, f.B, MessageTypes.StatusRequested, new byte[] { 9 });
+			ConnectionManager.SendMessage(Guid.Empty, f.B, MessageTypes.ShowConnect, new byte[] { 9 });
 			Assert.Equal(f.B, IpcFixture.Next(f.Received)[1]);
 		}
 

@@ -111,7 +111,7 @@ namespace VelvaDex.Tests.Transfers
 		/// <summary>The engine's answer to TransfersRequest for the owner's files.</summary>
 		public TransferStatus[] Transfers(Guid owner)
 		{
-			Ipc(MessageTypes.RequestStarted, new TransfersRequest { OwnerId = owner }.Serialize());
+			Ipc(MessageTypes.TransfersRequest, new TransfersRequest { OwnerId = owner }.Serialize());
 			byte[] data;
 			if (!_answers.TryTake(out data, 5000))
 				throw new TimeoutException("no answer");
@@ -422,7 +422,7 @@ namespace VelvaDex.Tests.Transfers
 			f.A.Ipc(MessageTypes.FileTransfer, request.Serialize());
 			TransferStatus status = Assert.Single(f.A.Transfers(f.IdB), t => t.FileId == request.FileId);
 			Assert.Equal(TransferState.Transferring, status.State);
-			f.A.Ipc(MessageTypes.ErrorReported, new CancelTransfer { TransferId = status.TransferId, PeerId = f.IdB }.Serialize());
+			f.A.Ipc(MessageTypes.CancelTransfer, new CancelTransfer { TransferId = status.TransferId, PeerId = f.IdB }.Serialize());
 			WaitFor(() => f.A.Transfer("large.bin").StartsWith("Download Cancelled") && f.B.Transfer("large.bin") == null);
 			Assert.False(File.Exists(Path.Combine(_to, "large.bin")));
 

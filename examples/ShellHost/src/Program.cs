@@ -77,7 +77,7 @@ namespace ShellHost
 			Guid me = ConnectionManager.NewClientId();
 			ConnectionManager.RegisterClient(me, delegate(Guid type, byte[] data, long length)
 			{
-				if (type != MessageTypes.AuthResponse)
+				if (type != MessageTypes.GroupLookupResponse)
 					return;
 				GroupLookupResponse answer = new GroupLookupResponse();
 				answer.Deserialize(data);

@@ -695,7 +695,7 @@ public sealed class SyncApplication
 
 								TransferManager.AddItem( request.PeerId, upload, upload.TransferId, tempPathAndFile );
 								PeerGateway.SendData( request.PeerId, BRINENOR.Network.Common.MessageTypes.TransferDescriptor, upload );
-								AppState.IpcHost.Broadcast( App.Ipc.MessageTypes.DataReceived, BinarySerializer.Serialize( TransferManager.GetAllItems() ) );
+								AppState.IpcHost.Broadcast( App.Ipc.MessageTypes.TransfersChanged, BinarySerializer.Serialize( TransferManager.GetAllItems() ) );
 
 								if (existing != null)
 								{
@@ -704,7 +704,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.ConfigUpdated)
+							if (messageId == App.Ipc.MessageTypes.UploadDirectoryRequest)
 							{
 								UploadDirectoryRequest ee = new UploadDirectoryRequest();
 								ee.Deserialize( data );
@@ -713,7 +713,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.MetricsReport)
+							if (messageId == App.Ipc.MessageTypes.ShowDownloads)
 							{
 								if (AppState.MainForm.DownloadsWindow == null || !AppState.MainForm.DownloadsWindow.Visible)
 								{
@@ -734,7 +734,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.RequestStarted)
+							if (messageId == App.Ipc.MessageTypes.TransfersRequest)
 							{
 								// Transfers Request
 								TransfersRequest query = new TransfersRequest();
@@ -761,12 +761,12 @@ public sealed class SyncApplication
 									a[index++] = f;
 								}
 								ftr.Transfers = a;
-								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.RequestCompleted, ftr );
+								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.TransfersResponse, ftr );
 								
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.StatusRequested)
+							if (messageId == App.Ipc.MessageTypes.ShowConnect)
 							{
 								if (AppState.MainForm.ConnectWindow == null || !AppState.MainForm.ConnectWindow.Visible)
 								{
@@ -787,21 +787,21 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.ConnectionOpened)
+							if (messageId == App.Ipc.MessageTypes.JoinGroup)
 							{
 								String t = (String) BinarySerializer.Deserialize( data );
 								SyncManager.AddGroup( t, true );
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.ConnectionClosed)
+							if (messageId == App.Ipc.MessageTypes.LeaveGroup)
 							{
 								String t = (String) BinarySerializer.Deserialize( data );
 								SyncManager.RemoveGroup( t, true );
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.AuthRequest)
+							if (messageId == App.Ipc.MessageTypes.GroupLookupRequest)
 							{
 								GroupLookupRequest px = new GroupLookupRequest();
 								px.Deserialize( data );
@@ -858,11 +858,11 @@ public sealed class SyncApplication
 									}
 								}
 
-								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.AuthResponse, ds );
+								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.GroupLookupResponse, ds );
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.ErrorReported)
+							if (messageId == App.Ipc.MessageTypes.CancelTransfer)
 							{
 								CancelTransfer cancel = new CancelTransfer();
 								cancel.Deserialize( data );
