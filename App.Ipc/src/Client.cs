@@ -27,7 +27,7 @@ namespace App.Ipc
 		public static Guid GroupLookupResponse = new Guid("64334cd9-f57a-4d6b-9065-36f01e8fb49a");
 		public static Guid SessionSnapshot = new Guid("02488c2a-5f17-491b-b074-0932307889d5");
 		public static Guid CommandLine = new Guid("cc64b3e4-fc08-4f0b-98ee-baf0d3ceafd9");
-		internal static Guid SessionToken = new Guid("c237a567-d7ca-4853-a33b-2646bf4cf93e");
+		internal static Guid RecordType = new Guid("c237a567-d7ca-4853-a33b-2646bf4cf93e");
 		internal static Guid ProtocolVersion = new Guid("abddcd36-d70f-47d9-86c0-c0698d516f78");
 		internal static Guid BroadcastTarget = new Guid("1b3c5dd1-4464-441e-84bd-efb3f5f90acd");
 	}

@@ -174,7 +174,7 @@ namespace App.Ipc
 			}
 		}
 
-		public static void SendMessage(Guid sessid, Guid uniqueess, Guid reqTypeId, byte[] buffer)
+		public static void SendMessage(Guid sessid, Guid callerId, Guid reqTypeId, byte[] buffer)
 		{
 			lock (syncObject)
 			{
@@ -187,7 +187,7 @@ namespace App.Ipc
 						long size;
 
 						Array.Copy(sessid.ToByteArray(), 0, sendData, 0, 16);
-						Array.Copy(uniqueess.ToByteArray(), 0, sendData, 16, 16);
+						Array.Copy(callerId.ToByteArray(), 0, sendData, 16, 16);
 						Array.Copy(reqTypeId.ToByteArray(), 0, sendData, 32, 16);
 
 						size = buffer.Length;
@@ -371,7 +371,7 @@ namespace App.Ipc
 		{
 			get
 			{
-				return MessageTypes.SessionToken.ToString(string.Intern(StringDecoder.Decode("", 1411402049))).ToUpper();
+				return MessageTypes.RecordType.ToString(string.Intern(StringDecoder.Decode("", 1411402049))).ToUpper();
 			}
 		}
 
@@ -390,7 +390,7 @@ namespace App.Ipc
 			if (typeMap == null)
 				typeMap = new Hashtable(1);
 
-			typeMap[MessageTypes.SessionToken.ToString(string.Intern(StringDecoder.Decode("", 217683633))).ToUpper()] = typeof(SerializableRecord);
+			typeMap[MessageTypes.RecordType.ToString(string.Intern(StringDecoder.Decode("", 217683633))).ToUpper()] = typeof(SerializableRecord);
 
 			SerializableRecord so = (SerializableRecord)BinarySerializer.Deserialize(b, index, length,
 				new TypeNameBinder(typeMap));
