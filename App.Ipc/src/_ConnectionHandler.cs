@@ -44,7 +44,7 @@ namespace App.Ipc
 				return;
 			try
 			{
-				_stream.BeginRead(_headerBuffer, 0, (int)_HeaderSize, new AsyncCallback(this._ConnectionReceiveData), null);
+				_stream.BeginRead(_headerBuffer, 0, _HeaderSize, new AsyncCallback(this._ConnectionReceiveData), null);
 			}
 			catch(Exception gError)
 			{
