@@ -20,7 +20,7 @@ namespace BRINENOR.Network.Common
 	{
 		protected override string TypeName
 		{
-			get{ return ObjectTypes.ObjectTypeId25.ToString(StringCipher.Decipher("", 217683633)).ToUpper(); }
+			get{ return ObjectTypes.EndpointType.ToString(StringCipher.Decipher("", 217683633)).ToUpper(); }
 		}
 
 		public Endpoint(Hashtable properties)

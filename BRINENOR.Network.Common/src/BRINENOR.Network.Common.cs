@@ -22,7 +22,7 @@ namespace BRINENOR.Network.Common
 		
 		protected virtual string TypeName
 		{
-			get{ return ObjectTypes.ObjectTypeId24.ToString(StringCipher.Decipher("", 1432214357)).ToUpper(); }
+			get{ return ObjectTypes.SerializableBaseType.ToString(StringCipher.Decipher("", 1432214357)).ToUpper(); }
 		}
 
 		protected SerializableBase()
@@ -83,7 +83,7 @@ namespace BRINENOR.Network.Common
                 TypeMap = new Hashtable(1);
             }
 
-            TypeMap[ObjectTypes.ObjectTypeId24.ToString(StringCipher.Decipher("", 1499180940)).ToUpper()] = typeof(SerializableBase);
+            TypeMap[ObjectTypes.SerializableBaseType.ToString(StringCipher.Decipher("", 1499180940)).ToUpper()] = typeof(SerializableBase);
 
             Object binder = BinarySerializer.Deserialize(b, index, length, new App.Ipc.TypeNameBinder(TypeMap));
 
@@ -248,7 +248,7 @@ namespace BRINENOR.Network.Common
         public override void Deserialize(byte[] b, int index, int length)
         {
             TypeMap = new Hashtable();
-            TypeMap[ObjectTypes.ObjectTypeId25.ToString(StringCipher.Decipher("", 217683633)).ToUpper()] = typeof(Endpoint);
+            TypeMap[ObjectTypes.EndpointType.ToString(StringCipher.Decipher("", 217683633)).ToUpper()] = typeof(Endpoint);
  
 			base.Deserialize(b, index, length);
 		

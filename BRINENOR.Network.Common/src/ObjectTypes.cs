@@ -4,16 +4,16 @@ namespace BRINENOR.Network.Common
 {
 	public sealed class ObjectTypes
 	{
-		public static readonly Guid ObjectTypeId01 = new Guid("a9d905aa-de6a-4d2c-be42-dcc91acb938c");
-		public static readonly Guid ObjectTypeId02 = new Guid("9b8cf6c6-e0b1-4616-8282-d538f74ecad6");
-		public static readonly Guid ObjectTypeId03 = new Guid("d7b91284-9411-46bf-9c87-56ad7e280e7e");
-		public static readonly Guid ObjectTypeId04 = new Guid("818bece5-3e08-4e2f-a432-712c182733e2");
-		public static readonly Guid ObjectTypeId05 = new Guid("1dad376f-d999-4bd7-99f5-3e026c8e6b2d");
-		public static readonly Guid ObjectTypeId06 = new Guid("d94b9b5b-b5be-49eb-9f16-50efd2a25a64");
-		public static readonly Guid ObjectTypeId07 = new Guid("4ec4e7fb-0615-49af-956b-5a081d2f89ca");
+		public static readonly Guid FileCommand = new Guid("a9d905aa-de6a-4d2c-be42-dcc91acb938c");
+		public static readonly Guid Typing = new Guid("9b8cf6c6-e0b1-4616-8282-d538f74ecad6");
+		public static readonly Guid ChatMessage = new Guid("d7b91284-9411-46bf-9c87-56ad7e280e7e");
+		public static readonly Guid FileBatch = new Guid("818bece5-3e08-4e2f-a432-712c182733e2");
+		public static readonly Guid FileInfoPacket = new Guid("1dad376f-d999-4bd7-99f5-3e026c8e6b2d");
+		public static readonly Guid FolderInvitation = new Guid("d94b9b5b-b5be-49eb-9f16-50efd2a25a64");
+		public static readonly Guid GroupChange = new Guid("4ec4e7fb-0615-49af-956b-5a081d2f89ca");
 		public static readonly Guid ObjectTypeId08 = new Guid("66217c29-d239-426e-8214-029c013dd107");
-		public static readonly Guid ObjectTypeId09 = new Guid("028f481b-5a8a-497c-b468-a49c08f6067d");
-		public static readonly Guid ObjectTypeId10 = new Guid("57729f33-ace2-4b35-a485-e2c2196c70f7");
+		public static readonly Guid FileDownload = new Guid("028f481b-5a8a-497c-b468-a49c08f6067d");
+		public static readonly Guid CancelTransfer = new Guid("57729f33-ace2-4b35-a485-e2c2196c70f7");
 		public static readonly Guid ObjectTypeId11 = new Guid("4e18a69f-4168-457d-a0ca-8ca27514fe93");
 		public static readonly Guid ObjectTypeId12 = new Guid("117d8aad-efd2-44cd-8b23-59502ef11c89");
 		public static readonly Guid ObjectTypeId13 = new Guid("7c200767-6a96-4111-b16b-6ff7710d5403");
@@ -27,7 +27,7 @@ namespace BRINENOR.Network.Common
 		public static readonly Guid ObjectTypeId21 = new Guid("dc969787-1927-45fe-ae46-7874f17b251f");
 		public static readonly Guid ObjectTypeId22 = new Guid("1aaeaddd-3c1d-4d40-b0aa-d63b6cdc4fa4");
 		public static readonly Guid ObjectTypeId23 = new Guid("0381f79c-cd28-4b69-bc72-8f1c6c389ec8");
-		internal static readonly Guid ObjectTypeId24 = new Guid("169436ea-a217-4e16-931e-25d5b08a4d65");
-		internal static readonly Guid ObjectTypeId25 = new Guid("9e4cecca-7177-414f-8a35-34e9df0c290b");
+		internal static readonly Guid SerializableBaseType = new Guid("169436ea-a217-4e16-931e-25d5b08a4d65");
+		internal static readonly Guid EndpointType = new Guid("9e4cecca-7177-414f-8a35-34e9df0c290b");
 	}
 }

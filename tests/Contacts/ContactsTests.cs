@@ -285,25 +285,25 @@ namespace VelvaDex.Tests.Contacts
 			object[] sent = f.B.Next("data", 5000);
 			var message = new ImMessage();
 			message.Deserialize((byte[])sent[2]);
-			Assert.Equal(ObjectTypes.ObjectTypeId03, sent[1]);
+			Assert.Equal(ObjectTypes.ChatMessage, sent[1]);
 			Assert.Equal("Ann [Ames] says:\r\nhello Arial 12 Blue Bold", message.Text + " " + message.FontName + " " + message.FontSize + " " + message.FontColor + " " + message.FontStyle);
 
 			Func<string, Guid, bool> bobSends = (text, type) => f.BSends.Send(f.Ann, type, new ImMessage { SessionId = session, Text = text, FontName = "Arial", FontSize = 10f, FontColor = "Black", FontStyle = "Regular" }.Serialize());
 			var hideTyping = (System.Windows.Forms.Timer)typeof(ChatWindow).GetField("tmrLabelColor", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window());
 			window().Invoke((MethodInvoker)hideTyping.Stop);
-			Assert.True(bobSends("", ObjectTypes.ObjectTypeId02));
+			Assert.True(bobSends("", ObjectTypes.Typing));
 			Assert.True(Until(() => control("TypingNoticeLabel").Visible));
-			Assert.True(bobSends("Bob [Bell] says:\r\nhi there", ObjectTypes.ObjectTypeId03));
+			Assert.True(bobSends("Bob [Bell] says:\r\nhi there", ObjectTypes.ChatMessage));
 			Assert.True(Until(() => control("f_ChatWindowTextBox").Text.Contains("hi there")));
 			Assert.Contains("Bob [Bell] says:", control("f_ChatWindowTextBox").Text);
 
 			SyncManager.SetGroupState(f.Bob, false);
 			Assert.Equal(f.Bob.ToString(), (string)((Hashtable)Store.BlockedUsers[0])[SettingKeys.SettingKey16]);
-			Assert.True(bobSends("Bob [Bell] says:\r\nblocked", ObjectTypes.ObjectTypeId03));
+			Assert.True(bobSends("Bob [Bell] says:\r\nblocked", ObjectTypes.ChatMessage));
 			Thread.Sleep(1000);
 			SyncManager.MarkGroupDeleted(f.Bob);
 			Assert.Empty(Store.BlockedUsers);
-			Assert.True(bobSends("Bob [Bell] says:\r\nback", ObjectTypes.ObjectTypeId03));
+			Assert.True(bobSends("Bob [Bell] says:\r\nback", ObjectTypes.ChatMessage));
 			Assert.True(Until(() => control("f_ChatWindowTextBox").Text.Contains("back")));
 			Assert.DoesNotContain("blocked", control("f_ChatWindowTextBox").Text);
 			manager.CloseAllWindows();

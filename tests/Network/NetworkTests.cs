@@ -164,7 +164,7 @@ namespace VelvaDex.Tests.Network
 	public class NetworkTests : IClassFixture<NetworkFixture>
 	{
 		readonly NetworkFixture f;
-		static readonly Guid Chat = ObjectTypes.ObjectTypeId03;
+		static readonly Guid Chat = ObjectTypes.ChatMessage;
 
 		public NetworkTests(NetworkFixture fixture)
 		{

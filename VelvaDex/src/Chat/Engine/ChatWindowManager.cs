@@ -358,7 +358,7 @@ namespace Chat.Engine
 							
 
 							PeerGateway.SendData(userId.Value,
-												  ObjectTypes.ObjectTypeId02,
+												  ObjectTypes.Typing,
 												  typingMessage);
 						}
 						catch (Exception ex) 
@@ -404,7 +404,7 @@ namespace Chat.Engine
 							red.FontStyle = fontStyle;
 
 							PeerGateway.SendData(userId.Value,
-												  ObjectTypes.ObjectTypeId03,
+												  ObjectTypes.ChatMessage,
 												  red);
 						}
 						catch (Exception ex) 

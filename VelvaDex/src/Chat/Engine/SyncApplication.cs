@@ -872,7 +872,7 @@ public sealed class SyncApplication
 								ConnectionEntry re1 = new ConnectionEntry();
 								re1.TransferId = cancel.TransferId;
 
-								PeerGateway.SendData( cancel.PeerId, ObjectTypes.ObjectTypeId10, re1 );
+								PeerGateway.SendData( cancel.PeerId, ObjectTypes.CancelTransfer, re1 );
 								return;
 							}
 						}
@@ -897,14 +897,14 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (e.Equals( ObjectTypes.ObjectTypeId01 ))
+							if (e.Equals( ObjectTypes.FileCommand ))
 							{
 								FileCommand ep = new FileCommand();
 								ep.Deserialize( x );
 
 								SyncManager.UpdateRemoteFiles( peerId, ep );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId02 ))
+							else if (e.Equals( ObjectTypes.Typing ))
 							{
 								ImMessage typing = new ImMessage();
 								typing.Deserialize( x );
@@ -912,7 +912,7 @@ public sealed class SyncApplication
 								ChatWindowManager manager = ChatWindowManager.GetInstance();
 								manager.NotifyTyping( typing.SessionId, peerId );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId03 ))
+							else if (e.Equals( ObjectTypes.ChatMessage ))
 							{
 								ImMessage message = new ImMessage();
 								message.Deserialize( x );
@@ -939,28 +939,28 @@ public sealed class SyncApplication
 
 								manager.ReceiveMessage( message.SessionId, peerId, message.Text, fontName, fontSize, fontColor, fontStyle );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId04 ))
+							else if (e.Equals( ObjectTypes.FileBatch ))
 							{
 								FileBatch batch = new FileBatch();
 								batch.Deserialize( x );
 
 								SyncManager.UpdateRemoteFiles( peerId, batch );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId05 ))
+							else if (e.Equals( ObjectTypes.FileInfoPacket ))
 							{
 								FileInfoPacket info = new FileInfoPacket();
 								info.Deserialize( x );
 
 								SyncManager.StoreFileInfo( peerId, info );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId06 ))
+							else if (e.Equals( ObjectTypes.FolderInvitation ))
 							{
 								ChatRequest au = new ChatRequest();
 								au.Deserialize( x );
 
 								new BackgroundRelay(peerId, au).Start();
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId07 ))
+							else if (e.Equals( ObjectTypes.GroupChange ))
 							{
 								GroupChange uc = new GroupChange();
 								uc.Deserialize( x );
@@ -974,14 +974,14 @@ public sealed class SyncApplication
 								
 								SyncManager.UploadFile( peerId, re );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId09 ))
+							else if (e.Equals( ObjectTypes.FileDownload ))
 							{
 								FileDownload ub = new FileDownload();
 								ub.Deserialize( x );
 
 								SyncManager.DownloadFile( peerId, ub );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId10 ))
+							else if (e.Equals( ObjectTypes.CancelTransfer ))
 							{
 								ConnectionEntry pe = new ConnectionEntry();
 								pe.Deserialize( x );

@@ -152,7 +152,7 @@ namespace Chat.Engine
 			change.Joined = false;
 			foreach (Guid member in group.Members)
 			{
-				PeerGateway.SendData(member, ObjectTypes.ObjectTypeId07, change);
+				PeerGateway.SendData(member, ObjectTypes.GroupChange, change);
 			}
 		}
 
@@ -221,7 +221,7 @@ namespace Chat.Engine
 				{
 					batch.Files = Lines(ReadList(Path.Combine(group.Path, SyncListName)));
 				}
-				PeerGateway.SendData(peerId, ObjectTypes.ObjectTypeId04, batch);
+				PeerGateway.SendData(peerId, ObjectTypes.FileBatch, batch);
 			}
 		}
 
@@ -251,14 +251,14 @@ namespace Chat.Engine
 						FileInfoPacket info = new FileInfoPacket();
 						info.GroupId = group.Id;
 						info.File = string.Join("\t", file);
-						PeerGateway.SendData(member, ObjectTypes.ObjectTypeId05, info);
+						PeerGateway.SendData(member, ObjectTypes.FileInfoPacket, info);
 					}
 					foreach (string[] file in deleted)
 					{
 						FileCommand command = new FileCommand();
 						command.GroupId = group.Id;
 						command.FileId = new Guid(file[0]);
-						PeerGateway.SendData(member, ObjectTypes.ObjectTypeId01, command);
+						PeerGateway.SendData(member, ObjectTypes.FileCommand, command);
 					}
 				}
 				CleanOfflineFiles(group);
@@ -389,7 +389,7 @@ namespace Chat.Engine
 						GroupChange decline = new GroupChange();
 						decline.GroupId = request.GroupId;
 						decline.Joined = false;
-						PeerGateway.SendData(peerId, ObjectTypes.ObjectTypeId07, decline);
+						PeerGateway.SendData(peerId, ObjectTypes.GroupChange, decline);
 						return;
 					}
 					if (picker.ReturnDontAskAgain)
@@ -413,7 +413,7 @@ namespace Chat.Engine
 				GroupChange join = new GroupChange();
 				join.GroupId = request.GroupId;
 				join.Joined = true;
-				PeerGateway.SendData(peerId, ObjectTypes.ObjectTypeId07, join);
+				PeerGateway.SendData(peerId, ObjectTypes.GroupChange, join);
 				UploadDirectories(peerId);
 			}
 			catch (Exception ex)
@@ -548,7 +548,7 @@ namespace Chat.Engine
 			request.Path = group.Path;
 			foreach (Guid contact in invite.GotArray)
 			{
-				PeerGateway.SendData(contact, ObjectTypes.ObjectTypeId06, request);
+				PeerGateway.SendData(contact, ObjectTypes.FolderInvitation, request);
 			}
 		}
 

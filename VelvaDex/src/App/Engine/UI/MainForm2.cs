@@ -564,7 +564,7 @@ namespace App.Engine.UI
 
 				ConnectionEntry entry = new ConnectionEntry();
                 entry.TransferId = record.ServerId;
-                PeerGateway.SendData(record.ClientId, ObjectTypes.ObjectTypeId10, entry);
+                PeerGateway.SendData(record.ClientId, ObjectTypes.CancelTransfer, entry);
 			}		
         }
 
@@ -578,7 +578,7 @@ namespace App.Engine.UI
 
 				ConnectionEntry entry = new ConnectionEntry();
 				entry.TransferId = record.ServerId;
-				PeerGateway.SendData(record.ClientId, ObjectTypes.ObjectTypeId10, entry);
+				PeerGateway.SendData(record.ClientId, ObjectTypes.CancelTransfer, entry);
 			}
 		}
 
