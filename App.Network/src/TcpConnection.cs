@@ -402,7 +402,7 @@ namespace App.Network {
                     System.Array.Copy(header, 0, data, 0, 16);
                     header = App.Network.ConnectionManager.LocalUserId.ToByteArray();
                     System.Array.Copy(header, 0, data, 16, 16);
-                    header = BRINENOR.Network.Common.MessageTypes.a944950938fc3b15.ToByteArray();
+                    header = BRINENOR.Network.Common.MessageTypes.Identity.ToByteArray();
                     System.Array.Copy(header, 0, data, 32, 16);
                     System.Array.Copy(h, 0, data, 48, 8);
                     this.SendRaw(data);

@@ -24,7 +24,7 @@ namespace BRINENOR.Network.Common
 		public static readonly Guid SESSION_NOTICE = new Guid("6fb9b913-90c3-478b-95c3-ab5f05622675");
 		public static readonly Guid DISCONNECT = new Guid("4276d115-a0e7-45f8-8595-c94cc649bd89");
 		public static readonly Guid PING = new Guid("94e9fb2d-506c-45b4-a616-e594bc1dbe92");
-		public static readonly Guid a944950938fc3b15 = new Guid("f7964fa8-5ed6-4a72-a21e-f61490b3c226");
+		public static readonly Guid Identity = new Guid("f7964fa8-5ed6-4a72-a21e-f61490b3c226");
 	}
 
 	public enum MessageFlag
