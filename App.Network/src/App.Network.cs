@@ -67,7 +67,7 @@ namespace App.Network
 		internal static void Create(RelayClient _remote_connection, Common.HandshakeMessage handshake)
 		{
 			PeerConnection session = new PeerConnection(_remote_connection, handshake.UserId);
-			session.Name = handshake.DeviceId;
+			session.Name = handshake.ProductVersion;
 			session._o_in_s_PeerPublicKey = new RSACryptoServiceProvider();
 			session._o_in_s_PeerPublicKey.FromXmlString(handshake.PublicKey);
 			Common.SymmetricAlgorithmType used;
@@ -184,7 +184,7 @@ namespace App.Network
 			exchange.SupportedCiphers = Common.CipherFactory.GetSupportedCiphers();
 			exchange.Cipher = Common.CipherFactory.GetRijndaelAlgorithm();
 			exchange.MinKeyLength = Common.CipherFactory.KEY_SIZE;
-			exchange.DeviceId = ConnectionManager.LocalDeviceId;
+			exchange.ProductVersion = ConnectionManager.LocalDeviceId;
 			exchange.SetPublicKey(ConnectionManager.PrivateKey);
 			byte[] exchangeBytes = ((Common.IMessageSerializer)exchange).Serialize(Name);
 			byte[] sendData = new byte[_mi_in_vBlockHeaderLength + exchangeBytes.Length];

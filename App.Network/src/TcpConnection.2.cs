@@ -92,7 +92,7 @@ namespace App.Network {
             var hs = new BRINENOR.Network.Common.HandshakeMessage();
             ((BRINENOR.Network.Common.IMessageSerializer)hs).Deserialize(body);
             this.userId = hs.UserId;
-            this.Name = hs.DeviceId;
+            this.Name = hs.ProductVersion;
             this.rsa = new System.Security.Cryptography.RSACryptoServiceProvider();
             this.rsa.FromXmlString(hs.PublicKey);
 

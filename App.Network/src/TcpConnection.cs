@@ -302,7 +302,7 @@ namespace App.Network {
                 id.SupportedCiphers = BRINENOR.Network.Common.CipherFactory.GetSupportedCiphers();
                 id.Cipher = BRINENOR.Network.Common.CipherFactory.GetRijndaelAlgorithm();
                 id.MinKeyLength = BRINENOR.Network.Common.CipherFactory.KEY_SIZE;
-                id.DeviceId = App.Network.ConnectionManager.LocalDeviceId;
+                id.ProductVersion = App.Network.ConnectionManager.LocalDeviceId;
                 id.SetPublicKey(App.Network.ConnectionManager.PrivateKey);
 
                 // The body is serialized with Name; this path does not go through CryptoHelper.

@@ -86,7 +86,7 @@ namespace BRINENOR.Network.Common
 		/// <summary>
 		/// The product version of the sender.
 		/// </summary>
-		public string DeviceId
+		public string ProductVersion
 		{
 			get{ return (string)Properties[(int)Field.DeviceId]; }
 			set{ Properties[(int)Field.DeviceId] = value; }

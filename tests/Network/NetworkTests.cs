@@ -256,7 +256,7 @@ namespace VelvaDex.Tests.Network
 
 			// DES has no 256-bit key.
 			foreach (SymmetricAlgorithmType cipher in new[] { SymmetricAlgorithmType.Unsupported, SymmetricAlgorithmType.DES }) {
-				var handshake = new HandshakeMessage { UserId = Guid.NewGuid(), Cipher = cipher, SupportedCiphers = cipher, MinKeyLength = 256, DeviceId = "1.0.63.0" };
+				var handshake = new HandshakeMessage { UserId = Guid.NewGuid(), Cipher = cipher, SupportedCiphers = cipher, MinKeyLength = 256, ProductVersion = "1.0.63.0" };
 				handshake.SetPublicKey(new RSACryptoServiceProvider());
 				byte[] body = handshake.Serialize(), frame = new byte[56 + body.Length];
 				f.IdA.ToByteArray().CopyTo(frame, 0);
