@@ -232,8 +232,7 @@ namespace BRINENOR.Network.Common
 						oHTAry[i] = new Hashtable(endpoint.GetProperties());
 					}
 
-					Hashtable h = Properties;
-					h[2] = oHTAry;		
+					Properties[2] = oHTAry;
 				}
 			}
 
