@@ -217,7 +217,7 @@ namespace BRINENOR.Network.Common
 			int iArrlen = this.DestEndpoints.Length;
 			object[] oEAry = new object[iArrlen];
 			this.DestEndpoints.CopyTo(oEAry, 0);
-			Properties[2] = oEAry;
+			Properties[(int)PeerField.Peers] = oEAry;
 
 			if(peerVersion != null && peerVersion.Length > 0)
 			{
@@ -232,7 +232,7 @@ namespace BRINENOR.Network.Common
 						oHTAry[i] = new Hashtable(endpoint.GetProperties());
 					}
 
-					Properties[2] = oHTAry;
+					Properties[(int)PeerField.Peers] = oHTAry;
 				}
 			}
 
@@ -252,9 +252,9 @@ namespace BRINENOR.Network.Common
 			base.Deserialize(b, index, length);
 		
 			Endpoint[] endpoints = null;
-			if (Properties[2] is Hashtable[])
+			if (Properties[(int)PeerField.Peers] is Hashtable[])
 			{
-				Hashtable[] oHTAry = (Hashtable[])Properties[2];
+				Hashtable[] oHTAry = (Hashtable[])Properties[(int)PeerField.Peers];
 				endpoints = new Endpoint[oHTAry.Length];
 
 				for ( int i = 0; i < oHTAry.Length; ++i )
@@ -264,12 +264,12 @@ namespace BRINENOR.Network.Common
 			}
 			else
 			{
-				object[] oObjAry = (object[])Properties[2];
+				object[] oObjAry = (object[])Properties[(int)PeerField.Peers];
 				endpoints = new Endpoint[oObjAry.Length];
 
 				oObjAry.CopyTo(endpoints, 0);
 			}
-			Properties[2] = endpoints;
+			Properties[(int)PeerField.Peers] = endpoints;
 		}
 	}
 }
