@@ -85,15 +85,15 @@ namespace BRINENOR.Network.Common
 
             TypeMap[ObjectTypes.SerializableBaseType.ToString(StringCipher.Decipher("", 1499180940)).ToUpper()] = typeof(SerializableBase);
 
-            Object binder = BinarySerializer.Deserialize(b, index, length, new App.Ipc.TypeNameBinder(TypeMap));
+            Object deserialized = BinarySerializer.Deserialize(b, index, length, new App.Ipc.TypeNameBinder(TypeMap));
 
-            if (binder is Hashtable)
+            if (deserialized is Hashtable)
             {
-                Properties = (Hashtable)binder;
+                Properties = (Hashtable)deserialized;
             }
             else
             {
-                Properties = ((SerializableBase)binder).Properties;
+                Properties = ((SerializableBase)deserialized).Properties;
             }
         }
 		
