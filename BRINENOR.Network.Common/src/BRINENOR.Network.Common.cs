@@ -22,7 +22,7 @@ namespace BRINENOR.Network.Common
 		
 		protected virtual string TypeName
 		{
-			get{ return ObjectTypes.ObjectTypeId24.ToString(StringCipher.Decipher("", 1432214357)).ToUpper(); }
+			get{ return ObjectTypes.SerializableBaseType.ToString(StringCipher.Decipher("", 1432214357)).ToUpper(); }
 		}
 
 		protected SerializableBase()
@@ -83,17 +83,17 @@ namespace BRINENOR.Network.Common
                 TypeMap = new Hashtable(1);
             }
 
-            TypeMap[ObjectTypes.ObjectTypeId24.ToString(StringCipher.Decipher("", 1499180940)).ToUpper()] = typeof(SerializableBase);
+            TypeMap[ObjectTypes.SerializableBaseType.ToString(StringCipher.Decipher("", 1499180940)).ToUpper()] = typeof(SerializableBase);
 
-            Object binder = BinarySerializer.Deserialize(b, index, length, new App.Ipc.TypeNameBinder(TypeMap));
+            Object deserialized = BinarySerializer.Deserialize(b, index, length, new App.Ipc.TypeNameBinder(TypeMap));
 
-            if (binder is Hashtable)
+            if (deserialized is Hashtable)
             {
-                Properties = (Hashtable)binder;
+                Properties = (Hashtable)deserialized;
             }
             else
             {
-                Properties = ((SerializableBase)binder).Properties;
+                Properties = ((SerializableBase)deserialized).Properties;
             }
         }
 		
@@ -217,7 +217,7 @@ namespace BRINENOR.Network.Common
 			int iArrlen = this.DestEndpoints.Length;
 			object[] oEAry = new object[iArrlen];
 			this.DestEndpoints.CopyTo(oEAry, 0);
-			Properties[2] = oEAry;
+			Properties[(int)PeerField.Peers] = oEAry;
 
 			if(peerVersion != null && peerVersion.Length > 0)
 			{
@@ -232,8 +232,7 @@ namespace BRINENOR.Network.Common
 						oHTAry[i] = new Hashtable(endpoint.GetProperties());
 					}
 
-					Hashtable h = Properties;
-					h[2] = oHTAry;		
+					Properties[(int)PeerField.Peers] = oHTAry;
 				}
 			}
 
@@ -248,14 +247,14 @@ namespace BRINENOR.Network.Common
         public override void Deserialize(byte[] b, int index, int length)
         {
             TypeMap = new Hashtable();
-            TypeMap[ObjectTypes.ObjectTypeId25.ToString(StringCipher.Decipher("", 217683633)).ToUpper()] = typeof(Endpoint);
+            TypeMap[ObjectTypes.EndpointType.ToString(StringCipher.Decipher("", 217683633)).ToUpper()] = typeof(Endpoint);
  
 			base.Deserialize(b, index, length);
 		
 			Endpoint[] endpoints = null;
-			if (Properties[2] is Hashtable[])
+			if (Properties[(int)PeerField.Peers] is Hashtable[])
 			{
-				Hashtable[] oHTAry = (Hashtable[])Properties[2];
+				Hashtable[] oHTAry = (Hashtable[])Properties[(int)PeerField.Peers];
 				endpoints = new Endpoint[oHTAry.Length];
 
 				for ( int i = 0; i < oHTAry.Length; ++i )
@@ -265,12 +264,12 @@ namespace BRINENOR.Network.Common
 			}
 			else
 			{
-				object[] oObjAry = (object[])Properties[2];
+				object[] oObjAry = (object[])Properties[(int)PeerField.Peers];
 				endpoints = new Endpoint[oObjAry.Length];
 
 				oObjAry.CopyTo(endpoints, 0);
 			}
-			Properties[2] = endpoints;
+			Properties[(int)PeerField.Peers] = endpoints;
 		}
 	}
 }

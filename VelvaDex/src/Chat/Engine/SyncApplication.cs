@@ -695,7 +695,7 @@ public sealed class SyncApplication
 
 								TransferManager.AddItem( request.PeerId, upload, upload.TransferId, tempPathAndFile );
 								PeerGateway.SendData( request.PeerId, BRINENOR.Network.Common.MessageTypes.TransferDescriptor, upload );
-								AppState.IpcHost.Broadcast( App.Ipc.MessageTypes.DataReceived, BinarySerializer.Serialize( TransferManager.GetAllItems() ) );
+								AppState.IpcHost.Broadcast( App.Ipc.MessageTypes.TransfersChanged, BinarySerializer.Serialize( TransferManager.GetAllItems() ) );
 
 								if (existing != null)
 								{
@@ -704,7 +704,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.ConfigUpdated)
+							if (messageId == App.Ipc.MessageTypes.UploadDirectoryRequest)
 							{
 								UploadDirectoryRequest ee = new UploadDirectoryRequest();
 								ee.Deserialize( data );
@@ -713,7 +713,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.MetricsReport)
+							if (messageId == App.Ipc.MessageTypes.ShowDownloads)
 							{
 								if (AppState.MainForm.DownloadsWindow == null || !AppState.MainForm.DownloadsWindow.Visible)
 								{
@@ -734,7 +734,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.RequestStarted)
+							if (messageId == App.Ipc.MessageTypes.TransfersRequest)
 							{
 								// Transfers Request
 								TransfersRequest query = new TransfersRequest();
@@ -761,12 +761,12 @@ public sealed class SyncApplication
 									a[index++] = f;
 								}
 								ftr.Transfers = a;
-								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.RequestCompleted, ftr );
+								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.TransfersResponse, ftr );
 								
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.StatusRequested)
+							if (messageId == App.Ipc.MessageTypes.ShowConnect)
 							{
 								if (AppState.MainForm.ConnectWindow == null || !AppState.MainForm.ConnectWindow.Visible)
 								{
@@ -787,21 +787,21 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.ConnectionOpened)
+							if (messageId == App.Ipc.MessageTypes.JoinGroup)
 							{
 								String t = (String) BinarySerializer.Deserialize( data );
 								SyncManager.AddGroup( t, true );
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.ConnectionClosed)
+							if (messageId == App.Ipc.MessageTypes.LeaveGroup)
 							{
 								String t = (String) BinarySerializer.Deserialize( data );
 								SyncManager.RemoveGroup( t, true );
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.AuthRequest)
+							if (messageId == App.Ipc.MessageTypes.GroupLookupRequest)
 							{
 								GroupLookupRequest px = new GroupLookupRequest();
 								px.Deserialize( data );
@@ -858,11 +858,11 @@ public sealed class SyncApplication
 									}
 								}
 
-								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.AuthResponse, ds );
+								ImPacketSender.SendPacket( source, target, App.Ipc.MessageTypes.GroupLookupResponse, ds );
 								return;
 							}
 
-							if (messageId == App.Ipc.MessageTypes.ErrorReported)
+							if (messageId == App.Ipc.MessageTypes.CancelTransfer)
 							{
 								CancelTransfer cancel = new CancelTransfer();
 								cancel.Deserialize( data );
@@ -872,7 +872,7 @@ public sealed class SyncApplication
 								ConnectionEntry re1 = new ConnectionEntry();
 								re1.TransferId = cancel.TransferId;
 
-								PeerGateway.SendData( cancel.PeerId, ObjectTypes.ObjectTypeId10, re1 );
+								PeerGateway.SendData( cancel.PeerId, ObjectTypes.CancelTransfer, re1 );
 								return;
 							}
 						}
@@ -897,14 +897,14 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (e.Equals( ObjectTypes.ObjectTypeId01 ))
+							if (e.Equals( ObjectTypes.FileCommand ))
 							{
 								FileCommand ep = new FileCommand();
 								ep.Deserialize( x );
 
 								SyncManager.UpdateRemoteFiles( peerId, ep );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId02 ))
+							else if (e.Equals( ObjectTypes.Typing ))
 							{
 								ImMessage typing = new ImMessage();
 								typing.Deserialize( x );
@@ -912,7 +912,7 @@ public sealed class SyncApplication
 								ChatWindowManager manager = ChatWindowManager.GetInstance();
 								manager.NotifyTyping( typing.SessionId, peerId );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId03 ))
+							else if (e.Equals( ObjectTypes.ChatMessage ))
 							{
 								ImMessage message = new ImMessage();
 								message.Deserialize( x );
@@ -939,28 +939,28 @@ public sealed class SyncApplication
 
 								manager.ReceiveMessage( message.SessionId, peerId, message.Text, fontName, fontSize, fontColor, fontStyle );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId04 ))
+							else if (e.Equals( ObjectTypes.FileBatch ))
 							{
 								FileBatch batch = new FileBatch();
 								batch.Deserialize( x );
 
 								SyncManager.UpdateRemoteFiles( peerId, batch );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId05 ))
+							else if (e.Equals( ObjectTypes.FileInfoPacket ))
 							{
 								FileInfoPacket info = new FileInfoPacket();
 								info.Deserialize( x );
 
 								SyncManager.StoreFileInfo( peerId, info );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId06 ))
+							else if (e.Equals( ObjectTypes.FolderInvitation ))
 							{
 								ChatRequest au = new ChatRequest();
 								au.Deserialize( x );
 
 								new BackgroundRelay(peerId, au).Start();
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId07 ))
+							else if (e.Equals( ObjectTypes.GroupChange ))
 							{
 								GroupChange uc = new GroupChange();
 								uc.Deserialize( x );
@@ -974,14 +974,14 @@ public sealed class SyncApplication
 								
 								SyncManager.UploadFile( peerId, re );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId09 ))
+							else if (e.Equals( ObjectTypes.FileDownload ))
 							{
 								FileDownload ub = new FileDownload();
 								ub.Deserialize( x );
 
 								SyncManager.DownloadFile( peerId, ub );
 							}
-							else if (e.Equals( ObjectTypes.ObjectTypeId10 ))
+							else if (e.Equals( ObjectTypes.CancelTransfer ))
 							{
 								ConnectionEntry pe = new ConnectionEntry();
 								pe.Deserialize( x );
