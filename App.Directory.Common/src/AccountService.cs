@@ -103,7 +103,7 @@ namespace App.Directory.Common
 		/// <summary>
 		/// Looks up the node of a user: its public key, host, port and version.
 		/// </summary>
-		/// <returns>The credentials (ListChanged false when the node is not known), or null when the back-end services are not available.</returns>
+		/// <returns>The credentials (Found false when the node is not known), or null when the back-end services are not available.</returns>
 		public static NodeCredentials GetPublicKey(NodePropertiesList list)
 		{
 			NodeCredentials result = new NodeCredentials();

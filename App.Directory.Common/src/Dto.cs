@@ -383,7 +383,7 @@ namespace App.Directory.Common
                 this.Values[(int)ConnectionKeys.IsEnabled] = value;
             }
         }
-        public int Count
+        public int Interval
         {
             get
             {
@@ -413,7 +413,7 @@ namespace App.Directory.Common
                 this.Values[(int)ConnectionKeys.Limit] = value;
             }
         }
-        public int Offset
+        public int Expiry
         {
             get
             {
@@ -501,7 +501,7 @@ namespace App.Directory.Common
     [System.Serializable()]
     public class NodePropertiesList : App.Directory.Common.SerializableTable
     {
-        public string ListID
+        public string UserId
         {
             get
             {
@@ -528,7 +528,7 @@ namespace App.Directory.Common
     [System.Serializable()]
     public class NodeCredentials : App.Directory.Common.SerializableTable
     {
-        public string ListID
+        public string UserId
         {
             get
             {
@@ -572,7 +572,7 @@ namespace App.Directory.Common
                 this.Values[(int)AccountKeys.Country] = value;
             }
         }
-        public bool ListChanged
+        public bool Found
         {
             get
             {
@@ -602,7 +602,7 @@ namespace App.Directory.Common
                 this.Values[(int)AccountKeys.IsHidden] = value;
             }
         }
-        public string NodeAttributes
+        public string ProductVersion
         {
             get
             {
@@ -883,7 +883,7 @@ namespace App.Directory.Common
                 this.Values[(int)PairKeys.Port] = value;
             }
         }
-        public string NodeAttributes
+        public string ProductVersion
         {
             get
             {

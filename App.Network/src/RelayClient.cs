@@ -148,13 +148,13 @@ namespace App.Network
             // used to house credentials
             NodeCredentials  ndl;
 
-            npl.ListID				= g.ToString();
+            npl.UserId				= g.ToString();
 
             ndl						= NodeProperties.GetPublicKey(npl);
 
             // Connections are replaced only when the directory reports the node's list has
             // changed.
-            if (ndl != null && ndl.ListChanged)
+            if (ndl != null && ndl.Found)
             {
                 lock (ConnectionManager.Connections.SyncRoot)
                 {
@@ -180,7 +180,7 @@ namespace App.Network
                             ndl.Host,
                             ndl.Port,
                             pub,
-                            ndl.NodeAttributes);
+                            ndl.ProductVersion);
                     }
                 }
             }

@@ -115,9 +115,9 @@ namespace App.Network {
                     App.Directory.Common.NodeCredentials n = null;
                     if (t) {
                         var recReq = new App.Directory.Common.NodePropertiesList();
-                        recReq.ListID = this.userId.ToString();
+                        recReq.UserId = this.userId.ToString();
                         n = App.Directory.Common.NodeProperties.GetPublicKey(recReq);
-                        if (n != null && n.ListChanged) {
+                        if (n != null && n.Found) {
                             // A peer connection is swapped in only if the user's slot is empty or
                             // still holds this connection, so a connection stored there by another
                             // path is kept.
@@ -132,7 +132,7 @@ namespace App.Network {
                                         o.Disconnect();
                                     System.Security.Cryptography.RSACryptoServiceProvider r = new System.Security.Cryptography.RSACryptoServiceProvider();
                                     r.FromXmlString(n.PublicKey);
-                                    App.Network.ConnectionManager.Connections[this.userId] = new App.Network.PeerConnection(App.Network.ConnectionManager.dx(), n.ListID, r, n.NodeAttributes);
+                                    App.Network.ConnectionManager.Connections[this.userId] = new App.Network.PeerConnection(App.Network.ConnectionManager.dx(), n.UserId, r, n.ProductVersion);
                                 }
                             }
                         }

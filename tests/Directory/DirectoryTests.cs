@@ -30,7 +30,7 @@ namespace VelvaDex.Tests.BackEnd
 
 		public static ConfigRecord LogOn(string id, string password, string key)
 		{
-			var entry = new DirectoryEntry { Key = id, Text = "x", Password = password, PublicKey = key, Host = "127.0.0.1", Port = 4100, NodeAttributes = "1.0.63.0" };
+			var entry = new DirectoryEntry { Key = id, Text = "x", Password = password, PublicKey = key, Host = "127.0.0.1", Port = 4100, ProductVersion = "1.0.63.0" };
 			return AccountService.Login(entry);
 		}
 
@@ -54,7 +54,7 @@ namespace VelvaDex.Tests.BackEnd
 				Assert.Equal(ResultCode.ServerError, DirectoryStand.LogOn(DirectoryStand.Ann, "pw-a", null).Result);
 				Assert.Equal(ResultCode.Timeout, AccountService.RenewLease(new LeaseRequest { Id = DirectoryStand.Ann }).Code);
 				Assert.Null(AccountService.FindProfile(new ProfileQuery { UserName = "ann@example.com" }));
-				Assert.Null(NodeProperties.GetPublicKey(new NodePropertiesList { ListID = DirectoryStand.Ann }));
+				Assert.Null(NodeProperties.GetPublicKey(new NodePropertiesList { UserId = DirectoryStand.Ann }));
 			} finally {
 				Environment.SetEnvironmentVariable("VELVADEX_DIRECTORY_URL", url);
 			}

@@ -43,7 +43,7 @@ namespace VelvaDex.Tests.Network
 			manager.DataReceived += (peer, type, data) => Events("data").Add(new object[] { peer, type, data });
 			manager.ConnectionChanged += peer => Events("state").Add(new object[] { peer });
 			manager.Start(id, key, "1.0.63.0", new IPEndPoint(IPAddress.Loopback, port), "127.0.0.1", relayPort);
-			var entry = new DirectoryEntry { Key = id.ToString(), Text = "x", Password = password, PublicKey = publicKey, Host = "127.0.0.1", Port = port, NodeAttributes = "1.0.63.0" };
+			var entry = new DirectoryEntry { Key = id.ToString(), Text = "x", Password = password, PublicKey = publicKey, Host = "127.0.0.1", Port = port, ProductVersion = "1.0.63.0" };
 			Assert.True(AccountService.Login(entry).Succeeded);
 			return publicKey;
 		}

@@ -86,11 +86,11 @@ namespace VelvaDex.Tests.Transfers
 			// Now and then Mono's HttpWebRequest misses the stand-in's answer and waits out its timeout: ask again.
 			NodeCredentials node = null;
 			for (int i = 0; i < 3 && node == null; i++)
-				node = NodeProperties.GetPublicKey(new NodePropertiesList { ListID = peer.ToString() });
+				node = NodeProperties.GetPublicKey(new NodePropertiesList { UserId = peer.ToString() });
 			var key = new RSACryptoServiceProvider();
 			key.FromXmlString(node.PublicKey);
 			lock (App.Network.ConnectionManager.Connections.SyncRoot)
-				App.Network.ConnectionManager.Connections[peer] = TcpConnection.Create(peer, node.Host, relayed ? NetworkFixture.FreePort() : node.Port, key, node.NodeAttributes);
+				App.Network.ConnectionManager.Connections[peer] = TcpConnection.Create(peer, node.Host, relayed ? NetworkFixture.FreePort() : node.Port, key, node.ProductVersion);
 			TransfersTests.WaitFor(() => App.Network.ConnectionManager.GetInstance().IsConnected(peer) && PeerGateway.IsOnline(peer) != relayed);
 		}
 

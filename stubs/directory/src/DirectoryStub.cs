@@ -134,8 +134,8 @@ namespace DirectoryStub
 					result.IsVerified = true;
 					result.Nickname = account.Fields[1];
 					result.Token = account.Token;
-					result.Count = LeaseSeconds / 2;
-					result.Offset = LeaseSeconds;
+					result.Interval = LeaseSeconds / 2;
+					result.Expiry = LeaseSeconds;
 					result.Limit = long.Parse(account.Fields[6]);
 				}
 				return result;
@@ -173,17 +173,17 @@ namespace DirectoryStub
 			}
 			if(request is NodePropertiesList)
 			{
-				string id = ((NodePropertiesList)request).ListID ?? "";
+				string id = ((NodePropertiesList)request).UserId ?? "";
 				Account account = (Account)_accounts[id];
 				NodeCredentials result = new NodeCredentials();
-				result.ListID = id;
+				result.UserId = id;
 				if(account != null && account.Node != null && account.Node.PublicKey != null && account.Expires >= DateTime.Now)
 				{
-					result.ListChanged = true;
+					result.Found = true;
 					result.PublicKey = account.Node.PublicKey;
 					result.Host = account.Node.Host;
 					result.Port = account.Node.Port;
-					result.NodeAttributes = account.Node.NodeAttributes;
+					result.ProductVersion = account.Node.ProductVersion;
 				}
 				return result;
 			}

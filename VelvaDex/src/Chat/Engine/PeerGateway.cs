@@ -56,9 +56,9 @@ namespace Chat.Engine
 				return;
 			}
 			NodePropertiesList query = new NodePropertiesList();
-			query.ListID = peer.ToString();
+			query.UserId = peer.ToString();
 			NodeCredentials node = NodeProperties.GetPublicKey(query);
-			if (node == null || !node.ListChanged)
+			if (node == null || !node.Found)
 			{
 				return;
 			}
@@ -68,7 +68,7 @@ namespace Chat.Engine
 			{
 				if (ConnectionManager.Connections[peer] == null)
 				{
-					ConnectionManager.Connections[peer] = TcpConnection.Create(peer, address.ToString(), node.Port, key, node.NodeAttributes);
+					ConnectionManager.Connections[peer] = TcpConnection.Create(peer, address.ToString(), node.Port, key, node.ProductVersion);
 				}
 			}
 		}

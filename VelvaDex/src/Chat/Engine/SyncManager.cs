@@ -52,7 +52,7 @@ namespace Chat.Engine
 			entry.PublicKey = _key.ToXmlString(false);
 			entry.Host = host;
 			entry.Port = int.Parse(Environment.GetEnvironmentVariable("VELVADEX_PEER_PORT") ?? "2707");
-			entry.NodeAttributes = ClientId;
+			entry.ProductVersion = ClientId;
 
 			ConfigRecord result = AccountService.Login(entry);
 			if (!result.Succeeded)
@@ -74,12 +74,12 @@ namespace Chat.Engine
 			SessionInfo session = new SessionInfo();
 			session.Id = new Guid(entry.Key);
 			session.Name = result.Nickname;
-			session.Version = entry.NodeAttributes;
+			session.Version = entry.ProductVersion;
 			session.LastChanged = DateTime.Now;
-			session.Lease.Configure(result.Count, result.Offset, result.Limit, result.Token);
+			session.Lease.Configure(result.Interval, result.Expiry, result.Limit, result.Token);
 			AppState.Profiles = session;
 
-			AppState.Network.Start(session.Id, _key, entry.NodeAttributes, new IPEndPoint(IPAddress.Parse(host), entry.Port),
+			AppState.Network.Start(session.Id, _key, entry.ProductVersion, new IPEndPoint(IPAddress.Parse(host), entry.Port),
 				relayHost, relayHost == null ? 0 : int.Parse(Environment.GetEnvironmentVariable("VELVADEX_RELAY_PORT")));
 			AppState.ShowWindows = true;
 			LoadContacts();
