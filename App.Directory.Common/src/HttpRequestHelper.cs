@@ -196,12 +196,12 @@ namespace App.Directory.Common
 	/// Provides a custom policy for SSL authentication that accepts a server 
 	/// certificate only when the run-time reports no problem with it.
 	/// </summary>
-	public class AcceptAllCertificatePolicy : ICertificatePolicy
+	public class ValidCertificatePolicy : ICertificatePolicy
 	{
 		/// <summary>
 		/// Default location policy checker.
 		/// </summary>
-		public AcceptAllCertificatePolicy()
+		public ValidCertificatePolicy()
 		{
 		}
 
