@@ -230,7 +230,7 @@ namespace App.Ipc
 		private void _SignalEvent()
 		{
 			try	{
-				IntPtr sEvent = BRINENOR.Common.Utility.NativeMethods.OpenEvent(BRINENOR.Common.Utility.NativeMethods.DefaultFlags, false, String.Intern(_EventName));
+				IntPtr sEvent = BRINENOR.Common.Utility.NativeMethods.OpenEvent(BRINENOR.Common.Utility.NativeMethods.EVENT_MODIFY_STATE, false, String.Intern(_EventName));
 				if(sEvent != IntPtr.Zero)
 					BRINENOR.Common.Utility.NativeMethods.PulseEvent(sEvent);
 			}

@@ -60,7 +60,7 @@ namespace	BRINENOR.Common.Utility
 		[DllImport("user32")]
 		public static extern bool FlashWindow(IntPtr hwnd, bool bInvert);
 
-		public static uint DefaultFlags = 2;
+		public static uint EVENT_MODIFY_STATE = 2;
 		[DllImport("winmm.dll", SetLastError = true)]
 		public static extern bool PlaySound( byte[] pszSound, IntPtr hMod, SoundFlags sf );
 		[DllImport("winmm.dll", SetLastError = true)]
