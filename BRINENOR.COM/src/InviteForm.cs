@@ -162,7 +162,7 @@ namespace BRINENOR.COM
 						
 						TreeNode nOne = new TreeNode(sGroupName);
 						nOne.ImageIndex = nOne.SelectedImageIndex = (int)NodeImage.Image5;
-						nOne.Tag = (object)ginfo;
+						nOne.Tag = ginfo;
 						
 						addtreenode(nOne , null);
 					}
@@ -330,7 +330,7 @@ namespace BRINENOR.COM
 								
 								if(tnChild.NextNode == null)
 								{
-									int i = tnParent.Nodes.Add(nOne);
+									tnParent.Nodes.Add(nOne);
 									break;
 								}
 							}

@@ -44,8 +44,7 @@ namespace BRINENOR.COM {
 					// delegate to recieve update events 
 					((PBListView)listView).ProgressChanged += new PBListView.ProgressRefreshHandler(PositionProgressBox); 
 				} 
-				ProgressBox box = progressBox; 
-				box.Percent = percent;
+				progressBox.Percent = percent;
 				PositionProgressBox(); 
 			}
 			catch (System.Exception e) {

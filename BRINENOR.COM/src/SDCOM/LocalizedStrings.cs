@@ -806,7 +806,7 @@ namespace SDCOM
 
 			if(_embeddedResources != null) {
 				try {
-					string s = CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToString(); //this should give us 'en' or 'sv' etc for the current user.
+					string s = CultureInfo.CurrentCulture.TwoLetterISOLanguageName; //this should give us 'en' or 'sv' etc for the current user.
 					CultureInfo ciCulture = new CultureInfo(s, false);
 					Thread.CurrentThread.CurrentUICulture = ciCulture;
 					_menuOptionsText = this.Translate("SD_EXP_MENU_OPTS");
