@@ -12,8 +12,8 @@ namespace BRINENOR.COM
 		private System.Windows.Forms.Button btnOk;
 		private System.Windows.Forms.Button btnCancel;
 
-		private SDCOM.LocalizedStrings _LanguageUID;
-		private System.Guid _Language_IpcId = System.Guid.Empty;
+		private SDCOM.LocalizedStrings _strings;
+		private System.Guid _callerId = System.Guid.Empty;
 		
 		/// <summary>
 		/// Required designer variable.
@@ -22,22 +22,22 @@ namespace BRINENOR.COM
 
 		public AddNewContactForm()
 		{
-            _LanguageUID = SDCOM.LocalizedStrings.GetInstance();
+            _strings = SDCOM.LocalizedStrings.GetInstance();
 			//
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
 			SetLanguageSupport();
 
-            _Language_IpcId = System.Guid.Empty;
+            _callerId = System.Guid.Empty;
 		}
 
         void SetLanguageSupport()
         {
-            lblEnterContact.Text = _LanguageUID.EnterContactStringMessage;
-            btnCancel.Text = _LanguageUID.CancelStringMessage;
-            btnOk.Text = _LanguageUID.OKStringMessage;
-            Text = _LanguageUID.AddNewContactStringMessage;
+            lblEnterContact.Text = _strings.EnterContactStringMessage;
+            btnCancel.Text = _strings.CancelStringMessage;
+            btnOk.Text = _strings.OKStringMessage;
+            Text = _strings.AddNewContactStringMessage;
         }
 
 		protected override void Dispose( bool disposing )
@@ -139,7 +139,7 @@ namespace BRINENOR.COM
 
                 // a request is dropped while the engine is not connected; a send that fails drops the connection
                 bool connected = App.Ipc.ConnectionManager.State == App.Ipc.MessageStatus.Sent;
-                App.Ipc.ConnectionManager.SendMessage(System.Guid.Empty, _Language_IpcId, App.Ipc.MessageTypes.AuthRequest, req.Serialize());
+                App.Ipc.ConnectionManager.SendMessage(System.Guid.Empty, _callerId, App.Ipc.MessageTypes.AuthRequest, req.Serialize());
                 if (!connected || App.Ipc.ConnectionManager.State != App.Ipc.MessageStatus.Sent)
                     throw new System.InvalidOperationException();
 				
@@ -149,7 +149,7 @@ namespace BRINENOR.COM
 			{
                 // the contact was not asked for: say so, and stay open
                 DialogResult = DialogResult.None;
-                MessageBox.Show(this, _LanguageUID.InviteError, Text);
+                MessageBox.Show(this, _strings.InviteError, Text);
 			}
 		}
 
@@ -161,11 +161,11 @@ namespace BRINENOR.COM
 			}
 		}
 
-		internal System.Guid Language_IpcId
+		internal System.Guid CallerId
 		{
 			set 
 			{
-				_Language_IpcId = value;
+				_callerId = value;
 			}
 		}
 	}

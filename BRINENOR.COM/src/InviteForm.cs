@@ -22,7 +22,7 @@ namespace BRINENOR.COM
 		private string _sGroupName;
 		private System.Collections.ArrayList _aStaffsGot;
 		private System.Windows.Forms.Button btnNewContact;
-		public System.Guid groupId = System.Guid.Empty;
+		public System.Guid callerId = System.Guid.Empty;
 		internal System.Windows.Forms.TreeView groupTree;
 
 		/// <summary>
@@ -139,10 +139,10 @@ namespace BRINENOR.COM
 			return n;
 		}
 
-		public System.Guid GotGateway
+		public System.Guid CallerId
 		{
-			get {return this.groupId;}
-			set {this.groupId = value;}
+			get {return this.callerId;}
+			set {this.callerId = value;}
 		}
 
 		private System.Collections.Hashtable GateLists
@@ -364,7 +364,7 @@ namespace BRINENOR.COM
 		{
 			try{
 				AddNewContactForm newContact = new AddNewContactForm();
-				newContact.Language_IpcId = this.GotGateway;
+				newContact.CallerId = this.CallerId;
 				newContact.ShowDialog(this);
 				newContact.Close();
 				newContact.Dispose();

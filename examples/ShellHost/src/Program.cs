@@ -85,7 +85,7 @@ namespace ShellHost
 			});
 
 			InviteForm invite = new InviteForm();
-			invite.GotGateway = me;
+			invite.CallerId = me;
 			invite.GroupName = System.IO.Path.GetFileName(folder);
 			ConnectionListener session = ConnectionManager.Listener;
 			Hashtable contacts = session != null && session.Channels != null ? session.Channels : new Hashtable();
