@@ -64,7 +64,7 @@ namespace BRINENOR.COM
 			this._strings = SDCOM.LocalizedStrings.GetInstance(); 
 			this.InitializeComponent();
 			this.setStrings();
-			this.GateLists = new Hashtable { { UserConfigStore.DefaultGroupId, this._strings.AllMembers } };
+			this.Groups = new Hashtable { { UserConfigStore.DefaultGroupId, this._strings.AllMembers } };
 			
 			// Load saved info
 			try{
@@ -145,7 +145,7 @@ namespace BRINENOR.COM
 			set {this.callerId = value;}
 		}
 
-		private System.Collections.Hashtable GateLists
+		private System.Collections.Hashtable Groups
 		{
 			set{
 				try{
@@ -175,17 +175,17 @@ namespace BRINENOR.COM
 		public void ApplyInviteData(object oArray)
 		{
 			ArrayList oInfo = (ArrayList)oArray;
-			string sGroupId = (string)oInfo[0];
+			string sContactId = (string)oInfo[0];
 			string sName = (string)oInfo[1];
-			Guid groupGuid = new Guid(sGroupId);
-			AddGroup(groupGuid, sName , false , null);
+			Guid contactId = new Guid(sContactId);
+			AddContact(contactId, sName , false , null);
 			this.UpdateNodeStates();
 		}
 
-		public void AddGroup(Guid gateid , string name , bool isbuddy , ArrayList arrBuddies)
+		public void AddContact(Guid contactId , string name , bool isbuddy , ArrayList arrGroups)
 		{
 			TreeNode nOne = new TreeNode(name);
-			nOne.Tag = gateid;
+			nOne.Tag = contactId;
 			if(isbuddy)
 			{
 				nOne.ImageIndex = nOne.SelectedImageIndex = (int)NodeImage.Image2;
@@ -195,30 +195,30 @@ namespace BRINENOR.COM
 				nOne.ImageIndex = nOne.SelectedImageIndex = (int)NodeImage.Image3;
 			}
 			
-			if(arrBuddies == null)
+			if(arrGroups == null)
 			{
-				arrBuddies = new ArrayList();
-				arrBuddies.Add(UserConfigStore.DefaultGroupId);
+				arrGroups = new ArrayList();
+				arrGroups.Add(UserConfigStore.DefaultGroupId);
 			}
 			
-			AddMatchingNodes(nOne , arrBuddies );
+			AddMatchingNodes(nOne , arrGroups );
 			
 			return;
 		}
 
-		public bool AddMatchingNodes(TreeNode nOne , ArrayList arrBuddies)
+		public bool AddMatchingNodes(TreeNode nOne , ArrayList arrGroups)
 		{
 			try
 			{
-				if(arrBuddies != null)
+				if(arrGroups != null)
 				{
 					bool bAdded = false;
-					for(int i = 0; i < arrBuddies.Count ; i++)
+					for(int i = 0; i < arrGroups.Count ; i++)
 					{
 						foreach(TreeNode nn in groupTree.Nodes)
 						{
 							GroupEntry nninfo = (GroupEntry)nn.Tag;
-							System.Guid nn_tag = (System.Guid)arrBuddies[i];
+							System.Guid nn_tag = (System.Guid)arrGroups[i];
 							if(nn_tag == nninfo.Id)
 							{
 								if(bAdded)
