@@ -30,7 +30,7 @@ namespace BRINENOR.COM
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		internal System.Collections.ArrayList GotArray
+		internal System.Collections.ArrayList ChosenContacts
 		{
 			get {return this._aStaffsGot;}
 		}

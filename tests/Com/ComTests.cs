@@ -177,11 +177,11 @@ namespace VelvaDex.Tests.Com
 			Guid bob = Guid.NewGuid(), ann = Guid.NewGuid();
 			InviteForm form = Invite(bob, ann);
 			form.AcceptButton.PerformClick();
-			Assert.Equal(new ArrayList { bob }, form.GotArray);
+			Assert.Equal(new ArrayList { bob }, form.ChosenContacts);
 
 			form = Invite(bob, ann);
 			form.CancelButton.PerformClick();
-			Assert.Null(form.GotArray);
+			Assert.Null(form.ChosenContacts);
 		}
 
 		[Fact]

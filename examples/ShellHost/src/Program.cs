@@ -93,10 +93,10 @@ namespace ShellHost
 				invite.ApplyInviteData(new ArrayList { contact.Id.ToString(), contact.Name });
 			invite.ShowDialog();
 
-			if (invite.GotArray == null)
+			if (invite.ChosenContacts == null)
 				Console.WriteLine("invited: nobody");
 			else
-				foreach (Guid id in invite.GotArray)
+				foreach (Guid id in invite.ChosenContacts)
 					Console.WriteLine("invited: " + ((SessionEntry)contacts[id]).Name);
 			ConnectionManager.UnregisterClient(me);
 		}

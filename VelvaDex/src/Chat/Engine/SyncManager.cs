@@ -538,7 +538,7 @@ namespace Chat.Engine
 			}
 			invite.ShowDialog();
 			invite.Dispose();
-			if (invite.GotArray == null)
+			if (invite.ChosenContacts == null)
 			{
 				return;
 			}
@@ -546,7 +546,7 @@ namespace Chat.Engine
 			ChatRequest request = new ChatRequest();
 			request.GroupId = group.Id;
 			request.Path = group.Path;
-			foreach (Guid contact in invite.GotArray)
+			foreach (Guid contact in invite.ChosenContacts)
 			{
 				PeerGateway.SendData(contact, ObjectTypes.ObjectTypeId06, request);
 			}
