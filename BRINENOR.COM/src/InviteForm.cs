@@ -18,7 +18,7 @@ namespace BRINENOR.COM
 		private System.Windows.Forms.Button btnCancel;
 
 		SDCOM.LocalizedStrings _strings;
-		private int _iLastX;
+		private int _iLastImage;
 		private string _sGroupName;
 		private System.Collections.ArrayList _aStaffsGot;
 		private System.Windows.Forms.Button btnNewContact;
@@ -57,7 +57,7 @@ namespace BRINENOR.COM
 
 		public InviteForm()
 		{
-			this._bLateral = false;
+			this._bSkipDoubleClick = false;
 			//
 			// Required for Windows Form Designer support
 			//
@@ -82,7 +82,7 @@ namespace BRINENOR.COM
 			}
 		}
 
-		bool _bLateral;
+		bool _bSkipDoubleClick;
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -408,7 +408,7 @@ namespace BRINENOR.COM
 					nodeChild.Checked = e.Node.Checked;
 				}
 				e.Node.Expand();
-				this._bLateral = true;
+				this._bSkipDoubleClick = true;
 			} else {
 				if(e.Node.Checked){
 					if(!(e.Node.Parent.Checked)){
@@ -430,12 +430,12 @@ namespace BRINENOR.COM
 
 		private void treeViewGroups_BeforeSelect( object sender, TreeViewCancelEventArgs e )
 		{
-			this._iLastX = e.Node.SelectedImageIndex;
+			this._iLastImage = e.Node.SelectedImageIndex;
 		}
 
 		private void treeViewGroups_AfterSelect( object sender, TreeViewEventArgs e )
 		{
-			e.Node.ImageIndex = e.Node.SelectedImageIndex = this._iLastX;
+			e.Node.ImageIndex = e.Node.SelectedImageIndex = this._iLastImage;
 		}
 
 		private void treeViewGroups_AfterExpand( object sender, TreeViewEventArgs e )
@@ -452,8 +452,8 @@ namespace BRINENOR.COM
 		
 		private void treeViewGroups_DoubleClick(object sender, System.EventArgs e)
 		{
-			if(_bLateral){
-				_bLateral = false;
+			if(_bSkipDoubleClick){
+				_bSkipDoubleClick = false;
 				return;
 			}
 			TreeNode oNode = groupTree.SelectedNode;
