@@ -18,11 +18,11 @@ namespace BRINENOR.COM
 		private System.Windows.Forms.Button btnCancel;
 
 		SDCOM.LocalizedStrings _strings;
-		private int _iLastX;
+		private int _iLastImage;
 		private string _sGroupName;
 		private System.Collections.ArrayList _aStaffsGot;
 		private System.Windows.Forms.Button btnNewContact;
-		public System.Guid groupId = System.Guid.Empty;
+		public System.Guid callerId = System.Guid.Empty;
 		internal System.Windows.Forms.TreeView groupTree;
 
 		/// <summary>
@@ -30,7 +30,7 @@ namespace BRINENOR.COM
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		internal System.Collections.ArrayList GotArray
+		internal System.Collections.ArrayList ChosenContacts
 		{
 			get {return this._aStaffsGot;}
 		}
@@ -57,14 +57,14 @@ namespace BRINENOR.COM
 
 		public InviteForm()
 		{
-			this._bLateral = false;
+			this._bSkipDoubleClick = false;
 			//
 			// Required for Windows Form Designer support
 			//
 			this._strings = SDCOM.LocalizedStrings.GetInstance(); 
 			this.InitializeComponent();
 			this.setStrings();
-			this.GateLists = new Hashtable { { UserConfigStore.DefaultGroupId, this._strings.AllMembers } };
+			this.Groups = new Hashtable { { UserConfigStore.DefaultGroupId, this._strings.AllMembers } };
 			
 			// Load saved info
 			try{
@@ -82,7 +82,7 @@ namespace BRINENOR.COM
 			}
 		}
 
-		bool _bLateral;
+		bool _bSkipDoubleClick;
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -139,13 +139,13 @@ namespace BRINENOR.COM
 			return n;
 		}
 
-		public System.Guid GotGateway
+		public System.Guid CallerId
 		{
-			get {return this.groupId;}
-			set {this.groupId = value;}
+			get {return this.callerId;}
+			set {this.callerId = value;}
 		}
 
-		private System.Collections.Hashtable GateLists
+		private System.Collections.Hashtable Groups
 		{
 			set{
 				try{
@@ -162,7 +162,7 @@ namespace BRINENOR.COM
 						
 						TreeNode nOne = new TreeNode(sGroupName);
 						nOne.ImageIndex = nOne.SelectedImageIndex = (int)NodeImage.Image5;
-						nOne.Tag = (object)ginfo;
+						nOne.Tag = ginfo;
 						
 						addtreenode(nOne , null);
 					}
@@ -175,17 +175,17 @@ namespace BRINENOR.COM
 		public void ApplyInviteData(object oArray)
 		{
 			ArrayList oInfo = (ArrayList)oArray;
-			string sGroupId = (string)oInfo[0];
+			string sContactId = (string)oInfo[0];
 			string sName = (string)oInfo[1];
-			Guid groupGuid = new Guid(sGroupId);
-			AddGroup(groupGuid, sName , false , null);
+			Guid contactId = new Guid(sContactId);
+			AddContact(contactId, sName , false , null);
 			this.UpdateNodeStates();
 		}
 
-		public void AddGroup(Guid gateid , string name , bool isbuddy , ArrayList arrBuddies)
+		public void AddContact(Guid contactId , string name , bool isbuddy , ArrayList arrGroups)
 		{
 			TreeNode nOne = new TreeNode(name);
-			nOne.Tag = gateid;
+			nOne.Tag = contactId;
 			if(isbuddy)
 			{
 				nOne.ImageIndex = nOne.SelectedImageIndex = (int)NodeImage.Image2;
@@ -195,30 +195,30 @@ namespace BRINENOR.COM
 				nOne.ImageIndex = nOne.SelectedImageIndex = (int)NodeImage.Image3;
 			}
 			
-			if(arrBuddies == null)
+			if(arrGroups == null)
 			{
-				arrBuddies = new ArrayList();
-				arrBuddies.Add(UserConfigStore.DefaultGroupId);
+				arrGroups = new ArrayList();
+				arrGroups.Add(UserConfigStore.DefaultGroupId);
 			}
 			
-			AddMatchingNodes(nOne , arrBuddies );
+			AddMatchingNodes(nOne , arrGroups );
 			
 			return;
 		}
 
-		public bool AddMatchingNodes(TreeNode nOne , ArrayList arrBuddies)
+		public bool AddMatchingNodes(TreeNode nOne , ArrayList arrGroups)
 		{
 			try
 			{
-				if(arrBuddies != null)
+				if(arrGroups != null)
 				{
 					bool bAdded = false;
-					for(int i = 0; i < arrBuddies.Count ; i++)
+					for(int i = 0; i < arrGroups.Count ; i++)
 					{
 						foreach(TreeNode nn in groupTree.Nodes)
 						{
 							GroupEntry nninfo = (GroupEntry)nn.Tag;
-							System.Guid nn_tag = (System.Guid)arrBuddies[i];
+							System.Guid nn_tag = (System.Guid)arrGroups[i];
 							if(nn_tag == nninfo.Id)
 							{
 								if(bAdded)
@@ -330,7 +330,7 @@ namespace BRINENOR.COM
 								
 								if(tnChild.NextNode == null)
 								{
-									int i = tnParent.Nodes.Add(nOne);
+									tnParent.Nodes.Add(nOne);
 									break;
 								}
 							}
@@ -364,7 +364,7 @@ namespace BRINENOR.COM
 		{
 			try{
 				AddNewContactForm newContact = new AddNewContactForm();
-				newContact.Language_IpcId = this.GotGateway;
+				newContact.CallerId = this.CallerId;
 				newContact.ShowDialog(this);
 				newContact.Close();
 				newContact.Dispose();
@@ -408,7 +408,7 @@ namespace BRINENOR.COM
 					nodeChild.Checked = e.Node.Checked;
 				}
 				e.Node.Expand();
-				this._bLateral = true;
+				this._bSkipDoubleClick = true;
 			} else {
 				if(e.Node.Checked){
 					if(!(e.Node.Parent.Checked)){
@@ -430,12 +430,12 @@ namespace BRINENOR.COM
 
 		private void treeViewGroups_BeforeSelect( object sender, TreeViewCancelEventArgs e )
 		{
-			this._iLastX = e.Node.SelectedImageIndex;
+			this._iLastImage = e.Node.SelectedImageIndex;
 		}
 
 		private void treeViewGroups_AfterSelect( object sender, TreeViewEventArgs e )
 		{
-			e.Node.ImageIndex = e.Node.SelectedImageIndex = this._iLastX;
+			e.Node.ImageIndex = e.Node.SelectedImageIndex = this._iLastImage;
 		}
 
 		private void treeViewGroups_AfterExpand( object sender, TreeViewEventArgs e )
@@ -452,8 +452,8 @@ namespace BRINENOR.COM
 		
 		private void treeViewGroups_DoubleClick(object sender, System.EventArgs e)
 		{
-			if(_bLateral){
-				_bLateral = false;
+			if(_bSkipDoubleClick){
+				_bSkipDoubleClick = false;
 				return;
 			}
 			TreeNode oNode = groupTree.SelectedNode;

@@ -85,7 +85,7 @@ namespace ShellHost
 			});
 
 			InviteForm invite = new InviteForm();
-			invite.GotGateway = me;
+			invite.CallerId = me;
 			invite.GroupName = System.IO.Path.GetFileName(folder);
 			ConnectionListener session = ConnectionManager.Listener;
 			Hashtable contacts = session != null && session.Channels != null ? session.Channels : new Hashtable();
@@ -93,10 +93,10 @@ namespace ShellHost
 				invite.ApplyInviteData(new ArrayList { contact.Id.ToString(), contact.Name });
 			invite.ShowDialog();
 
-			if (invite.GotArray == null)
+			if (invite.ChosenContacts == null)
 				Console.WriteLine("invited: nobody");
 			else
-				foreach (Guid id in invite.GotArray)
+				foreach (Guid id in invite.ChosenContacts)
 					Console.WriteLine("invited: " + ((SessionEntry)contacts[id]).Name);
 			ConnectionManager.UnregisterClient(me);
 		}
