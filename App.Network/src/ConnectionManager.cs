@@ -88,12 +88,12 @@ namespace App.Network
 		/// <summary>
 		/// True while the relay is not connected.
 		/// </summary>
-		internal static bool e606061c751fc13f
+		internal static bool IsRelayDisconnected
 		{
 			get { return m_relay == null || !m_relay.IsConnected (); }
 		}
 
-		internal static RelayClient dx ()
+		internal static RelayClient GetRelay ()
 		{
 			return m_relay;
 		}
@@ -102,7 +102,7 @@ namespace App.Network
 		/// Asks the relay to tell us when the user registers with it again, so that a direct
 		/// connection is tried then (RelayClient.GetCreds).
 		/// </summary>
-		internal static void ba71ffad5dda475a (Guid user)
+		internal static void SendSessionNotice (Guid user)
 		{
 			m_relay.SendSessionNotice (user);
 		}
@@ -110,7 +110,7 @@ namespace App.Network
 		/// <summary>
 		/// A connection (direct, or the relay's) is up: start reading from it.
 		/// </summary>
-		internal static void OnRelayConnected (IConnection connection)
+		internal static void OnConnected (IConnection connection)
 		{
 			connection.StartReceive ();
 		}

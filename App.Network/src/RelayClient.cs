@@ -122,7 +122,7 @@ namespace App.Network
                         // The node id and public key are registered before anyone is told the
                         // relay is up.
                         SendClientDataMessage();
-                        ConnectionManager.OnRelayConnected(this);
+                        ConnectionManager.OnConnected(this);
                     }
                 }
                 catch (Exception ex)

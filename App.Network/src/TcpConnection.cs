@@ -103,7 +103,7 @@ namespace App.Network {
                 this.LastActivity = System.DateTime.Now;
                 // The stream must exist before SendHandshake, which writes to it through SendRaw.
                 this.stream = this.client.GetStream();
-                App.Network.ConnectionManager.OnRelayConnected(this);
+                App.Network.ConnectionManager.OnConnected(this);
                 // The handshake goes last; it moves State from Connected to Identifying.
                 this.SendHandshake();
             } catch (System.Net.Sockets.SocketException) {
@@ -132,15 +132,15 @@ namespace App.Network {
                                         o.Disconnect();
                                     System.Security.Cryptography.RSACryptoServiceProvider r = new System.Security.Cryptography.RSACryptoServiceProvider();
                                     r.FromXmlString(n.PublicKey);
-                                    App.Network.ConnectionManager.Connections[this.userId] = new App.Network.PeerConnection(App.Network.ConnectionManager.dx(), n.ListID, r, n.NodeAttributes);
+                                    App.Network.ConnectionManager.Connections[this.userId] = new App.Network.PeerConnection(App.Network.ConnectionManager.GetRelay(), n.ListID, r, n.NodeAttributes);
                                 }
                             }
                         }
 
                         // Runs whenever the fallback flag was set, whether or not a peer
                         // connection was installed.
-                        if (!App.Network.ConnectionManager.e606061c751fc13f)
-                            App.Network.ConnectionManager.ba71ffad5dda475a(this.userId);
+                        if (!App.Network.ConnectionManager.IsRelayDisconnected)
+                            App.Network.ConnectionManager.SendSessionNotice(this.userId);
                     }
                 } catch (System.Exception erro) {
                     // Failures in the fallback are only traced, and State is not changed here.
