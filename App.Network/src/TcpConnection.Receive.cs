@@ -28,7 +28,7 @@ namespace App.Network {
         /// Completes the header read that StartReceive began, reads the body and handles the
         /// frame: the handshake and the key exchange here, the rest decrypted and dispatched.
         /// </summary>
-        private void ag(System.IAsyncResult result) {
+        private void OnReadComplete(System.IAsyncResult result) {
             try {
                 int n = this.stream.EndRead(result);
                 byte[] id = new byte[16], length = new byte[8];
@@ -109,7 +109,7 @@ namespace App.Network {
             this.ConnectionInfo = used;
             this.State = App.Network.ConnectionState.Accepted;
             App.Network.ConnectionManager.Register(this.userId, this);
-            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.NotifyDisconnected));
+            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.NotifyStateChanged));
             return true;
         }
 
@@ -135,7 +135,7 @@ namespace App.Network {
             this.ConnectionInfo = key.Cipher;
             this.State = App.Network.ConnectionState.Accepted;
             App.Network.ConnectionManager.Register(this.userId, this);
-            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.NotifyDisconnected));
+            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.NotifyStateChanged));
             return true;
         }
     }

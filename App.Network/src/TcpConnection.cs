@@ -374,9 +374,9 @@ namespace App.Network {
         }
 
         /// <summary>
-        /// Runs on the thread pool, queued by Close2.
+        /// Runs on the thread pool, queued by Close2, AnswerHandshake and TakeKey.
         /// </summary>
-        private void NotifyDisconnected(object state) {
+        private void NotifyStateChanged(object state) {
             App.Network.ConnectionManager.GetInstance().OnConnectionStateChanged(this.userId);
         }
 
@@ -444,7 +444,7 @@ namespace App.Network {
             // An empty user id never raises a notice. The notice is queued to the thread pool,
             // while the user's transfers are removed right away.
             if (!suppressNotification && !this.userId.Equals(System.Guid.Empty)) {
-                System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(NotifyDisconnected));
+                System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(NotifyStateChanged));
                 App.Network.TransferManager.RemoveItems(this.userId);
             }
         }
@@ -458,7 +458,7 @@ namespace App.Network {
 
             try {
                 // Requests up to one 56-byte header into readBuffer.
-                this.stream.BeginRead(this.readBuffer, 0, HeaderLength, this.ag, null);
+                this.stream.BeginRead(this.readBuffer, 0, HeaderLength, this.OnReadComplete, null);
             } catch (System.Exception ex) {
                 this.Disconnect();
                 System.Diagnostics.Trace.WriteLine("7079: " + ex.ToString());
