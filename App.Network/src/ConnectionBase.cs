@@ -45,7 +45,7 @@ namespace App.Network {
         /// Closing hook, a no-op here. The flag lets a caller close without raising a disconnect
         /// notice.
         /// </summary>
-        internal virtual void Close2(bool suppressNotification) {}
+        internal virtual void Close(bool suppressNotification) {}
 
         /// <summary>
         /// Send a command to the remote host.

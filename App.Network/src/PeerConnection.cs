@@ -304,7 +304,7 @@ namespace App.Network
             return _remote_connection.SendBufferSize;
         }
 
-        internal override void Close2(bool skipCleanup)
+        internal override void Close(bool skipCleanup)
         {
             State = ConnectionState.Closing;
             _no_keepalive_for_session_deletion = true;
@@ -418,7 +418,7 @@ namespace App.Network
 
         public override void Disconnect()
         {
-            Close2(false);
+            Close(false);
         }
     }
 

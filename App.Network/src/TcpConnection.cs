@@ -125,7 +125,7 @@ namespace App.Network {
                                 App.Network.ConnectionBase o = (App.Network.ConnectionBase)App.Network.ConnectionManager.Connections[this.userId];
                                 if ((o == null || o == this) && App.Network.ConnectionManager.SdModuleState) {
                                     // Disconnect re-enters the lock on dd.SyncRoot on this same
-                                    // thread, which Monitor allows. Close2 then removes this entry
+                                    // thread, which Monitor allows. Close then removes this entry
                                     // and raises the disconnect notice before the peer connection
                                     // is stored.
                                     if (o == this)
@@ -374,7 +374,7 @@ namespace App.Network {
         }
 
         /// <summary>
-        /// Runs on the thread pool, queued by Close2, AnswerHandshake and TakeKey.
+        /// Runs on the thread pool, queued by Close, AnswerHandshake and TakeKey.
         /// </summary>
         private void NotifyStateChanged(object state) {
             App.Network.ConnectionManager.GetInstance().OnConnectionStateChanged(this.userId);
@@ -416,7 +416,7 @@ namespace App.Network {
         /// closed is set before the stream and client are closed. Pending callbacks that fail
         /// because of the close then see it and do not call Disconnect again.
         /// </summary>
-        internal override void Close2(bool suppressNotification) {
+        internal override void Close(bool suppressNotification) {
             this.State = App.Network.ConnectionState.Closed;
             this.closed = true;
             if (this.stream != null)
@@ -582,9 +582,9 @@ namespace App.Network {
         /// Disconnects the remote host.
         /// </summary>
         public override void Disconnect() {
-            // Raises the disconnect notice unless Close2 finds this connection no longer
+            // Raises the disconnect notice unless Close finds this connection no longer
             // registered or the user id empty.
-            this.Close2(false);
+            this.Close(false);
         }
     }
 }
