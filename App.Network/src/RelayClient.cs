@@ -32,17 +32,17 @@ namespace App.Network
         /// </summary>
         private static RelayClient _transportLayer = null;
 
-        private System.Net.Sockets.TcpClient _listener;
+        private System.Net.Sockets.TcpClient _client;
         private System.Net.Sockets.NetworkStream _netStream;
 
         internal int SendBufferSize
         {
-            // Throws once Shutdown has cleared _listener.
-            get { return _listener.SendBufferSize; }
+            // Throws once Shutdown has cleared _client.
+            get { return _client.SendBufferSize; }
         }
         internal int ReceiveBufferSize
         {
-            get { return _listener.ReceiveBufferSize; }
+            get { return _client.ReceiveBufferSize; }
         }
 
         private string _remoteHost = "";
@@ -106,18 +106,18 @@ namespace App.Network
                         {
                             return;
                         }
-                        _listener = new System.Net.Sockets.TcpClient();
+                        _client = new System.Net.Sockets.TcpClient();
                         // let's increase the buffer size on the socket 
-                        _listener.SendBufferSize = g_SEND_BUFFER_SIZE;
+                        _client.SendBufferSize = g_SEND_BUFFER_SIZE;
                         // Buffer sizes are set before Connect. SendData also uses SendBufferSize
                         // as its starting chunk size.
-                        _listener.ReceiveBufferSize = g_RECIEVE_BUFFER_SIZE;
+                        _client.ReceiveBufferSize = g_RECIEVE_BUFFER_SIZE;
 
-                        _listener.Connect(_remoteHost, _remotePort);
+                        _client.Connect(_remoteHost, _remotePort);
                         // Clears the error left by an earlier Shutdown. SendData returns false
                         // while the flag is set, so this must happen before SendClientDataMessage.
                         _socketError = false;
-                        _netStream = _listener.GetStream();
+                        _netStream = _client.GetStream();
 
                         // The node id and public key are registered before anyone is told the
                         // relay is up.
@@ -213,7 +213,7 @@ namespace App.Network
                 // interleaved on the wire.
                 lock (_netStream)
                 {
-                    int chunkSize = _listener.SendBufferSize;
+                    int chunkSize = _client.SendBufferSize;
                     bool retry = false;
                     int chunks = 1, sent = 0;
                     do
@@ -437,7 +437,7 @@ namespace App.Network
                 // This only checks local state. It does not detect a peer that has dropped the
                 // connection without an error on this side.
                 if (!_socketError &&				// socket open?
-                    _listener != null &&			// socket valid?
+                    _client != null &&				// socket valid?
                     _netStream != null)				// connected?
                 {
                     return true;
@@ -468,10 +468,10 @@ namespace App.Network
 
             _netStream  = null;
 
-            if (_listener != null)
-                _listener.Close();
+            if (_client != null)
+                _client.Close();
 
-            _listener   = null;
+            _client     = null;
         }
 
         /// <summary>
