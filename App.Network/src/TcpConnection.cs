@@ -513,9 +513,9 @@ namespace App.Network {
         /// <param name="host">Remote host to connect to.</param>
         /// <param name="port">Port the remote host will be listening on.</param>
         /// <param name="key">The key container used to encrypt data.</param>
-        /// <param name="pu">The RSA key to be used by the encryption services.</param>
+        /// <param name="peerProductVersion">The product version of the peer, for serializing the messages it is sent.</param>
         /// <returns></returns>
-        public static App.Network.TcpConnection Create(System.Guid user, string host, int port, System.Security.Cryptography.RSACryptoServiceProvider key, string pu) {
+        public static App.Network.TcpConnection Create(System.Guid user, string host, int port, System.Security.Cryptography.RSACryptoServiceProvider key, string peerProductVersion) {
             // Returns at once with State set to Connecting, while the connection is made on a
             // background thread. Every field ConnectToHost reads is assigned before th.Start.
             App.Network.TcpConnection cs = new App.Network.TcpConnection();
@@ -526,7 +526,7 @@ namespace App.Network {
             System.Threading.ThreadStart ss = new System.Threading.ThreadStart(cs.ConnectToHost);
             cs.client = new System.Net.Sockets.TcpClient();
             cs.rsa = key;
-            cs.Name = pu;
+            cs.Name = peerProductVersion;
             cs.staleTimer = new System.Threading.Timer(new System.Threading.TimerCallback(cs.OnStaleTimer), null, 60000, System.Threading.Timeout.Infinite);
             System.Threading.Thread th = new System.Threading.Thread(ss);
             th.IsBackground = true;
@@ -541,11 +541,11 @@ namespace App.Network {
         /// <param name="host">Remote host to connect to.</param>
         /// <param name="port">Port the remote host will be listening on.</param>
         /// <param name="key">The key container used to encrypt data.</param>
-        /// <param name="pu">The RSA key to be used by the encryption services.</param>
+        /// <param name="peerProductVersion">The product version of the peer, for serializing the messages it is sent.</param>
         /// <returns></returns>
-        public static App.Network.TcpConnection Create(string user, string host, int port, System.Security.Cryptography.RSACryptoServiceProvider key, string pu) {
+        public static App.Network.TcpConnection Create(string user, string host, int port, System.Security.Cryptography.RSACryptoServiceProvider key, string peerProductVersion) {
             // The Guid constructor throws on null or on a string not in a Guid format.
-            return App.Network.TcpConnection.Create(new System.Guid(user), host, port, key, pu);
+            return App.Network.TcpConnection.Create(new System.Guid(user), host, port, key, peerProductVersion);
         }
 
         /// <summary>
