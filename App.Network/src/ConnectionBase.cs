@@ -16,7 +16,7 @@ namespace App.Network {
         public App.Network.ConnectionState State;
 
         /// <summary>
-        /// The public key used by the encryption service in use.
+        /// The product version of the peer, for serializing the messages it is sent.
         /// </summary>
         public string Name;
         /// <summary>

@@ -124,7 +124,7 @@ namespace App.Network {
                             lock (App.Network.ConnectionManager.Connections.SyncRoot) {
                                 App.Network.ConnectionBase o = (App.Network.ConnectionBase)App.Network.ConnectionManager.Connections[this.userId];
                                 if ((o == null || o == this) && App.Network.ConnectionManager.SdModuleState) {
-                                    // Disconnect re-enters the lock on dd.SyncRoot on this same
+                                    // Disconnect re-enters the lock on Connections.SyncRoot on this same
                                     // thread, which Monitor allows. Close then removes this entry
                                     // and raises the disconnect notice before the peer connection
                                     // is stored.
