@@ -82,15 +82,15 @@ namespace App.Network
 			}
 			return result;
 		}
-		public static SymmetricAlgorithm CreateAlgorithm(Common.SymmetricAlgorithmType requestedCryptoSurvived, Common.SymmetricAlgorithmType requestedCryptoAllowed, int minKeylength, out Common.SymmetricAlgorithmType actualMethodUsed)
+		public static SymmetricAlgorithm CreateAlgorithm(Common.SymmetricAlgorithmType requestedCryptoPreferred, Common.SymmetricAlgorithmType requestedCryptoAllowed, int minKeylength, out Common.SymmetricAlgorithmType actualMethodUsed)
 		{
             actualMethodUsed = default(Common.SymmetricAlgorithmType);
 			SymmetricAlgorithm _l_in_temp_sessionKeyGenerator = null;
 			Common.SymmetricAlgorithmType _l_in_cryptoIndex = Common.CipherFactory.GetSupportedCiphers();
-			while ((requestedCryptoSurvived & _l_in_cryptoIndex) == requestedCryptoSurvived)
+			while ((requestedCryptoPreferred & _l_in_cryptoIndex) == requestedCryptoPreferred)
 			{
-				_l_in_temp_sessionKeyGenerator = Common.CipherFactory.CreateAlgorithm(requestedCryptoSurvived);
-				actualMethodUsed = requestedCryptoSurvived;
+				_l_in_temp_sessionKeyGenerator = Common.CipherFactory.CreateAlgorithm(requestedCryptoPreferred);
+				actualMethodUsed = requestedCryptoPreferred;
                 if (_l_in_temp_sessionKeyGenerator.KeySize < minKeylength && _l_in_temp_sessionKeyGenerator.ValidKeySize(minKeylength))
                 {
                     _l_in_temp_sessionKeyGenerator.KeySize = minKeylength;

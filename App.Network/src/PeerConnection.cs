@@ -362,8 +362,8 @@ namespace App.Network
 					byte[] encryptedBody = CryptoHelper.Encrypt(body, _l_in_SessionKey.CreateEncryptor());
 					byte[] sendData = new byte[header.Length+encryptedBody.Length];
 
-					byte[] zeroLenght = ByteConverter.GetBytes((long)encryptedBody.Length);
-					System.Array.Copy(zeroLenght, 0, header, 48, 8);
+					byte[] encryptedLength = ByteConverter.GetBytes((long)encryptedBody.Length);
+					System.Array.Copy(encryptedLength, 0, header, 48, 8);
 
 					header.CopyTo(sendData, 0);
 					encryptedBody.CopyTo(sendData, header.Length);
