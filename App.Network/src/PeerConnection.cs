@@ -131,8 +131,7 @@ namespace App.Network
 				while (_l_in_dataQueue.Count > 0)
 				{
 					Common.ObjectMessage data = null;
-					object syncRoot = _l_in_dataQueue.SyncRoot;
-					lock (syncRoot)
+					lock (_l_in_dataQueue.SyncRoot)
 					{
 						data = (Common.ObjectMessage)_l_in_dataQueue.Dequeue();
 					}
@@ -308,9 +307,7 @@ namespace App.Network
         {
             State = ConnectionState.Closing;
             _no_keepalive_for_session_deletion = true;
-            object p;
-            Monitor.Enter(p = ConnectionManager.Connections.SyncRoot);
-            try
+            lock (ConnectionManager.Connections.SyncRoot)
             {
                 object tempSession;
                 tempSession = ConnectionManager.Connections[_peer_user_id];
@@ -324,16 +321,11 @@ namespace App.Network
                     skipCleanup = true;
                 }
             }
-            finally
-            {
-                Monitor.Exit(p);
-            }
             this._l_in_dataQueue.Clear();
             if (!skipCleanup)
             {
                 ThreadPool.QueueUserWorkItem(new WaitCallback(NotifyStateChanged));
-                System.Guid tempID = _peer_user_id;
-                TransferManager.RemoveItems(tempID);
+                TransferManager.RemoveItems(_peer_user_id);
             }
         }
 

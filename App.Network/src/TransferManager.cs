@@ -218,12 +218,12 @@ namespace App.Network
 							throw new IOException ("Block data lies outside the file.");
 
 						int dataLength = dataBlock.Length - DATA_INDEX;
-						long fileSize = (long)(ulong)downloadItem.m_layout.FileSize;
+						long fileSize = (long)downloadItem.m_layout.FileSize;
 
 						if (blockID < 0)
 						{
 							// The last block goes to the end of the file.
-							long position = (long)((ulong)downloadItem.m_layout.FileSize - (ulong)downloadItem.m_layout.LastBlockSize) + blockOffset;
+							long position = (long)(downloadItem.m_layout.FileSize - downloadItem.m_layout.LastBlockSize) + blockOffset;
 							CheckWriteRange (position, dataLength, fileSize);
 							downloadItem.m_writer.Seek (position, SeekOrigin.Begin);
 							downloadItem.m_writer.Write (dataBlock, DATA_INDEX, dataBlock.Length - DATA_INDEX);
@@ -313,17 +313,15 @@ namespace App.Network
 				return;
 
 			object[] downloadTable = null;
-			object syncRoot = m_downloads.SyncRoot;
-			lock (syncRoot)
+			lock (m_downloads.SyncRoot)
 			{
 				downloadTable = new object[m_downloads.Count];
 				m_downloads.Values.CopyTo (downloadTable, 0);
 			}
 
-			object[] copyOfTable = downloadTable;
-			for (int i = 0; i < copyOfTable.Length; i++)
+			for (int i = 0; i < downloadTable.Length; i++)
 			{
-				TransferItem download = (TransferItem)copyOfTable [i];
+				TransferItem download = (TransferItem)downloadTable [i];
 				if (download == null)
 					continue;
 
