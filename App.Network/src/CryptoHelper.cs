@@ -143,7 +143,7 @@ namespace App.Network
 				keyMessage.EncryptedIV = Encrypt(sessionKey.IV, peerKey);
 				keyMessage.Sign(ConnectionManager.PrivateKey);
 			}
-			byte[] keyBytes = ((Common.IMessageSerializer)keyMessage).Serialize(handshake.DeviceId);
+			byte[] keyBytes = keyMessage.Serialize(handshake.DeviceId);
 			frame = new byte[56 + keyBytes.Length];
 			System.Array.Copy(handshake.UserId.ToByteArray(), 0, frame, 0, 16);
 			System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, frame, 16, 16);

@@ -185,7 +185,7 @@ namespace App.Network
 			exchange.MinKeyLength = Common.CipherFactory.KEY_SIZE;
 			exchange.DeviceId = ConnectionManager.LocalDeviceId;
 			exchange.SetPublicKey(ConnectionManager.PrivateKey);
-			byte[] exchangeBytes = ((Common.IMessageSerializer)exchange).Serialize(Name);
+			byte[] exchangeBytes = exchange.Serialize(Name);
 			byte[] sendData = new byte[_mi_in_vBlockHeaderLength + exchangeBytes.Length];
 			System.Array.Copy(_peer_user_id.ToByteArray(), 0, sendData, 0, 16);
 			
@@ -214,13 +214,13 @@ namespace App.Network
 				else if (message.MessageType == Common.MessageTypes.TransferRequest)
 				{
 					Common.TransferRequest request = new Common.TransferRequest();
-					((Common.IMessageSerializer)request).Deserialize((byte[])message.Payload);
+					request.Deserialize((byte[])message.Payload);
 					TransferManager.HandleRequest(request);
 				}
 				else if (message.MessageType == Common.MessageTypes.BlockInfo)
 				{
 					Common.BlockInfo blockInfo = new Common.BlockInfo();
-					((Common.IMessageSerializer)blockInfo).Deserialize((byte[])message.Payload);
+					blockInfo.Deserialize((byte[])message.Payload);
 					TransferManager.ApplyBlockInfo(blockInfo);
 				}
 				else
@@ -255,7 +255,7 @@ namespace App.Network
             if (streamID.Equals(Common.MessageTypes.KeyExchange))
             {
                 Common.KeyExchangeMessage keyMessage = new Common.KeyExchangeMessage();
-                ((Common.IMessageSerializer)keyMessage).Deserialize(userData);
+                keyMessage.Deserialize(userData);
                 if (keyMessage.Flag != Common.MessageFlag.None || !keyMessage.VerifySignature(_o_in_s_PeerPublicKey))
                 {
                     Disconnect();
@@ -280,7 +280,7 @@ namespace App.Network
             if (streamID.Equals(Common.MessageTypes.ResultInfo))
             {
                 Common.ResultInfo resultInfo = new Common.ResultInfo();
-                ((Common.IMessageSerializer)resultInfo).Deserialize(plaintextData);
+                resultInfo.Deserialize(plaintextData);
                 if (resultInfo.Flag == Common.MessageFlag.None)
                 {
                     TransferManager.UpdateItemProgress(resultInfo);

@@ -42,7 +42,7 @@ namespace App.Network
                     else if (type == MessageTypes.Handshake)
                     {
                         HandshakeMessage handshake = new HandshakeMessage();
-                        ((IMessageSerializer)handshake).Deserialize(body);
+                        handshake.Deserialize(body);
                         ThreadPool.QueueUserWorkItem(new WaitCallback(ProcessAcceptReply), handshake);
                     }
                     else

@@ -69,7 +69,7 @@ namespace App.Network
             clientData.PublicKey = Md5Hash.HashString(ConnectionManager.PublicKey, Encoding.UTF8);
             try
             {
-                byte[] message = ((IMessageSerializer)clientData).Serialize();
+                byte[] message = clientData.Serialize();
                 // The payload starts right after the fixed header, at offset 56.
                 byte[] request = new byte[relayLengthFixedRC + message.Length];
                 // The 56-byte header is laid out as a 16-byte session id, a 16-byte node id, a

@@ -59,7 +59,7 @@ namespace App.Network {
                     App.Network.ChannelMessage message = new App.Network.ChannelMessage(type, data);
                     if (type == BRINENOR.Network.Common.MessageTypes.ResultInfo) {
                         var info = new BRINENOR.Network.Common.ResultInfo();
-                        ((BRINENOR.Network.Common.IMessageSerializer)info).Deserialize(data);
+                        info.Deserialize(data);
                         if (info.Flag == BRINENOR.Network.Common.MessageFlag.None) {
                             App.Network.TransferManager.UpdateItemProgress(info);
                             message = null;
@@ -90,7 +90,7 @@ namespace App.Network {
         /// </summary>
         private bool AnswerHandshake(byte[] body) {
             var hs = new BRINENOR.Network.Common.HandshakeMessage();
-            ((BRINENOR.Network.Common.IMessageSerializer)hs).Deserialize(body);
+            hs.Deserialize(body);
             this.userId = hs.UserId;
             this.Name = hs.DeviceId;
             this.rsa = new System.Security.Cryptography.RSACryptoServiceProvider();
@@ -119,7 +119,7 @@ namespace App.Network {
         /// </summary>
         private bool TakeKey(byte[] body) {
             var key = new BRINENOR.Network.Common.KeyExchangeMessage();
-            ((BRINENOR.Network.Common.IMessageSerializer)key).Deserialize(body);
+            key.Deserialize(body);
             System.Security.Cryptography.SymmetricAlgorithm alg = null;
             if (key.Flag == BRINENOR.Network.Common.MessageFlag.None && key.VerifySignature(this.rsa))
                 alg = BRINENOR.Network.Common.CipherFactory.CreateAlgorithm(key.Cipher);

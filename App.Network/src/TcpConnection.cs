@@ -306,7 +306,7 @@ namespace App.Network {
                 id.SetPublicKey(App.Network.ConnectionManager.PrivateKey);
 
                 // The body is serialized with Name; this path does not go through CryptoHelper.
-                byte[] ser = ((BRINENOR.Network.Common.IMessageSerializer)id).Serialize(this.Name), data;
+                byte[] ser = id.Serialize(this.Name), data;
                 data = new byte[HeaderLength + ser.Length];
                 // Bytes 0–15 hold userId, 16–31 the handshake's id, 32–47 the message type and
                 // 48–55 the body length.
@@ -358,11 +358,11 @@ namespace App.Network {
                     App.Network.TransferManager.ProcessReceivedData((byte[])p.Payload, true);
                 } else if (p.MessageType == BRINENOR.Network.Common.MessageTypes.TransferRequest) {
                     var reg = new BRINENOR.Network.Common.TransferRequest();
-                    ((BRINENOR.Network.Common.IMessageSerializer)reg).Deserialize((byte[])p.Payload);
+                    reg.Deserialize((byte[])p.Payload);
                     App.Network.TransferManager.HandleRequest(reg);
                 } else if (p.MessageType == BRINENOR.Network.Common.MessageTypes.BlockInfo) {
                     var retReg = new BRINENOR.Network.Common.BlockInfo();
-                    ((BRINENOR.Network.Common.IMessageSerializer)retReg).Deserialize((byte[])p.Payload);
+                    retReg.Deserialize((byte[])p.Payload);
                     App.Network.TransferManager.ApplyBlockInfo(retReg);
                 } else
                     App.Network.ConnectionManager.GetInstance().DispatchMessage(this.userId, p.MessageType, (byte[])p.Payload);

@@ -566,7 +566,7 @@ namespace App.Network
 					{
 						downloadItem.m_descriptor.ReceivedBytes = downloadItem.m_bytesDownloaded;
 					}
-					manager.Send (downloadItem.m_clientId, MessageTypes.TransferDescriptor, ((IMessageSerializer)downloadItem.m_descriptor).Serialize (manager.GetFormat (downloadItem.m_clientId)));
+					manager.Send (downloadItem.m_clientId, MessageTypes.TransferDescriptor, downloadItem.m_descriptor.Serialize (manager.GetFormat (downloadItem.m_clientId)));
 				}
 			}
 			catch (Exception ex)
