@@ -103,7 +103,7 @@ namespace App.Network {
                 this.LastActivity = System.DateTime.Now;
                 // The stream must exist before SendHandshake, which writes to it through SendRaw.
                 this.stream = this.client.GetStream();
-                App.Network.ConnectionManager.OnRelayConnected(this);
+                App.Network.ConnectionManager.OnConnected(this);
                 // The handshake goes last; it moves State from Connected to Identifying.
                 this.SendHandshake();
             } catch (System.Net.Sockets.SocketException) {
@@ -124,23 +124,23 @@ namespace App.Network {
                             lock (App.Network.ConnectionManager.Connections.SyncRoot) {
                                 App.Network.ConnectionBase o = (App.Network.ConnectionBase)App.Network.ConnectionManager.Connections[this.userId];
                                 if ((o == null || o == this) && App.Network.ConnectionManager.SdModuleState) {
-                                    // Disconnect re-enters the lock on dd.SyncRoot on this same
-                                    // thread, which Monitor allows. Close2 then removes this entry
+                                    // Disconnect re-enters the lock on Connections.SyncRoot on this same
+                                    // thread, which Monitor allows. Close then removes this entry
                                     // and raises the disconnect notice before the peer connection
                                     // is stored.
                                     if (o == this)
                                         o.Disconnect();
                                     System.Security.Cryptography.RSACryptoServiceProvider r = new System.Security.Cryptography.RSACryptoServiceProvider();
                                     r.FromXmlString(n.PublicKey);
-                                    App.Network.ConnectionManager.Connections[this.userId] = new App.Network.PeerConnection(App.Network.ConnectionManager.dx(), n.UserId, r, n.ProductVersion);
+                                    App.Network.ConnectionManager.Connections[this.userId] = new App.Network.PeerConnection(App.Network.ConnectionManager.GetRelay(), n.UserId, r, n.ProductVersion);
                                 }
                             }
                         }
 
                         // Runs whenever the fallback flag was set, whether or not a peer
                         // connection was installed.
-                        if (!App.Network.ConnectionManager.e606061c751fc13f)
-                            App.Network.ConnectionManager.ba71ffad5dda475a(this.userId);
+                        if (!App.Network.ConnectionManager.IsRelayDisconnected)
+                            App.Network.ConnectionManager.SendSessionNotice(this.userId);
                     }
                 } catch (System.Exception erro) {
                     // Failures in the fallback are only traced, and State is not changed here.
@@ -306,7 +306,7 @@ namespace App.Network {
                 id.SetPublicKey(App.Network.ConnectionManager.PrivateKey);
 
                 // The body is serialized with Name; this path does not go through CryptoHelper.
-                byte[] ser = ((BRINENOR.Network.Common.IMessageSerializer)id).Serialize(this.Name), data;
+                byte[] ser = id.Serialize(this.Name), data;
                 data = new byte[HeaderLength + ser.Length];
                 // Bytes 0–15 hold userId, 16–31 the handshake's id, 32–47 the message type and
                 // 48–55 the body length.
@@ -358,11 +358,11 @@ namespace App.Network {
                     App.Network.TransferManager.ProcessReceivedData((byte[])p.Payload, true);
                 } else if (p.MessageType == BRINENOR.Network.Common.MessageTypes.TransferRequest) {
                     var reg = new BRINENOR.Network.Common.TransferRequest();
-                    ((BRINENOR.Network.Common.IMessageSerializer)reg).Deserialize((byte[])p.Payload);
+                    reg.Deserialize((byte[])p.Payload);
                     App.Network.TransferManager.HandleRequest(reg);
                 } else if (p.MessageType == BRINENOR.Network.Common.MessageTypes.BlockInfo) {
                     var retReg = new BRINENOR.Network.Common.BlockInfo();
-                    ((BRINENOR.Network.Common.IMessageSerializer)retReg).Deserialize((byte[])p.Payload);
+                    retReg.Deserialize((byte[])p.Payload);
                     App.Network.TransferManager.ApplyBlockInfo(retReg);
                 } else
                     App.Network.ConnectionManager.GetInstance().DispatchMessage(this.userId, p.MessageType, (byte[])p.Payload);
@@ -374,9 +374,9 @@ namespace App.Network {
         }
 
         /// <summary>
-        /// Runs on the thread pool, queued by Close2.
+        /// Runs on the thread pool, queued by Close, AnswerHandshake and TakeKey.
         /// </summary>
-        private void NotifyDisconnected(object state) {
+        private void NotifyStateChanged(object state) {
             App.Network.ConnectionManager.GetInstance().OnConnectionStateChanged(this.userId);
         }
 
@@ -416,7 +416,7 @@ namespace App.Network {
         /// closed is set before the stream and client are closed. Pending callbacks that fail
         /// because of the close then see it and do not call Disconnect again.
         /// </summary>
-        internal override void Close2(bool suppressNotification) {
+        internal override void Close(bool suppressNotification) {
             this.State = App.Network.ConnectionState.Closed;
             this.closed = true;
             if (this.stream != null)
@@ -444,7 +444,7 @@ namespace App.Network {
             // An empty user id never raises a notice. The notice is queued to the thread pool,
             // while the user's transfers are removed right away.
             if (!suppressNotification && !this.userId.Equals(System.Guid.Empty)) {
-                System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(NotifyDisconnected));
+                System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(NotifyStateChanged));
                 App.Network.TransferManager.RemoveItems(this.userId);
             }
         }
@@ -458,7 +458,7 @@ namespace App.Network {
 
             try {
                 // Requests up to one 56-byte header into readBuffer.
-                this.stream.BeginRead(this.readBuffer, 0, HeaderLength, this.ag, null);
+                this.stream.BeginRead(this.readBuffer, 0, HeaderLength, this.OnReadComplete, null);
             } catch (System.Exception ex) {
                 this.Disconnect();
                 System.Diagnostics.Trace.WriteLine("7079: " + ex.ToString());
@@ -513,9 +513,9 @@ namespace App.Network {
         /// <param name="host">Remote host to connect to.</param>
         /// <param name="port">Port the remote host will be listening on.</param>
         /// <param name="key">The key container used to encrypt data.</param>
-        /// <param name="pu">The RSA key to be used by the encryption services.</param>
+        /// <param name="peerProductVersion">The product version of the peer, for serializing the messages it is sent.</param>
         /// <returns></returns>
-        public static App.Network.TcpConnection Create(System.Guid user, string host, int port, System.Security.Cryptography.RSACryptoServiceProvider key, string pu) {
+        public static App.Network.TcpConnection Create(System.Guid user, string host, int port, System.Security.Cryptography.RSACryptoServiceProvider key, string peerProductVersion) {
             // Returns at once with State set to Connecting, while the connection is made on a
             // background thread. Every field ConnectToHost reads is assigned before th.Start.
             App.Network.TcpConnection cs = new App.Network.TcpConnection();
@@ -526,7 +526,7 @@ namespace App.Network {
             System.Threading.ThreadStart ss = new System.Threading.ThreadStart(cs.ConnectToHost);
             cs.client = new System.Net.Sockets.TcpClient();
             cs.rsa = key;
-            cs.Name = pu;
+            cs.Name = peerProductVersion;
             cs.staleTimer = new System.Threading.Timer(new System.Threading.TimerCallback(cs.OnStaleTimer), null, 60000, System.Threading.Timeout.Infinite);
             System.Threading.Thread th = new System.Threading.Thread(ss);
             th.IsBackground = true;
@@ -541,11 +541,11 @@ namespace App.Network {
         /// <param name="host">Remote host to connect to.</param>
         /// <param name="port">Port the remote host will be listening on.</param>
         /// <param name="key">The key container used to encrypt data.</param>
-        /// <param name="pu">The RSA key to be used by the encryption services.</param>
+        /// <param name="peerProductVersion">The product version of the peer, for serializing the messages it is sent.</param>
         /// <returns></returns>
-        public static App.Network.TcpConnection Create(string user, string host, int port, System.Security.Cryptography.RSACryptoServiceProvider key, string pu) {
+        public static App.Network.TcpConnection Create(string user, string host, int port, System.Security.Cryptography.RSACryptoServiceProvider key, string peerProductVersion) {
             // The Guid constructor throws on null or on a string not in a Guid format.
-            return App.Network.TcpConnection.Create(new System.Guid(user), host, port, key, pu);
+            return App.Network.TcpConnection.Create(new System.Guid(user), host, port, key, peerProductVersion);
         }
 
         /// <summary>
@@ -582,9 +582,9 @@ namespace App.Network {
         /// Disconnects the remote host.
         /// </summary>
         public override void Disconnect() {
-            // Raises the disconnect notice unless Close2 finds this connection no longer
+            // Raises the disconnect notice unless Close finds this connection no longer
             // registered or the user id empty.
-            this.Close2(false);
+            this.Close(false);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace App.Network {
         /// Completes the header read that StartReceive began, reads the body and handles the
         /// frame: the handshake and the key exchange here, the rest decrypted and dispatched.
         /// </summary>
-        private void ag(System.IAsyncResult result) {
+        private void OnReadComplete(System.IAsyncResult result) {
             try {
                 int n = this.stream.EndRead(result);
                 byte[] id = new byte[16], length = new byte[8];
@@ -59,7 +59,7 @@ namespace App.Network {
                     App.Network.ChannelMessage message = new App.Network.ChannelMessage(type, data);
                     if (type == BRINENOR.Network.Common.MessageTypes.ResultInfo) {
                         var info = new BRINENOR.Network.Common.ResultInfo();
-                        ((BRINENOR.Network.Common.IMessageSerializer)info).Deserialize(data);
+                        info.Deserialize(data);
                         if (info.Flag == BRINENOR.Network.Common.MessageFlag.None) {
                             App.Network.TransferManager.UpdateItemProgress(info);
                             message = null;
@@ -90,7 +90,7 @@ namespace App.Network {
         /// </summary>
         private bool AnswerHandshake(byte[] body) {
             var hs = new BRINENOR.Network.Common.HandshakeMessage();
-            ((BRINENOR.Network.Common.IMessageSerializer)hs).Deserialize(body);
+            hs.Deserialize(body);
             this.userId = hs.UserId;
             this.Name = hs.ProductVersion;
             this.rsa = new System.Security.Cryptography.RSACryptoServiceProvider();
@@ -109,7 +109,7 @@ namespace App.Network {
             this.ConnectionInfo = used;
             this.State = App.Network.ConnectionState.Accepted;
             App.Network.ConnectionManager.Register(this.userId, this);
-            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.NotifyDisconnected));
+            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.NotifyStateChanged));
             return true;
         }
 
@@ -119,7 +119,7 @@ namespace App.Network {
         /// </summary>
         private bool TakeKey(byte[] body) {
             var key = new BRINENOR.Network.Common.KeyExchangeMessage();
-            ((BRINENOR.Network.Common.IMessageSerializer)key).Deserialize(body);
+            key.Deserialize(body);
             System.Security.Cryptography.SymmetricAlgorithm alg = null;
             if (key.Flag == BRINENOR.Network.Common.MessageFlag.None && key.VerifySignature(this.rsa))
                 alg = BRINENOR.Network.Common.CipherFactory.CreateAlgorithm(key.Cipher);
@@ -135,7 +135,7 @@ namespace App.Network {
             this.ConnectionInfo = key.Cipher;
             this.State = App.Network.ConnectionState.Accepted;
             App.Network.ConnectionManager.Register(this.userId, this);
-            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.NotifyDisconnected));
+            System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(this.NotifyStateChanged));
             return true;
         }
     }

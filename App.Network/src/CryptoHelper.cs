@@ -82,15 +82,15 @@ namespace App.Network
 			}
 			return result;
 		}
-		public static SymmetricAlgorithm CreateAlgorithm(Common.SymmetricAlgorithmType requestedCryptoSurvived, Common.SymmetricAlgorithmType requestedCryptoAllowed, int minKeylength, out Common.SymmetricAlgorithmType actualMethodUsed)
+		public static SymmetricAlgorithm CreateAlgorithm(Common.SymmetricAlgorithmType requestedCryptoPreferred, Common.SymmetricAlgorithmType requestedCryptoAllowed, int minKeylength, out Common.SymmetricAlgorithmType actualMethodUsed)
 		{
             actualMethodUsed = default(Common.SymmetricAlgorithmType);
 			SymmetricAlgorithm _l_in_temp_sessionKeyGenerator = null;
 			Common.SymmetricAlgorithmType _l_in_cryptoIndex = Common.CipherFactory.GetSupportedCiphers();
-			while ((requestedCryptoSurvived & _l_in_cryptoIndex) == requestedCryptoSurvived)
+			while ((requestedCryptoPreferred & _l_in_cryptoIndex) == requestedCryptoPreferred)
 			{
-				_l_in_temp_sessionKeyGenerator = Common.CipherFactory.CreateAlgorithm(requestedCryptoSurvived);
-				actualMethodUsed = requestedCryptoSurvived;
+				_l_in_temp_sessionKeyGenerator = Common.CipherFactory.CreateAlgorithm(requestedCryptoPreferred);
+				actualMethodUsed = requestedCryptoPreferred;
                 if (_l_in_temp_sessionKeyGenerator.KeySize < minKeylength && _l_in_temp_sessionKeyGenerator.ValidKeySize(minKeylength))
                 {
                     _l_in_temp_sessionKeyGenerator.KeySize = minKeylength;
@@ -143,7 +143,7 @@ namespace App.Network
 				keyMessage.EncryptedIV = Encrypt(sessionKey.IV, peerKey);
 				keyMessage.Sign(ConnectionManager.PrivateKey);
 			}
-			byte[] keyBytes = ((Common.IMessageSerializer)keyMessage).Serialize(handshake.ProductVersion);
+			byte[] keyBytes = keyMessage.Serialize(handshake.ProductVersion);
 			frame = new byte[56 + keyBytes.Length];
 			System.Array.Copy(handshake.UserId.ToByteArray(), 0, frame, 0, 16);
 			System.Array.Copy(ConnectionManager.LocalUserId.ToByteArray(), 0, frame, 16, 16);

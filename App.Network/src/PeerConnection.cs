@@ -131,8 +131,7 @@ namespace App.Network
 				while (_l_in_dataQueue.Count > 0)
 				{
 					Common.ObjectMessage data = null;
-					object syncRoot = _l_in_dataQueue.SyncRoot;
-					lock (syncRoot)
+					lock (_l_in_dataQueue.SyncRoot)
 					{
 						data = (Common.ObjectMessage)_l_in_dataQueue.Dequeue();
 					}
@@ -186,7 +185,7 @@ namespace App.Network
 			exchange.MinKeyLength = Common.CipherFactory.KEY_SIZE;
 			exchange.ProductVersion = ConnectionManager.LocalDeviceId;
 			exchange.SetPublicKey(ConnectionManager.PrivateKey);
-			byte[] exchangeBytes = ((Common.IMessageSerializer)exchange).Serialize(Name);
+			byte[] exchangeBytes = exchange.Serialize(Name);
 			byte[] sendData = new byte[_mi_in_vBlockHeaderLength + exchangeBytes.Length];
 			System.Array.Copy(_peer_user_id.ToByteArray(), 0, sendData, 0, 16);
 			
@@ -215,13 +214,13 @@ namespace App.Network
 				else if (message.MessageType == Common.MessageTypes.TransferRequest)
 				{
 					Common.TransferRequest request = new Common.TransferRequest();
-					((Common.IMessageSerializer)request).Deserialize((byte[])message.Payload);
+					request.Deserialize((byte[])message.Payload);
 					TransferManager.HandleRequest(request);
 				}
 				else if (message.MessageType == Common.MessageTypes.BlockInfo)
 				{
 					Common.BlockInfo blockInfo = new Common.BlockInfo();
-					((Common.IMessageSerializer)blockInfo).Deserialize((byte[])message.Payload);
+					blockInfo.Deserialize((byte[])message.Payload);
 					TransferManager.ApplyBlockInfo(blockInfo);
 				}
 				else
@@ -256,7 +255,7 @@ namespace App.Network
             if (streamID.Equals(Common.MessageTypes.KeyExchange))
             {
                 Common.KeyExchangeMessage keyMessage = new Common.KeyExchangeMessage();
-                ((Common.IMessageSerializer)keyMessage).Deserialize(userData);
+                keyMessage.Deserialize(userData);
                 if (keyMessage.Flag != Common.MessageFlag.None || !keyMessage.VerifySignature(_o_in_s_PeerPublicKey))
                 {
                     Disconnect();
@@ -281,7 +280,7 @@ namespace App.Network
             if (streamID.Equals(Common.MessageTypes.ResultInfo))
             {
                 Common.ResultInfo resultInfo = new Common.ResultInfo();
-                ((Common.IMessageSerializer)resultInfo).Deserialize(plaintextData);
+                resultInfo.Deserialize(plaintextData);
                 if (resultInfo.Flag == Common.MessageFlag.None)
                 {
                     TransferManager.UpdateItemProgress(resultInfo);
@@ -304,13 +303,11 @@ namespace App.Network
             return _remote_connection.SendBufferSize;
         }
 
-        internal override void Close2(bool skipCleanup)
+        internal override void Close(bool skipCleanup)
         {
             State = ConnectionState.Closing;
             _no_keepalive_for_session_deletion = true;
-            object p;
-            Monitor.Enter(p = ConnectionManager.Connections.SyncRoot);
-            try
+            lock (ConnectionManager.Connections.SyncRoot)
             {
                 object tempSession;
                 tempSession = ConnectionManager.Connections[_peer_user_id];
@@ -324,16 +321,11 @@ namespace App.Network
                     skipCleanup = true;
                 }
             }
-            finally
-            {
-                Monitor.Exit(p);
-            }
             this._l_in_dataQueue.Clear();
             if (!skipCleanup)
             {
                 ThreadPool.QueueUserWorkItem(new WaitCallback(NotifyStateChanged));
-                System.Guid tempID = _peer_user_id;
-                TransferManager.RemoveItems(tempID);
+                TransferManager.RemoveItems(_peer_user_id);
             }
         }
 
@@ -362,8 +354,8 @@ namespace App.Network
 					byte[] encryptedBody = CryptoHelper.Encrypt(body, _l_in_SessionKey.CreateEncryptor());
 					byte[] sendData = new byte[header.Length+encryptedBody.Length];
 
-					byte[] zeroLenght = ByteConverter.GetBytes((long)encryptedBody.Length);
-					System.Array.Copy(zeroLenght, 0, header, 48, 8);
+					byte[] encryptedLength = ByteConverter.GetBytes((long)encryptedBody.Length);
+					System.Array.Copy(encryptedLength, 0, header, 48, 8);
 
 					header.CopyTo(sendData, 0);
 					encryptedBody.CopyTo(sendData, header.Length);
@@ -418,7 +410,7 @@ namespace App.Network
 
         public override void Disconnect()
         {
-            Close2(false);
+            Close(false);
         }
     }
 
