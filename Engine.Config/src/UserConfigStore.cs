@@ -653,12 +653,12 @@ namespace Engine.Config
         /// <summary>
         /// Lấy danh sách các groups chứa MemberPeer
         /// </summary>
-        public void GetGroupNames(Guid memberId)
+        public void GetGroupIds(Guid memberId)
         {
-            GetGroupNames(memberId.ToString());
+            GetGroupIds(memberId.ToString());
         }
 
-        public ArrayList GetGroupNames(string memberId)
+        public ArrayList GetGroupIds(string memberId)
         {
             ArrayList groupNames = new ArrayList();
 
@@ -995,7 +995,7 @@ namespace Engine.Config
         /// <summary>
         /// Lấy thông tin contact trong contact list
         /// </summary>
-        public Hashtable FindGroup(string memId)
+        public Hashtable FindContact(string memId)
         {
             XmlNode node;
             Hashtable contact = null;
@@ -1049,13 +1049,13 @@ namespace Engine.Config
         /// <summary>
         /// Trả về Hashtable chứa thông tin 1 Contact trong Contact List
         /// </summary>
-        public Hashtable FindGroup(Guid memId)
+        public Hashtable FindContact(Guid memId)
         {
-            return FindGroup(memId.ToString());
+            return FindContact(memId.ToString());
         }
 
         /// <summary>
-        /// Các Contact bị chặn (Status = 2), mỗi dòng như của FindGroup
+        /// Các Contact bị chặn (Status = 2), mỗi dòng như của FindContact
         /// </summary>
         public ArrayList BlockedUsers
         {
@@ -1067,7 +1067,7 @@ namespace Engine.Config
                     XmlNode node = contactNode.Attributes["id"];
                     if (node != null)
                     {
-                        blocked.Add(FindGroup(node.InnerText.Trim()));
+                        blocked.Add(FindContact(node.InnerText.Trim()));
                     }
                 }
                 return blocked;
@@ -1075,7 +1075,7 @@ namespace Engine.Config
         }
 
         /// <summary>
-        /// Thêm hoặc cập nhật một Contact (các khóa như của FindGroup)
+        /// Thêm hoặc cập nhật một Contact (các khóa như của FindContact)
         /// </summary>
         public void SetContact(Guid memId, Hashtable contactInfo)
         {

@@ -37,7 +37,7 @@ namespace VelvaDex.Tests.EngineConfig
 			Assert.Equal(team.ToString(), listed[SettingKeys.GlobalGroupId]);
 			Assert.Equal("Team", listed[SettingKeys.GlobalGroupName]);
 			Assert.Equal(2, read.CountGroups(new Guid(peer)));
-			Assert.Equal(new ArrayList { team.ToString(), lab.ToString() }, read.GetGroupNames(peer));
+			Assert.Equal(new ArrayList { team.ToString(), lab.ToString() }, read.GetGroupIds(peer));
 			// A member that isn't stored gets no link.
 			Guid stranger = Guid.NewGuid();
 			read.SetGroupMember(stranger, team, true);

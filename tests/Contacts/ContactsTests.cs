@@ -196,7 +196,7 @@ namespace VelvaDex.Tests.Contacts
 			Assert.Equal(new ArrayList { UserConfigStore.DefaultGroupId }, bob.Members);
 
 			SyncManager.DeleteGroup(f.Bob);
-			Assert.Null(Store.FindGroup(f.Bob));
+			Assert.Null(Store.FindContact(f.Bob));
 			Assert.False(Aliases.ContainsKey(f.Bob));
 		}
 
@@ -225,7 +225,7 @@ namespace VelvaDex.Tests.Contacts
 			}) { IsBackground = true }.Start();
 			Assert.True((bool)Call(tree, "DeleteSelectedGroup"));
 			Assert.Single(Store.MemberGroups);
-			Assert.Equal(new ArrayList { UserConfigStore.DefaultGroupId }, Store.FindGroup(f.Bob)[SettingKeys.ContactGroups]);
+			Assert.Equal(new ArrayList { UserConfigStore.DefaultGroupId }, Store.FindContact(f.Bob)[SettingKeys.ContactGroups]);
 			Assert.Equal(new ArrayList { UserConfigStore.DefaultGroupId }, ((ChannelInfo)Aliases[f.Bob]).Members);
 			tree.Dispose();
 		}

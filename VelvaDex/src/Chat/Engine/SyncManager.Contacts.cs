@@ -38,7 +38,7 @@ namespace Chat.Engine
 			PeerLists.BlockedPeers.Clear();
 			foreach (Hashtable row in store.Contacts)
 			{
-				Hashtable contact = store.FindGroup((string)row[SettingKeys.SettingKey16]);
+				Hashtable contact = store.FindContact((string)row[SettingKeys.SettingKey16]);
 				ChannelInfo channel = new ChannelInfo();
 				channel.Id = new Guid((string)contact[SettingKeys.SettingKey16]);
 				channel.Name = (string)contact[SettingKeys.SettingKey06];

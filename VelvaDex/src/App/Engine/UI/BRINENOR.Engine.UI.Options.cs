@@ -466,7 +466,7 @@ namespace App.Engine.UI
                     }
                     else
                     {
-                        Hashtable channelData = objStore.FindGroup(user.UserId);
+                        Hashtable channelData = objStore.FindContact(user.UserId);
                         channel = new ChannelInfo();
                         channel.Id = user.UserId;
                         channel.Name = user.Email;
