@@ -415,8 +415,8 @@ namespace Engine.Config
 			if (nodeResult != null) 
 			{
 				dicResult = new Hashtable(3);
-				dicResult[SettingKeys.SettingKey09] = nodeResult.SelectSingleNode(@"sd:email_addr").InnerText.Trim();
-				dicResult[SettingKeys.SettingKey10] = nodeResult.SelectSingleNode(@"sd:email_name").InnerText.Trim();
+				dicResult[SettingKeys.EmailAddress] = nodeResult.SelectSingleNode(@"sd:email_addr").InnerText.Trim();
+				dicResult[SettingKeys.EmailName] = nodeResult.SelectSingleNode(@"sd:email_name").InnerText.Trim();
 				dicResult[SettingKeys.SettingKey08] = nodeResult.SelectSingleNode(@"sd:email_sig").InnerText.Trim();
 			}
 
@@ -461,8 +461,8 @@ namespace Engine.Config
 					continue;
 
 				Hashtable dicResult = new Hashtable(3);
-				dicResult[SettingKeys.SettingKey09] = strEmailAddr;
-				dicResult[SettingKeys.SettingKey10] = strEmailName;
+				dicResult[SettingKeys.EmailAddress] = strEmailAddr;
+				dicResult[SettingKeys.EmailName] = strEmailName;
 				dicResult[SettingKeys.SettingKey08] = strEmailSig;
 
 				al.Add(dicResult);
@@ -506,8 +506,8 @@ namespace Engine.Config
 					if (strEmailAddr.Length>0)
 					{
 						Hashtable dicSetting = new Hashtable(3);
-						dicSetting[SettingKeys.SettingKey09] = strEmailAddr;
-						dicSetting[SettingKeys.SettingKey10] = strEmailName;
+						dicSetting[SettingKeys.EmailAddress] = strEmailAddr;
+						dicSetting[SettingKeys.EmailName] = strEmailName;
 						dicSetting[SettingKeys.SettingKey08]  = strEmailSig;
 
 						all.Add(dicSetting);
@@ -561,8 +561,8 @@ namespace Engine.Config
 				if (emailAddress.Length>0) 
 				{
 					Hashtable dicSetting = new Hashtable(3);
-					dicSetting[SettingKeys.SettingKey09] = emailAddress;
-					dicSetting[SettingKeys.SettingKey10] = strEmailName;
+					dicSetting[SettingKeys.EmailAddress] = emailAddress;
+					dicSetting[SettingKeys.EmailName] = strEmailName;
 					dicSetting[SettingKeys.SettingKey08]  = strEmailSig;
 
 					all.Add(dicSetting);
@@ -613,7 +613,7 @@ namespace Engine.Config
 			ArrayList arrInfo = new ArrayList(emails.Count);
 			foreach (Hashtable anEmail in emails)
 			{
-				string curInfo = (string)anEmail[SettingKeys.SettingKey09];
+				string curInfo = (string)anEmail[SettingKeys.EmailAddress];
 				if (!arrInfo.Contains (curInfo))
 				{
 					arrInfo.Add(curInfo);
@@ -635,7 +635,7 @@ namespace Engine.Config
 			XmlNode nodeResult = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
 			if (nodeResult != null)
 			{
-				nodeResult.SelectSingleNode(@"sd:email_name").InnerText = (string)dicUpdate[SettingKeys.SettingKey10];
+				nodeResult.SelectSingleNode(@"sd:email_name").InnerText = (string)dicUpdate[SettingKeys.EmailName];
 
 				XmlNode nodeEmailSign = nodeResult.SelectSingleNode(@"sd:email_sig");
 				nodeEmailSign.InnerText = (string)dicUpdate[SettingKeys.SettingKey08];

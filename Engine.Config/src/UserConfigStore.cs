@@ -175,7 +175,7 @@ namespace Engine.Config
                     if (peerId.Length > 0)
                     {
                         Hashtable contact = new Hashtable(3);
-                        contact[SettingKeys.SettingKey16] = peerId;
+                        contact[SettingKeys.Id] = peerId;
                         contact[SettingKeys.SettingKey07] = peerSerial;
                         contact[SettingKeys.SettingKey08] = addedDate;
                         contacts.Add(contact);
@@ -245,7 +245,7 @@ namespace Engine.Config
                     if (peerId.Length > 0 && peerSerial.Length > 0)
                     {
                         peer = new Hashtable(6);
-                        peer[SettingKeys.SettingKey16] = peerId;
+                        peer[SettingKeys.Id] = peerId;
                         peer[SettingKeys.SettingKey02] = peerSerial;
                         peer[SettingKeys.SettingKey04] = peerSlogan;
                         peer[SettingKeys.SettingKey05] = peerName;
@@ -325,7 +325,7 @@ namespace Engine.Config
                     if (peerId.Length > 0 && peerSerial.Length > 0)
                     {
                         peer = new Hashtable(6);
-                        peer[SettingKeys.SettingKey16] = peerId;
+                        peer[SettingKeys.Id] = peerId;
                         peer[SettingKeys.SettingKey02] = peerSerial;
                         peer[SettingKeys.SettingKey04] = peerSlogan;
                         peer[SettingKeys.SettingKey05] = peerName;
@@ -930,14 +930,14 @@ namespace Engine.Config
                     continue;
                 }
                 Hashtable peerInfo = new Hashtable(7);
-                peerInfo[SettingKeys.SettingKey16] = peer[SettingKeys.SettingKey16];
+                peerInfo[SettingKeys.Id] = peer[SettingKeys.Id];
                 peerInfo[SettingKeys.SettingKey02] = peer[SettingKeys.SettingKey02];
                 peerInfo[SettingKeys.SettingKey04] = peer[SettingKeys.SettingKey04];
                 peerInfo[SettingKeys.SettingKey05] = peer[SettingKeys.SettingKey05];
                 peerInfo[SettingKeys.SettingKey06] = peer[SettingKeys.SettingKey06];
                 peerInfo[SettingKeys.SettingKey08] = peer[SettingKeys.SettingKey08];
                 peerInfo[SettingKeys.ContactGroups] = newGroups;
-                UpsertMemberGroups((string)peer[SettingKeys.SettingKey16], peerInfo);
+                UpsertMemberGroups((string)peer[SettingKeys.Id], peerInfo);
             }
         }
 
@@ -958,7 +958,7 @@ namespace Engine.Config
                 if (memId.Length > 0 && peerSerial.Length > 0)
                 {
                     entry = new Hashtable(3);
-                    entry[SettingKeys.SettingKey16] = memId;
+                    entry[SettingKeys.Id] = memId;
                     entry[SettingKeys.SettingKey07] = peerSerial;
                     entry[SettingKeys.SettingKey08] = peerName;
                 }
@@ -984,7 +984,7 @@ namespace Engine.Config
                 if (contactId.Length > 0 && value.Length > 0)
                 {
                     entry = new Hashtable(3);
-                    entry[SettingKeys.SettingKey16] = contactId;
+                    entry[SettingKeys.Id] = contactId;
                     entry[SettingKeys.SettingKey07] = value;
                     entry[SettingKeys.SettingKey08] = email;
                 }
@@ -1034,7 +1034,7 @@ namespace Engine.Config
                 if (memId.Length > 0 && status.Length > 0)
                 {
                     contact = new Hashtable(6);
-                    contact[SettingKeys.SettingKey16] = memId;
+                    contact[SettingKeys.Id] = memId;
                     contact[SettingKeys.SettingKey02] = status;
                     contact[SettingKeys.SettingKey04] = name;
                     contact[SettingKeys.SettingKey05] = slogan;

@@ -68,7 +68,7 @@ namespace Engine.Config
                     ht = new Hashtable(3);		//生成一个哈希表（键值对集合）
                     ht[SettingKeys.SettingKey01] = strFolder;		//物理目录名
                     ht[SettingKeys.SettingKey02] = strUrl;		//站点虚拟目录名
-                    ht[SettingKeys.SettingKey03] = strAgent;		//代理目录名
+                    ht[SettingKeys.Password] = strAgent;		//代理目录名
                     break;	//取得第一个项目，则退出
                 }
                 return ht;
@@ -81,7 +81,7 @@ namespace Engine.Config
                 string strUrl = (string)value[SettingKeys.SettingKey02];	//站点目录名
                 strUrl = strUrl.Trim();
 
-                string strAgent = (string)value[SettingKeys.SettingKey03];		//代理目录名
+                string strAgent = (string)value[SettingKeys.Password];		//代理目录名
                 strAgent = strAgent.Trim();
 
                 if (strFolder!=null && strFolder.Length>0 && strUrl!=null && strUrl.Length>0&& strAgent!=null && strAgent.Length>0)

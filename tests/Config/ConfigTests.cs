@@ -75,10 +75,10 @@ namespace VelvaDex.Tests.EngineConfig
 			var login = new Hashtable();
 			login[SettingKeys.SettingKey01] = "account";
 			login[SettingKeys.SettingKey02] = "ann";
-			login[SettingKeys.SettingKey03] = "pw-hash";
+			login[SettingKeys.Password] = "pw-hash";
 			new XmlConfigStore().StaticFolder = login;
 			new UserSettings().LastLoggedInPassword = "pw-last";
-			Assert.Equal("pw-hash", new XmlConfigStore().StaticFolder[SettingKeys.SettingKey03]);
+			Assert.Equal("pw-hash", new XmlConfigStore().StaticFolder[SettingKeys.Password]);
 			Assert.Equal("pw-last", new UserSettings().LastLoggedInPassword);
 			Assert.DoesNotContain("pw-hash", File.ReadAllText(Path.Combine(AppStorage.AppDataFolder, "config.xml")));
 			Assert.DoesNotContain("pw-last", File.ReadAllText(Path.Combine(AppStorage.AppDataFolder, "config.ini")));

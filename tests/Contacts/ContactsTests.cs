@@ -298,7 +298,7 @@ namespace VelvaDex.Tests.Contacts
 			Assert.Contains("Bob [Bell] says:", control("f_ChatWindowTextBox").Text);
 
 			SyncManager.SetGroupState(f.Bob, false);
-			Assert.Equal(f.Bob.ToString(), (string)((Hashtable)Store.BlockedUsers[0])[SettingKeys.SettingKey16]);
+			Assert.Equal(f.Bob.ToString(), (string)((Hashtable)Store.BlockedUsers[0])[SettingKeys.Id]);
 			Assert.True(bobSends("Bob [Bell] says:\r\nblocked", ObjectTypes.ObjectTypeId03));
 			Thread.Sleep(1000);
 			SyncManager.MarkGroupDeleted(f.Bob);

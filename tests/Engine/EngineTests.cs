@@ -204,7 +204,7 @@ namespace VelvaDex.Tests.Engine
 			Assert.True(main.DisconnectItem.Enabled && main.TransfersItem.Enabled && !main.ConnectItem.Enabled);
 			Assert.Equal("ann is logged on", main.StatusText);
 			Assert.True(Listening(peerPort));
-			Assert.Equal(EngineStand.Hashed, new XmlConfigStore().StaticFolder[SettingKeys.SettingKey03]);
+			Assert.Equal(EngineStand.Hashed, new XmlConfigStore().StaticFolder[SettingKeys.Password]);
 
 			Keys("mousemove 512 384 key Return");
 			Call(engine, "OnLogoff", null, null);

@@ -308,7 +308,7 @@ public sealed class SyncApplication
 							DirectoryEntry nd = new DirectoryEntry();
 							nd.Key = (string) h[SettingKeys.SettingKey01];
 							nd.Text = (string) h[SettingKeys.SettingKey02];
-							nd.Password = (string) h[SettingKeys.SettingKey03];
+							nd.Password = (string) h[SettingKeys.Password];
 
 							ConfigRecord result = SyncManager.Login(nd);
 							if (!result.Succeeded)

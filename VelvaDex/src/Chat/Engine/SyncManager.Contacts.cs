@@ -38,9 +38,9 @@ namespace Chat.Engine
 			PeerLists.BlockedPeers.Clear();
 			foreach (Hashtable row in store.Contacts)
 			{
-				Hashtable contact = store.FindContact((string)row[SettingKeys.SettingKey16]);
+				Hashtable contact = store.FindContact((string)row[SettingKeys.Id]);
 				ChannelInfo channel = new ChannelInfo();
-				channel.Id = new Guid((string)contact[SettingKeys.SettingKey16]);
+				channel.Id = new Guid((string)contact[SettingKeys.Id]);
 				channel.Name = (string)contact[SettingKeys.SettingKey06];
 				channel.Title = (string)contact[SettingKeys.SettingKey04];
 				channel.Subtitle = (string)contact[SettingKeys.SettingKey05];

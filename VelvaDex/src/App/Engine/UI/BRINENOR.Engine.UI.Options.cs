@@ -534,7 +534,7 @@ namespace App.Engine.UI
             {
                 try
                 {
-                    lstBlockedUsers.Items.Add(new UserEntry(new Guid((string)row[SettingKeys.SettingKey16]), (string)row[SettingKeys.SettingKey06], (string)row[SettingKeys.SettingKey04], (string)row[SettingKeys.SettingKey05]));
+                    lstBlockedUsers.Items.Add(new UserEntry(new Guid((string)row[SettingKeys.Id]), (string)row[SettingKeys.SettingKey06], (string)row[SettingKeys.SettingKey04], (string)row[SettingKeys.SettingKey05]));
                 }
                 catch (Exception ex)
                 {

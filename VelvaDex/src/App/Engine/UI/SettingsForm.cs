@@ -160,7 +160,7 @@ namespace App.Engine.UI
             Hashtable settings = new Hashtable();
             settings[SettingKeys.SettingKey01] = requestToLogin.Key;
             settings[SettingKeys.SettingKey02] = requestToLogin.Text;
-            settings[SettingKeys.SettingKey03] = requestToLogin.Password;
+            settings[SettingKeys.Password] = requestToLogin.Password;
             XmlConfigStore config = new XmlConfigStore();
             config.StaticFolder = settings;
           }
