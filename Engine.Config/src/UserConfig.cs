@@ -189,7 +189,7 @@ namespace Engine.Config
 			}
 			
 			#region  GET GROUP ID
-			XmlNode node = xdoccfg.DocumentElement.SelectSingleNode(@"sd:user[@uid='" + this._userID.ToString() + "']");
+			XmlNode node = xdoccfg.DocumentElement.SelectSingleNode(@"sd:user[@uid='" + this._userID + "']");
 			if (node != null) 
 			{
 				this._groupID = node.Attributes["gid"].Value;
@@ -264,7 +264,7 @@ namespace Engine.Config
 			if (emailAddress == null || emailName == null)
 				return;
 
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			XmlNode nodeEmail = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "' and sd:email_name='" + emailName + "']");
 			if (nodeEmail != null) // already exists
@@ -309,7 +309,7 @@ namespace Engine.Config
 
 		public void RemoveEntries(String emailAddress) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			// select specify email address , then remove it from config file
 			XmlNodeList nodeDelemails = root.SelectNodes(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
@@ -356,7 +356,7 @@ namespace Engine.Config
 		/// <param name="emailName">Email name.</param>
 		public void RemoveEntry(String emailAddress , String emailName) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			XmlNode nodeDelemail = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "' and sd:email_name='" + emailName + "']" );
 			if (nodeDelemail != null)
@@ -408,7 +408,7 @@ namespace Engine.Config
 		{
 			Hashtable dicResult = null;
 
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			XmlNode nodeResult = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "' and sd:email_name='" + emailName + "']" );
 			
@@ -432,7 +432,7 @@ namespace Engine.Config
 		{
 			ArrayList al = new ArrayList();
 
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 			XmlNodeList nodeResults = root.SelectNodes(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
 			foreach (XmlNode nodeResult in nodeResults)
 			{
@@ -478,7 +478,7 @@ namespace Engine.Config
 			get
 			{
 				ArrayList all = new ArrayList();
-				XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+				XmlElement root = xdoccfg.DocumentElement;
 				XmlNodeList nodeResults = root.SelectNodes(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email");
 				foreach (XmlNode nodeResult in nodeResults)
 				{
@@ -537,7 +537,7 @@ namespace Engine.Config
 		public ArrayList GetItems(string emailAddress , string emailName) 
 		{
 			ArrayList all = new ArrayList();
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 			XmlNodeList nodeResults = root.SelectNodes( @"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email["
 				+ "sd:email_addr= '" + emailAddress + "' "
 				+ "and sd:email_name= '" + emailName + "']");
@@ -591,7 +591,7 @@ namespace Engine.Config
 
 		public bool HasEntry(string emailAddress , string emailName ) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 			XmlNode result = root.SelectSingleNode( @"sd:user[@gid='"
 				+ this._groupID + "']/sd:group/sd:email["
 				+ "sd:email_addr= '" 
@@ -631,7 +631,7 @@ namespace Engine.Config
 
 		public void UpdateEntry(string emailAddress ,Hashtable dicUpdate) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 			XmlNode nodeResult = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
 			if (nodeResult != null)
 			{
@@ -678,7 +678,7 @@ namespace Engine.Config
 
 		public void DeleteEntry(string emailAddress) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			XmlNode nodeResult = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
 

@@ -117,7 +117,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("IMFontType"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = value.ToString();
+					imFont.InnerText = value;
 				}
 				Update();
 			}
@@ -155,7 +155,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("IMFontStyle"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = value.ToString();
+					imFont.InnerText = value;
 				}
 				Update();
 			}
@@ -174,7 +174,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("IMFontColour"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = value.ToString();
+					imFont.InnerText = value;
 				}
 				Update();
 			}
@@ -193,7 +193,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("LastLoggedInPassword"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = AppStorage.Protect(value.ToString());
+					imFont.InnerText = AppStorage.Protect(value);
 				}
 				Update();
 			}
