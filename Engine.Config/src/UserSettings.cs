@@ -16,7 +16,7 @@ namespace Engine.Config {
 
 		public UserSettings() {
 			_xmlDocument = new XmlDocument();
-			_fileName = Path.Combine(AppStorage.AppDataFolder, string.Intern("config.ini"));
+			_fileName = Path.Combine(AppStorage.AppDataFolder, "config.ini");
 			if (File.Exists(_fileName) == false) {
 				CreateEmptyInternal();
 				return;
@@ -470,7 +470,7 @@ namespace Engine.Config {
 		}
 		private void CreateEmptyInternal() {
 			_xmlDocument.RemoveAll();
-			_xmlDocument.AppendChild(_xmlDocument.CreateXmlDeclaration(string.Intern("1.0"), null, null));
+			_xmlDocument.AppendChild(_xmlDocument.CreateXmlDeclaration("1.0", null, null));
 			_xmlDocument.AppendChild(_xmlDocument.CreateElement("config"));
 			_xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("AvatarId"));
 			_xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("IMClientPort"));
@@ -486,7 +486,7 @@ namespace Engine.Config {
 			}
 			XmlNode imChatLogFolderNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMChatLogFolder");
 			if (imChatLogFolderNode != null) {
-				imChatLogFolderNode.InnerText = string.Intern(@"BRINENOR Engine\Chat Log\");
+				imChatLogFolderNode.InnerText = @"BRINENOR Engine\Chat Log\";
 			}
 			XmlNode imClientPortNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMChatLog");
 			if (imClientPortNode != null) {

@@ -318,7 +318,7 @@ namespace Engine.Config
             this.m_oDocument.DocumentElement.AppendChild(this.m_oDocument.CreateElement("static"));
             XmlElement e2=this.m_oDocument.DocumentElement;
             XmlElement e1 = this.m_oDocument.CreateElement("backup");
-            XmlNode n = e1.AppendChild(this.m_oDocument.CreateElement("list"));
+            e1.AppendChild(this.m_oDocument.CreateElement("list"));
             
             e2.AppendChild(e1);
             lock (s_oSync)
