@@ -488,9 +488,9 @@ namespace Engine.Config {
 			if (imChatLogFolderNode != null) {
 				imChatLogFolderNode.InnerText = @"BRINENOR Engine\Chat Log\";
 			}
-			XmlNode imClientPortNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMChatLog");
-			if (imClientPortNode != null) {
-				imClientPortNode.InnerText = string.Empty;
+			XmlNode imChatLogNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMChatLog");
+			if (imChatLogNode != null) {
+				imChatLogNode.InnerText = string.Empty;
 			}
 			XmlNode chatLog = _xmlDocument.DocumentElement.SelectSingleNode("./IMChatLog");
 			if (null != chatLog) {

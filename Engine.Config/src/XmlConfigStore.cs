@@ -311,9 +311,9 @@ namespace Engine.Config
             XmlDocument oDocument = this.m_oDocument;
             this.m_oDocument.AppendChild(oDocument.CreateXmlDeclaration("1.0", null, null));
             this.m_oDocument.AppendChild(oDocument.CreateElement("config"));
-            XmlAttribute ositeNameAttr = this.m_oDocument.CreateAttribute(SettingKeys.Version);
-            ositeNameAttr.InnerText = s_strVersion;
-            this.m_oDocument.DocumentElement.Attributes.Append(ositeNameAttr);
+            XmlAttribute oVersionAttr = this.m_oDocument.CreateAttribute(SettingKeys.Version);
+            oVersionAttr.InnerText = s_strVersion;
+            this.m_oDocument.DocumentElement.Attributes.Append(oVersionAttr);
 
             this.m_oDocument.DocumentElement.AppendChild(this.m_oDocument.CreateElement("static"));
             XmlElement e2=this.m_oDocument.DocumentElement;
