@@ -2,7 +2,7 @@ using System;
 
 namespace Engine.Config
 {
-    /// <summary>Stands for the product's hidden-string call; hands back the text it is given.</summary>
+    /// <summary>Hands back the text it is given: the strings the code hides stay hidden.</summary>
     internal class CharOffsetCipher
     {
         internal static string ApplyCharOffset(string text, int key)
