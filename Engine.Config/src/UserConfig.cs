@@ -189,7 +189,7 @@ namespace Engine.Config
 			}
 			
 			#region  GET GROUP ID
-			XmlNode node = xdoccfg.DocumentElement.SelectSingleNode(@"sd:user[@uid='" + this._userID.ToString() + "']");
+			XmlNode node = xdoccfg.DocumentElement.SelectSingleNode(@"sd:user[@uid='" + this._userID + "']");
 			if (node != null) 
 			{
 				this._groupID = node.Attributes["gid"].Value;
@@ -264,7 +264,7 @@ namespace Engine.Config
 			if (emailAddress == null || emailName == null)
 				return;
 
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			XmlNode nodeEmail = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "' and sd:email_name='" + emailName + "']");
 			if (nodeEmail != null) // already exists
@@ -309,7 +309,7 @@ namespace Engine.Config
 
 		public void RemoveEntries(String emailAddress) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			// select specify email address , then remove it from config file
 			XmlNodeList nodeDelemails = root.SelectNodes(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
@@ -356,7 +356,7 @@ namespace Engine.Config
 		/// <param name="emailName">Email name.</param>
 		public void RemoveEntry(String emailAddress , String emailName) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			XmlNode nodeDelemail = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "' and sd:email_name='" + emailName + "']" );
 			if (nodeDelemail != null)
@@ -408,15 +408,15 @@ namespace Engine.Config
 		{
 			Hashtable dicResult = null;
 
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			XmlNode nodeResult = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "' and sd:email_name='" + emailName + "']" );
 			
 			if (nodeResult != null) 
 			{
 				dicResult = new Hashtable(3);
-				dicResult[SettingKeys.SettingKey09] = nodeResult.SelectSingleNode(@"sd:email_addr").InnerText.Trim();
-				dicResult[SettingKeys.SettingKey10] = nodeResult.SelectSingleNode(@"sd:email_name").InnerText.Trim();
+				dicResult[SettingKeys.EmailAddress] = nodeResult.SelectSingleNode(@"sd:email_addr").InnerText.Trim();
+				dicResult[SettingKeys.EmailName] = nodeResult.SelectSingleNode(@"sd:email_name").InnerText.Trim();
 				dicResult[SettingKeys.SettingKey08] = nodeResult.SelectSingleNode(@"sd:email_sig").InnerText.Trim();
 			}
 
@@ -432,7 +432,7 @@ namespace Engine.Config
 		{
 			ArrayList al = new ArrayList();
 
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 			XmlNodeList nodeResults = root.SelectNodes(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
 			foreach (XmlNode nodeResult in nodeResults)
 			{
@@ -461,8 +461,8 @@ namespace Engine.Config
 					continue;
 
 				Hashtable dicResult = new Hashtable(3);
-				dicResult[SettingKeys.SettingKey09] = strEmailAddr;
-				dicResult[SettingKeys.SettingKey10] = strEmailName;
+				dicResult[SettingKeys.EmailAddress] = strEmailAddr;
+				dicResult[SettingKeys.EmailName] = strEmailName;
 				dicResult[SettingKeys.SettingKey08] = strEmailSig;
 
 				al.Add(dicResult);
@@ -478,7 +478,7 @@ namespace Engine.Config
 			get
 			{
 				ArrayList all = new ArrayList();
-				XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+				XmlElement root = xdoccfg.DocumentElement;
 				XmlNodeList nodeResults = root.SelectNodes(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email");
 				foreach (XmlNode nodeResult in nodeResults)
 				{
@@ -506,8 +506,8 @@ namespace Engine.Config
 					if (strEmailAddr.Length>0)
 					{
 						Hashtable dicSetting = new Hashtable(3);
-						dicSetting[SettingKeys.SettingKey09] = strEmailAddr;
-						dicSetting[SettingKeys.SettingKey10] = strEmailName;
+						dicSetting[SettingKeys.EmailAddress] = strEmailAddr;
+						dicSetting[SettingKeys.EmailName] = strEmailName;
 						dicSetting[SettingKeys.SettingKey08]  = strEmailSig;
 
 						all.Add(dicSetting);
@@ -537,7 +537,7 @@ namespace Engine.Config
 		public ArrayList GetItems(string emailAddress , string emailName) 
 		{
 			ArrayList all = new ArrayList();
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 			XmlNodeList nodeResults = root.SelectNodes( @"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email["
 				+ "sd:email_addr= '" + emailAddress + "' "
 				+ "and sd:email_name= '" + emailName + "']");
@@ -561,8 +561,8 @@ namespace Engine.Config
 				if (emailAddress.Length>0) 
 				{
 					Hashtable dicSetting = new Hashtable(3);
-					dicSetting[SettingKeys.SettingKey09] = emailAddress;
-					dicSetting[SettingKeys.SettingKey10] = strEmailName;
+					dicSetting[SettingKeys.EmailAddress] = emailAddress;
+					dicSetting[SettingKeys.EmailName] = strEmailName;
 					dicSetting[SettingKeys.SettingKey08]  = strEmailSig;
 
 					all.Add(dicSetting);
@@ -591,7 +591,7 @@ namespace Engine.Config
 
 		public bool HasEntry(string emailAddress , string emailName ) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 			XmlNode result = root.SelectSingleNode( @"sd:user[@gid='"
 				+ this._groupID + "']/sd:group/sd:email["
 				+ "sd:email_addr= '" 
@@ -613,7 +613,7 @@ namespace Engine.Config
 			ArrayList arrInfo = new ArrayList(emails.Count);
 			foreach (Hashtable anEmail in emails)
 			{
-				string curInfo = (string)anEmail[SettingKeys.SettingKey09];
+				string curInfo = (string)anEmail[SettingKeys.EmailAddress];
 				if (!arrInfo.Contains (curInfo))
 				{
 					arrInfo.Add(curInfo);
@@ -631,11 +631,11 @@ namespace Engine.Config
 
 		public void UpdateEntry(string emailAddress ,Hashtable dicUpdate) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 			XmlNode nodeResult = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
 			if (nodeResult != null)
 			{
-				nodeResult.SelectSingleNode(@"sd:email_name").InnerText = (string)dicUpdate[SettingKeys.SettingKey10];
+				nodeResult.SelectSingleNode(@"sd:email_name").InnerText = (string)dicUpdate[SettingKeys.EmailName];
 
 				XmlNode nodeEmailSign = nodeResult.SelectSingleNode(@"sd:email_sig");
 				nodeEmailSign.InnerText = (string)dicUpdate[SettingKeys.SettingKey08];
@@ -678,7 +678,7 @@ namespace Engine.Config
 
 		public void DeleteEntry(string emailAddress) 
 		{
-			XmlElement root = (XmlElement)xdoccfg.DocumentElement;
+			XmlElement root = xdoccfg.DocumentElement;
 
 			XmlNode nodeResult = root.SelectSingleNode(@"sd:user[@gid='" + this._groupID + "']/sd:group/sd:email[sd:email_addr='" + emailAddress + "']");
 

@@ -175,7 +175,7 @@ namespace Engine.Config
                     if (peerId.Length > 0)
                     {
                         Hashtable contact = new Hashtable(3);
-                        contact[SettingKeys.SettingKey16] = peerId;
+                        contact[SettingKeys.Id] = peerId;
                         contact[SettingKeys.SettingKey07] = peerSerial;
                         contact[SettingKeys.SettingKey08] = addedDate;
                         contacts.Add(contact);
@@ -245,7 +245,7 @@ namespace Engine.Config
                     if (peerId.Length > 0 && peerSerial.Length > 0)
                     {
                         peer = new Hashtable(6);
-                        peer[SettingKeys.SettingKey16] = peerId;
+                        peer[SettingKeys.Id] = peerId;
                         peer[SettingKeys.SettingKey02] = peerSerial;
                         peer[SettingKeys.SettingKey04] = peerSlogan;
                         peer[SettingKeys.SettingKey05] = peerName;
@@ -325,7 +325,7 @@ namespace Engine.Config
                     if (peerId.Length > 0 && peerSerial.Length > 0)
                     {
                         peer = new Hashtable(6);
-                        peer[SettingKeys.SettingKey16] = peerId;
+                        peer[SettingKeys.Id] = peerId;
                         peer[SettingKeys.SettingKey02] = peerSerial;
                         peer[SettingKeys.SettingKey04] = peerSlogan;
                         peer[SettingKeys.SettingKey05] = peerName;
@@ -653,12 +653,12 @@ namespace Engine.Config
         /// <summary>
         /// Lấy danh sách các groups chứa MemberPeer
         /// </summary>
-        public void GetGroupNames(Guid memberId)
+        public void GetGroupIds(Guid memberId)
         {
-            GetGroupNames(memberId.ToString());
+            GetGroupIds(memberId.ToString());
         }
 
-        public ArrayList GetGroupNames(string memberId)
+        public ArrayList GetGroupIds(string memberId)
         {
             ArrayList groupNames = new ArrayList();
 
@@ -930,14 +930,14 @@ namespace Engine.Config
                     continue;
                 }
                 Hashtable peerInfo = new Hashtable(7);
-                peerInfo[SettingKeys.SettingKey16] = peer[SettingKeys.SettingKey16];
+                peerInfo[SettingKeys.Id] = peer[SettingKeys.Id];
                 peerInfo[SettingKeys.SettingKey02] = peer[SettingKeys.SettingKey02];
                 peerInfo[SettingKeys.SettingKey04] = peer[SettingKeys.SettingKey04];
                 peerInfo[SettingKeys.SettingKey05] = peer[SettingKeys.SettingKey05];
                 peerInfo[SettingKeys.SettingKey06] = peer[SettingKeys.SettingKey06];
                 peerInfo[SettingKeys.SettingKey08] = peer[SettingKeys.SettingKey08];
                 peerInfo[SettingKeys.ContactGroups] = newGroups;
-                UpsertMemberGroups((string)peer[SettingKeys.SettingKey16], peerInfo);
+                UpsertMemberGroups((string)peer[SettingKeys.Id], peerInfo);
             }
         }
 
@@ -958,7 +958,7 @@ namespace Engine.Config
                 if (memId.Length > 0 && peerSerial.Length > 0)
                 {
                     entry = new Hashtable(3);
-                    entry[SettingKeys.SettingKey16] = memId;
+                    entry[SettingKeys.Id] = memId;
                     entry[SettingKeys.SettingKey07] = peerSerial;
                     entry[SettingKeys.SettingKey08] = peerName;
                 }
@@ -984,7 +984,7 @@ namespace Engine.Config
                 if (contactId.Length > 0 && value.Length > 0)
                 {
                     entry = new Hashtable(3);
-                    entry[SettingKeys.SettingKey16] = contactId;
+                    entry[SettingKeys.Id] = contactId;
                     entry[SettingKeys.SettingKey07] = value;
                     entry[SettingKeys.SettingKey08] = email;
                 }
@@ -995,7 +995,7 @@ namespace Engine.Config
         /// <summary>
         /// Lấy thông tin contact trong contact list
         /// </summary>
-        public Hashtable FindGroup(string memId)
+        public Hashtable FindContact(string memId)
         {
             XmlNode node;
             Hashtable contact = null;
@@ -1034,7 +1034,7 @@ namespace Engine.Config
                 if (memId.Length > 0 && status.Length > 0)
                 {
                     contact = new Hashtable(6);
-                    contact[SettingKeys.SettingKey16] = memId;
+                    contact[SettingKeys.Id] = memId;
                     contact[SettingKeys.SettingKey02] = status;
                     contact[SettingKeys.SettingKey04] = name;
                     contact[SettingKeys.SettingKey05] = slogan;
@@ -1049,13 +1049,13 @@ namespace Engine.Config
         /// <summary>
         /// Trả về Hashtable chứa thông tin 1 Contact trong Contact List
         /// </summary>
-        public Hashtable FindGroup(Guid memId)
+        public Hashtable FindContact(Guid memId)
         {
-            return FindGroup(memId.ToString());
+            return FindContact(memId.ToString());
         }
 
         /// <summary>
-        /// Các Contact bị chặn (Status = 2), mỗi dòng như của FindGroup
+        /// Các Contact bị chặn (Status = 2), mỗi dòng như của FindContact
         /// </summary>
         public ArrayList BlockedUsers
         {
@@ -1067,7 +1067,7 @@ namespace Engine.Config
                     XmlNode node = contactNode.Attributes["id"];
                     if (node != null)
                     {
-                        blocked.Add(FindGroup(node.InnerText.Trim()));
+                        blocked.Add(FindContact(node.InnerText.Trim()));
                     }
                 }
                 return blocked;
@@ -1075,7 +1075,7 @@ namespace Engine.Config
         }
 
         /// <summary>
-        /// Thêm hoặc cập nhật một Contact (các khóa như của FindGroup)
+        /// Thêm hoặc cập nhật một Contact (các khóa như của FindContact)
         /// </summary>
         public void SetContact(Guid memId, Hashtable contactInfo)
         {

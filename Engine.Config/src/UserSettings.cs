@@ -16,7 +16,7 @@ namespace Engine.Config {
 
 		public UserSettings() {
 			_xmlDocument = new XmlDocument();
-			_fileName = Path.Combine(AppStorage.AppDataFolder, string.Intern("config.ini"));
+			_fileName = Path.Combine(AppStorage.AppDataFolder, "config.ini");
 			if (File.Exists(_fileName) == false) {
 				CreateEmptyInternal();
 				return;
@@ -117,7 +117,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("IMFontType"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = value.ToString();
+					imFont.InnerText = value;
 				}
 				Update();
 			}
@@ -155,7 +155,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("IMFontStyle"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = value.ToString();
+					imFont.InnerText = value;
 				}
 				Update();
 			}
@@ -174,7 +174,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("IMFontColour"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = value.ToString();
+					imFont.InnerText = value;
 				}
 				Update();
 			}
@@ -193,7 +193,7 @@ namespace Engine.Config {
 					imFont = _xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("LastLoggedInPassword"));
 				}
 				if (imFont != null) {
-					imFont.InnerText = AppStorage.Protect(value.ToString());
+					imFont.InnerText = AppStorage.Protect(value);
 				}
 				Update();
 			}
@@ -470,7 +470,7 @@ namespace Engine.Config {
 		}
 		private void CreateEmptyInternal() {
 			_xmlDocument.RemoveAll();
-			_xmlDocument.AppendChild(_xmlDocument.CreateXmlDeclaration(string.Intern("1.0"), null, null));
+			_xmlDocument.AppendChild(_xmlDocument.CreateXmlDeclaration("1.0", null, null));
 			_xmlDocument.AppendChild(_xmlDocument.CreateElement("config"));
 			_xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("AvatarId"));
 			_xmlDocument.DocumentElement.AppendChild(_xmlDocument.CreateElement("IMClientPort"));
@@ -486,11 +486,11 @@ namespace Engine.Config {
 			}
 			XmlNode imChatLogFolderNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMChatLogFolder");
 			if (imChatLogFolderNode != null) {
-				imChatLogFolderNode.InnerText = string.Intern(@"BRINENOR Engine\Chat Log\");
+				imChatLogFolderNode.InnerText = @"BRINENOR Engine\Chat Log\";
 			}
-			XmlNode imClientPortNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMChatLog");
-			if (imClientPortNode != null) {
-				imClientPortNode.InnerText = string.Empty;
+			XmlNode imChatLogNode = _xmlDocument.DocumentElement.SelectSingleNode(@"./IMChatLog");
+			if (imChatLogNode != null) {
+				imChatLogNode.InnerText = string.Empty;
 			}
 			XmlNode chatLog = _xmlDocument.DocumentElement.SelectSingleNode("./IMChatLog");
 			if (null != chatLog) {

@@ -68,7 +68,7 @@ namespace Engine.Config
                     ht = new Hashtable(3);		//生成一个哈希表（键值对集合）
                     ht[SettingKeys.SettingKey01] = strFolder;		//物理目录名
                     ht[SettingKeys.SettingKey02] = strUrl;		//站点虚拟目录名
-                    ht[SettingKeys.SettingKey03] = strAgent;		//代理目录名
+                    ht[SettingKeys.Password] = strAgent;		//代理目录名
                     break;	//取得第一个项目，则退出
                 }
                 return ht;
@@ -81,7 +81,7 @@ namespace Engine.Config
                 string strUrl = (string)value[SettingKeys.SettingKey02];	//站点目录名
                 strUrl = strUrl.Trim();
 
-                string strAgent = (string)value[SettingKeys.SettingKey03];		//代理目录名
+                string strAgent = (string)value[SettingKeys.Password];		//代理目录名
                 strAgent = strAgent.Trim();
 
                 if (strFolder!=null && strFolder.Length>0 && strUrl!=null && strUrl.Length>0&& strAgent!=null && strAgent.Length>0)
@@ -311,14 +311,14 @@ namespace Engine.Config
             XmlDocument oDocument = this.m_oDocument;
             this.m_oDocument.AppendChild(oDocument.CreateXmlDeclaration("1.0", null, null));
             this.m_oDocument.AppendChild(oDocument.CreateElement("config"));
-            XmlAttribute ositeNameAttr = this.m_oDocument.CreateAttribute(SettingKeys.Version);
-            ositeNameAttr.InnerText = s_strVersion;
-            this.m_oDocument.DocumentElement.Attributes.Append(ositeNameAttr);
+            XmlAttribute oVersionAttr = this.m_oDocument.CreateAttribute(SettingKeys.Version);
+            oVersionAttr.InnerText = s_strVersion;
+            this.m_oDocument.DocumentElement.Attributes.Append(oVersionAttr);
 
             this.m_oDocument.DocumentElement.AppendChild(this.m_oDocument.CreateElement("static"));
             XmlElement e2=this.m_oDocument.DocumentElement;
             XmlElement e1 = this.m_oDocument.CreateElement("backup");
-            XmlNode n = e1.AppendChild(this.m_oDocument.CreateElement("list"));
+            e1.AppendChild(this.m_oDocument.CreateElement("list"));
             
             e2.AppendChild(e1);
             lock (s_oSync)

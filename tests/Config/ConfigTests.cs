@@ -37,7 +37,7 @@ namespace VelvaDex.Tests.EngineConfig
 			Assert.Equal(team.ToString(), listed[SettingKeys.GlobalGroupId]);
 			Assert.Equal("Team", listed[SettingKeys.GlobalGroupName]);
 			Assert.Equal(2, read.CountGroups(new Guid(peer)));
-			Assert.Equal(new ArrayList { team.ToString(), lab.ToString() }, read.GetGroupNames(peer));
+			Assert.Equal(new ArrayList { team.ToString(), lab.ToString() }, read.GetGroupIds(peer));
 			// A member that isn't stored gets no link.
 			Guid stranger = Guid.NewGuid();
 			read.SetGroupMember(stranger, team, true);
@@ -75,10 +75,10 @@ namespace VelvaDex.Tests.EngineConfig
 			var login = new Hashtable();
 			login[SettingKeys.SettingKey01] = "account";
 			login[SettingKeys.SettingKey02] = "ann";
-			login[SettingKeys.SettingKey03] = "pw-hash";
+			login[SettingKeys.Password] = "pw-hash";
 			new XmlConfigStore().StaticFolder = login;
 			new UserSettings().LastLoggedInPassword = "pw-last";
-			Assert.Equal("pw-hash", new XmlConfigStore().StaticFolder[SettingKeys.SettingKey03]);
+			Assert.Equal("pw-hash", new XmlConfigStore().StaticFolder[SettingKeys.Password]);
 			Assert.Equal("pw-last", new UserSettings().LastLoggedInPassword);
 			Assert.DoesNotContain("pw-hash", File.ReadAllText(Path.Combine(AppStorage.AppDataFolder, "config.xml")));
 			Assert.DoesNotContain("pw-last", File.ReadAllText(Path.Combine(AppStorage.AppDataFolder, "config.ini")));

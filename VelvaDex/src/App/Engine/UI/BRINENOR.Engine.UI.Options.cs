@@ -466,7 +466,7 @@ namespace App.Engine.UI
                     }
                     else
                     {
-                        Hashtable channelData = objStore.FindGroup(user.UserId);
+                        Hashtable channelData = objStore.FindContact(user.UserId);
                         channel = new ChannelInfo();
                         channel.Id = user.UserId;
                         channel.Name = user.Email;
@@ -534,7 +534,7 @@ namespace App.Engine.UI
             {
                 try
                 {
-                    lstBlockedUsers.Items.Add(new UserEntry(new Guid((string)row[SettingKeys.SettingKey16]), (string)row[SettingKeys.SettingKey06], (string)row[SettingKeys.SettingKey04], (string)row[SettingKeys.SettingKey05]));
+                    lstBlockedUsers.Items.Add(new UserEntry(new Guid((string)row[SettingKeys.Id]), (string)row[SettingKeys.SettingKey06], (string)row[SettingKeys.SettingKey04], (string)row[SettingKeys.SettingKey05]));
                 }
                 catch (Exception ex)
                 {
