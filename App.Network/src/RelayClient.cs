@@ -152,8 +152,7 @@ namespace App.Network
 
             ndl						= NodeProperties.GetPublicKey(npl);
 
-            // Connections are replaced only when the directory reports the node's list has
-            // changed.
+            // Connections are replaced only when the directory knows the node.
             if (ndl != null && ndl.Found)
             {
                 lock (ConnectionManager.Connections.SyncRoot)
