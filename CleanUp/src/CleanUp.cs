@@ -441,7 +441,6 @@ public class CleanUpForm : Form {
     var grpsNode = _xmlDoc.DocumentElement.SelectSingleNode("./Groups");
     if (grpsNode != null) {
       var nList = grpsNode.SelectNodes("Group");
-      var iCount = nList.Count;
       foreach (XmlNode node in nList) {
         try {
           // XmlNode.RemoveAll drops the children and attributes but leaves an empty Group element.
