@@ -524,7 +524,7 @@ public sealed class SyncApplication
 	// The share wizard: a folder becomes a shared folder.
 	private void ShowShareWizard(object sender, EventArgs e)
 	{
-						MainForm wizard = new MainForm();
+						ShareFolderForm wizard = new ShareFolderForm();
 						wizard.ShowDialog();
 						wizard.Dispose();
 	}

@@ -102,7 +102,7 @@ namespace App.Engine.UI {
 			get { return "IMBG_BTNDISABLED_FR.bmp"; }
 		}
 
-		public static string MainFormResources
+		public static string ShareFolderFormResources
 		{
 			get { return "BG"; }
 		}
@@ -142,7 +142,7 @@ namespace App.Engine.UI {
 			get { return "BG"; }
 		}
 
-		public static string MainFormIcon
+		public static string ShareFolderFormIcon
 		{
 			get { return "AppIcon"; }
 		}

@@ -14,7 +14,7 @@ using Chat.Engine;
 
 namespace App.Engine.UI
 {
- public class MainForm : Form
+ public class ShareFolderForm : Form
  {
   private PagedTabControl _tabControl;
   private LineDivider _divider;
@@ -52,13 +52,13 @@ namespace App.Engine.UI
 
   private System.ComponentModel.Container components = null;
 
-  public MainForm()
+  public ShareFolderForm()
   {
    _parameters = LocalizedStrings.Instance();
 
    // Icon...
-   ResourceManager resources = new ResourceManager(ResourceNames.MainFormResources, Assembly.GetExecutingAssembly());
-   base.Icon = (System.Drawing.Icon)resources.GetObject(ResourceNames.MainFormIcon);
+   ResourceManager resources = new ResourceManager(ResourceNames.ShareFolderFormResources, Assembly.GetExecutingAssembly());
+   base.Icon = (System.Drawing.Icon)resources.GetObject(ResourceNames.ShareFolderFormIcon);
    _topBitmap = (System.Drawing.Bitmap)resources.GetObject(ResourceNames.SeparatorBitmap);
 
    //
@@ -258,7 +258,7 @@ namespace App.Engine.UI
    this._buttonOk.Text = "";
    this._buttonOk.Click += new System.EventHandler(_buttonOk_Click);
    // 
-   // MainForm
+   // ShareFolderForm
    // 
    this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
    this.BackColor = System.Drawing.SystemColors.ControlLightLight;
@@ -271,7 +271,7 @@ namespace App.Engine.UI
    this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
    this.MaximizeBox = false;
    this.MinimizeBox = false;
-   this.Name = "MainForm";
+   this.Name = "ShareFolderForm";
    this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
    this.Text = "";
    this.Paint += new PaintEventHandler(this._paintForm);
