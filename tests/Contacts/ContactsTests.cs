@@ -66,7 +66,7 @@ namespace VelvaDex.Tests.Contacts
 			new UserSettings().IMClientPort = NetworkFixture.FreePort();
 
 			Engine = Activator.CreateInstance(typeof(SyncManager).Assembly.GetType("Chat.Engine.SyncApplication"), true);
-			State("MainForm", new MainForm4());
+			State("MainForm", new MainForm());
 			_ipc = (MessageReceivedHandler)Delegate.CreateDelegate(typeof(MessageReceivedHandler), Engine, "OnIpcData");
 			IpcServer.GetInstance().DataReceived += _ipc;
 			IpcServer.GetInstance().Start();
@@ -234,7 +234,7 @@ namespace VelvaDex.Tests.Contacts
 		public void TheExtensionsManageRequestsOpenTheTransfersAndContactsWindows()
 		{
 			var com = new BRINENOR.COM.CEngineCOM();
-			var main = (MainForm4)ContactsFixture.State("MainForm");
+			var main = (MainForm)ContactsFixture.State("MainForm");
 			com.ManageFolders();
 			Assert.True(Until(() => main.DownloadsWindow != null && main.DownloadsWindow.Visible));
 			main.DownloadsWindow.Invoke((MethodInvoker)main.DownloadsWindow.Close);

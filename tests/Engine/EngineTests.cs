@@ -173,7 +173,7 @@ namespace VelvaDex.Tests.Engine
 			config.ClearEntries();
 			config.SetAccount(EngineStand.Ann, "ann");
 			config.ClearSavedLogin();
-			var main = new MainForm4();
+			var main = new MainForm();
 			State("MainForm", main);
 			State("IpcHost", IpcServer.GetInstance());
 			State("Network", App.Network.ConnectionManager.GetInstance());

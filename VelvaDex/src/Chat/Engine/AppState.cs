@@ -9,7 +9,7 @@ namespace Chat.Engine
 {
 	internal class AppState
 	{
-		public static MainForm4 MainForm;
+		public static MainForm MainForm;
 
 		public static UdpListener Sessions;
 

@@ -78,7 +78,7 @@ public sealed class SyncApplication
 							return;
 						}
 
-						AppState.MainForm = new MainForm4();
+						AppState.MainForm = new MainForm();
 						AppState.MainForm.AccountItem.Click += new EventHandler(_instance.ShowOptions);
 						AppState.MainForm.ConnectItem.Click += new EventHandler(_instance.ShowOptions);
 						AppState.MainForm.DisconnectItem.Click += new EventHandler(_instance.OnLogoff);

@@ -12,7 +12,7 @@ namespace App.Engine.UI
 	/// The main window with its menu, and the tray icon. The start code hooks the engine's
 	/// handlers to the items' Click events and to the tray icon's DoubleClick.
 	/// </summary>
-	public class MainForm4 : System.Windows.Forms.Form
+	public class MainForm : System.Windows.Forms.Form
 	{
 		public MenuItem AccountItem;
 		public MenuItem ConnectItem;
@@ -36,7 +36,7 @@ namespace App.Engine.UI
 		private Label statusLabel;
 		private System.ComponentModel.IContainer components;
 
-		public MainForm4()
+		public MainForm()
 		{
 			InitializeComponent();
 
@@ -147,7 +147,7 @@ namespace App.Engine.UI
 			this.statusLabel.Name = "statusLabel";
 			this.statusLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// MainForm4
+			// MainForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.SystemColors.ControlLightLight;
@@ -156,7 +156,7 @@ namespace App.Engine.UI
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.MaximizeBox = false;
 			this.Menu = this.mainMenu;
-			this.Name = "MainForm4";
+			this.Name = "MainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "VelvaDex";
 			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
