@@ -171,7 +171,7 @@ namespace VelvaDex.Tests.Transfers
 		/// <summary>Selects the row of a file of this name in the transfers window's list (uploadsListView or downloadsListView); the rows selected after the window's next refresh.</summary>
 		public string[] Selected(string list, string name)
 		{
-			MainForm2 window = MainForm2.GetInstance();
+			TransfersForm window = TransfersForm.GetInstance();
 			MethodInfo refresh = window.GetType().GetMethod("RefreshTransfers", BindingFlags.Instance | BindingFlags.NonPublic);
 			refresh.Invoke(window, null);
 			ListView view = Field<ListView>(window, list);
@@ -187,7 +187,7 @@ namespace VelvaDex.Tests.Transfers
 		{
 			if (Selected(list, name).Length != 1)
 				throw new InvalidOperationException("not selected: " + name);
-			MainForm2 window = MainForm2.GetInstance();
+			TransfersForm window = TransfersForm.GetInstance();
 			window.GetType().GetMethod(list == "uploadsListView" ? "OnCancelUploadClick" : "OnCancelDownloadClick", BindingFlags.Instance | BindingFlags.NonPublic)
 				.Invoke(window, new object[] { null, EventArgs.Empty });
 		}
@@ -195,7 +195,7 @@ namespace VelvaDex.Tests.Transfers
 		/// <summary>The rows of the transfers window's list (uploadsListView or downloadsListView), after a click on a column (-1: none).</summary>
 		public string[] Rows(string list, int column)
 		{
-			MainForm2 window = MainForm2.GetInstance();
+			TransfersForm window = TransfersForm.GetInstance();
 			window.GetType().GetMethod("RefreshTransfers", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
 			ListView view = Field<ListView>(window, list);
 			view.Handle.ToString();

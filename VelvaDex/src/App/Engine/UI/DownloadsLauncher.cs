@@ -8,7 +8,7 @@ namespace App.Engine.UI
 	{
 		public void Open()
 		{
-			MainForm2 window = MainForm2.GetInstance();
+			TransfersForm window = TransfersForm.GetInstance();
 			AppState.MainForm.DownloadsWindow = window;
 			window.Show();
 			window.Activate();

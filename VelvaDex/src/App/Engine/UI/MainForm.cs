@@ -25,7 +25,7 @@ namespace App.Engine.UI
 		public MenuItem AboutItem;
 		public MenuItem ExitItem;
 		public ConnectForm ConnectWindow;
-		public MainForm2 DownloadsWindow;
+		public TransfersForm DownloadsWindow;
 
 		private MainMenu mainMenu;
 		private MenuItem fileMenu;

@@ -18,11 +18,11 @@ using App.Network;
 
 namespace App.Engine.UI
 {
-	public partial class MainForm2 : System.Windows.Forms.Form
+	public partial class TransfersForm : System.Windows.Forms.Form
 	{
 		#region private data
 
-		private static MainForm2 _instance;
+		private static TransfersForm _instance;
 
 		private System.Windows.Forms.Button closeButton;
 
@@ -73,10 +73,10 @@ namespace App.Engine.UI
 		int _uploadSortColumn;
 		private static Object _refreshLock = new Object();	
 		#endregion
-		public static MainForm2 GetInstance()
+		public static TransfersForm GetInstance()
 		{
 			if (_instance == null){
-				_instance = new MainForm2();
+				_instance = new TransfersForm();
 			}
 			return _instance;
 		}
@@ -121,7 +121,7 @@ namespace App.Engine.UI
 			return x;
 		}
 
-		public MainForm2()
+		public TransfersForm()
 		{
             _strings = LocalizedStrings.Instance();
 			

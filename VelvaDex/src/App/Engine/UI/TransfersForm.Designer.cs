@@ -4,7 +4,7 @@ using Chat.Engine;
 
 namespace App.Engine.UI
 {
-	public partial class MainForm2
+	public partial class TransfersForm
 	{
 		#region Windows Form Designer generated code
 		private void InitializeComponent()
@@ -131,7 +131,7 @@ namespace App.Engine.UI
 			// 
 			this.refreshTimer.Tick += new System.EventHandler(this.OnRefreshTimerTick);
 			// 
-			// MainForm2
+			// TransfersForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.CancelButton = this.closeButton;
@@ -139,7 +139,7 @@ namespace App.Engine.UI
 			this.Controls.Add(this.closeButton);
 			this.Controls.Add(this.clearButton);
 			this.Controls.Add(this.tabControl);
-			this.Name = "MainForm2";
+			this.Name = "TransfersForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.OnFormPaint);
 			this.tabControl.ResumeLayout(false);
