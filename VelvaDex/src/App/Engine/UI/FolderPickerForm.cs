@@ -156,7 +156,7 @@ namespace App.Engine.UI
 				if (! settings.SuppressFolderPrompt) {
 					Visible = false;
 					DialogResult answer;
-					MainForm3 mf = new MainForm3();
+					ConfirmFolderForm mf = new ConfirmFolderForm();
 					mf.SetMessageText(sFolder, sSourceName);
 					answer = mf.ShowDialog();
 					mf.Dispose();

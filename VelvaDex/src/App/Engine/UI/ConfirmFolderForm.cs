@@ -10,7 +10,7 @@ namespace App.Engine.UI
 	/// Dialog that informs user that their local save file has been modified
 	/// from the server save file.
 	/// </summary>
-	public class MainForm3 : System.Windows.Forms.Form
+	public class ConfirmFolderForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label m_lbDisplayInfo;
 		private LineDivider m_lineSeparator;
@@ -28,7 +28,7 @@ namespace App.Engine.UI
 
 		#region Constructor and Other General Overrides
 
-		public MainForm3()
+		public ConfirmFolderForm()
 		{
 			m_resMgr = LocalizedStrings.Instance();
 			System.Resources.ResourceManager resMgr = new System.Resources.ResourceManager(ResourceNames.Labels, System.Reflection.Assembly.GetExecutingAssembly());
@@ -83,7 +83,7 @@ namespace App.Engine.UI
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm3));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfirmFolderForm));
 			this.m_btnIgnore = new System.Windows.Forms.Button();
 			this.m_btnUpload = new System.Windows.Forms.Button();
 			this.m_cbShowDifferences = new System.Windows.Forms.CheckBox();
