@@ -205,7 +205,7 @@ namespace VelvaDex.Tests.Sync
 			// Ann shares and invites Bob; Bob keeps the folder in a folder of his choice, and confirms it.
 			f.A.Answer("InviteForm", "btnOK", "groupTree", "");
 			f.B.Answer("FolderPickerForm", "Ok", "RadioCustom", "", "TargetFolder", b);
-			f.B.Answer("ConfirmFolderForm", "m_btnUpload");
+			f.B.Answer("ConfirmFolderForm", "m_btnUseFolder");
 			f.A.ShareAndInvite(a);
 			WaitFor(() => Text(b, "a.txt") == "from ann" && Text(b, "c.txt") == "kept by ann");
 			Assert.True(new CEngineCOM().IsSDFolder(b));

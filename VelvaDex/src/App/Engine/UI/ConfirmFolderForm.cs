@@ -7,19 +7,19 @@ using App.Controls;
 namespace App.Engine.UI
 {
 	/// <summary>
-	/// Dialog that informs user that their local save file has been modified
-	/// from the server save file.
+	/// Dialog that asks the user to confirm the folder chosen for the files of an
+	/// invited shared folder.
 	/// </summary>
 	public class ConfirmFolderForm : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Label m_lbDisplayInfo;
 		private LineDivider m_lineSeparator;
-		private System.Windows.Forms.CheckBox m_cbShowDifferences;
-		private System.Windows.Forms.Button m_btnIgnore;
-		private System.Windows.Forms.Button m_btnUpload;
-		private System.Windows.Forms.ToolTip m_toolTipIgnore;
-		private System.Windows.Forms.ToolTip m_toolTipUpload;
-		private System.Windows.Forms.ToolTip m_toolTipShowDif;
+		private System.Windows.Forms.CheckBox m_cbDontAskAgain;
+		private System.Windows.Forms.Button m_btnBack;
+		private System.Windows.Forms.Button m_btnUseFolder;
+		private System.Windows.Forms.ToolTip m_toolTipBack;
+		private System.Windows.Forms.ToolTip m_toolTipUseFolder;
+		private System.Windows.Forms.ToolTip m_toolTipDontAskAgain;
 		private System.Windows.Forms.PictureBox m_pb;
 		private System.ComponentModel.IContainer components;
 		private LocalizedStrings m_resMgr;
@@ -67,12 +67,12 @@ namespace App.Engine.UI
 		{
 			this.Text = m_resMgr.ConflictDialogTitle;
 			m_lbDisplayInfo.Text = m_resMgr.ConflictDialogMessage;
-			m_toolTipShowDif.SetToolTip(m_cbShowDifferences, m_resMgr.ShowDifferencesToolTip);
-			m_cbShowDifferences.Text = m_resMgr.DontAskAgainText;
-			m_btnUpload.Text = m_resMgr.UploadText;
-			m_toolTipUpload.SetToolTip(m_btnUpload, m_resMgr.UploadToolTip);
-			m_btnIgnore.Text = m_resMgr.IgnoreText;
-			m_toolTipIgnore.SetToolTip(m_btnIgnore, m_resMgr.IgnoreToolTip);
+			m_toolTipDontAskAgain.SetToolTip(m_cbDontAskAgain, m_resMgr.ShowDifferencesToolTip);
+			m_cbDontAskAgain.Text = m_resMgr.DontAskAgainText;
+			m_btnUseFolder.Text = m_resMgr.UploadText;
+			m_toolTipUseFolder.SetToolTip(m_btnUseFolder, m_resMgr.UploadToolTip);
+			m_btnBack.Text = m_resMgr.IgnoreText;
+			m_toolTipBack.SetToolTip(m_btnBack, m_resMgr.IgnoreToolTip);
 		}
 
 		#endregion Localization
@@ -84,47 +84,47 @@ namespace App.Engine.UI
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ConfirmFolderForm));
-			this.m_btnIgnore = new System.Windows.Forms.Button();
-			this.m_btnUpload = new System.Windows.Forms.Button();
-			this.m_cbShowDifferences = new System.Windows.Forms.CheckBox();
+			this.m_btnBack = new System.Windows.Forms.Button();
+			this.m_btnUseFolder = new System.Windows.Forms.Button();
+			this.m_cbDontAskAgain = new System.Windows.Forms.CheckBox();
 			this.m_lbDisplayInfo = new System.Windows.Forms.Label();
 			this.m_lineSeparator = new LineDivider();
-			this.m_toolTipUpload = new System.Windows.Forms.ToolTip(this.components);
-			this.m_toolTipIgnore = new System.Windows.Forms.ToolTip(this.components);
-			this.m_toolTipShowDif = new System.Windows.Forms.ToolTip(this.components);
+			this.m_toolTipUseFolder = new System.Windows.Forms.ToolTip(this.components);
+			this.m_toolTipBack = new System.Windows.Forms.ToolTip(this.components);
+			this.m_toolTipDontAskAgain = new System.Windows.Forms.ToolTip(this.components);
 			this.m_pb = new System.Windows.Forms.PictureBox();
 			this.SuspendLayout();
 			// 
-			// m_btnIgnore
+			// m_btnBack
 			// 
-			this.m_btnIgnore.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.m_btnIgnore.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.m_btnIgnore.Location = new System.Drawing.Point(296, 112);
-			this.m_btnIgnore.Name = "m_btnIgnore";
-			this.m_btnIgnore.TabIndex = 0;
-			this.m_btnIgnore.Text = "Ignore";
-			this.m_toolTipIgnore.SetToolTip(this.m_btnIgnore, "Ignore");
-			this.m_btnIgnore.Click += new System.EventHandler(this.CallBackIgnore);
+			this.m_btnBack.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.m_btnBack.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.m_btnBack.Location = new System.Drawing.Point(296, 112);
+			this.m_btnBack.Name = "m_btnBack";
+			this.m_btnBack.TabIndex = 0;
+			this.m_btnBack.Text = "Ignore";
+			this.m_toolTipBack.SetToolTip(this.m_btnBack, "Ignore");
+			this.m_btnBack.Click += new System.EventHandler(this.CallBackBack);
 			// 
-			// m_btnUpload
+			// m_btnUseFolder
 			// 
-			this.m_btnUpload.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.m_btnUpload.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.m_btnUpload.Location = new System.Drawing.Point(376, 112);
-			this.m_btnUpload.Name = "m_btnUpload";
-			this.m_btnUpload.TabIndex = 1;
-			this.m_btnUpload.Text = "Upload";
-			this.m_btnUpload.Click += new System.EventHandler(this.CallBackUpload);
+			this.m_btnUseFolder.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.m_btnUseFolder.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.m_btnUseFolder.Location = new System.Drawing.Point(376, 112);
+			this.m_btnUseFolder.Name = "m_btnUseFolder";
+			this.m_btnUseFolder.TabIndex = 1;
+			this.m_btnUseFolder.Text = "Upload";
+			this.m_btnUseFolder.Click += new System.EventHandler(this.CallBackUseFolder);
 			// 
-			// m_cbShowDifferences
+			// m_cbDontAskAgain
 			// 
-			this.m_cbShowDifferences.BackColor = System.Drawing.Color.Transparent;
-			this.m_cbShowDifferences.Location = new System.Drawing.Point(16, 112);
-			this.m_cbShowDifferences.Name = "m_cbShowDifferences";
-			this.m_cbShowDifferences.Size = new System.Drawing.Size(232, 24);
-			this.m_cbShowDifferences.TabIndex = 2;
-			this.m_cbShowDifferences.Text = "Show save file differences";
-			this.m_toolTipShowDif.SetToolTip(this.m_cbShowDifferences, "Show Save File Differences");
+			this.m_cbDontAskAgain.BackColor = System.Drawing.Color.Transparent;
+			this.m_cbDontAskAgain.Location = new System.Drawing.Point(16, 112);
+			this.m_cbDontAskAgain.Name = "m_cbDontAskAgain";
+			this.m_cbDontAskAgain.Size = new System.Drawing.Size(232, 24);
+			this.m_cbDontAskAgain.TabIndex = 2;
+			this.m_cbDontAskAgain.Text = "Show save file differences";
+			this.m_toolTipDontAskAgain.SetToolTip(this.m_cbDontAskAgain, "Show Save File Differences");
 			// 
 			// m_lbDisplayInfo
 			// 
@@ -161,17 +161,17 @@ namespace App.Engine.UI
 			// 
 			// $this
 			// 
-			this.AcceptButton = this.m_btnUpload;
+			this.AcceptButton = this.m_btnUseFolder;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.BackColor = System.Drawing.SystemColors.ControlLightLight;
-			this.CancelButton = this.m_btnIgnore;
+			this.CancelButton = this.m_btnBack;
 			this.ClientSize = new System.Drawing.Size(464, 144);
 			this.ControlBox = false;
 			this.Controls.Add(this.m_pb);
 			this.Controls.Add(this.m_lbDisplayInfo);
-			this.Controls.Add(this.m_cbShowDifferences);
-			this.Controls.Add(this.m_btnUpload);
-			this.Controls.Add(this.m_btnIgnore);
+			this.Controls.Add(this.m_cbDontAskAgain);
+			this.Controls.Add(this.m_btnUseFolder);
+			this.Controls.Add(this.m_btnBack);
 			this.Controls.Add(this.m_lineSeparator);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
@@ -200,17 +200,17 @@ namespace App.Engine.UI
 
 		#region CallBacks
 
-		/// <summary>User does not want to upload.</summary>
-		private void CallBackIgnore(object sender, System.EventArgs e)
+		/// <summary>User goes back to the choice of folder.</summary>
+		private void CallBackBack(object sender, System.EventArgs e)
 		{
 			Close();
 		}
 
-		/// <summary>User wants to upload the local save file changes</summary>
-		private void CallBackUpload(object sender, System.EventArgs e)
+		/// <summary>User takes the chosen folder</summary>
+		private void CallBackUseFolder(object sender, System.EventArgs e)
 		{
 			UserSettings oUserConfig = new UserSettings();
-			oUserConfig.SuppressFolderPrompt = m_cbShowDifferences.Checked;
+			oUserConfig.SuppressFolderPrompt = m_cbDontAskAgain.Checked;
 			Close();
 		}
 
