@@ -225,9 +225,7 @@ namespace App.Engine.UI
 				new System.Drawing.Drawing2D.LinearGradientBrush(r1, GradientColors.Yellow2, GradientColors.Yellow1, System.Drawing.Drawing2D.LinearGradientMode.Horizontal))
 				e.Graphics.FillRectangle(b1, r1);
 
-			Bitmap bm = m_watermark;
-			Bitmap bmTrans = m_watermark;
-			bm.MakeTransparent(bmTrans.GetPixel(0, 0));
+			m_watermark.MakeTransparent(m_watermark.GetPixel(0, 0));
 			Graphics g = e.Graphics;
 			int leftPadding = this.ClientRectangle.Width - m_watermark.Width;
 			int topPadding = this.ClientRectangle.Height - m_watermark.Height;
