@@ -244,7 +244,7 @@ public sealed class SyncApplication
 						}
 
 						_settingsOpen = true;
-						SettingsForm settings = new SettingsForm();
+						LogOnForm settings = new LogOnForm();
 						settings.ShowDialog();
 						settings.Dispose();
 						_settingsOpen = false;
@@ -564,7 +564,7 @@ public sealed class SyncApplication
 								}
 
 								_settingsOpen = true;
-								SettingsForm settings = new SettingsForm();
+								LogOnForm settings = new LogOnForm();
 								settings.ShowDialog();
 								settings.Dispose();
 								_settingsOpen = false;

@@ -5,7 +5,7 @@ namespace App.Engine.UI
   using App.Directory.Common;
   using Chat.Engine;
 
-  public partial class SettingsForm
+  public partial class LogOnForm
   {
     private ConfigRecord _ResponseFromLogin;
 
@@ -86,7 +86,7 @@ namespace App.Engine.UI
       this.btnCancel.TabIndex = 7;
       this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
       // 
-      // SettingsForm
+      // LogOnForm
       // 
       this.AcceptButton = this.btnLogin;
       this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
@@ -103,7 +103,7 @@ namespace App.Engine.UI
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
       this.MinimizeBox = false;
-      this.Name = "SettingsForm";
+      this.Name = "LogOnForm";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Load += new System.EventHandler(this.Login_Load);
       this.Paint += new System.Windows.Forms.PaintEventHandler(this.cctfcContainer1_Paint);

@@ -16,7 +16,7 @@ namespace App.Engine.UI
   using App.Controls;
   using App.Directory.Common;
 
-  public partial class SettingsForm : Form
+  public partial class LogOnForm : Form
   {
     #region Initialization
       
@@ -61,7 +61,7 @@ namespace App.Engine.UI
     }
     #endregion
     #region Construction & Deconstruction
-    public SettingsForm ()
+    public LogOnForm ()
     {
       _ResponseFromLogin     = null;
       _dm                    = LocalizedStrings.Instance();
