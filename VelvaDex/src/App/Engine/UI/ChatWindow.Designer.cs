@@ -13,19 +13,19 @@ namespace App.Engine.UI
             this.f_ChatWindowTextBox = new System.Windows.Forms.RichTextBox();
             this.ContextMenu_ChatWindow = new System.Windows.Forms.ContextMenu();
             this.MenuItem_CopyConversation = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_CopyConversation_Click));
-            this.MenuItem_SelectAll = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem5_Click));
-            this.MenuItem_Clear = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem33_Click));
-            this.MenuItem_Font = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem4_Click));
+            this.MenuItem_SelectAll = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_SelectAll_Click));
+            this.MenuItem_Clear = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_Clear_Click));
+            this.MenuItem_Font = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_Font_Click));
             this.WaitingForABLabel = new System.Windows.Forms.Label();
             this.TypingNoticeLabel = new System.Windows.Forms.Label();
             this.f_MessageRichTextBox = new System.Windows.Forms.RichTextBox();
             this.ContextMenu_MessageTextBox = new System.Windows.Forms.ContextMenu();
-            this.MenuItem_M_Copy = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem6_Click));
-            this.MenuItem_M_Paste = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem9_Click));
-            this.MenuItem_M_SelectAll = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem7_Click));
-            this.MenuItem_M_Clear = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem3_Click));
+            this.MenuItem_M_Copy = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_M_Copy_Click));
+            this.MenuItem_M_Paste = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_M_Paste_Click));
+            this.MenuItem_M_SelectAll = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_M_SelectAll_Click));
+            this.MenuItem_M_Clear = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_M_Clear_Click));
             this.MenuItem_M_Separator = new System.Windows.Forms.MenuItem("-");
-            this.MenuItem_M_Font = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem8_Click));
+            this.MenuItem_M_Font = new System.Windows.Forms.MenuItem("", new System.EventHandler(this.MenuItem_M_Font_Click));
             this.tmrLabelColor = new System.Windows.Forms.Timer(this.components);
             this.borderTimer = new System.Windows.Forms.Timer(this.components);
             this.tmrConnection = new System.Windows.Forms.Timer(this.components);
@@ -71,12 +71,12 @@ namespace App.Engine.UI
             this.f_MessageRichTextBox.TabIndex = 0;
             this.f_MessageRichTextBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.MessageTextBox_KeyUp);
             this.f_MessageRichTextBox.MouseDown += new System.Windows.Forms.MouseEventHandler(this.f_MessageRichTextBox_MouseDown);
-            this.f_MessageRichTextBox.TextChanged += new System.EventHandler(this.PreMessageTextBox_Leave);
+            this.f_MessageRichTextBox.TextChanged += new System.EventHandler(this.f_MessageRichTextBox_TextChanged);
             // 
             // timers
             // 
             this.tmrLabelColor.Tick += new System.EventHandler(this.HideTypingNotice);
-            this.borderTimer.Tick += new System.EventHandler(this.MyGreenTimerSendMessage);
+            this.borderTimer.Tick += new System.EventHandler(this.borderTimer_Tick);
             this.tmrConnection.Interval = 1000;
             this.tmrConnection.Tick += new System.EventHandler(this.tmrConnection_Tick);
             this.SendMessageButtonTimer.Interval = 1000;
@@ -95,7 +95,7 @@ namespace App.Engine.UI
             this.MaximizeBox = false;
             this.Name = "ChatWindow";
             this.Activated += new System.EventHandler(this.ChatWindow_Activated);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.ChatWindow_Load);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.button1_MouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ChatWindow_MouseMove);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button1_MouseLeave);

@@ -213,7 +213,7 @@ namespace App.Engine.UI
         private void PreMessageTextBox_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
         }
-        private void PreMessageTextBox_Leave(object sender, System.EventArgs e)
+        private void f_MessageRichTextBox_TextChanged(object sender, System.EventArgs e)
         {
             int iLen = f_MessageRichTextBox.Text.Length;
             if (iLen > 0)
@@ -363,7 +363,7 @@ namespace App.Engine.UI
         {
             f_ChatWindowTextBox.Copy();
         }
-        private void MenuItem5_Click(object sender, System.EventArgs e)
+        private void MenuItem_SelectAll_Click(object sender, System.EventArgs e)
         {
             f_ChatWindowTextBox.SelectAll();
         }
@@ -387,7 +387,7 @@ namespace App.Engine.UI
         private void MenuItem10_Click(object sender, System.EventArgs e)
         {
         }
-        private void MenuItem4_Click(object sender, System.EventArgs e)
+        private void MenuItem_Font_Click(object sender, System.EventArgs e)
         {
             System.Windows.Forms.FontDialog f = new FontDialog();
             f.ShowColor = true;
@@ -411,27 +411,27 @@ namespace App.Engine.UI
             CHATCONFIG.IMFontColour = f.Color.Name;
             CHATCONFIG.IMFontSize = f.Font.Size;
         }
-        private void MenuItem33_Click(object sender, System.EventArgs e)
+        private void MenuItem_Clear_Click(object sender, System.EventArgs e)
         {
             this.f_ChatWindowTextBox.Clear();
         }
-        private void MenuItem3_Click(object sender, System.EventArgs e)
+        private void MenuItem_M_Clear_Click(object sender, System.EventArgs e)
         {
             f_MessageRichTextBox.Clear();
         }
-        private void MenuItem6_Click(object sender, System.EventArgs e)
+        private void MenuItem_M_Copy_Click(object sender, System.EventArgs e)
         {
             f_MessageRichTextBox.Copy();
         }
-        private void MenuItem7_Click(object sender, System.EventArgs e)
+        private void MenuItem_M_SelectAll_Click(object sender, System.EventArgs e)
         {
             f_MessageRichTextBox.SelectAll();
         }
-        private void MenuItem8_Click(object sender, System.EventArgs e)
+        private void MenuItem_M_Font_Click(object sender, System.EventArgs e)
         {
-            this.MenuItem4_Click(sender, e);
+            this.MenuItem_Font_Click(sender, e);
         }
-        private void MenuItem9_Click(object sender, System.EventArgs e)
+        private void MenuItem_M_Paste_Click(object sender, System.EventArgs e)
         {
             f_MessageRichTextBox.Paste();
         }
@@ -463,7 +463,7 @@ namespace App.Engine.UI
             }
             return fontStyle;
         }
-        private void Form1_Load(object sender, System.EventArgs e)
+        private void ChatWindow_Load(object sender, System.EventArgs e)
         {
             try
             {
@@ -608,7 +608,7 @@ namespace App.Engine.UI
             }
             catch { }
         }
-        private void MyGreenTimerSendMessage(object sender, System.EventArgs e)
+        private void borderTimer_Tick(object sender, System.EventArgs e)
         {
             NativeMethods.FlashWindow(this.Handle, true);
             NativeMethods.FlashWindow(this.Handle, false);
