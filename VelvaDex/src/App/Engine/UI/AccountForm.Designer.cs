@@ -189,7 +189,7 @@ namespace App.Engine.UI
 			this.MinimizeBox = false;
 			this.Name = "AccountForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Paint += new System.Windows.Forms.PaintEventHandler(this.page1_Click);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.AccountForm_Paint);
 			this.nbWizard1.ResumeLayout(false);
 			this.userInfoPage.ResumeLayout(false);
 			this.licInfoPage.ResumeLayout(false);

@@ -258,7 +258,7 @@ namespace App.Engine.UI
 		}
 
 		#region Funny stuff that modifies page 1 and 2
-		private void page1_Click(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void AccountForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 
          Point p = this.ph4.Location;

@@ -140,7 +140,7 @@ namespace App.Engine.UI
 			this._ButtonOK.Size = new System.Drawing.Size(62, 23);
 			this._ButtonOK.TabIndex = 3;
 			this._ButtonOK.Text = "&OK";
-			this._ButtonOK.Click += new System.EventHandler(this._RadioButtonSelectionChange);
+			this._ButtonOK.Click += new System.EventHandler(this._ButtonOK_Click);
 			// 
 			// _ButtonCancel
 			// 
@@ -219,7 +219,7 @@ namespace App.Engine.UI
 			}
 
 		
-		private void _RadioButtonSelectionChange(object sender, System.EventArgs e)
+		private void _ButtonOK_Click(object sender, System.EventArgs e)
 		{
 			if (_RadioButtonAllow.Checked)
 				{ _State = Choice.FirstOption; return;} 

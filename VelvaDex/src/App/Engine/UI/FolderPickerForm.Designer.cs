@@ -141,7 +141,7 @@ namespace App.Engine.UI
 			this.MinimizeBox = false;
 			this.Name = "FolderPickerForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-			this.Paint += new System.Windows.Forms.PaintEventHandler(this.coolBar1_Paint);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.FolderPickerForm_Paint);
 			this.ResumeLayout(false);
 		}
 

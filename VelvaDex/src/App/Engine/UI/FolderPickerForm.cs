@@ -216,7 +216,7 @@ namespace App.Engine.UI
 				Ok.Enabled = false;
 		}
 
-		private void coolBar1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void FolderPickerForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			// Worked case: a divider at Y 10 with height 40 starts the gradient at 50; a form
 			// height of 300 gives h of 250.

@@ -106,7 +106,7 @@ namespace App.Engine.UI
       this.Name = "LogOnForm";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
       this.Load += new System.EventHandler(this.Login_Load);
-      this.Paint += new System.Windows.Forms.PaintEventHandler(this.cctfcContainer1_Paint);
+      this.Paint += new System.Windows.Forms.PaintEventHandler(this.LogOnForm_Paint);
       this.ResumeLayout(false);
     }
     #endregion

@@ -202,7 +202,7 @@ namespace App.Engine.UI
     #endregion
 
     #region Paint
-    private void cctfcContainer1_Paint ( object sender , PaintEventArgs e )
+    private void LogOnForm_Paint ( object sender , PaintEventArgs e )
     {
       #region Gradient
       // Determine the rect to get the brush.

@@ -51,7 +51,7 @@ namespace App.Engine.UI
       this.MinimizeBox = false;
       this.Name = "NoticeForm";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-      this.Paint += new System.Windows.Forms.PaintEventHandler(this.groupBox1_Paint);
+      this.Paint += new System.Windows.Forms.PaintEventHandler(this.NoticeForm_Paint);
       this.gbForm.ResumeLayout(false);
       this.ResumeLayout(false);
     }

@@ -55,7 +55,7 @@ namespace App.Engine.UI
 
 
 
-    private void groupBox1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+    private void NoticeForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
     {
       try
       {
