@@ -250,7 +250,7 @@ namespace VelvaDex.Tests.Engine
 			var form = new PreferencesForm();
 			form.Show();
 			Field<CheckBox>(form, "chkDashboard").Checked = true;
-			Field<CheckBox>(form, "chkDesktop").Checked = true;
+			Field<CheckBox>(form, "chkRunOnStartup").Checked = true;
 			Field<TextBox>(form, "txtFontSize").Text = "big";
 			Call(form, "m_OKButtonClick", null, EventArgs.Empty);
 			Assert.True(form.Visible, "a size that is no number keeps the form open");

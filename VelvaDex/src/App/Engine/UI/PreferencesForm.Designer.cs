@@ -11,10 +11,10 @@ namespace App.Engine.UI
             this.m_tabPreferences = new System.Windows.Forms.TabControl();
             this.m_tabGeneral = new System.Windows.Forms.TabPage();
             this.lblInstructions = new System.Windows.Forms.Label();
-            this.chkDesktop = new System.Windows.Forms.CheckBox();
+            this.chkRunOnStartup = new System.Windows.Forms.CheckBox();
             this.chkDashboard = new System.Windows.Forms.CheckBox();
             this.chkAutoShow = new System.Windows.Forms.CheckBox();
-            this.chkRunOnStartup = new System.Windows.Forms.CheckBox();
+            this.chkResetSettings = new System.Windows.Forms.CheckBox();
             this.m_tabFonts = new System.Windows.Forms.TabPage();
             this.grbFont = new System.Windows.Forms.GroupBox();
             this.lblFontFamily = new System.Windows.Forms.Label();
@@ -57,27 +57,27 @@ namespace App.Engine.UI
             // 
             // m_tabGeneral
             // 
-            this.m_tabGeneral.Controls.Add(this.chkRunOnStartup);
+            this.m_tabGeneral.Controls.Add(this.chkResetSettings);
             this.m_tabGeneral.Controls.Add(this.chkAutoShow);
             this.m_tabGeneral.Controls.Add(this.chkDashboard);
-            this.m_tabGeneral.Controls.Add(this.chkDesktop);
+            this.m_tabGeneral.Controls.Add(this.chkRunOnStartup);
             this.m_tabGeneral.Controls.Add(this.lblInstructions);
             this.m_tabGeneral.Name = "m_tabGeneral";
             this.m_tabGeneral.Size = new System.Drawing.Size(376, 238);
             this.lblInstructions.Location = new System.Drawing.Point(8, 8);
             this.lblInstructions.Size = new System.Drawing.Size(360, 32);
-            this.chkDesktop.Location = new System.Drawing.Point(16, 48);
-            this.chkDesktop.Size = new System.Drawing.Size(352, 20);
-            this.chkDesktop.CheckedChanged += new System.EventHandler(this.chkDesktop_CheckedChanged);
+            this.chkRunOnStartup.Location = new System.Drawing.Point(16, 48);
+            this.chkRunOnStartup.Size = new System.Drawing.Size(352, 20);
+            this.chkRunOnStartup.CheckedChanged += new System.EventHandler(this.chkRunOnStartup_CheckedChanged);
             this.chkDashboard.Location = new System.Drawing.Point(16, 72);
             this.chkDashboard.Size = new System.Drawing.Size(352, 20);
             this.chkDashboard.CheckedChanged += new System.EventHandler(this.chkDashboard_CheckedChanged);
             this.chkAutoShow.Location = new System.Drawing.Point(16, 96);
             this.chkAutoShow.Size = new System.Drawing.Size(352, 20);
             this.chkAutoShow.CheckedChanged += new System.EventHandler(this.chkAutoShow_CheckedChanged);
-            this.chkRunOnStartup.Location = new System.Drawing.Point(16, 120);
-            this.chkRunOnStartup.Size = new System.Drawing.Size(352, 20);
-            this.chkRunOnStartup.CheckedChanged += new System.EventHandler(this.chkRunOnStartup_CheckedChanged);
+            this.chkResetSettings.Location = new System.Drawing.Point(16, 120);
+            this.chkResetSettings.Size = new System.Drawing.Size(352, 20);
+            this.chkResetSettings.CheckedChanged += new System.EventHandler(this.chkResetSettings_CheckedChanged);
             // 
             // m_tabFonts
             // 

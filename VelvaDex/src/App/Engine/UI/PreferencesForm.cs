@@ -23,15 +23,15 @@ namespace App.Engine.UI
     {
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.CheckBox chkResetSettings;
         private System.Windows.Forms.CheckBox chkRunOnStartup;
-        private System.Windows.Forms.CheckBox chkDesktop;
         private System.Windows.Forms.CheckBox chkDashboard;
         private System.Windows.Forms.Label lblInstructions;
         private System.Windows.Forms.Button btnApply;
         private System.Windows.Forms.TabControl m_tabPreferences;
         private System.Windows.Forms.TabPage m_tabGeneral;
+        private System.Windows.Forms.ToolTip ttChkResetSettings;
         private System.Windows.Forms.ToolTip ttChkRunOnStartup;
-        private System.Windows.Forms.ToolTip ttChkDesktop;
         private System.Windows.Forms.ToolTip ttChkDashboard;
         private LineDivider dividerLine;
         private BrowserRegistry m_objARunOnStartup;
@@ -87,9 +87,9 @@ namespace App.Engine.UI
             // Localization code
             this.Text = m_resLocText.PreferencesTitle;
 
-            chkDesktop.Text                                           = m_resLocText.PreferencesRunOnStartup;
+            chkRunOnStartup.Text                                      = m_resLocText.PreferencesRunOnStartup;
             chkDashboard.Text                                         = m_resLocText.PreferencesDashboard;
-            chkRunOnStartup.Text                                      = m_resLocText.PreferencesResetOption;
+            chkResetSettings.Text                                     = m_resLocText.PreferencesResetOption;
             btnCancel.Text                                            = m_resLocText.CancelButton;
             btnOK.Text                                                = m_resLocText.OkButton;
             m_tabGeneral.Text                                         = m_resLocText.GeneralTab;
@@ -98,12 +98,12 @@ namespace App.Engine.UI
             chkAutoShow.Text                                          = m_resLocText.PreferencesAutoShow;
 
             // Initialize the ToolTip controls
-            ttChkRunOnStartup = new System.Windows.Forms.ToolTip();
-            ttChkDesktop      = new System.Windows.Forms.ToolTip();
-            ttChkDashboard    = new System.Windows.Forms.ToolTip();
+            ttChkResetSettings = new System.Windows.Forms.ToolTip();
+            ttChkRunOnStartup  = new System.Windows.Forms.ToolTip();
+            ttChkDashboard     = new System.Windows.Forms.ToolTip();
 
-            this.ttChkRunOnStartup.SetToolTip(this.chkRunOnStartup, m_resLocText.PreferencesResetTip);
-            this.ttChkDesktop.SetToolTip(this.chkDesktop, m_resLocText.PreferencesRunOnStartupTip);
+            this.ttChkResetSettings.SetToolTip(this.chkResetSettings, m_resLocText.PreferencesResetTip);
+            this.ttChkRunOnStartup.SetToolTip(this.chkRunOnStartup, m_resLocText.PreferencesRunOnStartupTip);
             this.ttChkDashboard.SetToolTip(this.chkDashboard, m_resLocText.PreferencesDashboardTip);
 
             // Get preferences
@@ -115,8 +115,8 @@ namespace App.Engine.UI
                 if (m_objARunOnStartup != null && m_objPreferences != null)
                 {
                     chkDashboard.Checked = m_objPreferences.ShowDashboard;
-                    chkDesktop.Checked = m_objARunOnStartup.IsRegistered();
-                    chkRunOnStartup.Checked = false;
+                    chkRunOnStartup.Checked = m_objARunOnStartup.IsRegistered();
+                    chkResetSettings.Checked = false;
 
                     if (m_objPreferences.AutoShow > 0)
                     {
@@ -230,7 +230,7 @@ namespace App.Engine.UI
                         objFontPreferences.AutoShow = 1;
                     }
 
-                    if (chkDesktop.Checked)
+                    if (chkRunOnStartup.Checked)
                     {
                         filePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath.ToString(), "VelvaDex.exe");
                         m_objARunOnStartup.SetUserValue(true, filePath);
@@ -242,7 +242,7 @@ namespace App.Engine.UI
 
                     objFontPreferences.ShowDashboard = chkDashboard.Checked;
 
-                    if (chkRunOnStartup.Checked)
+                    if (chkResetSettings.Checked)
                     {
                         objFontPreferences.ResetDefaults();
                     }
@@ -417,12 +417,12 @@ namespace App.Engine.UI
             }
         }
 
-        private void chkRunOnStartup_CheckedChanged(object sender, System.EventArgs e)
+        private void chkResetSettings_CheckedChanged(object sender, System.EventArgs e)
         {
             EnableApplyButton();
         }
 
-        private void chkDesktop_CheckedChanged(object sender, System.EventArgs e)
+        private void chkRunOnStartup_CheckedChanged(object sender, System.EventArgs e)
         {
             EnableApplyButton();
         }
