@@ -19,8 +19,8 @@ namespace App.Engine.UI
   private PagedTabControl _tabControl;
   private LineDivider _divider;
   private FolderBrowserDialog _folderBrowse;
-  private Button _buttonCancel;
-  private Button _buttonApply;
+  private Button _buttonBack;
+  private Button _buttonNext;
   private Button _buttonOk;
   private System.Windows.Forms.TabPage _tabShare;
   private System.Windows.Forms.TabPage _tabConnect;
@@ -39,8 +39,8 @@ namespace App.Engine.UI
   private void _localize()
   {
    _folderBrowse.Description = _parameters.BrowseFolderDescription;
-   _buttonCancel.Text = _parameters.PreviousText;
-   _buttonApply.Text = _parameters.NextText;
+   _buttonBack.Text = _parameters.PreviousText;
+   _buttonNext.Text = _parameters.NextText;
    _buttonOk.Text = _parameters.CancelButton;
    _label.Text = _parameters.GetCachedText179();
    _directoryBrowse.Text = _parameters.BrowseText;
@@ -111,8 +111,8 @@ namespace App.Engine.UI
    this._label2 = new System.Windows.Forms.Label();
    this._divider = new LineDivider();
    this._folderBrowse = new System.Windows.Forms.FolderBrowserDialog();
-   this._buttonCancel = new System.Windows.Forms.Button();
-   this._buttonApply = new System.Windows.Forms.Button();
+   this._buttonBack = new System.Windows.Forms.Button();
+   this._buttonNext = new System.Windows.Forms.Button();
    this._buttonOk = new System.Windows.Forms.Button();
    this._helpProvider = new System.Windows.Forms.HelpProvider();
    this._tabControl.SuspendLayout();
@@ -226,27 +226,27 @@ namespace App.Engine.UI
    // 
    this._folderBrowse.Description = "";
    // 
-   // _buttonCancel
+   // _buttonBack
    // 
-   this._buttonCancel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-   this._buttonCancel.Enabled = false;
-   this._buttonCancel.FlatStyle = System.Windows.Forms.FlatStyle.System;
-   this._buttonCancel.Location = new System.Drawing.Point(188, 177);
-   this._buttonCancel.Name = "";
-   this._buttonCancel.TabIndex = 2;
-   this._buttonCancel.Text = "";
-   this._buttonCancel.Click += new System.EventHandler(executeCancel);
+   this._buttonBack.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+   this._buttonBack.Enabled = false;
+   this._buttonBack.FlatStyle = System.Windows.Forms.FlatStyle.System;
+   this._buttonBack.Location = new System.Drawing.Point(188, 177);
+   this._buttonBack.Name = "";
+   this._buttonBack.TabIndex = 2;
+   this._buttonBack.Text = "";
+   this._buttonBack.Click += new System.EventHandler(_buttonBack_Click);
    // 
-   // _buttonApply
+   // _buttonNext
    // 
-   this._buttonApply.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-   this._buttonApply.Enabled = false;
-   this._buttonApply.FlatStyle = System.Windows.Forms.FlatStyle.System;
-   this._buttonApply.Location = new System.Drawing.Point(264, 177);
-   this._buttonApply.Name = "";
-   this._buttonApply.TabIndex = 3;
-   this._buttonApply.Text = "";
-   this._buttonApply.Click += new System.EventHandler(_buttonApply_Click);
+   this._buttonNext.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+   this._buttonNext.Enabled = false;
+   this._buttonNext.FlatStyle = System.Windows.Forms.FlatStyle.System;
+   this._buttonNext.Location = new System.Drawing.Point(264, 177);
+   this._buttonNext.Name = "";
+   this._buttonNext.TabIndex = 3;
+   this._buttonNext.Text = "";
+   this._buttonNext.Click += new System.EventHandler(_buttonNext_Click);
    // 
    // _buttonOk
    // 
@@ -264,8 +264,8 @@ namespace App.Engine.UI
    this.BackColor = System.Drawing.SystemColors.ControlLightLight;
    this.ClientSize = new System.Drawing.Size(440, 207);
    this.Controls.Add(this._buttonOk);
-   this.Controls.Add(this._buttonApply);
-   this.Controls.Add(this._buttonCancel);
+   this.Controls.Add(this._buttonNext);
+   this.Controls.Add(this._buttonBack);
    this.Controls.Add(this._tabControl);
    this.Controls.Add(this._divider);
    this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -299,13 +299,13 @@ namespace App.Engine.UI
   {
    if(System.IO.Directory.Exists(_directory.Text))
    {
-    _buttonApply.Enabled = true;
+    _buttonNext.Enabled = true;
    } else {
-    _buttonApply.Enabled = false;
+    _buttonNext.Enabled = false;
    }
   }
 
-  private void _buttonApply_Click(Object source, EventArgs e)
+  private void _buttonNext_Click(Object source, EventArgs e)
   {
    //
    // Operate...
@@ -316,17 +316,17 @@ namespace App.Engine.UI
 
    _tabControl.SelectNextPage();
 
-   _buttonCancel.Enabled = true;
-   _buttonApply.Enabled = false;
+   _buttonBack.Enabled = true;
+   _buttonNext.Enabled = false;
    _buttonOk.Text = _parameters.FinishText;
   }
 
-  private void executeCancel(Object source, EventArgs e)
+  private void _buttonBack_Click(Object source, EventArgs e)
   {
    _tabControl.SelectPreviousPage();
 
-   _buttonCancel.Enabled = false;
-   _buttonApply.Enabled = true;
+   _buttonBack.Enabled = false;
+   _buttonNext.Enabled = true;
    _buttonOk.Text = _parameters.CancelButton;
   }
 
