@@ -362,9 +362,9 @@ namespace App.Engine.UI
             return this._editMode;
         }
 
-        public void SetEditMode(bool e)
+        public void SetEditMode(bool editMode)
         {
-            this._editMode = e;
+            this._editMode = editMode;
             UserSettings settings = new UserSettings();
             settings.ShowMemberGroups = this._editMode;
             base.Nodes.Clear();
@@ -394,12 +394,12 @@ namespace App.Engine.UI
             this.RebuildTree();
         }
 
-        public int CountLinks(Guid e)
+        public int CountLinks(Guid contactId)
         {
             int num = 0;
             try
             {
-                num = new UserConfigStore(AppState.Profiles.Id).CountGroups(e);
+                num = new UserConfigStore(AppState.Profiles.Id).CountGroups(contactId);
             }
             catch
             {
@@ -407,9 +407,9 @@ namespace App.Engine.UI
             return num;
         }
 
-        public bool IsRootNode(System.Windows.Forms.TreeNode e)
+        public bool IsRootNode(System.Windows.Forms.TreeNode node)
         {
-            return (e.Parent == null);
+            return (node.Parent == null);
         }
 
         public bool IsSelectedRootNode()
@@ -417,24 +417,24 @@ namespace App.Engine.UI
             return (base.SelectedNode.Parent == null);
         }
 
-        public System.Windows.Forms.TreeNode AddNode(string e, string label, bool x)
+        public System.Windows.Forms.TreeNode AddNode(string id, string label, bool persist)
         {
-            return this.AddNode(new Guid(e), label, x);
+            return this.AddNode(new Guid(id), label, persist);
         }
 
-        public System.Windows.Forms.TreeNode AddNode(string label, bool e)
+        public System.Windows.Forms.TreeNode AddNode(string label, bool persist)
         {
-            return this.AddNode(Guid.NewGuid(), label, e);
+            return this.AddNode(Guid.NewGuid(), label, persist);
         }
 
-        public System.Windows.Forms.TreeNode AddNode(Guid e, string label, bool x)
+        public System.Windows.Forms.TreeNode AddNode(Guid id, string label, bool persist)
         {
             System.Windows.Forms.TreeNode node;
             try
             {
                 node = new System.Windows.Forms.TreeNode();
                 NodeData tag = new NodeData();
-                tag.Id = e;
+                tag.Id = id;
                 tag.Label = label;
                 node.NodeFont = new Font(this.Font, FontStyle.Bold);
                 node.ForeColor = GradientColors.Yellow3;
@@ -443,13 +443,13 @@ namespace App.Engine.UI
                 node.SelectedImageIndex = (int)LinkState.Complete;
                 node.ImageIndex = (int)LinkState.Complete;
                 this.InsertNode(node, null);
-                if (x)
+                if (persist)
                 {
                     UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
                     Hashtable ht = new Hashtable();
                     ht.Add(SettingKeys.GlobalGroupName, label);
-                    config.UpsertGroup(e, ht);
-                    AppState.Profiles.Pending.Add(e, label);
+                    config.UpsertGroup(id, ht);
+                    AppState.Profiles.Pending.Add(id, label);
                     ImPacketSender.SendSessionSnapshot();
                     node.Text = label;
                     node.EnsureVisible();
@@ -462,22 +462,22 @@ namespace App.Engine.UI
             return node;
         }
 
-        public EditResult ApplyLabelEdit(string e)
+        public EditResult ApplyLabelEdit(string label)
         {
             try
             {
-                if (e.Trim().Length > 0)
+                if (label.Trim().Length > 0)
                 {
                     UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
                     NodeData tag = (NodeData)base.SelectedNode.Tag;
-                    if (tag.Label != e)
+                    if (tag.Label != label)
                     {
                         Hashtable ht = new Hashtable();
-                        ht.Add(SettingKeys.GlobalGroupName, e);
+                        ht.Add(SettingKeys.GlobalGroupName, label);
                         config.UpsertGroup(tag.Id, ht);
-                        tag.Label = e;
+                        tag.Label = label;
                         AppState.Profiles.Pending.Remove(tag.Id);
-                        AppState.Profiles.Pending.Add(tag.Id, e);
+                        AppState.Profiles.Pending.Add(tag.Id, label);
                         ImPacketSender.SendSessionSnapshot();
                     }
                     return EditResult.Accepted;
@@ -489,21 +489,21 @@ namespace App.Engine.UI
             return EditResult.Rejected;
         }
 
-        public bool AddRecord(ChannelInfo e)
+        public bool AddRecord(ChannelInfo channel)
         {
             System.Windows.Forms.TreeNode node;
             try
             {
                 node = new System.Windows.Forms.TreeNode();
                 node.NodeFont = new Font(this.Font, FontStyle.Regular);
-                node.Tag = e.Id;
-                if ((e.Title.Length > 0) || (e.Subtitle.Length > 0))
+                node.Tag = channel.Id;
+                if ((channel.Title.Length > 0) || (channel.Subtitle.Length > 0))
                 {
-                    node.Text = string.Format("{0} ({1})[{2}]", e.Title, e.Subtitle, e.Name);
+                    node.Text = string.Format("{0} ({1})[{2}]", channel.Title, channel.Subtitle, channel.Name);
                 }
                 else
                 {
-                    node.Text = e.Name;
+                    node.Text = channel.Name;
                 }
                 node.SelectedImageIndex = node.ImageIndex = 1;
                 if (!this._editMode)
@@ -771,13 +771,13 @@ namespace App.Engine.UI
             }
         }
 
-        public bool LabelExists(string e)
+        public bool LabelExists(string label)
         {
             try
             {
                 foreach (System.Windows.Forms.TreeNode node in base.Nodes)
                 {
-                    if (string.Compare(((NodeData)node.Tag).Label, e, true) == 0)
+                    if (string.Compare(((NodeData)node.Tag).Label, label, true) == 0)
                     {
                         return true;
                     }
@@ -841,16 +841,16 @@ namespace App.Engine.UI
             return list;
         }
 
-        public bool LinkNodeByName(string e, bool x)
+        public bool LinkNodeByName(string groupName, bool copy)
         {
             try
             {
-                if (e.Length > 0)
+                if (groupName.Length > 0)
                 {
-                    System.Windows.Forms.TreeNode node = this.FindGroup(e);
+                    System.Windows.Forms.TreeNode node = this.FindGroup(groupName);
                     if (node != null)
                     {
-                        this.LinkNode(base.SelectedNode, node, x);
+                        this.LinkNode(base.SelectedNode, node, copy);
                         return true;
                     }
                 }
@@ -876,18 +876,18 @@ namespace App.Engine.UI
             this._moveToItem.Text = this._strings.get_Text255();
         }
 
-        private bool IsLinked(Guid e, Guid x)
+        private bool IsLinked(Guid contactId, Guid groupId)
         {
             try
             {
                 foreach (System.Windows.Forms.TreeNode node in base.Nodes)
                 {
                     NodeData tag = (NodeData)node.Tag;
-                    if (tag.Id == x)
+                    if (tag.Id == groupId)
                     {
                         foreach (System.Windows.Forms.TreeNode node2 in node.Nodes)
                         {
-                            if (((Guid)node2.Tag) == e)
+                            if (((Guid)node2.Tag) == contactId)
                             {
                                 return true;
                             }
@@ -958,17 +958,17 @@ namespace App.Engine.UI
             }
         }
 
-        private string FormatCount(int e, int x)
+        private string FormatCount(int online, int total)
         {
             string str = "";
-            if (x > 0)
+            if (total > 0)
             {
-                str = string.Concat(new object[] { " (", e, "/", x, ")" });
+                str = string.Concat(new object[] { " (", online, "/", total, ")" });
             }
             return str;
         }
 
-        private bool DropOnTarget(bool e)
+        private bool DropOnTarget(bool copy)
         {
             try
             {
@@ -977,7 +977,7 @@ namespace App.Engine.UI
                     NodeData tag = (NodeData)this._dropTarget.Tag;
                     if (!this.IsLinked((Guid)this._dragNode.Tag, tag.Id))
                     {
-                        if (e)
+                        if (copy)
                         {
                             this.LinkNode(this._dragNode, this._dropTarget, true);
                         }
@@ -996,33 +996,33 @@ namespace App.Engine.UI
             return false;
         }
 
-        private bool LinkNode(System.Windows.Forms.TreeNode source, System.Windows.Forms.TreeNode e, bool x)
+        private bool LinkNode(System.Windows.Forms.TreeNode source, System.Windows.Forms.TreeNode target, bool copy)
         {
             try
             {
-                if ((source == null) || (e == null))
+                if ((source == null) || (target == null))
                 {
                     return false;
                 }
-                if (source.Parent == e)
+                if (source.Parent == target)
                 {
                     return true;
                 }
                 UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
-                NodeData tag = (NodeData)e.Tag;
+                NodeData tag = (NodeData)target.Tag;
                 NodeData tag2 = (NodeData)source.Parent.Tag;
                 if (this.IsLinked((Guid)source.Tag, tag.Id))
                 {
                     return true;
                 }
-                this.InsertNode((System.Windows.Forms.TreeNode)source.Clone(), e);
+                this.InsertNode((System.Windows.Forms.TreeNode)source.Clone(), target);
                 config.SetGroupMember((Guid)source.Tag, tag.Id, true);
                 ChannelInfo info = (ChannelInfo)AppState.Profiles.Aliases[(Guid)source.Tag];
                 if (!info.Members.Contains(tag.Id))
                 {
                     info.Members.Add(tag.Id);
                 }
-                if (!x)
+                if (!copy)
                 {
                     System.Windows.Forms.TreeNode parent = source.Parent;
                     if (parent != null)
@@ -1034,7 +1034,7 @@ namespace App.Engine.UI
                 }
                 ImPacketSender.SendSessionSnapshot();
                 this.UpdateGroupCounts();
-                e.Expand();
+                target.Expand();
                 return true;
             }
             catch (Exception)
