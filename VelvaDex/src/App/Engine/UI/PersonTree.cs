@@ -798,7 +798,7 @@ namespace App.Engine.UI
             return !this.IsSelectedRootNode() && AppState.Network.IsConnected((Guid)base.SelectedNode.Tag);
         }
 
-        public bool RemoveSelectedPerson()
+        public bool OpenChatWithSelected()
         {
             try
             {
@@ -1166,7 +1166,7 @@ namespace App.Engine.UI
 
         private void OnChatClick(object sender, EventArgs args)
         {
-            this.RemoveSelectedPerson();
+            this.OpenChatWithSelected();
         }
 
         private void OnGroupViewClick(object sender, EventArgs args)
