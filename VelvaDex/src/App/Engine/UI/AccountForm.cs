@@ -278,8 +278,7 @@ namespace App.Engine.UI
 
             // Draw logo at lower right
             {
-               Bitmap _bitmap = this.VelvaDex;
-               _bitmap.MakeTransparent( this.VelvaDex.GetPixel(0,0) );
+               this.VelvaDex.MakeTransparent( this.VelvaDex.GetPixel(0,0) );
                e.Graphics.DrawImage( this.VelvaDex, 
                   this.ClientRectangle.Width - this.VelvaDex.Width , 
                   this.ClientRectangle.Height - this.VelvaDex.Height);

@@ -76,8 +76,7 @@ namespace App.Engine.UI
 		public FolderPickerForm()
 		{
 			_strings = LocalizedStrings.Instance();
-			string sz = ResourceNames.BaseName;
-			System.Resources.ResourceManager rm = new System.Resources.ResourceManager(sz, Assembly.GetExecutingAssembly() );
+			System.Resources.ResourceManager rm = new System.Resources.ResourceManager(ResourceNames.BaseName, Assembly.GetExecutingAssembly() );
 			this.Icon = (System.Drawing.Icon)(rm.GetObject(ResourceNames.FormIcon));
 			_Logo = (System.Drawing.Bitmap)(rm.GetObject(ResourceNames.Logo));
 		

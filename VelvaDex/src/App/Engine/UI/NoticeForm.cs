@@ -59,10 +59,8 @@ namespace App.Engine.UI
     {
       try
       {
-        GroupBox groupBox    = gbForm;
-
         // Determine the rect to get the brush.
-        int topOfGradient    = groupBox.Location.Y + gbForm.Height;
+        int topOfGradient    = gbForm.Location.Y + gbForm.Height;
         Rectangle gradientRect   = new Rectangle ( 0, topOfGradient , this.Width , this.Height - topOfGradient );
 
         LinearGradientBrush gradientBrush  = new LinearGradientBrush ( gradientRect ,

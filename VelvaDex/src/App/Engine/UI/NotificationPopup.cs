@@ -310,7 +310,7 @@ namespace App.Engine.UI
 					 !NotificationPopup._popup.timerTick.Enabled )
 				{
 					// get ready for the message, have an asynchronous invoke since this can happen on any thread
-					object o = NotificationPopup._popup.BeginInvoke(new SimpleCallback(NotificationPopup._popup.timerTick.Start));
+					NotificationPopup._popup.BeginInvoke(new SimpleCallback(NotificationPopup._popup.timerTick.Start));
 				}
 			}
 			finally

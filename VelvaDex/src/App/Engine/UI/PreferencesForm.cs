@@ -203,31 +203,28 @@ namespace App.Engine.UI
             String filePath;
             try
             {
-                BrowserRegistry objPreferences = this.m_objARunOnStartup;
-                if (objPreferences == null)
+                if (this.m_objARunOnStartup == null)
                 {
                     return true;
                 }
 
-                UserSettings objFontPreferences = this.m_objPreferences;
-
                 if (section == PreferenceSection.All || section == PreferenceSection.Font)
                 {
-                    objFontPreferences.IMFontStyle = txtFontStyle.Text;
-                    objFontPreferences.IMFontColour = txtFontColor.Text;
-                    objFontPreferences.IMFontType = txtFontFamily.Text;
-                    objFontPreferences.IMFontSize = (float)Convert.ToInt32(txtFontSize.Text);
+                    m_objPreferences.IMFontStyle = txtFontStyle.Text;
+                    m_objPreferences.IMFontColour = txtFontColor.Text;
+                    m_objPreferences.IMFontType = txtFontFamily.Text;
+                    m_objPreferences.IMFontSize = (float)Convert.ToInt32(txtFontSize.Text);
                 }
 
                 if (section == PreferenceSection.All || section == PreferenceSection.General)
                 {
                     if (!chkAutoShow.Checked)
                     {
-                        objFontPreferences.AutoShow = 0;
+                        m_objPreferences.AutoShow = 0;
                     }
                     else
                     {
-                        objFontPreferences.AutoShow = 1;
+                        m_objPreferences.AutoShow = 1;
                     }
 
                     if (chkRunOnStartup.Checked)
@@ -240,11 +237,11 @@ namespace App.Engine.UI
                         m_objARunOnStartup.SetUserValue(false, "");
                     }
 
-                    objFontPreferences.ShowDashboard = chkDashboard.Checked;
+                    m_objPreferences.ShowDashboard = chkDashboard.Checked;
 
                     if (chkResetSettings.Checked)
                     {
-                        objFontPreferences.ResetDefaults();
+                        m_objPreferences.ResetDefaults();
                     }
                 }
             }
@@ -315,8 +312,7 @@ namespace App.Engine.UI
 
         private void initFonts()
         {
-            TabPage tpFonts = m_tabFonts;
-            tpFonts.Text = m_resLocText.GetText21();
+            m_tabFonts.Text = m_resLocText.GetText21();
             grbFont.Text = m_resLocText.GetText20();
             lblFontFamily.Text = m_resLocText.GetText19();
             lblFontSize.Text = m_resLocText.GetText18();

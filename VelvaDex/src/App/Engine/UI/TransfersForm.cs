@@ -218,18 +218,12 @@ namespace App.Engine.UI
 			string x = path;
 			try
 			{
-				string text = path;
 				string separator = System.IO.Path.DirectorySeparatorChar.ToString();
-				string source = path;
-				int index = text.LastIndexOf(separator,source.Length - 1); 
-				int start;
+				int index = path.LastIndexOf(separator,path.Length - 1); 
 
-				string s1;
 				if (index > 0)
 				{
-					start = index + 1;
-					s1 = path;
-					x = s1.Substring(start,path.Length - 1 - index);
+					x = path.Substring(index + 1,path.Length - 1 - index);
 				}
 			}
 			catch (System.Exception ex)
@@ -279,8 +273,7 @@ namespace App.Engine.UI
                             if (hatUploadItems.Contains(record.ServerId.ToString()))
 							{
                                 index = (int) hatUploadItems[record.ServerId.ToString()];
-                                string state = GetStateText(record.Status);
-                                uploadsListView.Items[index].SubItems[2].Text = state;
+                                uploadsListView.Items[index].SubItems[2].Text = GetStateText(record.Status);
                                 uploadsListView.Items[index].SubItems[3].Text = record.Port.ToString();
                                 uploadsListView.Items[index].SubItems[4].Text = System.DateTime.Now.ToString();
 							}
@@ -296,17 +289,11 @@ namespace App.Engine.UI
                                 
                                 hatUploadItems[record.ServerId.ToString()] = index;
 
-								string s1;
-                                s1 = GetFileName(record.Name.ToString());
+                                index = uploadsListView.Items.Add(GetFileName(record.Name.ToString())).Index;
 
-                                index = uploadsListView.Items.Add(s1).Index;
+								uploadsListView.Items[index].SubItems.Add(GetFolder(record.Name.ToString()));
 
-                                string xc = GetFolder(record.Name.ToString());
-                                				
-								uploadsListView.Items[index].SubItems.Add(xc);
-
-                                string xd = GetStateText( record.Status );
-								uploadsListView.Items[index].SubItems.Add(xd);
+								uploadsListView.Items[index].SubItems.Add(GetStateText( record.Status ));
 
                                 uploadsListView.Items[index].SubItems.Add(record.Port.ToString());
                                 uploadsListView.Items[index].SubItems.Add(System.DateTime.Now.ToString());
@@ -344,25 +331,17 @@ namespace App.Engine.UI
 
                         index = downloadsListView.Items.Count;
 						
-						string sf;
-                        sf = GetFileName(record.Name.ToString());
+                        index = downloadsListView.Items.Add(GetFileName(record.Name.ToString())).Index;
 
-                        index = downloadsListView.Items.Add(sf).Index;
+						downloadsListView.Items[index].SubItems.Add(GetFolder(record.Name.ToString()));
 
-                        string si;
-                        si = GetFolder(record.Name.ToString());
-						downloadsListView.Items[index].SubItems.Add(si);
+						downloadsListView.Items[index].SubItems.Add(GetStateText(record.Status));
 
-                        string s4 = GetStateText(record.Status);
-						downloadsListView.Items[index].SubItems.Add(s4);
-
-                        string h8 = GetPeerName(record);
-						downloadsListView.Items[index].SubItems.Add(h8);
+						downloadsListView.Items[index].SubItems.Add(GetPeerName(record));
 
 						downloadsListView.Items[index].SubItems.Add(record.Port.ToString());
 
-						System.DateTime dt = System.DateTime.Now;
-						downloadsListView.Items[index].SubItems.Add(dt.ToString());
+						downloadsListView.Items[index].SubItems.Add(System.DateTime.Now.ToString());
 						downloadsListView.Items[index].Tag = record;
 						downloadsListView.Items[index].Selected = selected.Contains(record.ServerId);
 					}						
@@ -492,7 +471,6 @@ namespace App.Engine.UI
 			try
 			{
 				this._downloadSortColumn = e.Column;
-				ColumnSorter fb;
 				if (e.Column == this._downloadSorter.SortColumn)
 				{
                     if (this._downloadSorter.Order == System.Windows.Forms.SortOrder.Ascending)
@@ -506,8 +484,7 @@ namespace App.Engine.UI
 				}
 				else
 				{
-					fb = this._downloadSorter;
-					fb.SortColumn = e.Column;
+					this._downloadSorter.SortColumn = e.Column;
 					this._downloadSorter.Order = System.Windows.Forms.SortOrder.Ascending;
 				}
 				this.downloadsListView.Sort();
