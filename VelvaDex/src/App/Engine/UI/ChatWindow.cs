@@ -631,7 +631,7 @@ namespace App.Engine.UI
         {
             try
             {
-                sURL = e.LinkText.ToString();
+                sURL = e.LinkText;
                 sURL.Replace("%", "%25");
                 sURL.Replace("&", "%26");
                 Thread lt1 = new Thread(new System.Threading.ThreadStart(this.OpenWebBrowser));

@@ -213,7 +213,7 @@ namespace App.Engine.UI
                     m_objPreferences.IMFontStyle = txtFontStyle.Text;
                     m_objPreferences.IMFontColour = txtFontColor.Text;
                     m_objPreferences.IMFontType = txtFontFamily.Text;
-                    m_objPreferences.IMFontSize = (float)Convert.ToInt32(txtFontSize.Text);
+                    m_objPreferences.IMFontSize = Convert.ToInt32(txtFontSize.Text);
                 }
 
                 if (section == PreferenceSection.All || section == PreferenceSection.General)
@@ -229,7 +229,7 @@ namespace App.Engine.UI
 
                     if (chkRunOnStartup.Checked)
                     {
-                        filePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath.ToString(), "VelvaDex.exe");
+                        filePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "VelvaDex.exe");
                         m_objARunOnStartup.SetUserValue(true, filePath);
                     }
                     else
