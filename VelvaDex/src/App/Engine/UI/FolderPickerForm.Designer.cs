@@ -19,7 +19,7 @@ namespace App.Engine.UI
 			this.TargetFolder = new System.Windows.Forms.TextBox();
 			this.TargetBrowse = new System.Windows.Forms.Button();
 			this.cbDontAskAgain = new System.Windows.Forms.CheckBox();
-			this.coolBar1 = new LineDivider();
+			this.Divider = new LineDivider();
 			this.Help = new System.Windows.Forms.Button();
 			this.Ok = new System.Windows.Forms.Button();
 			this.FolderBrowser = new System.Windows.Forms.FolderBrowserDialog();
@@ -93,12 +93,12 @@ namespace App.Engine.UI
 			this.cbDontAskAgain.Size = new System.Drawing.Size(376, 20);
 			this.cbDontAskAgain.TabIndex = 7;
 			// 
-			// coolBar1
+			// Divider
 			// 
-			this.coolBar1.Location = new System.Drawing.Point(0, 200);
-			this.coolBar1.Name = "coolBar1";
-			this.coolBar1.Size = new System.Drawing.Size(460, 2);
-			this.coolBar1.TabIndex = 8;
+			this.Divider.Location = new System.Drawing.Point(0, 200);
+			this.Divider.Name = "Divider";
+			this.Divider.Size = new System.Drawing.Size(460, 2);
+			this.Divider.TabIndex = 8;
 			// 
 			// Help
 			// 
@@ -127,7 +127,7 @@ namespace App.Engine.UI
 			this.ClientSize = new System.Drawing.Size(440, 247);
 			this.Controls.Add(this.Ok);
 			this.Controls.Add(this.Help);
-			this.Controls.Add(this.coolBar1);
+			this.Controls.Add(this.Divider);
 			this.Controls.Add(this.cbDontAskAgain);
 			this.Controls.Add(this.TargetBrowse);
 			this.Controls.Add(this.TargetFolder);

@@ -29,7 +29,7 @@ namespace App.Engine.UI
 		
 	#region Controls
 		
-		private LineDivider coolBar1;
+		private LineDivider Divider;
 		private System.Windows.Forms.FolderBrowserDialog FolderBrowser;
 		private System.Windows.Forms.Button Ok;
 		private System.Windows.Forms.Label LabelTop;
@@ -219,7 +219,7 @@ namespace App.Engine.UI
 		{
 			// Worked case: a divider at Y 10 with height 40 starts the gradient at 50; a form
 			// height of 300 gives h of 250.
-			int height = coolBar1.Location.Y + coolBar1.Height;
+			int height = Divider.Location.Y + Divider.Height;
 
 			// The gradient fills from the bottom of the divider down to the form's full outer
 			// height, so h is negative if the divider reaches past it.

@@ -17,7 +17,7 @@ namespace App.Engine.UI
       this.lblPassword = new System.Windows.Forms.Label();
       this.pwdPassword = new System.Windows.Forms.TextBox();
       this.chkConfigureSettings = new System.Windows.Forms.CheckBox();
-      this.cctfcContainer1 = new LineDivider();
+      this.dividerLine = new LineDivider();
       this.btnLogin = new System.Windows.Forms.Button();
       this.btnCancel = new System.Windows.Forms.Button();
       this.helpProvider1 = new System.Windows.Forms.HelpProvider();
@@ -61,12 +61,12 @@ namespace App.Engine.UI
       this.chkConfigureSettings.Size = new System.Drawing.Size(192, 20);
       this.chkConfigureSettings.TabIndex = 4;
       // 
-      // cctfcContainer1
+      // dividerLine
       // 
-      this.cctfcContainer1.Location = new System.Drawing.Point(0, 108);
-      this.cctfcContainer1.Name = "cctfcContainer1";
-      this.cctfcContainer1.Size = new System.Drawing.Size(400, 2);
-      this.cctfcContainer1.TabIndex = 5;
+      this.dividerLine.Location = new System.Drawing.Point(0, 108);
+      this.dividerLine.Name = "dividerLine";
+      this.dividerLine.Size = new System.Drawing.Size(400, 2);
+      this.dividerLine.TabIndex = 5;
       // 
       // btnLogin
       // 
@@ -94,7 +94,7 @@ namespace App.Engine.UI
       this.ClientSize = new System.Drawing.Size(320, 156);
       this.Controls.Add(this.btnCancel);
       this.Controls.Add(this.btnLogin);
-      this.Controls.Add(this.cctfcContainer1);
+      this.Controls.Add(this.dividerLine);
       this.Controls.Add(this.chkConfigureSettings);
       this.Controls.Add(this.pwdPassword);
       this.Controls.Add(this.lblPassword);

@@ -31,7 +31,7 @@ namespace App.Engine.UI
     private System.ComponentModel.Container components = null;
 
     private bool _cancel = true;
-    private LineDivider cctfcContainer1;
+    private LineDivider dividerLine;
 
     #endregion
 
@@ -206,8 +206,8 @@ namespace App.Engine.UI
     {
       #region Gradient
       // Determine the rect to get the brush.
-      int topOfGradient             = this.cctfcContainer1.Location.Y;
-      topOfGradient              += this.cctfcContainer1.Height;
+      int topOfGradient             = this.dividerLine.Location.Y;
+      topOfGradient              += this.dividerLine.Height;
       Rectangle gradientRect           = new Rectangle ( 0 ,
                               topOfGradient ,
                               this.Width ,

@@ -24,7 +24,7 @@ namespace App.Engine.UI
     /// </summary>
     private const int MaxButtonCount    = 4;
 
-    private LineDivider cctfcContainer1;
+    private LineDivider dividerLine;
     private MessageForm() 
     {
       InitializeComponent();
@@ -124,7 +124,7 @@ namespace App.Engine.UI
 
       buttonControl.Anchor    = AnchorStyles.Right | AnchorStyles.Bottom;
 
-      cctfcContainer1.Top     = ( buttonControl.Top - Is_separation_value ) ;
+      dividerLine.Top     = ( buttonControl.Top - Is_separation_value ) ;
     }
     /// <summary>
     /// Get Button Count
@@ -146,7 +146,7 @@ namespace App.Engine.UI
     private void InitializeComponent()
     {
       this.lblMessage = new System.Windows.Forms.Label();
-      this.cctfcContainer1 = new LineDivider();
+      this.dividerLine = new LineDivider();
       this.SuspendLayout();
       // 
       // lblMessage
@@ -158,16 +158,16 @@ namespace App.Engine.UI
       this.lblMessage.TabIndex = 0;
       this.lblMessage.Text = "Default text";
       // 
-      // cctfcContainer1
+      // dividerLine
       // 
-      this.cctfcContainer1.BackColor = System.Drawing.SystemColors.Window;
-      this.cctfcContainer1.Enabled = false;
-      this.cctfcContainer1.Style = LineStyle.Single;
-      this.cctfcContainer1.Location = new System.Drawing.Point(-64, 72);
-      this.cctfcContainer1.Name = "cctfcContainer1";
-      this.cctfcContainer1.Size = new System.Drawing.Size(520, 2);
-      this.cctfcContainer1.TabIndex = 10;
-      this.cctfcContainer1.TabStop = false;
+      this.dividerLine.BackColor = System.Drawing.SystemColors.Window;
+      this.dividerLine.Enabled = false;
+      this.dividerLine.Style = LineStyle.Single;
+      this.dividerLine.Location = new System.Drawing.Point(-64, 72);
+      this.dividerLine.Name = "dividerLine";
+      this.dividerLine.Size = new System.Drawing.Size(520, 2);
+      this.dividerLine.TabIndex = 10;
+      this.dividerLine.TabStop = false;
       // 
       // MessageForm
       // 
@@ -175,7 +175,7 @@ namespace App.Engine.UI
       this.BackColor = System.Drawing.SystemColors.ControlLightLight;
       this.ClientSize = new System.Drawing.Size(392, 118);
       this.ControlBox = false;
-      this.Controls.Add(this.cctfcContainer1);
+      this.Controls.Add(this.dividerLine);
       this.Controls.Add(this.lblMessage);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
@@ -192,8 +192,8 @@ namespace App.Engine.UI
     {
       #region Banner
       // Determine the rect to get the brush.
-      int topOfGradient  = cctfcContainer1.Location.Y;
-      topOfGradient   +=   this.cctfcContainer1.Height;
+      int topOfGradient  = dividerLine.Location.Y;
+      topOfGradient   +=   this.dividerLine.Height;
       Rectangle gradientRect  = new Rectangle ( 0 , topOfGradient ,
                         this.Width , this.Height - topOfGradient );
 
