@@ -386,8 +386,8 @@ namespace App.Engine.UI
                 {
                     this._offlineRoot = new System.Windows.Forms.TreeNode();
                 }
-                this._onlineRoot.ImageIndex = this._onlineRoot.SelectedImageIndex = 3;
-                this._offlineRoot.ImageIndex = this._offlineRoot.SelectedImageIndex = 3;
+                this._onlineRoot.ImageIndex = this._onlineRoot.SelectedImageIndex = (int)LinkState.Complete;
+                this._offlineRoot.ImageIndex = this._offlineRoot.SelectedImageIndex = (int)LinkState.Complete;
                 base.Nodes.Add(this._onlineRoot);
                 base.Nodes.Add(this._offlineRoot);
             }
