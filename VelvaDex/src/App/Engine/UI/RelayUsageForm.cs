@@ -26,8 +26,8 @@ namespace App.Engine.UI {
 		Bitmap				bgImage;
 
 		private System.Windows.Forms.Button btnClose;
+		private System.Windows.Forms.Label lblQuotaLabel;
 		private System.Windows.Forms.Label lblCurrentUsageLabel;
-		private System.Windows.Forms.Label lblQuotoLabel;
 		private System.Windows.Forms.Label lblQuota;
 		private System.Windows.Forms.Label lblCurrentUsage;
 		private LineDivider PanelBackground;
@@ -64,8 +64,8 @@ namespace App.Engine.UI {
 		{
 			ResourceManager resources = new ResourceManager(typeof(RelayUsageForm));
 			this.btnClose = new System.Windows.Forms.Button();
+			this.lblQuotaLabel = new System.Windows.Forms.Label();
 			this.lblCurrentUsageLabel = new System.Windows.Forms.Label();
-			this.lblQuotoLabel = new System.Windows.Forms.Label();
 			this.lblCurrentUsage = new System.Windows.Forms.Label();
 			this.lblResetTime = new System.Windows.Forms.Label();
 			this.lblResetTimeLabel = new System.Windows.Forms.Label();
@@ -89,25 +89,25 @@ namespace App.Engine.UI {
 			this.btnClose.Text = "&Close";
 			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
+			// lblQuotaLabel
+			// 
+			this.lblQuotaLabel.AutoSize = true;
+			this.lblQuotaLabel.Location = new System.Drawing.Point(32, 224);
+			this.lblQuotaLabel.Name = "lblQuotaLabel";
+			this.lblQuotaLabel.Size = new System.Drawing.Size(122, 16);
+			this.lblQuotaLabel.TabIndex = 2;
+			this.lblQuotaLabel.Text = "Allowed Usage (in MB):";
+			this.lblQuotaLabel.BackColor = Color.Transparent;
+			// 
 			// lblCurrentUsageLabel
 			// 
 			this.lblCurrentUsageLabel.AutoSize = true;
-			this.lblCurrentUsageLabel.Location = new System.Drawing.Point(32, 224);
-			this.lblCurrentUsageLabel.Name = "lblQuotoLabel";
-			this.lblCurrentUsageLabel.Size = new System.Drawing.Size(122, 16);
-			this.lblCurrentUsageLabel.TabIndex = 2;
-			this.lblCurrentUsageLabel.Text = "Allowed Usage (in MB):";
+			this.lblCurrentUsageLabel.Location = new System.Drawing.Point(32, 240);
+			this.lblCurrentUsageLabel.Name = "lblCurrentUsageLabel";
+			this.lblCurrentUsageLabel.Size = new System.Drawing.Size(120, 16);
+			this.lblCurrentUsageLabel.TabIndex = 3;
+			this.lblCurrentUsageLabel.Text = "Current Usage (in MB):";
 			this.lblCurrentUsageLabel.BackColor = Color.Transparent;
-			// 
-			// lblQuotoLabel
-			// 
-			this.lblQuotoLabel.AutoSize = true;
-			this.lblQuotoLabel.Location = new System.Drawing.Point(32, 240);
-			this.lblQuotoLabel.Name = "lblCurrentUsageLabel";
-			this.lblQuotoLabel.Size = new System.Drawing.Size(120, 16);
-			this.lblQuotoLabel.TabIndex = 3;
-			this.lblQuotoLabel.Text = "Current Usage (in MB):";
-			this.lblQuotoLabel.BackColor = Color.Transparent;
 			// 
 			// lblCurrentUsage
 			// 
@@ -218,8 +218,8 @@ namespace App.Engine.UI {
 			this.Controls.Add(this.lblResetTimeLabel);
 			this.Controls.Add(this.lblCurrentUsage);
 			this.Controls.Add(this.lblQuota);
-			this.Controls.Add(this.lblQuotoLabel);
 			this.Controls.Add(this.lblCurrentUsageLabel);
+			this.Controls.Add(this.lblQuotaLabel);
 			this.Controls.Add(this.label2);
 			this.Controls.Add(this.PanelBackground);
 			this.Controls.Add(this.btnClose);
@@ -250,10 +250,10 @@ namespace App.Engine.UI {
 			this.label2.Text	= i18n.RelayUsageMessage;
 			this.linkLabel1.Text= i18n.RelayUsageLinkText;//"Upgrade your subscription plan";
 
-			this.lblCurrentUsageLabel.Text = i18n.RelayUsageQuota;
+			this.lblQuotaLabel.Text = i18n.RelayUsageQuota;
 
 			this.lblResetTimeLabel.Text = i18n.RelayUsageReset;//"Time to Reset:";
-			this.lblQuotoLabel.Text		= i18n.RelayUsageCurrent;
+			this.lblCurrentUsageLabel.Text		= i18n.RelayUsageCurrent;
 			this.lblPlanText.Text		=i18n.PlanTypeDescription;
 	
 			this.lblPlanType.Text		= AppState.Profiles.Lease.PlanName;
