@@ -260,7 +260,7 @@ public sealed class SyncApplication
 						{
 							LocalizedStrings strings = LocalizedStrings.Instance();
 
-							if (settings.Configure)
+							if (settings.RememberPassword)
 							{
 								AppState.MainForm.AccountItem.Enabled = false;
 								AppState.MainForm.AccountItem.Visible = true;

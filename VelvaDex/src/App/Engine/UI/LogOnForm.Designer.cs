@@ -13,10 +13,10 @@ namespace App.Engine.UI
     private void Initialize()
     {
       this.lblUserID = new System.Windows.Forms.Label();
-      this.cboSecurityServer = new System.Windows.Forms.ComboBox();
+      this.cboUserId = new System.Windows.Forms.ComboBox();
       this.lblPassword = new System.Windows.Forms.Label();
       this.pwdPassword = new System.Windows.Forms.TextBox();
-      this.chkConfigureSettings = new System.Windows.Forms.CheckBox();
+      this.chkRememberPassword = new System.Windows.Forms.CheckBox();
       this.dividerLine = new LineDivider();
       this.btnLogin = new System.Windows.Forms.Button();
       this.btnCancel = new System.Windows.Forms.Button();
@@ -30,13 +30,13 @@ namespace App.Engine.UI
       this.lblUserID.Size = new System.Drawing.Size(88, 16);
       this.lblUserID.TabIndex = 0;
       // 
-      // cboSecurityServer
+      // cboUserId
       // 
-      this.cboSecurityServer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-      this.cboSecurityServer.Location = new System.Drawing.Point(112, 16);
-      this.cboSecurityServer.Name = "cboSecurityServer";
-      this.cboSecurityServer.Size = new System.Drawing.Size(192, 21);
-      this.cboSecurityServer.TabIndex = 1;
+      this.cboUserId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+      this.cboUserId.Location = new System.Drawing.Point(112, 16);
+      this.cboUserId.Name = "cboUserId";
+      this.cboUserId.Size = new System.Drawing.Size(192, 21);
+      this.cboUserId.TabIndex = 1;
       // 
       // lblPassword
       // 
@@ -53,13 +53,13 @@ namespace App.Engine.UI
       this.pwdPassword.Size = new System.Drawing.Size(192, 20);
       this.pwdPassword.TabIndex = 3;
       // 
-      // chkConfigureSettings
+      // chkRememberPassword
       // 
-      this.chkConfigureSettings.FlatStyle = System.Windows.Forms.FlatStyle.System;
-      this.chkConfigureSettings.Location = new System.Drawing.Point(112, 76);
-      this.chkConfigureSettings.Name = "chkConfigureSettings";
-      this.chkConfigureSettings.Size = new System.Drawing.Size(192, 20);
-      this.chkConfigureSettings.TabIndex = 4;
+      this.chkRememberPassword.FlatStyle = System.Windows.Forms.FlatStyle.System;
+      this.chkRememberPassword.Location = new System.Drawing.Point(112, 76);
+      this.chkRememberPassword.Name = "chkRememberPassword";
+      this.chkRememberPassword.Size = new System.Drawing.Size(192, 20);
+      this.chkRememberPassword.TabIndex = 4;
       // 
       // dividerLine
       // 
@@ -95,10 +95,10 @@ namespace App.Engine.UI
       this.Controls.Add(this.btnCancel);
       this.Controls.Add(this.btnLogin);
       this.Controls.Add(this.dividerLine);
-      this.Controls.Add(this.chkConfigureSettings);
+      this.Controls.Add(this.chkRememberPassword);
       this.Controls.Add(this.pwdPassword);
       this.Controls.Add(this.lblPassword);
-      this.Controls.Add(this.cboSecurityServer);
+      this.Controls.Add(this.cboUserId);
       this.Controls.Add(this.lblUserID);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;

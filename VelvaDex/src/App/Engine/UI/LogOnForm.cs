@@ -23,8 +23,8 @@ namespace App.Engine.UI
     private System.Windows.Forms.Label lblUserID;
     private System.Windows.Forms.Label lblPassword;
     private System.Windows.Forms.TextBox pwdPassword;
-    private System.Windows.Forms.ComboBox cboSecurityServer;
-    private System.Windows.Forms.CheckBox chkConfigureSettings;
+    private System.Windows.Forms.ComboBox cboUserId;
+    private System.Windows.Forms.CheckBox chkRememberPassword;
     private System.Windows.Forms.Button btnLogin;
     private System.Windows.Forms.Button btnCancel;
 
@@ -45,8 +45,8 @@ namespace App.Engine.UI
 
     public ConfigRecord    PreviousResponse
     { get { return _ResponseFromLogin; } }
-    public bool        Configure
-    { get { return chkConfigureSettings == null ? false : chkConfigureSettings.Checked; } }
+    public bool        RememberPassword
+    { get { return chkRememberPassword == null ? false : chkRememberPassword.Checked; } }
     public bool        Cancel
     { get { return _cancel; } }
 
@@ -54,7 +54,7 @@ namespace App.Engine.UI
     {
       lblUserID.Text      = _dm.UserIdLabel;
       lblPassword.Text       = _dm.PasswordLabel;
-      chkConfigureSettings.Text    = _dm.ConfigureSettingsLabel;
+      chkRememberPassword.Text    = _dm.ConfigureSettingsLabel;
       btnLogin.Text         = _dm.LoginButton;
       btnCancel.Text        = _dm.CancelButton;
       Text           = _dm.SettingsTitle;
@@ -114,16 +114,16 @@ namespace App.Engine.UI
         ComboItem item = new ComboItem();
         item.Key = (string)entry[SettingKeys.SettingKey01];
         item.Text = (string)entry[SettingKeys.SettingKey02];
-        cboSecurityServer.Items.Add ( item );
+        cboUserId.Items.Add ( item );
       }
       if ( list.Count > 0 )
       {
-        cboSecurityServer.SelectedIndex = 0;
+        cboUserId.SelectedIndex = 0;
       }
 
       // Saved login settings
       Hashtable toggleSettings = config.StaticFolder;
-      chkConfigureSettings.Checked = null != toggleSettings ? true : false;
+      chkRememberPassword.Checked = null != toggleSettings ? true : false;
       #endregion
     }
 
@@ -144,7 +144,7 @@ namespace App.Engine.UI
       }
       else
       {
-        selectedItem = (ComboItem)cboSecurityServer.SelectedItem;
+        selectedItem = (ComboItem)cboUserId.SelectedItem;
         requestToLogin = new DirectoryEntry();
         requestToLogin.Key = selectedItem.Key;
         requestToLogin.Text = selectedItem.Text;
@@ -155,7 +155,7 @@ namespace App.Engine.UI
         if ( _ResponseFromLogin.Succeeded )
         {
           #region save selection config
-          if ( chkConfigureSettings.Checked )
+          if ( chkRememberPassword.Checked )
           {
             Hashtable settings = new Hashtable();
             settings[SettingKeys.SettingKey01] = requestToLogin.Key;
