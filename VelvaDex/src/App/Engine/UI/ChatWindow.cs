@@ -342,8 +342,8 @@ namespace App.Engine.UI
                     MessageString = MessageString.Replace("\n", "");
                     if (MessageString.Length > 0)
                     {
-                        string myMessageFormat2 = AppState.Profiles.Title + " [" + AppState.Profiles.Subtitle + "]";
-                        string FullMessage = myMessageFormat2 + _glsays + MessageString;
+                        string myMessageFormat = AppState.Profiles.Title + " [" + AppState.Profiles.Subtitle + "]";
+                        string FullMessage = myMessageFormat + _glsays + MessageString;
                         SendMyMessage(FullMessage);
                         AppendMessage(FullMessage);
                     }

@@ -885,9 +885,9 @@ namespace App.Engine.UI
                     NodeData tag = (NodeData)node.Tag;
                     if (tag.Id == groupId)
                     {
-                        foreach (System.Windows.Forms.TreeNode node2 in node.Nodes)
+                        foreach (System.Windows.Forms.TreeNode child in node.Nodes)
                         {
-                            if (((Guid)node2.Tag) == contactId)
+                            if (((Guid)child.Tag) == contactId)
                             {
                                 return true;
                             }
@@ -947,9 +947,9 @@ namespace App.Engine.UI
             {
                 num = 0;
                 tag = (NodeData)node.Tag;
-                foreach (System.Windows.Forms.TreeNode node2 in node.Nodes)
+                foreach (System.Windows.Forms.TreeNode child in node.Nodes)
                 {
-                    if (node2.ImageIndex == 0)
+                    if (child.ImageIndex == 0)
                     {
                         num++;
                     }
@@ -1010,7 +1010,7 @@ namespace App.Engine.UI
                 }
                 UserConfigStore config = new UserConfigStore(AppState.Profiles.Id);
                 NodeData tag = (NodeData)target.Tag;
-                NodeData tag2 = (NodeData)source.Parent.Tag;
+                NodeData parentTag = (NodeData)source.Parent.Tag;
                 if (this.IsLinked((Guid)source.Tag, tag.Id))
                 {
                     return true;
@@ -1029,8 +1029,8 @@ namespace App.Engine.UI
                     {
                         parent.Nodes.Remove(source);
                     }
-                    config.SetGroupMember((Guid)source.Tag, tag2.Id, false);
-                    info.Members.Remove(tag2.Id);
+                    config.SetGroupMember((Guid)source.Tag, parentTag.Id, false);
+                    info.Members.Remove(parentTag.Id);
                 }
                 ImPacketSender.SendSessionSnapshot();
                 this.UpdateGroupCounts();
@@ -1098,14 +1098,14 @@ namespace App.Engine.UI
                     this._deleteSeparator.Visible = true;
                     this._copyToItem.MenuItems.Clear();
                     this._moveToItem.MenuItems.Clear();
-                    foreach (string text1 in this.CollectNodeNames())
+                    foreach (string groupName in this.CollectNodeNames())
                     {
-                        MenuItem item2 = new MenuItem(text1);
-                        item2.Click += new System.EventHandler(this.OnMoveToClick);
-                        this._moveToItem.MenuItems.Add(item2);
-                        item2 = new MenuItem(text1);
-                        item2.Click += new System.EventHandler(this.OnCopyToClick);
-                        this._copyToItem.MenuItems.Add(item2);
+                        MenuItem groupItem = new MenuItem(groupName);
+                        groupItem.Click += new System.EventHandler(this.OnMoveToClick);
+                        this._moveToItem.MenuItems.Add(groupItem);
+                        groupItem = new MenuItem(groupName);
+                        groupItem.Click += new System.EventHandler(this.OnCopyToClick);
+                        this._copyToItem.MenuItems.Add(groupItem);
                     }
                 }
                 else
@@ -1197,12 +1197,12 @@ namespace App.Engine.UI
         private System.Windows.Forms.TreeNode FindGroup(string name)
         {
             System.Windows.Forms.TreeNode node = null;
-            foreach (System.Windows.Forms.TreeNode node2 in base.Nodes)
+            foreach (System.Windows.Forms.TreeNode group in base.Nodes)
             {
-                NodeData tag = (NodeData)node2.Tag;
+                NodeData tag = (NodeData)group.Tag;
                 if (tag.Label == name)
                 {
-                    node = node2;
+                    node = group;
                     break;
                 }
             }
@@ -1228,8 +1228,8 @@ namespace App.Engine.UI
                     }
                     foreach (System.Windows.Forms.TreeNode current in base.Nodes)
                     {
-                        NodeData tag2 = (NodeData)current.Tag;
-                        if ((string.Compare(tag.Label, tag2.Label, true) >= 0) || (tag2.Id == UserConfigStore.DefaultGroupId))
+                        NodeData currentTag = (NodeData)current.Tag;
+                        if ((string.Compare(tag.Label, currentTag.Label, true) >= 0) || (currentTag.Id == UserConfigStore.DefaultGroupId))
                         {
                             if (current.NextNode != null)
                             {
