@@ -78,7 +78,7 @@ public sealed class SyncApplication
 							return;
 						}
 
-						AppState.MainForm = new MainForm4();
+						AppState.MainForm = new MainForm();
 						AppState.MainForm.AccountItem.Click += new EventHandler(_instance.ShowOptions);
 						AppState.MainForm.ConnectItem.Click += new EventHandler(_instance.ShowOptions);
 						AppState.MainForm.DisconnectItem.Click += new EventHandler(_instance.OnLogoff);
@@ -244,7 +244,7 @@ public sealed class SyncApplication
 						}
 
 						_settingsOpen = true;
-						SettingsForm settings = new SettingsForm();
+						LogOnForm settings = new LogOnForm();
 						settings.ShowDialog();
 						settings.Dispose();
 						_settingsOpen = false;
@@ -260,7 +260,7 @@ public sealed class SyncApplication
 						{
 							LocalizedStrings strings = LocalizedStrings.Instance();
 
-							if (settings.Configure)
+							if (settings.RememberPassword)
 							{
 								AppState.MainForm.AccountItem.Enabled = false;
 								AppState.MainForm.AccountItem.Visible = true;
@@ -524,7 +524,7 @@ public sealed class SyncApplication
 	// The share wizard: a folder becomes a shared folder.
 	private void ShowShareWizard(object sender, EventArgs e)
 	{
-						MainForm wizard = new MainForm();
+						ShareFolderForm wizard = new ShareFolderForm();
 						wizard.ShowDialog();
 						wizard.Dispose();
 	}
@@ -564,7 +564,7 @@ public sealed class SyncApplication
 								}
 
 								_settingsOpen = true;
-								SettingsForm settings = new SettingsForm();
+								LogOnForm settings = new LogOnForm();
 								settings.ShowDialog();
 								settings.Dispose();
 								_settingsOpen = false;

@@ -258,7 +258,7 @@ namespace App.Engine.UI
 		}
 
 		#region Funny stuff that modifies page 1 and 2
-		private void page1_Click(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void AccountForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 
          Point p = this.ph4.Location;
@@ -278,8 +278,7 @@ namespace App.Engine.UI
 
             // Draw logo at lower right
             {
-               Bitmap _bitmap = this.VelvaDex;
-               _bitmap.MakeTransparent( this.VelvaDex.GetPixel(0,0) );
+               this.VelvaDex.MakeTransparent( this.VelvaDex.GetPixel(0,0) );
                e.Graphics.DrawImage( this.VelvaDex, 
                   this.ClientRectangle.Width - this.VelvaDex.Width , 
                   this.ClientRectangle.Height - this.VelvaDex.Height);

@@ -29,7 +29,7 @@ namespace App.Engine.UI
 		
 	#region Controls
 		
-		private LineDivider coolBar1;
+		private LineDivider Divider;
 		private System.Windows.Forms.FolderBrowserDialog FolderBrowser;
 		private System.Windows.Forms.Button Ok;
 		private System.Windows.Forms.Label LabelTop;
@@ -76,8 +76,7 @@ namespace App.Engine.UI
 		public FolderPickerForm()
 		{
 			_strings = LocalizedStrings.Instance();
-			string sz = ResourceNames.BaseName;
-			System.Resources.ResourceManager rm = new System.Resources.ResourceManager(sz, Assembly.GetExecutingAssembly() );
+			System.Resources.ResourceManager rm = new System.Resources.ResourceManager(ResourceNames.BaseName, Assembly.GetExecutingAssembly() );
 			this.Icon = (System.Drawing.Icon)(rm.GetObject(ResourceNames.FormIcon));
 			_Logo = (System.Drawing.Bitmap)(rm.GetObject(ResourceNames.Logo));
 		
@@ -156,7 +155,7 @@ namespace App.Engine.UI
 				if (! settings.SuppressFolderPrompt) {
 					Visible = false;
 					DialogResult answer;
-					MainForm3 mf = new MainForm3();
+					ConfirmFolderForm mf = new ConfirmFolderForm();
 					mf.SetMessageText(sFolder, sSourceName);
 					answer = mf.ShowDialog();
 					mf.Dispose();
@@ -216,11 +215,11 @@ namespace App.Engine.UI
 				Ok.Enabled = false;
 		}
 
-		private void coolBar1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void FolderPickerForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 			// Worked case: a divider at Y 10 with height 40 starts the gradient at 50; a form
 			// height of 300 gives h of 250.
-			int height = coolBar1.Location.Y + coolBar1.Height;
+			int height = Divider.Location.Y + Divider.Height;
 
 			// The gradient fills from the bottom of the divider down to the form's full outer
 			// height, so h is negative if the divider reaches past it.

@@ -55,14 +55,12 @@ namespace App.Engine.UI
 
 
 
-    private void groupBox1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+    private void NoticeForm_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
     {
       try
       {
-        GroupBox groupBox    = gbForm;
-
         // Determine the rect to get the brush.
-        int topOfGradient    = groupBox.Location.Y + gbForm.Height;
+        int topOfGradient    = gbForm.Location.Y + gbForm.Height;
         Rectangle gradientRect   = new Rectangle ( 0, topOfGradient , this.Width , this.Height - topOfGradient );
 
         LinearGradientBrush gradientBrush  = new LinearGradientBrush ( gradientRect ,
