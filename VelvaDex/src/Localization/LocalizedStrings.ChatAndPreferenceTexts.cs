@@ -75,7 +75,7 @@ namespace Localization
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText190() {
+		public string GetLogOffPrompt() {
 		try {
 			  string text = Translate(string.Intern(Localizer.DecodeString("", 413662794))); if (text != null) { cachedText190 = text; }
 		} catch (Exception __e) {
@@ -87,7 +87,7 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText190(string value) {
+		public void SetLogOffPrompt(string value) {
             cachedText190 = value;
         }
 		
@@ -398,7 +398,7 @@ namespace Localization
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText27() {
+		public string GetImClear() {
 		   var value = Translate("SD_IM_CLEAR");
 		   if (value != null) {
 			 cachedText27 = value;
@@ -407,12 +407,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText27(string value) {
+		public void SetImClear(string value) {
             cachedText27 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText25() {
+		public string GetImFontsColours() {
 		   var value = Translate("SD_IM_FONTSCOLOURS");
 		   if (value != null) {
 			 cachedText25 = value;
@@ -421,12 +421,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText25(string value) {
+		public void SetImFontsColours(string value) {
             cachedText25 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText28() {
+		public string GetImCopy() {
 		   var value = Translate("SD_IM_COPY");
 		   if (value != null) {
 			 cachedText28 = value;
@@ -435,12 +435,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText28(string value) {
+		public void SetImCopy(string value) {
             cachedText28 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText26() {
+		public string GetImSelectAll() {
 		   var value = Translate("SD_IM_SELECTALL");
 		   if (value != null) {
 			 cachedText26 = value;
@@ -449,12 +449,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText26(string value) {
+		public void SetImSelectAll(string value) {
             cachedText26 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText24() {
+		public string GetImPaste() {
 		   var value = Translate("SD_IM_PASTE");
 		   if (value != null) {
 			 cachedText24 = value;
@@ -463,12 +463,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText24(string value) {
+		public void SetImPaste(string value) {
             cachedText24 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText23() {
+		public string GetImToText() {
 		   var value = Translate("SD_IM_TO_TEXT");
 		   if (value != null) {
 			 cachedText23 = value;
@@ -477,12 +477,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText23(string value) {
+		public void SetImToText(string value) {
             cachedText23 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText22() {
+		public string GetImOfflineText() {
 		   var value = Translate("SD_IM_OFFLINE_TEXT");
 		   if (value != null) {
 			 cachedText22 = value;
@@ -491,12 +491,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText22(string value) {
+		public void SetImOfflineText(string value) {
             cachedText22 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText21() {
+		public string GetPreferencesImTabName() {
 		   var value = Translate("SD_PREF_IM_TABNAME");
 		   if (value != null) {
 			 cachedText21 = value;
@@ -505,12 +505,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText21(string value) {
+		public void SetPreferencesImTabName(string value) {
             cachedText21 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText20() {
+		public string GetPreferencesImGroupBox() {
 		   var value = Translate("SD_PREF_IM_GROUPBOX");
 		   if (value != null) {
 			 cachedText20 = value;
@@ -519,12 +519,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText20(string value) {
+		public void SetPreferencesImGroupBox(string value) {
             cachedText20 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText19() {
+		public string GetPreferencesImFont() {
 		   var value = Translate("SD_PREF_IM_FONT");
 		   if (value != null) {
 			 cachedText19 = value;
@@ -533,12 +533,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText19(string value) {
+		public void SetPreferencesImFont(string value) {
             cachedText19 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText18() {
+		public string GetPreferencesImSize() {
 		   var value = Translate("SD_PREF_IM_SIZE");
 		   if (value != null) {
 			 cachedText18 = value;
@@ -547,12 +547,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText18(string value) {
+		public void SetPreferencesImSize(string value) {
             cachedText18 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText17() {
+		public string GetPreferencesImChange() {
 		   var value = Translate("SD_PREF_IM_CHANGE");
 		   if (value != null) {
 			 cachedText17 = value;
@@ -561,12 +561,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText17(string value) {
+		public void SetPreferencesImChange(string value) {
             cachedText17 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText16() {
+		public string GetImColour() {
 		   var value = Translate("SD_IM_COLOUR");
 		   if (value != null) {
 			 cachedText16 = value;
@@ -575,12 +575,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText16(string value) {
+		public void SetImColour(string value) {
             cachedText16 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText15() {
+		public string GetImStyles() {
 		   var value = Translate("SD_IM_STYLES");
 		   if (value != null) {
 			 cachedText15 = value;
@@ -589,12 +589,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText15(string value) {
+		public void SetImStyles(string value) {
             cachedText15 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText14() {
+		public string GetPreferencesImPlaySound() {
 		   var value = Translate("SD_PREF_IM_PLAYSOUND");
 		   if (value != null) {
 			 cachedText14 = value;
@@ -603,12 +603,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText14(string value) {
+		public void SetPreferencesImPlaySound(string value) {
             cachedText14 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText258() {
+		public string GetContactsGroupDeleteConfirm() {
 		   var value = Translate("SD_CONTACTS_GROUP_DELETECONFIRM");
 		   if (value != null) {
 			 cachedText258 = value;
@@ -617,12 +617,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText258(string value) {
+		public void SetContactsGroupDeleteConfirm(string value) {
             cachedText258 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText259() {
+		public string GetContactIsNotOnline() {
 		   var value = Translate("SD_CONTACT_IS_NOT_ONLINE");
 		   if (value != null) {
 			 cachedText259 = value;
@@ -631,12 +631,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText259(string value) {
+		public void SetContactIsNotOnline(string value) {
             cachedText259 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText248() {
+		public string GetContactsMenuMembers() {
 		   var value = Translate("SD_CONTACTS_MENU_MEMBERS");
 		   if (value != null) {
 			 cachedText248 = value;
@@ -645,12 +645,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText248(string value) {
+		public void SetContactsMenuMembers(string value) {
             cachedText248 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText249() {
+		public string GetContactsMenuActions() {
 		   var value = Translate("SD_CONTACTS_MENU_ACTIONS");
 		   if (value != null) {
 			 cachedText249 = value;
@@ -659,12 +659,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText249(string value) {
+		public void SetContactsMenuActions(string value) {
             cachedText249 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText13() {
+		public string GetMemberAddTitle() {
 		   var value = Translate("SD_MEM_ADD_TITLE");
 		   if (value != null) {
 			 cachedText13 = value;
@@ -673,12 +673,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText13(string value) {
+		public void SetMemberAddTitle(string value) {
             cachedText13 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText12() {
+		public string GetMemberAddLabel() {
 		   var value = Translate("SD_MEM_ADD_LABEL");
 		   if (value != null) {
 			 cachedText12 = value;
@@ -687,12 +687,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText12(string value) {
+		public void SetMemberAddLabel(string value) {
             cachedText12 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText11() {
+		public string GetMemberAddAddButton() {
 		   var value = Translate("SD_MEM_ADD_BTNADD");
 		   if (value != null) {
 			 cachedText11 = value;
@@ -701,12 +701,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText11(string value) {
+		public void SetMemberAddAddButton(string value) {
             cachedText11 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText10() {
+		public string GetMemberAddCancelButton() {
 		   var value = Translate("SD_MEM_ADD_BTNCANCEL");
 		   if (value != null) {
 			 cachedText10 = value;
@@ -715,12 +715,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText10(string value) {
+		public void SetMemberAddCancelButton(string value) {
             cachedText10 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText09() {
+		public string GetPreferencesPrivacyTabTitle() {
 		   var value = Translate("SD_PREF_PRIVACY_TAB_TITLE");
 		   if (value != null) {
 			 cachedText09 = value;
@@ -729,12 +729,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText09(string value) {
+		public void SetPreferencesPrivacyTabTitle(string value) {
             cachedText09 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText08() {
+		public string GetPreferencesUnblockButton() {
 		   var value = Translate("SD_PREF_BTN_UNBLOCK");
 		   if (value != null) {
 			 cachedText08 = value;
@@ -743,12 +743,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText08(string value) {
+		public void SetPreferencesUnblockButton(string value) {
             cachedText08 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText07() {
+		public string GetPreferencesGroupBoxTitle() {
 		   var value = Translate("SD_PREF_GRP_TITLE");
 		   if (value != null) {
 			 cachedText07 = value;
@@ -757,12 +757,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText07(string value) {
+		public void SetPreferencesGroupBoxTitle(string value) {
             cachedText07 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText06() {
+		public string GetMembersMenuAdd() {
 		   var value = Translate("SD_MEMBERS_MENU_ADD");
 		   if (value != null) {
 			 cachedText06 = value;
@@ -771,12 +771,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText06(string value) {
+		public void SetMembersMenuAdd(string value) {
             cachedText06 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText05() {
+		public string GetRegLink() {
 		   var value = Translate("SD_REG_LINK");
 		   if (value != null) {
 			 cachedText05 = value;
@@ -785,12 +785,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText05(string value) {
+		public void SetRegLink(string value) {
             cachedText05 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText04() {
+		public string GetRegLinkLabel() {
 		   var value = Translate("SD_REG_LINK_LABEL");
 		   if (value != null) {
 			 cachedText04 = value;
@@ -799,12 +799,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText04(string value) {
+		public void SetRegLinkLabel(string value) {
             cachedText04 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText260() {
+		public string GetContactsMemberRemoveConfirm() {
 		   var value = Translate("SD_CONTACTS_MEMBER_REMOVECONFIRM");
 		   if (value != null) {
 			 cachedText260 = value;
@@ -813,12 +813,12 @@ namespace Localization
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
-		public void SetText260(string value) {
+		public void SetContactsMemberRemoveConfirm(string value) {
             cachedText260 = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
-		public string GetText03() {
+		public string GetPreferencesImFontExample() {
 		   var value = Translate("SD_PREF_IMFONT_EXAMPLE");
 		   if (value != null) {
 			 cachedText03 = value;

@@ -346,7 +346,7 @@ public sealed class SyncApplication
 						LocalizedStrings n = LocalizedStrings.Instance();
 						IWin32Window parent = null;
 
-						DialogResult dgr = MessageBox.Show(parent, n.GetText190(), string.Intern(Localizer.GetString("", 1718881852)), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+						DialogResult dgr = MessageBox.Show(parent, n.GetLogOffPrompt(), string.Intern(Localizer.GetString("", 1718881852)), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 						if (dgr == DialogResult.No)
 						{
 							return;

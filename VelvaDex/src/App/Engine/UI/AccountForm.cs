@@ -73,7 +73,7 @@ namespace App.Engine.UI
      	#region strings
 					private void setStrings()
 					{
-                        linkLabel1.Text = lang.GetText05();
+                        linkLabel1.Text = lang.GetRegLink();
 					    label25.Text = lang.SD_ERR_NOSPACE;
 					    label6.Text = lang.AppStrCRM028_newAccount_licenseInformation;
 					    lblFatalError.Text = lang.GetRegRequired();

@@ -316,17 +316,17 @@ namespace App.Engine.UI
         private void initFonts()
         {
             TabPage tpFonts = m_tabFonts;
-            tpFonts.Text = m_resLocText.GetText21();
-            grbFont.Text = m_resLocText.GetText20();
-            lblFontFamily.Text = m_resLocText.GetText19();
-            lblFontSize.Text = m_resLocText.GetText18();
-            btnFont.Text = m_resLocText.GetText17();
-            lblFontColor.Text = m_resLocText.GetText16();
-            lblFontStyle.Text = m_resLocText.GetText15();
-            grbBlockedUsers.Text = m_resLocText.GetText07();
-            btnUnblock.Text = m_resLocText.GetText08();
-            m_tabBlocked.Text = m_resLocText.GetText09();
-            txtFontSample.Text = m_resLocText.GetText03();
+            tpFonts.Text = m_resLocText.GetPreferencesImTabName();
+            grbFont.Text = m_resLocText.GetPreferencesImGroupBox();
+            lblFontFamily.Text = m_resLocText.GetPreferencesImFont();
+            lblFontSize.Text = m_resLocText.GetPreferencesImSize();
+            btnFont.Text = m_resLocText.GetPreferencesImChange();
+            lblFontColor.Text = m_resLocText.GetImColour();
+            lblFontStyle.Text = m_resLocText.GetImStyles();
+            grbBlockedUsers.Text = m_resLocText.GetPreferencesGroupBoxTitle();
+            btnUnblock.Text = m_resLocText.GetPreferencesUnblockButton();
+            m_tabBlocked.Text = m_resLocText.GetPreferencesPrivacyTabTitle();
+            txtFontSample.Text = m_resLocText.GetPreferencesImFontExample();
         }
 
         private FontStyle getFontStyle(bool DefaultCase)

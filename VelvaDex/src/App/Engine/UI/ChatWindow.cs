@@ -99,8 +99,8 @@ namespace App.Engine.UI
                 this.helpProvider1.SetShowHelp(this, true);
                 this.UserProfileNameLabel.BackColor = System.Drawing.Color.FromArgb(245, 222, 185);
                 tmrLabelColor.Interval = 6000; //[C] 6 Sec
-                this.UserProfileNameLabel.Text = this.language.GetText23();
-                this.WaitingForABLabel.Text = this.language.GetText22();
+                this.UserProfileNameLabel.Text = this.language.GetImToText();
+                this.WaitingForABLabel.Text = this.language.GetImOfflineText();
                 string otherLabel = "";
                 if (AppState.Profiles.Aliases.ContainsKey(this.f_ToUserID))
                 {
@@ -122,15 +122,15 @@ namespace App.Engine.UI
                 }
                 this.TypingNoticeLabel.Text = MyFullName + this.language.GetImTypingNotice();
                 this._glsays = LocalizedStrings.Instance().GetImSays() + "\r\n";
-                this.MenuItem_Font.Text = this.language.GetText25();
-                MenuItem_Clear.Text = language.GetText27();
-                MenuItem_CopyConversation.Text = language.GetText28();
-                MenuItem_SelectAll.Text = language.GetText26();
-                this.MenuItem_M_Font.Text = this.language.GetText25();
-                MenuItem_M_Clear.Text = language.GetText27();
-                MenuItem_M_Copy.Text = language.GetText28();
-                MenuItem_M_SelectAll.Text = language.GetText26();
-                MenuItem_M_Paste.Text = language.GetText24();
+                this.MenuItem_Font.Text = this.language.GetImFontsColours();
+                MenuItem_Clear.Text = language.GetImClear();
+                MenuItem_CopyConversation.Text = language.GetImCopy();
+                MenuItem_SelectAll.Text = language.GetImSelectAll();
+                this.MenuItem_M_Font.Text = this.language.GetImFontsColours();
+                MenuItem_M_Clear.Text = language.GetImClear();
+                MenuItem_M_Copy.Text = language.GetImCopy();
+                MenuItem_M_SelectAll.Text = language.GetImSelectAll();
+                MenuItem_M_Paste.Text = language.GetImPaste();
                 this.TypingNoticeLabel.Visible = false;
                 tmrConnection.Enabled = true;
             }

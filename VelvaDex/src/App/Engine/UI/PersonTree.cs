@@ -542,7 +542,7 @@ namespace App.Engine.UI
                         return false;
                     }
                     NodeData tag = (NodeData)base.SelectedNode.Parent.Tag;
-                    string text = string.Format(this._strings.GetText260(), tag.Label);
+                    string text = string.Format(this._strings.GetContactsMemberRemoveConfirm(), tag.Label);
                     DialogResult result = MessageBox.Show(null, text, this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                     if (result == DialogResult.Yes)
                     {
@@ -588,7 +588,7 @@ namespace App.Engine.UI
                     return false;
                 }
                 NodeData tag = (NodeData)base.SelectedNode.Tag;
-                if (MessageBox.Show(null, string.Format(this._strings.GetText258(), tag.Label), this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                if (MessageBox.Show(null, string.Format(this._strings.GetContactsGroupDeleteConfirm(), tag.Label), this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
                     return false;
                 }
@@ -808,7 +808,7 @@ namespace App.Engine.UI
                 }
                 if (!AppState.Network.IsConnected((Guid)base.SelectedNode.Tag))
                 {
-                    string text = string.Format(this._strings.GetText259(), base.SelectedNode.Text);
+                    string text = string.Format(this._strings.GetContactIsNotOnline(), base.SelectedNode.Text);
                     MessageBox.Show(text, this._strings.OfflineCaption);
                     return false;
                 }
