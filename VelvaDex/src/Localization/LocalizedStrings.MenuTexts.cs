@@ -5,61 +5,61 @@ namespace Localization
 
     public partial class LocalizedStrings
     {
-        public void set_Text235(string value) { cachedText235 = value; }
+        public void SetOverwriteYesToAll(string value) { cachedText235 = value; }
 
-        public string get_Text236() { string ret_val = Translate("SD_EXP_OVERWRITE_NO"); if (ret_val != null) { cachedText236 = ret_val; } return cachedText236; }
-        public void set_Text236(string value) { cachedText236 = value; }
+        public string GetOverwriteNo() { string ret_val = Translate("SD_EXP_OVERWRITE_NO"); if (ret_val != null) { cachedText236 = ret_val; } return cachedText236; }
+        public void SetOverwriteNo(string value) { cachedText236 = value; }
 
-        public string get_Text237() { string ret_val = Translate("SD_EXP_OVERWRITE_CANCEL"); if (ret_val != null) { cachedText237 = ret_val; } return cachedText237; }
-        public void set_Text237(string value) { cachedText237 = value; }
+        public string GetOverwriteCancel() { string ret_val = Translate("SD_EXP_OVERWRITE_CANCEL"); if (ret_val != null) { cachedText237 = ret_val; } return cachedText237; }
+        public void SetOverwriteCancel(string value) { cachedText237 = value; }
 
-        public string get_Text238() { string ret_val = Translate("SD_NEWGROUP_TITLE"); if (ret_val != null) { cachedText238 = ret_val; } return cachedText238; }
-        public void set_Text238(string value) { cachedText238 = value; }
+        public string GetNewGroupTitle() { string ret_val = Translate("SD_NEWGROUP_TITLE"); if (ret_val != null) { cachedText238 = ret_val; } return cachedText238; }
+        public void SetNewGroupTitle(string value) { cachedText238 = value; }
 
-        public string get_Text239() { string ret_val = Translate("SD_NEWGROUP_CAPTION"); if (ret_val != null) { cachedText239 = ret_val; } return cachedText239; }
-        public void set_Text239(string value) { cachedText239 = value; }
+        public string GetNewGroupCaption() { string ret_val = Translate("SD_NEWGROUP_CAPTION"); if (ret_val != null) { cachedText239 = ret_val; } return cachedText239; }
+        public void SetNewGroupCaption(string value) { cachedText239 = value; }
 
-        public string get_Text240() { string ret_val = Translate("SD_NEWGROUP_ADD"); if (ret_val != null) { cachedText240 = ret_val; } return cachedText240; }
-        public void set_Text240(string value) { cachedText240 = value; }
+        public string GetNewGroupAdd() { string ret_val = Translate("SD_NEWGROUP_ADD"); if (ret_val != null) { cachedText240 = ret_val; } return cachedText240; }
+        public void SetNewGroupAdd(string value) { cachedText240 = value; }
 
-        public string get_Text241() { string ret_val = Translate("SD_NEWGROUP_CANCEL"); if (ret_val != null) { cachedText241 = ret_val; } return cachedText241; }
-        public void set_Text241(string value) { cachedText241 = value; }
+        public string GetNewGroupCancel() { string ret_val = Translate("SD_NEWGROUP_CANCEL"); if (ret_val != null) { cachedText241 = ret_val; } return cachedText241; }
+        public void SetNewGroupCancel(string value) { cachedText241 = value; }
 
-        public string get_Text242() { string ret_val = Translate("SD_CONTACTS_MENU_FILE"); if (ret_val != null) { cachedText242 = ret_val; } return cachedText242; }
-        public void set_Text242(string value) { cachedText242 = value; }
+        public string GetContactsMenuFile() { string ret_val = Translate("SD_CONTACTS_MENU_FILE"); if (ret_val != null) { cachedText242 = ret_val; } return cachedText242; }
+        public void SetContactsMenuFile(string value) { cachedText242 = value; }
 
-        public string get_Text243() { string ret_val = Translate("SD_CONTACTS_MENU_FILE_CLOSE"); if (ret_val != null) { cachedText243 = ret_val; } return cachedText243; }
-        public void set_Text243(string value) { cachedText243 = value; }
+        public string GetContactsMenuFileClose() { string ret_val = Translate("SD_CONTACTS_MENU_FILE_CLOSE"); if (ret_val != null) { cachedText243 = ret_val; } return cachedText243; }
+        public void SetContactsMenuFileClose(string value) { cachedText243 = value; }
 
-        public string get_Text244() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS"); if (ret_val != null) { cachedText244 = ret_val; } return cachedText244; }
-        public void set_Text244(string value) { cachedText244 = value; }
+        public string GetContactsMenuGroups() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS"); if (ret_val != null) { cachedText244 = ret_val; } return cachedText244; }
+        public void SetContactsMenuGroups(string value) { cachedText244 = value; }
 
-        public string get_Text245() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_ADD"); if (ret_val != null) { cachedText245 = ret_val; } return cachedText245; }
-        public void set_Text245(string value) { cachedText245 = value; }
+        public string GetContactsMenuGroupsAdd() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_ADD"); if (ret_val != null) { cachedText245 = ret_val; } return cachedText245; }
+        public void SetContactsMenuGroupsAdd(string value) { cachedText245 = value; }
 
-        public string get_Text246() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_DELETE"); if (ret_val != null) { cachedText246 = ret_val; } return cachedText246; }
-        public void set_Text246(string value) { cachedText246 = value; }
+        public string GetContactsMenuGroupsDelete() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_DELETE"); if (ret_val != null) { cachedText246 = ret_val; } return cachedText246; }
+        public void SetContactsMenuGroupsDelete(string value) { cachedText246 = value; }
 
-        public string get_Text247() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_RENAME"); if (ret_val != null) { cachedText247 = ret_val; } return cachedText247; }
-        public void set_Text247(string value) { cachedText247 = value; }
+        public string GetContactsMenuGroupsRename() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_RENAME"); if (ret_val != null) { cachedText247 = ret_val; } return cachedText247; }
+        public void SetContactsMenuGroupsRename(string value) { cachedText247 = value; }
 
-        public string get_Text250() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW"); if (ret_val != null) { cachedText250 = ret_val; } return cachedText250; }
-        public void set_Text250(string value) { cachedText250 = value; }
+        public string GetContactsMenuView() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW"); if (ret_val != null) { cachedText250 = ret_val; } return cachedText250; }
+        public void SetContactsMenuView(string value) { cachedText250 = value; }
 
-        public string get_Text251() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW_STATUS"); if (ret_val != null) { cachedText251 = ret_val; } return cachedText251; }
-        public void set_Text251(string value) { cachedText251 = value; }
+        public string GetContactsMenuViewStatus() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW_STATUS"); if (ret_val != null) { cachedText251 = ret_val; } return cachedText251; }
+        public void SetContactsMenuViewStatus(string value) { cachedText251 = value; }
 
-        public string get_Text252() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW_GROUPS"); if (ret_val != null) { cachedText252 = ret_val; } return cachedText252; }
-        public void set_Text252(string value) { cachedText252 = value; }
+        public string GetContactsMenuViewGroups() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW_GROUPS"); if (ret_val != null) { cachedText252 = ret_val; } return cachedText252; }
+        public void SetContactsMenuViewGroups(string value) { cachedText252 = value; }
 
-        public string get_Text253() { string ret_val = Translate("SD_CONTACTS_MENU_CX_VIEW_STATUS"); if (ret_val != null) { cachedText253 = ret_val; } return cachedText253; }
-        public void set_Text253(string value) { cachedText253 = value; }
+        public string GetContactsContextMenuViewStatus() { string ret_val = Translate("SD_CONTACTS_MENU_CX_VIEW_STATUS"); if (ret_val != null) { cachedText253 = ret_val; } return cachedText253; }
+        public void SetContactsContextMenuViewStatus(string value) { cachedText253 = value; }
 
-        public string get_Text254() { string ret_val = Translate("SD_CONTACTS_MENU_CX_VIEW_GROUPS"); if (ret_val != null) { cachedText254 = ret_val; } return cachedText254; }
-        public void set_Text254(string value) { cachedText254 = value; }
+        public string GetContactsContextMenuViewGroups() { string ret_val = Translate("SD_CONTACTS_MENU_CX_VIEW_GROUPS"); if (ret_val != null) { cachedText254 = ret_val; } return cachedText254; }
+        public void SetContactsContextMenuViewGroups(string value) { cachedText254 = value; }
 
-        public string get_Text261() { string ret_val = Translate("SD_CONTACTS_DEFAULT_GROUPNAME"); if (ret_val != null) { cachedText261 = ret_val; } return cachedText261; }
-        public void set_Text261(string value) { cachedText261 = value; }
+        public string GetContactsDefaultGroupName() { string ret_val = Translate("SD_CONTACTS_DEFAULT_GROUPNAME"); if (ret_val != null) { cachedText261 = ret_val; } return cachedText261; }
+        public void SetContactsDefaultGroupName(string value) { cachedText261 = value; }
 
         public string get_Text255() { string ret_val = Translate("SD_CONTACTS_MENU_COPY_MEMBER"); if (ret_val != null) { cachedText255 = ret_val; } return cachedText255; }
         public void set_Text255(string value) { cachedText255 = value; }
@@ -67,11 +67,11 @@ namespace Localization
         public string get_Text256() { string ret_val = Translate("SD_CONTACTS_MENU_MOVE_MEMBER"); if (ret_val != null) { cachedText256 = ret_val; } return cachedText256; }
         public void set_Text256(string value) { cachedText256 = value; }
 
-        public string get_Text257() { string ret_val = Translate("SD_CONTACTS_ERROR_GROUPEXISTS"); if (ret_val != null) { cachedText257 = ret_val; } return cachedText257; }
-        public void set_Text257(string value) { cachedText257 = value; }
+        public string GetContactsErrorGroupExists() { string ret_val = Translate("SD_CONTACTS_ERROR_GROUPEXISTS"); if (ret_val != null) { cachedText257 = ret_val; } return cachedText257; }
+        public void SetContactsErrorGroupExists(string value) { cachedText257 = value; }
 
-        public string get_Text110() { try { cachedText110 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -1872467616)), 2018439883)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText110; }
-        public void set_Text110(string value) { cachedText110 = value; }
+        public string GetLogOffMenuText() { try { cachedText110 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -1872467616)), 2018439883)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText110; }
+        public void SetLogOffMenuText(string value) { cachedText110 = value; }
 
         public string get_Text111() { try { cachedText111 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 187183549)), 1648670272)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText111; }
         public void set_Text111(string value) { cachedText111 = value; }
@@ -79,11 +79,11 @@ namespace Localization
         public string get_Text115() { try { cachedText115 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -1008822257)), 1429356305)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText115; }
         public void set_Text115(string value) { cachedText115 = value; }
 
-        public string get_Text117() { try { cachedText117 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 637044063)), 26443448)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText117; }
-        public void set_Text117(string value) { cachedText117 = value; }
+        public string GetMySharedFoldersMenuText() { try { cachedText117 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 637044063)), 26443448)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText117; }
+        public void SetMySharedFoldersMenuText(string value) { cachedText117 = value; }
 
-        public string get_Text118() { try { cachedText118 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 827229808)), 1613759565)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText118; }
-        public void set_Text118(string value) { cachedText118 = value; }
+        public string GetMyContactsMenuText() { try { cachedText118 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 827229808)), 1613759565)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText118; }
+        public void SetMyContactsMenuText(string value) { cachedText118 = value; }
 
         public string get_Text119() { try { cachedText119 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 1973992856)), 1620633221)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText119; }
         public void set_Text119(string value) { cachedText119 = value; }
@@ -118,8 +118,8 @@ namespace Localization
         public string get_Text133() { try { cachedText133 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 241120141)), 217086329)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText133; }
         public void set_Text133(string value) { cachedText133 = value; }
 
-        public string get_Text134() { try { cachedText134 = Translate("SD_SDCONSOLE_CM_OPEN"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText134; }
-        public void set_Text134(string value) { cachedText134 = value; }
+        public string GetConsoleContextMenuOpen() { try { cachedText134 = Translate("SD_SDCONSOLE_CM_OPEN"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText134; }
+        public void SetConsoleContextMenuOpen(string value) { cachedText134 = value; }
 
         public string get_Text135() { try { cachedText135 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 1614455530)), 370869324)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText135; }
         public void set_Text135(string value) { cachedText135 = value; }
@@ -139,11 +139,11 @@ namespace Localization
         public string get_Text140() { try { cachedText140 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -896516667)), 947385263)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText140; }
         public void set_Text140(string value) { cachedText140 = value; }
 
-        public string get_Text141() { try { cachedText141 = Translate("SD_EXP_MNU_FILE"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText141; }
-        public void set_Text141(string value) { cachedText141 = value; }
+        public string GetExpMenuFile() { try { cachedText141 = Translate("SD_EXP_MNU_FILE"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText141; }
+        public void SetExpMenuFile(string value) { cachedText141 = value; }
 
-        public string get_Text142() { try { cachedText142 = Translate("SD_EXP_MNU_ACTIONS"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText142; }
-        public void set_Text142(string value) { cachedText142 = value; }
+        public string GetExpMenuActions() { try { cachedText142 = Translate("SD_EXP_MNU_ACTIONS"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText142; }
+        public void SetExpMenuActions(string value) { cachedText142 = value; }
 
         public string get_Text143() { try { cachedText143 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -813921831)), 964744938)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText143; }
         public void set_Text143(string value) { cachedText143 = value; }

@@ -172,7 +172,7 @@ namespace Chat.Engine
 				{
 					MessageForm ask = new MessageForm(name, string.Format(strings.OverwriteExistingMessage, name), true);
 					ask.AddButton(strings.CancelButton, DialogResult.Cancel, false, true);
-					ask.AddButton(strings.get_Text236(), DialogResult.No, false, false);
+					ask.AddButton(strings.GetOverwriteNo(), DialogResult.No, false, false);
 					ask.AddButton(strings.OverwriteYesToAll, DialogResult.OK, false, false);
 					ask.AddButton(strings.OverwriteYes, DialogResult.Yes, true, false);
 					DialogResult answer = ask.ShowDialog();

@@ -17,10 +17,10 @@ namespace App.Engine.UI
 			personTree.Dock = DockStyle.Fill;
 			Controls.Add(personTree);
 			Menu = new MainMenu(new MenuItem[] {
-				new MenuItem(strings.get_Text244(), new MenuItem[] { new MenuItem(strings.get_Text245(), new EventHandler(OnNewGroupClick)) }) });
+				new MenuItem(strings.GetContactsMenuGroups(), new MenuItem[] { new MenuItem(strings.GetContactsMenuGroupsAdd(), new EventHandler(OnNewGroupClick)) }) });
 			ClientSize = new System.Drawing.Size(260, 400);
 			StartPosition = FormStartPosition.CenterScreen;
-			Text = strings.get_Text118().Replace("&", "");
+			Text = strings.GetMyContactsMenuText().Replace("&", "");
 		}
 
 		public void RefreshChannels()
@@ -32,7 +32,7 @@ namespace App.Engine.UI
 		private void OnNewGroupClick(object sender, EventArgs e)
 		{
 			LocalizedStrings strings = LocalizedStrings.Instance();
-			MessageForm form = new MessageForm(strings.get_Text238(), strings.get_Text239(), false);
+			MessageForm form = new MessageForm(strings.GetNewGroupTitle(), strings.GetNewGroupCaption(), false);
 			TextBox name = new TextBox();
 			name.Location = new Point(8, 32);
 			name.Size = new Size(368, 20);
@@ -48,7 +48,7 @@ namespace App.Engine.UI
 				}
 				if (personTree.LabelExists(name.Text.Trim()))
 				{
-					MessageBox.Show(strings.get_Text257());
+					MessageBox.Show(strings.GetContactsErrorGroupExists());
 				}
 				else
 				{

@@ -24,7 +24,7 @@ namespace App.Engine.UI
 			dontAskAgain.Text = strings.DontAskAgainText;
 			Controls.Add(dontAskAgain);
 			dontAskAgain.BringToFront();
-			AddButton(strings.get_Text236(), DialogResult.No, false, true);
+			AddButton(strings.GetOverwriteNo(), DialogResult.No, false, true);
 			AddButton(strings.OverwriteYes, DialogResult.Yes, true, false);
 		}
 

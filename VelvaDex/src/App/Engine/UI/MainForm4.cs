@@ -49,15 +49,15 @@ namespace App.Engine.UI
 			actionsMenu.Text = strings.GetConsoleMenuActions();
 			AccountItem.Text = strings.AccountMenuText;
 			ConnectItem.Text = strings.LoginButton;
-			DisconnectItem.Text = strings.get_Text110();
+			DisconnectItem.Text = strings.GetLogOffMenuText();
 			OptionsItem.Text = strings.SD_TROUBLE_TEXT1;
 			AboutItem.Text = strings.AboutMenuText;
 			ExitItem.Text = strings.ExitMenuText;
-			SharedFilesItem.Text = strings.get_Text117();
+			SharedFilesItem.Text = strings.GetMySharedFoldersMenuText();
 			SearchItem.Text = strings.SearchMenuText;
 			TransfersItem.Text = strings.SD_TRAY_MNU_TRANSFERS;
 			relayItem.Text = strings.TrayMenuRelay;
-			ChatItem.Text = strings.get_Text118();
+			ChatItem.Text = strings.GetMyContactsMenuText();
 			StatusText = strings.SD_TRAY_TOOLTIP_OFF;
 		}
 

@@ -157,7 +157,7 @@ namespace App.Engine.UI
                     if (this.LabelExists(e.Label))
                     {
                         e.CancelEdit = true;
-                        MessageBox.Show(this._strings.get_Text257());
+                        MessageBox.Show(this._strings.GetContactsErrorGroupExists());
                         e.Node.BeginEdit();
                     }
                     else if (this.ApplyLabelEdit(e.Label) == EditResult.Accepted)
@@ -868,10 +868,10 @@ namespace App.Engine.UI
             this._blockItem.Text = this._strings.Text97;
             this._removeFromGroupItem.Text = this._strings.ContactsMenuRemove;
             this._deleteItem.Text = this._strings.Text100;
-            this._groupViewItem.Text = this._strings.get_Text254();
-            this._listViewItem.Text = this._strings.get_Text253();
-            this._deleteGroupItem.Text = this._strings.get_Text246();
-            this._renameGroupItem.Text = this._strings.get_Text247();
+            this._groupViewItem.Text = this._strings.GetContactsContextMenuViewGroups();
+            this._listViewItem.Text = this._strings.GetContactsContextMenuViewStatus();
+            this._deleteGroupItem.Text = this._strings.GetContactsMenuGroupsDelete();
+            this._renameGroupItem.Text = this._strings.GetContactsMenuGroupsRename();
             this._copyToItem.Text = this._strings.get_Text256();
             this._moveToItem.Text = this._strings.get_Text255();
         }
