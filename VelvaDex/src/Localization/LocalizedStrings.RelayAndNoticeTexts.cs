@@ -338,7 +338,7 @@ namespace Localization
 			{cachedText102 = value;}
 		}
 
-		public string Text97
+		public string ContactsMenuBlock
 		{
 			get
 			{
@@ -371,7 +371,7 @@ namespace Localization
 			{cachedText98 = value;}
 		}
 
-		public string Text100
+		public string ContactsMenuDelete
 		{
 			get
 			{

@@ -211,12 +211,12 @@ namespace Localization
             cachedText169 = value;
         }
 
-        public String GetCachedText170()
+        public String GetInvitationText()
         {
             try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",118827500))); if (text != null) { cachedText170 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText170;
         }
-        public void SetCachedText170(String value){
+        public void SetInvitationText(String value){
             cachedText170 = value;
         }
 
@@ -292,12 +292,12 @@ namespace Localization
             cachedText178 = value;
         }
 
-        public String GetCachedText179()
+        public String GetShareSelectFolderText()
         {
             try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1859890050))); if (text != null) { cachedText179 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText179;
         }
-        public void SetCachedText179(String value){
+        public void SetShareSelectFolderText(String value){
             cachedText179 = value;
         }
 
@@ -337,21 +337,21 @@ namespace Localization
             cachedText183 = value;
         }
 
-        public String GetCachedText184()
+        public String GetShareFolderEnabledText()
         {
             try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",460411668))); if (text != null) { cachedText184 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText184;
         }
-        public void SetCachedText184(String value){
+        public void SetShareFolderEnabledText(String value){
             cachedText184 = value;
         }
 
-        public String GetCachedText185()
+        public String GetShareMembersHint()
         {
             try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",729565409))); if (text != null) { cachedText185 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
             return cachedText185;
         }
-        public void SetCachedText185(String value){
+        public void SetShareMembersHint(String value){
             cachedText185 = value;
         }
     }

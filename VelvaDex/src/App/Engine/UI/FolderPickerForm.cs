@@ -118,7 +118,7 @@ namespace App.Engine.UI
 		{
 			sSpecialID = idIndex;
 			sSourceName = sName;
-			LabelTop.Text = string.Format(_strings.GetCachedText170(),  sName, sFolder);
+			LabelTop.Text = string.Format(_strings.GetInvitationText(),  sName, sFolder);
 		}
 		
 		private void SetText()

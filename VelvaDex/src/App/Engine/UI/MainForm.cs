@@ -42,10 +42,10 @@ namespace App.Engine.UI
    _buttonCancel.Text = _parameters.PreviousText;
    _buttonApply.Text = _parameters.NextText;
    _buttonOk.Text = _parameters.CancelButton;
-   _label.Text = _parameters.GetCachedText179();
+   _label.Text = _parameters.GetShareSelectFolderText();
    _directoryBrowse.Text = _parameters.BrowseText;
-   _label2.Text = _parameters.GetCachedText184();
-   _label1.Text = _parameters.GetCachedText185();
+   _label2.Text = _parameters.GetShareFolderEnabledText();
+   _label1.Text = _parameters.GetShareMembersHint();
    _copyWithResume.Text = _parameters.CopyWithResumeText;
    this.Text = _parameters.Title;
   }

@@ -865,9 +865,9 @@ namespace App.Engine.UI
         {
             this._chatItem.Text = this._strings.GetContactsChat();
             this._unblockItem.Text = this._strings.ContactsMenuUnblock;
-            this._blockItem.Text = this._strings.Text97;
+            this._blockItem.Text = this._strings.ContactsMenuBlock;
             this._removeFromGroupItem.Text = this._strings.ContactsMenuRemove;
-            this._deleteItem.Text = this._strings.Text100;
+            this._deleteItem.Text = this._strings.ContactsMenuDelete;
             this._groupViewItem.Text = this._strings.GetContactsContextMenuViewGroups();
             this._listViewItem.Text = this._strings.GetContactsContextMenuViewStatus();
             this._deleteGroupItem.Text = this._strings.GetContactsMenuGroupsDelete();
