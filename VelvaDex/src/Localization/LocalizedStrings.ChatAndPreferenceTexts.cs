@@ -77,18 +77,18 @@ namespace Localization
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetLogOffPrompt() {
 		try {
-			  string text = Translate(string.Intern(Localizer.DecodeString("", 413662794))); if (text != null) { cachedText190 = text; }
+			  string text = Translate(string.Intern(Localizer.DecodeString("", 413662794))); if (text != null) { cachedLogOffPrompt = text; }
 		} catch (Exception __e) {
 			lastError = __e.ToString();
 			hasFailed = true;
-      return cachedText190;
+      return cachedLogOffPrompt;
 		}
-		return cachedText190;
+		return cachedLogOffPrompt;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetLogOffPrompt(string value) {
-            cachedText190 = value;
+            cachedLogOffPrompt = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
@@ -401,420 +401,420 @@ namespace Localization
 		public string GetImClear() {
 		   var value = Translate("SD_IM_CLEAR");
 		   if (value != null) {
-			 cachedText27 = value;
+			 cachedImClear = value;
 		   }
-		   return cachedText27;
+		   return cachedImClear;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImClear(string value) {
-            cachedText27 = value;
+            cachedImClear = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetImFontsColours() {
 		   var value = Translate("SD_IM_FONTSCOLOURS");
 		   if (value != null) {
-			 cachedText25 = value;
+			 cachedImFontsColours = value;
 		   }
-		   return cachedText25;
+		   return cachedImFontsColours;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImFontsColours(string value) {
-            cachedText25 = value;
+            cachedImFontsColours = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetImCopy() {
 		   var value = Translate("SD_IM_COPY");
 		   if (value != null) {
-			 cachedText28 = value;
+			 cachedImCopy = value;
 		   }
-		   return cachedText28;
+		   return cachedImCopy;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImCopy(string value) {
-            cachedText28 = value;
+            cachedImCopy = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetImSelectAll() {
 		   var value = Translate("SD_IM_SELECTALL");
 		   if (value != null) {
-			 cachedText26 = value;
+			 cachedImSelectAll = value;
 		   }
-		   return cachedText26;
+		   return cachedImSelectAll;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImSelectAll(string value) {
-            cachedText26 = value;
+            cachedImSelectAll = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetImPaste() {
 		   var value = Translate("SD_IM_PASTE");
 		   if (value != null) {
-			 cachedText24 = value;
+			 cachedImPaste = value;
 		   }
-		   return cachedText24;
+		   return cachedImPaste;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImPaste(string value) {
-            cachedText24 = value;
+            cachedImPaste = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetImToText() {
 		   var value = Translate("SD_IM_TO_TEXT");
 		   if (value != null) {
-			 cachedText23 = value;
+			 cachedImToText = value;
 		   }
-		   return cachedText23;
+		   return cachedImToText;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImToText(string value) {
-            cachedText23 = value;
+            cachedImToText = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetImOfflineText() {
 		   var value = Translate("SD_IM_OFFLINE_TEXT");
 		   if (value != null) {
-			 cachedText22 = value;
+			 cachedImOfflineText = value;
 		   }
-		   return cachedText22;
+		   return cachedImOfflineText;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImOfflineText(string value) {
-            cachedText22 = value;
+            cachedImOfflineText = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesImTabName() {
 		   var value = Translate("SD_PREF_IM_TABNAME");
 		   if (value != null) {
-			 cachedText21 = value;
+			 cachedPreferencesImTabName = value;
 		   }
-		   return cachedText21;
+		   return cachedPreferencesImTabName;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesImTabName(string value) {
-            cachedText21 = value;
+            cachedPreferencesImTabName = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesImGroupBox() {
 		   var value = Translate("SD_PREF_IM_GROUPBOX");
 		   if (value != null) {
-			 cachedText20 = value;
+			 cachedPreferencesImGroupBox = value;
 		   }
-		   return cachedText20;
+		   return cachedPreferencesImGroupBox;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesImGroupBox(string value) {
-            cachedText20 = value;
+            cachedPreferencesImGroupBox = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesImFont() {
 		   var value = Translate("SD_PREF_IM_FONT");
 		   if (value != null) {
-			 cachedText19 = value;
+			 cachedPreferencesImFont = value;
 		   }
-		   return cachedText19;
+		   return cachedPreferencesImFont;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesImFont(string value) {
-            cachedText19 = value;
+            cachedPreferencesImFont = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesImSize() {
 		   var value = Translate("SD_PREF_IM_SIZE");
 		   if (value != null) {
-			 cachedText18 = value;
+			 cachedPreferencesImSize = value;
 		   }
-		   return cachedText18;
+		   return cachedPreferencesImSize;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesImSize(string value) {
-            cachedText18 = value;
+            cachedPreferencesImSize = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesImChange() {
 		   var value = Translate("SD_PREF_IM_CHANGE");
 		   if (value != null) {
-			 cachedText17 = value;
+			 cachedPreferencesImChange = value;
 		   }
-		   return cachedText17;
+		   return cachedPreferencesImChange;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesImChange(string value) {
-            cachedText17 = value;
+            cachedPreferencesImChange = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetImColour() {
 		   var value = Translate("SD_IM_COLOUR");
 		   if (value != null) {
-			 cachedText16 = value;
+			 cachedImColour = value;
 		   }
-		   return cachedText16;
+		   return cachedImColour;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImColour(string value) {
-            cachedText16 = value;
+            cachedImColour = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetImStyles() {
 		   var value = Translate("SD_IM_STYLES");
 		   if (value != null) {
-			 cachedText15 = value;
+			 cachedImStyles = value;
 		   }
-		   return cachedText15;
+		   return cachedImStyles;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetImStyles(string value) {
-            cachedText15 = value;
+            cachedImStyles = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesImPlaySound() {
 		   var value = Translate("SD_PREF_IM_PLAYSOUND");
 		   if (value != null) {
-			 cachedText14 = value;
+			 cachedPreferencesImPlaySound = value;
 		   }
-		   return cachedText14;
+		   return cachedPreferencesImPlaySound;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesImPlaySound(string value) {
-            cachedText14 = value;
+            cachedPreferencesImPlaySound = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetContactsGroupDeleteConfirm() {
 		   var value = Translate("SD_CONTACTS_GROUP_DELETECONFIRM");
 		   if (value != null) {
-			 cachedText258 = value;
+			 cachedContactsGroupDeleteConfirm = value;
 		   }
-		   return cachedText258;
+		   return cachedContactsGroupDeleteConfirm;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetContactsGroupDeleteConfirm(string value) {
-            cachedText258 = value;
+            cachedContactsGroupDeleteConfirm = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetContactIsNotOnline() {
 		   var value = Translate("SD_CONTACT_IS_NOT_ONLINE");
 		   if (value != null) {
-			 cachedText259 = value;
+			 cachedContactIsNotOnline = value;
 		   }
-		   return cachedText259;
+		   return cachedContactIsNotOnline;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetContactIsNotOnline(string value) {
-            cachedText259 = value;
+            cachedContactIsNotOnline = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetContactsMenuMembers() {
 		   var value = Translate("SD_CONTACTS_MENU_MEMBERS");
 		   if (value != null) {
-			 cachedText248 = value;
+			 cachedContactsMenuMembers = value;
 		   }
-		   return cachedText248;
+		   return cachedContactsMenuMembers;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetContactsMenuMembers(string value) {
-            cachedText248 = value;
+            cachedContactsMenuMembers = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetContactsMenuActions() {
 		   var value = Translate("SD_CONTACTS_MENU_ACTIONS");
 		   if (value != null) {
-			 cachedText249 = value;
+			 cachedContactsMenuActions = value;
 		   }
-		   return cachedText249;
+		   return cachedContactsMenuActions;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetContactsMenuActions(string value) {
-            cachedText249 = value;
+            cachedContactsMenuActions = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetMemberAddTitle() {
 		   var value = Translate("SD_MEM_ADD_TITLE");
 		   if (value != null) {
-			 cachedText13 = value;
+			 cachedMemberAddTitle = value;
 		   }
-		   return cachedText13;
+		   return cachedMemberAddTitle;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetMemberAddTitle(string value) {
-            cachedText13 = value;
+            cachedMemberAddTitle = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetMemberAddLabel() {
 		   var value = Translate("SD_MEM_ADD_LABEL");
 		   if (value != null) {
-			 cachedText12 = value;
+			 cachedMemberAddLabel = value;
 		   }
-		   return cachedText12;
+		   return cachedMemberAddLabel;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetMemberAddLabel(string value) {
-            cachedText12 = value;
+            cachedMemberAddLabel = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetMemberAddAddButton() {
 		   var value = Translate("SD_MEM_ADD_BTNADD");
 		   if (value != null) {
-			 cachedText11 = value;
+			 cachedMemberAddAddButton = value;
 		   }
-		   return cachedText11;
+		   return cachedMemberAddAddButton;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetMemberAddAddButton(string value) {
-            cachedText11 = value;
+            cachedMemberAddAddButton = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetMemberAddCancelButton() {
 		   var value = Translate("SD_MEM_ADD_BTNCANCEL");
 		   if (value != null) {
-			 cachedText10 = value;
+			 cachedMemberAddCancelButton = value;
 		   }
-		   return cachedText10;
+		   return cachedMemberAddCancelButton;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetMemberAddCancelButton(string value) {
-            cachedText10 = value;
+            cachedMemberAddCancelButton = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesPrivacyTabTitle() {
 		   var value = Translate("SD_PREF_PRIVACY_TAB_TITLE");
 		   if (value != null) {
-			 cachedText09 = value;
+			 cachedPreferencesPrivacyTabTitle = value;
 		   }
-		   return cachedText09;
+		   return cachedPreferencesPrivacyTabTitle;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesPrivacyTabTitle(string value) {
-            cachedText09 = value;
+            cachedPreferencesPrivacyTabTitle = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesUnblockButton() {
 		   var value = Translate("SD_PREF_BTN_UNBLOCK");
 		   if (value != null) {
-			 cachedText08 = value;
+			 cachedPreferencesUnblockButton = value;
 		   }
-		   return cachedText08;
+		   return cachedPreferencesUnblockButton;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesUnblockButton(string value) {
-            cachedText08 = value;
+            cachedPreferencesUnblockButton = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetPreferencesGroupBoxTitle() {
 		   var value = Translate("SD_PREF_GRP_TITLE");
 		   if (value != null) {
-			 cachedText07 = value;
+			 cachedPreferencesGroupBoxTitle = value;
 		   }
-		   return cachedText07;
+		   return cachedPreferencesGroupBoxTitle;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetPreferencesGroupBoxTitle(string value) {
-            cachedText07 = value;
+            cachedPreferencesGroupBoxTitle = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetMembersMenuAdd() {
 		   var value = Translate("SD_MEMBERS_MENU_ADD");
 		   if (value != null) {
-			 cachedText06 = value;
+			 cachedMembersMenuAdd = value;
 		   }
-		   return cachedText06;
+		   return cachedMembersMenuAdd;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetMembersMenuAdd(string value) {
-            cachedText06 = value;
+            cachedMembersMenuAdd = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetRegLink() {
 		   var value = Translate("SD_REG_LINK");
 		   if (value != null) {
-			 cachedText05 = value;
+			 cachedRegLink = value;
 		   }
-		   return cachedText05;
+		   return cachedRegLink;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetRegLink(string value) {
-            cachedText05 = value;
+            cachedRegLink = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetRegLinkLabel() {
 		   var value = Translate("SD_REG_LINK_LABEL");
 		   if (value != null) {
-			 cachedText04 = value;
+			 cachedRegLinkLabel = value;
 		   }
-		   return cachedText04;
+		   return cachedRegLinkLabel;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetRegLinkLabel(string value) {
-            cachedText04 = value;
+            cachedRegLinkLabel = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]
 		public string GetContactsMemberRemoveConfirm() {
 		   var value = Translate("SD_CONTACTS_MEMBER_REMOVECONFIRM");
 		   if (value != null) {
-			 cachedText260 = value;
+			 cachedContactsMemberRemoveConfirm = value;
 		   }
-		   return cachedText260;
+		   return cachedContactsMemberRemoveConfirm;
         }
 
 		[System.Runtime.CompilerServices.SpecialName]
 		public void SetContactsMemberRemoveConfirm(string value) {
-            cachedText260 = value;
+            cachedContactsMemberRemoveConfirm = value;
         }
 		
 		[System.Runtime.CompilerServices.SpecialName]

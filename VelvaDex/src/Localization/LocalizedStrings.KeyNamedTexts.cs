@@ -17,14 +17,14 @@ namespace Localization
                 string translation = Translate("SD_TRANSFERS_LIST_TITLE_PATH");
                 if (translation != null)
                 {
-                    cachedText29 = translation;
+                    cachedSD_TRANSFERS_LIST_TITLE_PATH = translation;
                 }
-                return cachedText29;
+                return cachedSD_TRANSFERS_LIST_TITLE_PATH;
             }
 
             set
             {
-                cachedText29 = value;
+                cachedSD_TRANSFERS_LIST_TITLE_PATH = value;
             }
         }
 
@@ -39,14 +39,14 @@ namespace Localization
                 string translation = Translate("SD_TRANSFERS_LIST_TITLE_STATUS");
                 if (translation != null)
                 {
-                    cachedText30 = translation;
+                    cachedSD_TRANSFERS_LIST_TITLE_STATUS = translation;
                 }
-                return cachedText30;
+                return cachedSD_TRANSFERS_LIST_TITLE_STATUS;
             }
 
             set
             {
-                cachedText30 = value;
+                cachedSD_TRANSFERS_LIST_TITLE_STATUS = value;
             }
         }
 
@@ -61,14 +61,14 @@ namespace Localization
                 string translation = Translate("SD_TRANSFERS_LIST_TITLE_PERCENT");
                 if (translation != null)
                 {
-                    cachedText31 = translation;
+                    cachedSD_TRANSFERS_LIST_TITLE_PERCENT = translation;
                 }
-                return cachedText31;
+                return cachedSD_TRANSFERS_LIST_TITLE_PERCENT;
             }
 
             set
             {
-                cachedText31 = value;
+                cachedSD_TRANSFERS_LIST_TITLE_PERCENT = value;
             }
         }
 
@@ -83,14 +83,14 @@ namespace Localization
                 string translation = Translate("SD_TRANSFERS_LIST_TITLE_DATETIME");
                 if (translation != null)
                 {
-                    cachedText32 = translation;
+                    cachedSD_TRANSFERS_LIST_TITLE_DATETIME = translation;
                 }
-                return cachedText32;
+                return cachedSD_TRANSFERS_LIST_TITLE_DATETIME;
             }
 
             set
             {
-                cachedText32 = value;
+                cachedSD_TRANSFERS_LIST_TITLE_DATETIME = value;
             }
         }
 
@@ -105,14 +105,14 @@ namespace Localization
                 string translation = Translate("SD_TRANSFERS_BTN_CLEAR");
                 if (translation != null)
                 {
-                    cachedText33 = translation;
+                    cachedSD_TRANSFERS_BTN_CLEAR = translation;
                 }
-                return cachedText33;
+                return cachedSD_TRANSFERS_BTN_CLEAR;
             }
 
             set
             {
-                cachedText33 = value;
+                cachedSD_TRANSFERS_BTN_CLEAR = value;
             }
         }
 
@@ -127,14 +127,14 @@ namespace Localization
                 string translation = Translate("SD_TRANSFERS_TAB_DOWNLOADS");
                 if (translation != null)
                 {
-                    cachedText34 = translation;
+                    cachedSD_TRANSFERS_TAB_DOWNLOADS = translation;
                 }
-                return cachedText34;
+                return cachedSD_TRANSFERS_TAB_DOWNLOADS;
             }
 
             set
             {
-                cachedText34 = value;
+                cachedSD_TRANSFERS_TAB_DOWNLOADS = value;
             }
         }
 
@@ -149,14 +149,14 @@ namespace Localization
                 string translation = Translate("SD_TRANSFERS_TITLE");
                 if (translation != null)
                 {
-                    cachedText36 = translation;
+                    cachedSD_TRANSFERS_TITLE = translation;
                 }
-                return cachedText36;
+                return cachedSD_TRANSFERS_TITLE;
             }
 
             set
             {
-                cachedText36 = value;
+                cachedSD_TRANSFERS_TITLE = value;
             }
         }
 
@@ -171,14 +171,14 @@ namespace Localization
                 string translation = Translate("SD_TRANSFERS_TAB_UPLOADS");
                 if (translation != null)
                 {
-                    cachedText35 = translation;
+                    cachedSD_TRANSFERS_TAB_UPLOADS = translation;
                 }
-                return cachedText35;
+                return cachedSD_TRANSFERS_TAB_UPLOADS;
             }
 
             set
             {
-                cachedText35 = value;
+                cachedSD_TRANSFERS_TAB_UPLOADS = value;
             }
         }
 
@@ -193,14 +193,14 @@ namespace Localization
                 string translation = Translate("SD_TRAY_MNU_TRANSFERS");
                 if (translation != null)
                 {
-                    cachedText37 = translation;
+                    cachedSD_TRAY_MNU_TRANSFERS = translation;
                 }
-                return cachedText37;
+                return cachedSD_TRAY_MNU_TRANSFERS;
             }
 
             set
             {
-                cachedText37 = value;
+                cachedSD_TRAY_MNU_TRANSFERS = value;
             }
         }
 
@@ -215,14 +215,14 @@ namespace Localization
                 string translation = Translate("SD_MISSING_DLL_TEXT");
                 if (translation != null)
                 {
-                    cachedText38 = translation;
+                    cachedSD_MISSING_DLL_TEXT = translation;
                 }
-                return cachedText38;
+                return cachedSD_MISSING_DLL_TEXT;
             }
 
             set
             {
-                cachedText38 = value;
+                cachedSD_MISSING_DLL_TEXT = value;
             }
         }
 
@@ -237,14 +237,14 @@ namespace Localization
                 string translation = Translate("SD_MISSING_DLL_CAP");
                 if (translation != null)
                 {
-                    cachedText39 = translation;
+                    cachedSD_MISSING_DLL_CAP = translation;
                 }
-                return cachedText39;
+                return cachedSD_MISSING_DLL_CAP;
             }
 
             set
             {
-                cachedText39 = value;
+                cachedSD_MISSING_DLL_CAP = value;
             }
         }
 
@@ -259,14 +259,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 892792593)));
                 if (translation != null)
                 {
-                    cachedText40 = translation;
+                    cachedSD_REGVCRT_WARN_CAP = translation;
                 }
-                return cachedText40;
+                return cachedSD_REGVCRT_WARN_CAP;
             }
 
             set
             {
-                cachedText40 = value;
+                cachedSD_REGVCRT_WARN_CAP = value;
             }
         }
 
@@ -281,14 +281,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1288942148)));
                 if (translation != null)
                 {
-                    cachedText41 = translation;
+                    cachedSD_SEND_MSG_TOUT_POPUP_CAP = translation;
                 }
-                return cachedText41;
+                return cachedSD_SEND_MSG_TOUT_POPUP_CAP;
             }
 
             set
             {
-                cachedText41 = value;
+                cachedSD_SEND_MSG_TOUT_POPUP_CAP = value;
             }
         }
 
@@ -303,14 +303,14 @@ namespace Localization
                 string translation = Translate("SD_ERROR_EMAIL");
                 if (translation != null)
                 {
-                    cachedText42 = translation;
+                    cachedSD_ERROR_EMAIL = translation;
                 }
-                return cachedText42;
+                return cachedSD_ERROR_EMAIL;
             }
 
             set
             {
-                cachedText42 = value;
+                cachedSD_ERROR_EMAIL = value;
             }
         }
 
@@ -325,14 +325,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1548282360)));
                 if (translation != null)
                 {
-                    cachedText44 = translation;
+                    cachedSD_SENDMSG_TOUT_CAP = translation;
                 }
-                return cachedText44;
+                return cachedSD_SENDMSG_TOUT_CAP;
             }
 
             set
             {
-                cachedText44 = value;
+                cachedSD_SENDMSG_TOUT_CAP = value;
             }
         }
 
@@ -347,14 +347,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 139742700)));
                 if (translation != null)
                 {
-                    cachedText45 = translation;
+                    cachedSD_SENDMSG_TOUT_TEXT = translation;
                 }
-                return cachedText45;
+                return cachedSD_SENDMSG_TOUT_TEXT;
             }
 
             set
             {
-                cachedText45 = value;
+                cachedSD_SENDMSG_TOUT_TEXT = value;
             }
         }
 
@@ -369,14 +369,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1124449336)));
                 if (translation != null)
                 {
-                    cachedText46 = translation;
+                    cachedSD_LOWSPACE_TOUT_POPUP_CAP = translation;
                 }
-                return cachedText46;
+                return cachedSD_LOWSPACE_TOUT_POPUP_CAP;
             }
 
             set
             {
-                cachedText46 = value;
+                cachedSD_LOWSPACE_TOUT_POPUP_CAP = value;
             }
         }
 
@@ -391,14 +391,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 892975382)));
                 if (translation != null)
                 {
-                    cachedText47 = translation;
+                    cachedSD_LOWSPACE_TOUT_CAP = translation;
                 }
-                return cachedText47;
+                return cachedSD_LOWSPACE_TOUT_CAP;
             }
 
             set
             {
-                cachedText47 = value;
+                cachedSD_LOWSPACE_TOUT_CAP = value;
             }
         }
 
@@ -413,14 +413,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1791934546)));
                 if (translation != null)
                 {
-                    cachedText48 = translation;
+                    cachedSD_LOWSPACE_TOUT_TEXT = translation;
                 }
-                return cachedText48;
+                return cachedSD_LOWSPACE_TOUT_TEXT;
             }
 
             set
             {
-                cachedText48 = value;
+                cachedSD_LOWSPACE_TOUT_TEXT = value;
             }
         }
 
@@ -435,14 +435,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1114096015)));
                 if (translation != null)
                 {
-                    cachedText49 = translation;
+                    cachedSD_LOWDISKSPACE_TOUT_POPUP_CAP = translation;
                 }
-                return cachedText49;
+                return cachedSD_LOWDISKSPACE_TOUT_POPUP_CAP;
             }
 
             set
             {
-                cachedText49 = value;
+                cachedSD_LOWDISKSPACE_TOUT_POPUP_CAP = value;
             }
         }
 
@@ -457,14 +457,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1111881397)));
                 if (translation != null)
                 {
-                    cachedText50 = translation;
+                    cachedSD_LOWDISKSPACE_TOUT_CAP = translation;
                 }
-                return cachedText50;
+                return cachedSD_LOWDISKSPACE_TOUT_CAP;
             }
 
             set
             {
-                cachedText50 = value;
+                cachedSD_LOWDISKSPACE_TOUT_CAP = value;
             }
         }
 
@@ -479,14 +479,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1649551370)));
                 if (translation != null)
                 {
-                    cachedText51 = translation;
+                    cachedSD_LOWDISKSPACE_TOUT_TEXT = translation;
                 }
-                return cachedText51;
+                return cachedSD_LOWDISKSPACE_TOUT_TEXT;
             }
 
             set
             {
-                cachedText51 = value;
+                cachedSD_LOWDISKSPACE_TOUT_TEXT = value;
             }
         }
 
@@ -501,14 +501,14 @@ namespace Localization
                 string translation = Translate("SD_ERR_NOSPACE");
                 if (translation != null)
                 {
-                    cachedText52 = translation;
+                    cachedSD_ERR_NOSPACE = translation;
                 }
-                return cachedText52;
+                return cachedSD_ERR_NOSPACE;
             }
 
             set
             {
-                cachedText52 = value;
+                cachedSD_ERR_NOSPACE = value;
             }
         }
 
@@ -523,14 +523,14 @@ namespace Localization
                 string translation = Translate("SD_SENDMSG_REPLY");
                 if (translation != null)
                 {
-                    cachedText53 = translation;
+                    cachedSD_SENDMSG_REPLY = translation;
                 }
-                return cachedText53;
+                return cachedSD_SENDMSG_REPLY;
             }
 
             set
             {
-                cachedText53 = value;
+                cachedSD_SENDMSG_REPLY = value;
             }
         }
 
@@ -545,14 +545,14 @@ namespace Localization
                 string translation = Translate("SD_SENDMSG_NOTE");
                 if (translation != null)
                 {
-                    cachedText54 = translation;
+                    cachedSD_SENDMSG_NOTE = translation;
                 }
-                return cachedText54;
+                return cachedSD_SENDMSG_NOTE;
             }
 
             set
             {
-                cachedText54 = value;
+                cachedSD_SENDMSG_NOTE = value;
             }
         }
 
@@ -567,14 +567,14 @@ namespace Localization
                 string translation = Translate("SD_SENDMSG_CHECKALL");
                 if (translation != null)
                 {
-                    cachedText55 = translation;
+                    cachedSD_SENDMSG_CHECKALL = translation;
                 }
-                return cachedText55;
+                return cachedSD_SENDMSG_CHECKALL;
             }
 
             set
             {
-                cachedText55 = value;
+                cachedSD_SENDMSG_CHECKALL = value;
             }
         }
 
@@ -589,14 +589,14 @@ namespace Localization
                 string translation = Translate("SD_REGBETA_OPT_REGION");
                 if (translation != null)
                 {
-                    cachedText56 = translation;
+                    cachedSD_REGBETA_OPT_REGION = translation;
                 }
-                return cachedText56;
+                return cachedSD_REGBETA_OPT_REGION;
             }
 
             set
             {
-                cachedText56 = value;
+                cachedSD_REGBETA_OPT_REGION = value;
             }
         }
 
@@ -611,14 +611,14 @@ namespace Localization
                 string translation = Translate("SD_USB_FILES_TITLE_RCV");
                 if (translation != null)
                 {
-                    cachedText57 = translation;
+                    cachedSD_USB_FILES_TITLE_RCV = translation;
                 }
-                return cachedText57;
+                return cachedSD_USB_FILES_TITLE_RCV;
             }
 
             set
             {
-                cachedText57 = value;
+                cachedSD_USB_FILES_TITLE_RCV = value;
             }
         }
 
@@ -629,14 +629,14 @@ namespace Localization
                 string translation = Translate("SD_USB_FILES_TITLE_SND");
                 if (translation != null)
                 {
-                    cachedText59 = translation;
+                    cachedSD_USB_FILES_TITLE_SND = translation;
                 }
-                return cachedText59;
+                return cachedSD_USB_FILES_TITLE_SND;
             }
 
             set
             {
-                cachedText59 = value;
+                cachedSD_USB_FILES_TITLE_SND = value;
             }
         }
 
@@ -650,14 +650,14 @@ namespace Localization
                 string translation = Translate("SD_USB_FILES_TEXT_RCV");
                 if (translation != null)
                 {
-                    cachedText60 = translation;
+                    cachedSD_USB_FILES_TEXT_RCV = translation;
                 }
-                return cachedText60;
+                return cachedSD_USB_FILES_TEXT_RCV;
             }
 
             set
             {
-                cachedText60 = value;
+                cachedSD_USB_FILES_TEXT_RCV = value;
             }
         }
 
@@ -668,14 +668,14 @@ namespace Localization
                 string translation = Translate("SD_USB_FILES_TEXT_SND");
                 if (translation != null)
                 {
-                    cachedText61 = translation;
+                    cachedSD_USB_FILES_TEXT_SND = translation;
                 }
-                return cachedText61;
+                return cachedSD_USB_FILES_TEXT_SND;
             }
 
             set
             {
-                cachedText61 = value;
+                cachedSD_USB_FILES_TEXT_SND = value;
             }
         }
 
@@ -690,14 +690,14 @@ namespace Localization
                 string translation = Translate("SD_USB_FILES_COMPLETED_CAP");
                 if (translation != null)
                 {
-                    cachedText62 = translation;
+                    cachedSD_USB_FILES_COMPLETED_CAP = translation;
                 }
-                return cachedText62;
+                return cachedSD_USB_FILES_COMPLETED_CAP;
             }
 
             set
             {
-                cachedText62 = value;
+                cachedSD_USB_FILES_COMPLETED_CAP = value;
             }
         }
 
@@ -712,14 +712,14 @@ namespace Localization
                 string translation = Translate("SD_USB_FILES_COMPLETED_TEXT");
                 if (translation != null)
                 {
-                    cachedText63 = translation;
+                    cachedSD_USB_FILES_COMPLETED_TEXT = translation;
                 }
-                return cachedText63;
+                return cachedSD_USB_FILES_COMPLETED_TEXT;
             }
 
             set
             {
-                cachedText63 = value;
+                cachedSD_USB_FILES_COMPLETED_TEXT = value;
             }
         }
 
@@ -734,14 +734,14 @@ namespace Localization
                 string translation = Translate("SD_LANGUAGE_SERVER_NOTPRESENT_TITLE");
                 if (translation != null)
                 {
-                    cachedText64 = translation;
+                    cachedSD_LANGUAGE_SERVER_NOTPRESENT_TITLE = translation;
                 }
-                return cachedText64;
+                return cachedSD_LANGUAGE_SERVER_NOTPRESENT_TITLE;
             }
 
             set
             {
-                cachedText64 = value;
+                cachedSD_LANGUAGE_SERVER_NOTPRESENT_TITLE = value;
             }
         }
 
@@ -756,14 +756,14 @@ namespace Localization
                 string translation = Translate("SD_LANGUAGE_SERVER_NOTPRESENT_TEXT");
                 if (translation != null)
                 {
-                    cachedText65 = translation;
+                    cachedSD_LANGUAGE_SERVER_NOTPRESENT_TEXT = translation;
                 }
-                return cachedText65;
+                return cachedSD_LANGUAGE_SERVER_NOTPRESENT_TEXT;
             }
 
             set
             {
-                cachedText65 = value;
+                cachedSD_LANGUAGE_SERVER_NOTPRESENT_TEXT = value;
             }
         }
 
@@ -778,14 +778,14 @@ namespace Localization
                 string translation = Translate("SD_UPDATE_FORCECHECK_DISABLED");
                 if (translation != null)
                 {
-                    cachedText66 = translation;
+                    cachedSD_UPDATE_FORCECHECK_DISABLED = translation;
                 }
-                return cachedText66;
+                return cachedSD_UPDATE_FORCECHECK_DISABLED;
             }
 
             set
             {
-                cachedText66 = value;
+                cachedSD_UPDATE_FORCECHECK_DISABLED = value;
             }
         }
 
@@ -800,14 +800,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1951312518)));
                 if (translation != null)
                 {
-                    cachedText72 = translation;
+                    cachedSD_REGVCRT_WARN_TCAP = translation;
                 }
-                return cachedText72;
+                return cachedSD_REGVCRT_WARN_TCAP;
             }
 
             set
             {
-                cachedText72 = value;
+                cachedSD_REGVCRT_WARN_TCAP = value;
             }
         }
 
@@ -822,14 +822,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 2004406552)));
                 if (translation != null)
                 {
-                    cachedText73 = translation;
+                    cachedSD_REGVCRT_INFO_TCAP = translation;
                 }
-                return cachedText73;
+                return cachedSD_REGVCRT_INFO_TCAP;
             }
 
             set
             {
-                cachedText73 = value;
+                cachedSD_REGVCRT_INFO_TCAP = value;
             }
         }
 
@@ -844,14 +844,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1935126774)));
                 if (translation != null)
                 {
-                    cachedText74 = translation;
+                    cachedSD_REGVCRT_INFO_TEXT = translation;
                 }
-                return cachedText74;
+                return cachedSD_REGVCRT_INFO_TEXT;
             }
 
             set
             {
-                cachedText74 = value;
+                cachedSD_REGVCRT_INFO_TEXT = value;
             }
         }
 
@@ -866,14 +866,14 @@ namespace Localization
                 string translation = Translate("SD_POPUP_NOTLOGGEDONWARN");
                 if (translation != null)
                 {
-                    cachedText75 = translation;
+                    cachedSD_POPUP_NOTLOGGEDONWARN = translation;
                 }
-                return cachedText75;
+                return cachedSD_POPUP_NOTLOGGEDONWARN;
             }
 
             set
             {
-                cachedText75 = value;
+                cachedSD_POPUP_NOTLOGGEDONWARN = value;
             }
         }
 
@@ -888,14 +888,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 906977888)));
                 if (translation != null)
                 {
-                    cachedText76 = translation;
+                    cachedSD_TROUBLE_CAP1 = translation;
                 }
-                return cachedText76;
+                return cachedSD_TROUBLE_CAP1;
             }
 
             set
             {
-                cachedText76 = value;
+                cachedSD_TROUBLE_CAP1 = value;
             }
         }
 
@@ -910,14 +910,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1778595134)));
                 if (translation != null)
                 {
-                    cachedText113 = translation;
+                    cachedSD_TROUBLE_TEXT1 = translation;
                 }
-                return cachedText113;
+                return cachedSD_TROUBLE_TEXT1;
             }
 
             set
             {
-                cachedText113 = value;
+                cachedSD_TROUBLE_TEXT1 = value;
             }
         }
 
@@ -932,14 +932,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1053810078)));
                 if (translation != null)
                 {
-                    cachedText77 = translation;
+                    cachedSD_TROUBLE_TEXT2 = translation;
                 }
-                return cachedText77;
+                return cachedSD_TROUBLE_TEXT2;
             }
 
             set
             {
-                cachedText77 = value;
+                cachedSD_TROUBLE_TEXT2 = value;
             }
         }
 
@@ -954,14 +954,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1347504211)));
                 if (translation != null)
                 {
-                    cachedText121 = translation;
+                    cachedSD_TROUBLE_TEXT3 = translation;
                 }
-                return cachedText121;
+                return cachedSD_TROUBLE_TEXT3;
             }
 
             set
             {
-                cachedText121 = value;
+                cachedSD_TROUBLE_TEXT3 = value;
             }
         }
 
@@ -976,14 +976,14 @@ namespace Localization
                 string translation = Translate("SD_TRAY_TOOLTIP_ON");
                 if (translation != null)
                 {
-                    cachedText123 = translation;
+                    cachedSD_TRAY_TOOLTIP_ON = translation;
                 }
-                return cachedText123;
+                return cachedSD_TRAY_TOOLTIP_ON;
             }
 
             set
             {
-                cachedText123 = value;
+                cachedSD_TRAY_TOOLTIP_ON = value;
             }
         }
 
@@ -998,14 +998,14 @@ namespace Localization
                 string translation = Translate("SD_TRAY_TOOLTIP_OFF");
                 if (translation != null)
                 {
-                    cachedText124 = translation;
+                    cachedSD_TRAY_TOOLTIP_OFF = translation;
                 }
-                return cachedText124;
+                return cachedSD_TRAY_TOOLTIP_OFF;
             }
 
             set
             {
-                cachedText124 = value;
+                cachedSD_TRAY_TOOLTIP_OFF = value;
             }
         }
 
@@ -1020,14 +1020,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 632964624)));
                 if (translation != null)
                 {
-                    cachedText114 = translation;
+                    cachedSD_CUSTINCOMP_TOUT_CAP = translation;
                 }
-                return cachedText114;
+                return cachedSD_CUSTINCOMP_TOUT_CAP;
             }
 
             set
             {
-                cachedText114 = value;
+                cachedSD_CUSTINCOMP_TOUT_CAP = value;
             }
         }
 
@@ -1042,14 +1042,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 517489481)));
                 if (translation != null)
                 {
-                    cachedText112 = translation;
+                    cachedSD_NEWFRND_TOUT_TEXT = translation;
                 }
-                return cachedText112;
+                return cachedSD_NEWFRND_TOUT_TEXT;
             }
 
             set
             {
-                cachedText112 = value;
+                cachedSD_NEWFRND_TOUT_TEXT = value;
             }
         }
 
@@ -1064,14 +1064,14 @@ namespace Localization
                 string translation = Translate(string.Intern(Localizer.DecodeString("", 1928475308)));
                 if (translation != null)
                 {
-                    cachedText116 = translation;
+                    cachedSD_NEWFRND_TOUT_CAP = translation;
                 }
-                return cachedText116;
+                return cachedSD_NEWFRND_TOUT_CAP;
             }
 
             set
             {
-                cachedText116 = value;
+                cachedSD_NEWFRND_TOUT_CAP = value;
             }
         }
 
@@ -1083,14 +1083,14 @@ namespace Localization
                 string translation = Translate("SD_REG_MB_TEXT");
                 if (translation != null)
                 {
-                    cachedText68 = translation;
+                    cachedSD_REG_MB_TEXT = translation;
                 }
-                return cachedText68;
+                return cachedSD_REG_MB_TEXT;
             }
 
             set
             {
-                cachedText68 = value;
+                cachedSD_REG_MB_TEXT = value;
             }
         }
 
@@ -1102,14 +1102,14 @@ namespace Localization
                 string translation = Translate("SD_REG_MB_CAP");
                 if (translation != null)
                 {
-                    cachedText67 = translation;
+                    cachedSD_REG_MB_CAP = translation;
                 }
-                return cachedText67;
+                return cachedSD_REG_MB_CAP;
             }
 
             set
             {
-                cachedText67 = value;
+                cachedSD_REG_MB_CAP = value;
             }
         }
 

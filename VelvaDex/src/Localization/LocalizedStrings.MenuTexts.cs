@@ -5,61 +5,61 @@ namespace Localization
 
     public partial class LocalizedStrings
     {
-        public void SetOverwriteYesToAll(string value) { cachedText235 = value; }
+        public void SetOverwriteYesToAll(string value) { cachedOverwriteYesToAll = value; }
 
-        public string GetOverwriteNo() { string ret_val = Translate("SD_EXP_OVERWRITE_NO"); if (ret_val != null) { cachedText236 = ret_val; } return cachedText236; }
-        public void SetOverwriteNo(string value) { cachedText236 = value; }
+        public string GetOverwriteNo() { string ret_val = Translate("SD_EXP_OVERWRITE_NO"); if (ret_val != null) { cachedOverwriteNo = ret_val; } return cachedOverwriteNo; }
+        public void SetOverwriteNo(string value) { cachedOverwriteNo = value; }
 
-        public string GetOverwriteCancel() { string ret_val = Translate("SD_EXP_OVERWRITE_CANCEL"); if (ret_val != null) { cachedText237 = ret_val; } return cachedText237; }
-        public void SetOverwriteCancel(string value) { cachedText237 = value; }
+        public string GetOverwriteCancel() { string ret_val = Translate("SD_EXP_OVERWRITE_CANCEL"); if (ret_val != null) { cachedOverwriteCancel = ret_val; } return cachedOverwriteCancel; }
+        public void SetOverwriteCancel(string value) { cachedOverwriteCancel = value; }
 
-        public string GetNewGroupTitle() { string ret_val = Translate("SD_NEWGROUP_TITLE"); if (ret_val != null) { cachedText238 = ret_val; } return cachedText238; }
-        public void SetNewGroupTitle(string value) { cachedText238 = value; }
+        public string GetNewGroupTitle() { string ret_val = Translate("SD_NEWGROUP_TITLE"); if (ret_val != null) { cachedNewGroupTitle = ret_val; } return cachedNewGroupTitle; }
+        public void SetNewGroupTitle(string value) { cachedNewGroupTitle = value; }
 
-        public string GetNewGroupCaption() { string ret_val = Translate("SD_NEWGROUP_CAPTION"); if (ret_val != null) { cachedText239 = ret_val; } return cachedText239; }
-        public void SetNewGroupCaption(string value) { cachedText239 = value; }
+        public string GetNewGroupCaption() { string ret_val = Translate("SD_NEWGROUP_CAPTION"); if (ret_val != null) { cachedNewGroupCaption = ret_val; } return cachedNewGroupCaption; }
+        public void SetNewGroupCaption(string value) { cachedNewGroupCaption = value; }
 
-        public string GetNewGroupAdd() { string ret_val = Translate("SD_NEWGROUP_ADD"); if (ret_val != null) { cachedText240 = ret_val; } return cachedText240; }
-        public void SetNewGroupAdd(string value) { cachedText240 = value; }
+        public string GetNewGroupAdd() { string ret_val = Translate("SD_NEWGROUP_ADD"); if (ret_val != null) { cachedNewGroupAdd = ret_val; } return cachedNewGroupAdd; }
+        public void SetNewGroupAdd(string value) { cachedNewGroupAdd = value; }
 
-        public string GetNewGroupCancel() { string ret_val = Translate("SD_NEWGROUP_CANCEL"); if (ret_val != null) { cachedText241 = ret_val; } return cachedText241; }
-        public void SetNewGroupCancel(string value) { cachedText241 = value; }
+        public string GetNewGroupCancel() { string ret_val = Translate("SD_NEWGROUP_CANCEL"); if (ret_val != null) { cachedNewGroupCancel = ret_val; } return cachedNewGroupCancel; }
+        public void SetNewGroupCancel(string value) { cachedNewGroupCancel = value; }
 
-        public string GetContactsMenuFile() { string ret_val = Translate("SD_CONTACTS_MENU_FILE"); if (ret_val != null) { cachedText242 = ret_val; } return cachedText242; }
-        public void SetContactsMenuFile(string value) { cachedText242 = value; }
+        public string GetContactsMenuFile() { string ret_val = Translate("SD_CONTACTS_MENU_FILE"); if (ret_val != null) { cachedContactsMenuFile = ret_val; } return cachedContactsMenuFile; }
+        public void SetContactsMenuFile(string value) { cachedContactsMenuFile = value; }
 
-        public string GetContactsMenuFileClose() { string ret_val = Translate("SD_CONTACTS_MENU_FILE_CLOSE"); if (ret_val != null) { cachedText243 = ret_val; } return cachedText243; }
-        public void SetContactsMenuFileClose(string value) { cachedText243 = value; }
+        public string GetContactsMenuFileClose() { string ret_val = Translate("SD_CONTACTS_MENU_FILE_CLOSE"); if (ret_val != null) { cachedContactsMenuFileClose = ret_val; } return cachedContactsMenuFileClose; }
+        public void SetContactsMenuFileClose(string value) { cachedContactsMenuFileClose = value; }
 
-        public string GetContactsMenuGroups() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS"); if (ret_val != null) { cachedText244 = ret_val; } return cachedText244; }
-        public void SetContactsMenuGroups(string value) { cachedText244 = value; }
+        public string GetContactsMenuGroups() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS"); if (ret_val != null) { cachedContactsMenuGroups = ret_val; } return cachedContactsMenuGroups; }
+        public void SetContactsMenuGroups(string value) { cachedContactsMenuGroups = value; }
 
-        public string GetContactsMenuGroupsAdd() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_ADD"); if (ret_val != null) { cachedText245 = ret_val; } return cachedText245; }
-        public void SetContactsMenuGroupsAdd(string value) { cachedText245 = value; }
+        public string GetContactsMenuGroupsAdd() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_ADD"); if (ret_val != null) { cachedContactsMenuGroupsAdd = ret_val; } return cachedContactsMenuGroupsAdd; }
+        public void SetContactsMenuGroupsAdd(string value) { cachedContactsMenuGroupsAdd = value; }
 
-        public string GetContactsMenuGroupsDelete() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_DELETE"); if (ret_val != null) { cachedText246 = ret_val; } return cachedText246; }
-        public void SetContactsMenuGroupsDelete(string value) { cachedText246 = value; }
+        public string GetContactsMenuGroupsDelete() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_DELETE"); if (ret_val != null) { cachedContactsMenuGroupsDelete = ret_val; } return cachedContactsMenuGroupsDelete; }
+        public void SetContactsMenuGroupsDelete(string value) { cachedContactsMenuGroupsDelete = value; }
 
-        public string GetContactsMenuGroupsRename() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_RENAME"); if (ret_val != null) { cachedText247 = ret_val; } return cachedText247; }
-        public void SetContactsMenuGroupsRename(string value) { cachedText247 = value; }
+        public string GetContactsMenuGroupsRename() { string ret_val = Translate("SD_CONTACTS_MENU_GROUPS_RENAME"); if (ret_val != null) { cachedContactsMenuGroupsRename = ret_val; } return cachedContactsMenuGroupsRename; }
+        public void SetContactsMenuGroupsRename(string value) { cachedContactsMenuGroupsRename = value; }
 
-        public string GetContactsMenuView() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW"); if (ret_val != null) { cachedText250 = ret_val; } return cachedText250; }
-        public void SetContactsMenuView(string value) { cachedText250 = value; }
+        public string GetContactsMenuView() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW"); if (ret_val != null) { cachedContactsMenuView = ret_val; } return cachedContactsMenuView; }
+        public void SetContactsMenuView(string value) { cachedContactsMenuView = value; }
 
-        public string GetContactsMenuViewStatus() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW_STATUS"); if (ret_val != null) { cachedText251 = ret_val; } return cachedText251; }
-        public void SetContactsMenuViewStatus(string value) { cachedText251 = value; }
+        public string GetContactsMenuViewStatus() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW_STATUS"); if (ret_val != null) { cachedContactsMenuViewStatus = ret_val; } return cachedContactsMenuViewStatus; }
+        public void SetContactsMenuViewStatus(string value) { cachedContactsMenuViewStatus = value; }
 
-        public string GetContactsMenuViewGroups() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW_GROUPS"); if (ret_val != null) { cachedText252 = ret_val; } return cachedText252; }
-        public void SetContactsMenuViewGroups(string value) { cachedText252 = value; }
+        public string GetContactsMenuViewGroups() { string ret_val = Translate("SD_CONTACTS_MENU_VIEW_GROUPS"); if (ret_val != null) { cachedContactsMenuViewGroups = ret_val; } return cachedContactsMenuViewGroups; }
+        public void SetContactsMenuViewGroups(string value) { cachedContactsMenuViewGroups = value; }
 
-        public string GetContactsContextMenuViewStatus() { string ret_val = Translate("SD_CONTACTS_MENU_CX_VIEW_STATUS"); if (ret_val != null) { cachedText253 = ret_val; } return cachedText253; }
-        public void SetContactsContextMenuViewStatus(string value) { cachedText253 = value; }
+        public string GetContactsContextMenuViewStatus() { string ret_val = Translate("SD_CONTACTS_MENU_CX_VIEW_STATUS"); if (ret_val != null) { cachedContactsContextMenuViewStatus = ret_val; } return cachedContactsContextMenuViewStatus; }
+        public void SetContactsContextMenuViewStatus(string value) { cachedContactsContextMenuViewStatus = value; }
 
-        public string GetContactsContextMenuViewGroups() { string ret_val = Translate("SD_CONTACTS_MENU_CX_VIEW_GROUPS"); if (ret_val != null) { cachedText254 = ret_val; } return cachedText254; }
-        public void SetContactsContextMenuViewGroups(string value) { cachedText254 = value; }
+        public string GetContactsContextMenuViewGroups() { string ret_val = Translate("SD_CONTACTS_MENU_CX_VIEW_GROUPS"); if (ret_val != null) { cachedContactsContextMenuViewGroups = ret_val; } return cachedContactsContextMenuViewGroups; }
+        public void SetContactsContextMenuViewGroups(string value) { cachedContactsContextMenuViewGroups = value; }
 
-        public string GetContactsDefaultGroupName() { string ret_val = Translate("SD_CONTACTS_DEFAULT_GROUPNAME"); if (ret_val != null) { cachedText261 = ret_val; } return cachedText261; }
-        public void SetContactsDefaultGroupName(string value) { cachedText261 = value; }
+        public string GetContactsDefaultGroupName() { string ret_val = Translate("SD_CONTACTS_DEFAULT_GROUPNAME"); if (ret_val != null) { cachedContactsDefaultGroupName = ret_val; } return cachedContactsDefaultGroupName; }
+        public void SetContactsDefaultGroupName(string value) { cachedContactsDefaultGroupName = value; }
 
         public string get_Text255() { string ret_val = Translate("SD_CONTACTS_MENU_COPY_MEMBER"); if (ret_val != null) { cachedText255 = ret_val; } return cachedText255; }
         public void set_Text255(string value) { cachedText255 = value; }
@@ -67,11 +67,11 @@ namespace Localization
         public string get_Text256() { string ret_val = Translate("SD_CONTACTS_MENU_MOVE_MEMBER"); if (ret_val != null) { cachedText256 = ret_val; } return cachedText256; }
         public void set_Text256(string value) { cachedText256 = value; }
 
-        public string GetContactsErrorGroupExists() { string ret_val = Translate("SD_CONTACTS_ERROR_GROUPEXISTS"); if (ret_val != null) { cachedText257 = ret_val; } return cachedText257; }
-        public void SetContactsErrorGroupExists(string value) { cachedText257 = value; }
+        public string GetContactsErrorGroupExists() { string ret_val = Translate("SD_CONTACTS_ERROR_GROUPEXISTS"); if (ret_val != null) { cachedContactsErrorGroupExists = ret_val; } return cachedContactsErrorGroupExists; }
+        public void SetContactsErrorGroupExists(string value) { cachedContactsErrorGroupExists = value; }
 
-        public string GetLogOffMenuText() { try { cachedText110 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -1872467616)), 2018439883)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText110; }
-        public void SetLogOffMenuText(string value) { cachedText110 = value; }
+        public string GetLogOffMenuText() { try { cachedLogOffMenuText = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -1872467616)), 2018439883)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedLogOffMenuText; }
+        public void SetLogOffMenuText(string value) { cachedLogOffMenuText = value; }
 
         public string get_Text111() { try { cachedText111 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 187183549)), 1648670272)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText111; }
         public void set_Text111(string value) { cachedText111 = value; }
@@ -79,11 +79,11 @@ namespace Localization
         public string get_Text115() { try { cachedText115 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -1008822257)), 1429356305)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText115; }
         public void set_Text115(string value) { cachedText115 = value; }
 
-        public string GetMySharedFoldersMenuText() { try { cachedText117 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 637044063)), 26443448)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText117; }
-        public void SetMySharedFoldersMenuText(string value) { cachedText117 = value; }
+        public string GetMySharedFoldersMenuText() { try { cachedMySharedFoldersMenuText = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 637044063)), 26443448)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedMySharedFoldersMenuText; }
+        public void SetMySharedFoldersMenuText(string value) { cachedMySharedFoldersMenuText = value; }
 
-        public string GetMyContactsMenuText() { try { cachedText118 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 827229808)), 1613759565)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText118; }
-        public void SetMyContactsMenuText(string value) { cachedText118 = value; }
+        public string GetMyContactsMenuText() { try { cachedMyContactsMenuText = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 827229808)), 1613759565)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedMyContactsMenuText; }
+        public void SetMyContactsMenuText(string value) { cachedMyContactsMenuText = value; }
 
         public string get_Text119() { try { cachedText119 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 1973992856)), 1620633221)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText119; }
         public void set_Text119(string value) { cachedText119 = value; }
@@ -118,8 +118,8 @@ namespace Localization
         public string get_Text133() { try { cachedText133 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 241120141)), 217086329)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText133; }
         public void set_Text133(string value) { cachedText133 = value; }
 
-        public string GetConsoleContextMenuOpen() { try { cachedText134 = Translate("SD_SDCONSOLE_CM_OPEN"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText134; }
-        public void SetConsoleContextMenuOpen(string value) { cachedText134 = value; }
+        public string GetConsoleContextMenuOpen() { try { cachedConsoleContextMenuOpen = Translate("SD_SDCONSOLE_CM_OPEN"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedConsoleContextMenuOpen; }
+        public void SetConsoleContextMenuOpen(string value) { cachedConsoleContextMenuOpen = value; }
 
         public string get_Text135() { try { cachedText135 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, 1614455530)), 370869324)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText135; }
         public void set_Text135(string value) { cachedText135 = value; }
@@ -139,11 +139,11 @@ namespace Localization
         public string get_Text140() { try { cachedText140 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -896516667)), 947385263)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText140; }
         public void set_Text140(string value) { cachedText140 = value; }
 
-        public string GetExpMenuFile() { try { cachedText141 = Translate("SD_EXP_MNU_FILE"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText141; }
-        public void SetExpMenuFile(string value) { cachedText141 = value; }
+        public string GetExpMenuFile() { try { cachedExpMenuFile = Translate("SD_EXP_MNU_FILE"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedExpMenuFile; }
+        public void SetExpMenuFile(string value) { cachedExpMenuFile = value; }
 
-        public string GetExpMenuActions() { try { cachedText142 = Translate("SD_EXP_MNU_ACTIONS"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText142; }
-        public void SetExpMenuActions(string value) { cachedText142 = value; }
+        public string GetExpMenuActions() { try { cachedExpMenuActions = Translate("SD_EXP_MNU_ACTIONS"); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedExpMenuActions; }
+        public void SetExpMenuActions(string value) { cachedExpMenuActions = value; }
 
         public string get_Text143() { try { cachedText143 = Translate(Localizer.cc381ffa3ede662f(string.Intern(Localizer.cc381ffa3ede662f(null, -813921831)), 964744938)); } catch (Exception exception1) { lastError = exception1.ToString(); hasFailed = true; } return cachedText143; }
         public void set_Text143(string value) { cachedText143 = value; }

@@ -11,13 +11,13 @@ namespace Localization
 				string value = Translate("SD_REG_LINK_URL");
 				if (value != null)
 				{
-					cachedText01 = value;
+					cachedRegistrationLinkUrl = value;
 				}
-				return cachedText01;
+				return cachedRegistrationLinkUrl;
 			}
 			set
 			{
-				cachedText01 = value;
+				cachedRegistrationLinkUrl = value;
 			}
 		}
 
@@ -28,13 +28,13 @@ namespace Localization
 				string value = Translate("SD_REG_VALIDEMAIL");
 				if (value != null)
 				{
-					cachedText02 = value;
+					cachedValidEmailText = value;
 				}
-				return cachedText02;
+				return cachedValidEmailText;
 			}
 			set
 			{
-				cachedText02 = value;
+				cachedValidEmailText = value;
 			}
 		}
 

@@ -345,11 +345,11 @@ namespace Localization
 				string node;
 				node = Translate(string.Intern(App.Engine.UI.Localizer.GetString("", 60285937)));
 				if (node != null)
-				{cachedText97 = node;}
-				return cachedText97;
+				{cachedContactsMenuBlock = node;}
+				return cachedContactsMenuBlock;
 			}
 			set
-			{cachedText97 = value;}
+			{cachedContactsMenuBlock = value;}
 		}
 
 		public string ContactsMenuUnblock
@@ -363,12 +363,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText98 = message;
+					cachedContactsMenuUnblock = message;
 				}
-				return cachedText98;
+				return cachedContactsMenuUnblock;
 			}
 			set
-			{cachedText98 = value;}
+			{cachedContactsMenuUnblock = value;}
 		}
 
 		public string ContactsMenuDelete
@@ -378,11 +378,11 @@ namespace Localization
 				string node;
 				node = Translate(string.Intern(App.Engine.UI.Localizer.GetString("", 478916773)));
 				if (node != null)
-				{cachedText100 = node;}
-				return cachedText100;
+				{cachedContactsMenuDelete = node;}
+				return cachedContactsMenuDelete;
 			}
 			set
-			{cachedText100 = value;}
+			{cachedContactsMenuDelete = value;}
 		}
 
 		public string ContactsMenuRemove
@@ -396,12 +396,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText99 = message;
+					cachedContactsMenuRemove = message;
 				}
-				return cachedText99;
+				return cachedContactsMenuRemove;
 			}
 			set
-			{cachedText99 = value;}
+			{cachedContactsMenuRemove = value;}
 		}
 
 	////////////////////////////////////////
@@ -420,12 +420,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText227 = message;
+					cachedLogonErrorEmailNotVerified = message;
 				}
-				return cachedText227;
+				return cachedLogonErrorEmailNotVerified;
 			}
 			set
-			{cachedText227 = value;}
+			{cachedLogonErrorEmailNotVerified = value;}
 		}
 
 
@@ -440,12 +440,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText228 = message;
+					cachedLogonErrorLicenseExpired = message;
 				}
-				return cachedText228;
+				return cachedLogonErrorLicenseExpired;
 			}
 			set
-			{cachedText228 = value;}
+			{cachedLogonErrorLicenseExpired = value;}
 		}
 
 
@@ -460,12 +460,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText229 = message;
+					cachedLogonErrorTrialExpired = message;
 				}
-				return cachedText229;
+				return cachedLogonErrorTrialExpired;
 			}
 			set
-			{cachedText229 = value;}
+			{cachedLogonErrorTrialExpired = value;}
 		}
 
 		public string BrowserExtensionsYes
@@ -479,12 +479,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText206 = message;
+					cachedBrowserExtensionsYes = message;
 				}
-				return cachedText206;
+				return cachedBrowserExtensionsYes;
 			}
 			set
-			{cachedText206 = value;}
+			{cachedBrowserExtensionsYes = value;}
 		}
 
 
@@ -499,12 +499,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText207 = message;
+					cachedBrowserExtensionsNo = message;
 				}
-				return cachedText207;
+				return cachedBrowserExtensionsNo;
 			}
 			set
-			{cachedText207 = value;}
+			{cachedBrowserExtensionsNo = value;}
 		}
 
 
@@ -519,12 +519,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText208 = message;
+					cachedBrowserExtensionsHelp = message;
 				}
-				return cachedText208;
+				return cachedBrowserExtensionsHelp;
 			}
 			set
-			{cachedText208 = value;}
+			{cachedBrowserExtensionsHelp = value;}
 		}
 
 
@@ -539,12 +539,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText209 = message;
+					cachedBrowserExtensionsTitle = message;
 				}
-				return cachedText209;
+				return cachedBrowserExtensionsTitle;
 			}
 			set
-			{cachedText209 = value;}
+			{cachedBrowserExtensionsTitle = value;}
 		}
 
 
@@ -559,12 +559,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText210 = message;
+					cachedBrowserExtensionsMessage = message;
 				}
-				return cachedText210;
+				return cachedBrowserExtensionsMessage;
 			}
 			set
-			{cachedText210 = value;}
+			{cachedBrowserExtensionsMessage = value;}
 		}
 
 
@@ -579,12 +579,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText211 = message;
+					cachedBrowserExtensionsSecurityError = message;
 				}
-				return cachedText211;
+				return cachedBrowserExtensionsSecurityError;
 			}
 			set
-			{cachedText211 = value;}
+			{cachedBrowserExtensionsSecurityError = value;}
 		}
 
 
@@ -599,12 +599,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText212 = message;
+					cachedBrowserExtensionsNoEnable = message;
 				}
-				return cachedText212;
+				return cachedBrowserExtensionsNoEnable;
 			}
 			set
-			{cachedText212 = value;}
+			{cachedBrowserExtensionsNoEnable = value;}
 		}
 
 	//
@@ -621,12 +621,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText122 = message;
+					cachedTrayMenuRelay = message;
 				}
-				return cachedText122;
+				return cachedTrayMenuRelay;
 			}
 			set
-			{cachedText122 = value;}
+			{cachedTrayMenuRelay = value;}
 		}
 
 
@@ -641,12 +641,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText213 = message;
+					cachedRelayUsageTitle = message;
 				}
-				return cachedText213;
+				return cachedRelayUsageTitle;
 			}
 			set
-			{cachedText213 = value;}
+			{cachedRelayUsageTitle = value;}
 		}
 
 
@@ -661,12 +661,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText214 = message;
+					cachedRelayUsageQuota = message;
 				}
-				return cachedText214;
+				return cachedRelayUsageQuota;
 			}
 			set
-			{cachedText214 = value;}
+			{cachedRelayUsageQuota = value;}
 		}
 
 
@@ -681,12 +681,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText215 = message;
+					cachedRelayUsageCurrent = message;
 				}
-				return cachedText215;
+				return cachedRelayUsageCurrent;
 			}
 			set
-			{cachedText215 = value;}
+			{cachedRelayUsageCurrent = value;}
 		}
 
 
@@ -701,12 +701,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText216 = message;
+					cachedRelayUsageReset = message;
 				}
-				return cachedText216;
+				return cachedRelayUsageReset;
 			}
 			set
-			{cachedText216 = value;}
+			{cachedRelayUsageReset = value;}
 		}
 
 
@@ -721,12 +721,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText223 = message;
+					cachedRelayUsageMessage = message;
 				}
-				return cachedText223;
+				return cachedRelayUsageMessage;
 			}
 			set
-			{cachedText223 = value;}
+			{cachedRelayUsageMessage = value;}
 		}
 
 
@@ -741,12 +741,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText217 = message;
+					cachedRelayUsageUnlimited = message;
 				}
-				return cachedText217;
+				return cachedRelayUsageUnlimited;
 			}
 			set
-			{cachedText217 = value;}
+			{cachedRelayUsageUnlimited = value;}
 		}
 
 
@@ -761,12 +761,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText222 = message;
+					cachedRelayUsageUpgradeLink = message;
 				}
-				return cachedText222;
+				return cachedRelayUsageUpgradeLink;
 			}
 			set
-			{cachedText222 = value;}
+			{cachedRelayUsageUpgradeLink = value;}
 		}
 
 
@@ -781,12 +781,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText221 = message;
+					cachedRelayUsageLinkText = message;
 				}
-				return cachedText221;
+				return cachedRelayUsageLinkText;
 			}
 			set
-			{cachedText221 = value;}
+			{cachedRelayUsageLinkText = value;}
 		}
 
 
@@ -801,12 +801,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText218 = message;
+					cachedRelayUsageDays = message;
 				}
-				return cachedText218;
+				return cachedRelayUsageDays;
 			}
 			set
-			{cachedText218 = value;}
+			{cachedRelayUsageDays = value;}
 		}
 
 
@@ -821,12 +821,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText219 = message;
+					cachedRelayUsageHours = message;
 				}
-				return cachedText219;
+				return cachedRelayUsageHours;
 			}
 			set
-			{cachedText219 = value;}
+			{cachedRelayUsageHours = value;}
 		}
 
 		public string PlanTypeDescription
@@ -840,12 +840,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText220 = message;
+					cachedPlanTypeDescription = message;
 				}
-				return cachedText220;
+				return cachedPlanTypeDescription;
 			}
 			set
-			{cachedText220 = value;}
+			{cachedPlanTypeDescription = value;}
 		}
 
 
@@ -860,12 +860,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText224 = message;
+					cachedRelayExceededError = message;
 				}
-				return cachedText224;
+				return cachedRelayExceededError;
 			}
 			set
-			{cachedText224 = value;}
+			{cachedRelayExceededError = value;}
 		}
 
 
@@ -880,12 +880,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText225 = message;
+					cachedRelayWillBeExceededError = message;
 				}
-				return cachedText225;
+				return cachedRelayWillBeExceededError;
 			}
 			set
-			{cachedText225 = value;}
+			{cachedRelayWillBeExceededError = value;}
 		}
 
 
@@ -900,12 +900,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText226 = message;
+					cachedPasswordInvalidError = message;
 				}
-				return cachedText226;
+				return cachedPasswordInvalidError;
 			}
 			set
-			{cachedText226 = value;}
+			{cachedPasswordInvalidError = value;}
 		}
 
 
@@ -920,12 +920,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText43 = message;
+					cachedEmailMatchError = message;
 				}
-				return cachedText43;
+				return cachedEmailMatchError;
 			}
 			set
-			{cachedText43 = value;}
+			{cachedEmailMatchError = value;}
 		}
 
 
@@ -940,12 +940,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText58 = message;
+					cachedReEmailLabel = message;
 				}
-				return cachedText58;
+				return cachedReEmailLabel;
 			}
 			set
-			{cachedText58 = value;}
+			{cachedReEmailLabel = value;}
 		}
 
 		public string InsufficientDiskSpaceError
@@ -956,13 +956,13 @@ namespace Localization
 				message = Translate("SD_EXP_ERROR_INSUFFICIENTDISKSPACE");
 				if (message != null)
 				{
-					cachedText230 = message;
+					cachedInsufficientDiskSpaceError = message;
 
 				}
-				return cachedText230;
+				return cachedInsufficientDiskSpaceError;
 			}
 			set
-			{cachedText230 = value;}
+			{cachedInsufficientDiskSpaceError = value;}
 		}
 
 		public string ConsoleNotLoggedOn
@@ -976,12 +976,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText231 = message;
+					cachedConsoleNotLoggedOn = message;
 				}
-				return cachedText231;
+				return cachedConsoleNotLoggedOn;
 			}
 			set
-			{cachedText231 = value;}
+			{cachedConsoleNotLoggedOn = value;}
 		}
 
 		//
@@ -998,12 +998,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText232 = message;
+					cachedExitWarningTitle = message;
 				}
-				return cachedText232;
+				return cachedExitWarningTitle;
 			}
 			set
-			{cachedText232 = value;}
+			{cachedExitWarningTitle = value;}
 		}
 
 	////////////////////////////////////////
@@ -1022,12 +1022,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText233 = message;
+					cachedOverwriteExistingMessage = message;
 				}
-				return cachedText233;
+				return cachedOverwriteExistingMessage;
 			}
 			set
-			{cachedText233 = value;}
+			{cachedOverwriteExistingMessage = value;}
 		}
 
 	////////////////////////////////////////
@@ -1045,12 +1045,12 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText234 = message;
+					cachedOverwriteYes = message;
 				}
-				return cachedText234;
+				return cachedOverwriteYes;
 			}
 			set
-			{cachedText234 = value;}
+			{cachedOverwriteYes = value;}
 		}
 
 	////////////////////////////////////////
@@ -1068,9 +1068,9 @@ namespace Localization
 					//
 					// we got something, let's use it
 					//
-					cachedText235 = message;
+					cachedOverwriteYesToAll = message;
 				}
-				return cachedText235;
+				return cachedOverwriteYesToAll;
 			}
 		}
 	}

@@ -213,11 +213,11 @@ namespace Localization
 
         public String GetInvitationText()
         {
-            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",118827500))); if (text != null) { cachedText170 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
-            return cachedText170;
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",118827500))); if (text != null) { cachedInvitationText = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            return cachedInvitationText;
         }
         public void SetInvitationText(String value){
-            cachedText170 = value;
+            cachedInvitationText = value;
         }
 
         public String GetCachedText171()
@@ -294,11 +294,11 @@ namespace Localization
 
         public String GetShareSelectFolderText()
         {
-            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1859890050))); if (text != null) { cachedText179 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
-            return cachedText179;
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1859890050))); if (text != null) { cachedShareSelectFolderText = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            return cachedShareSelectFolderText;
         }
         public void SetShareSelectFolderText(String value){
-            cachedText179 = value;
+            cachedShareSelectFolderText = value;
         }
 
         public String GetCachedText180()
@@ -339,20 +339,20 @@ namespace Localization
 
         public String GetShareFolderEnabledText()
         {
-            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",460411668))); if (text != null) { cachedText184 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
-            return cachedText184;
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",460411668))); if (text != null) { cachedShareFolderEnabledText = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            return cachedShareFolderEnabledText;
         }
         public void SetShareFolderEnabledText(String value){
-            cachedText184 = value;
+            cachedShareFolderEnabledText = value;
         }
 
         public String GetShareMembersHint()
         {
-            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",729565409))); if (text != null) { cachedText185 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
-            return cachedText185;
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",729565409))); if (text != null) { cachedShareMembersHint = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            return cachedShareMembersHint;
         }
         public void SetShareMembersHint(String value){
-            cachedText185 = value;
+            cachedShareMembersHint = value;
         }
     }
 }
