@@ -13,26 +13,26 @@ namespace Chat.Engine
 	
 		private ChatRequest request; 
 	
-		public BackgroundRelay(Guid fromUserID, ChatRequest gir) 
+		public BackgroundRelay(Guid fromUserID, ChatRequest invitation) 
 		{ 
 	
 			fromUserId = fromUserID; 
 	
-			request = gir; 
+			request = invitation; 
 	
 		} 
 	
 		private void Run() 
 		{ 
 	
-			SyncManager.rw(fromUserId, request); 
+			SyncManager.HandleInvitation(fromUserId, request); 
 	
 		} 
 	
 		public void Start() 
 		{ 
 	
-			// Runs SyncManager.rw on its own background thread, so the caller does not wait for it
+			// Runs SyncManager.HandleInvitation on its own background thread, so the caller does not wait for it
 			// and the process can exit while it is still running.
 			System.Threading.Thread thread = new System.Threading.Thread(new ThreadStart(Run)); 
 	

@@ -373,7 +373,7 @@ namespace Chat.Engine
 		/// A contact's invitation to a shared folder (run off the network's thread): the user picks where
 		/// to keep it, or declines; the inviter learns the answer, and a folder accepted is shared with it.
 		/// </summary>
-		public static void rw(Guid peerId, ChatRequest request)
+		public static void HandleInvitation(Guid peerId, ChatRequest request)
 		{
 			try
 			{
