@@ -104,7 +104,7 @@ namespace VelvaDex.Tests.Contacts
 		public void Dispose()
 		{
 			IpcClient.UnregisterClient(Caller);
-			SyncManager.StartSync();
+			SyncManager.LogOff();
 			((UdpListener)State("Sessions")).CloseAll();
 			((Form)State("MainForm")).Dispose();
 			App.Network.ConnectionManager.GetInstance().DataReceived -= _data;

@@ -177,7 +177,7 @@ public sealed class SyncApplication
 							
 							if (response.Code != ResultCode.Success)
 							{
-								SyncManager.StartSync();
+								SyncManager.LogOff();
 								
 								AppState.MainForm.DisconnectItem.Enabled = false;
 								AppState.MainForm.ConnectItem.Enabled = true;
@@ -352,7 +352,7 @@ public sealed class SyncApplication
 							return;
 						}
 
-						SyncManager.StartSync();
+						SyncManager.LogOff();
 								
 						AppState.MainForm.DisconnectItem.Enabled = false;
 						AppState.MainForm.ConnectItem.Enabled = true;
@@ -396,7 +396,7 @@ public sealed class SyncApplication
 
 						if (AppState.ShowWindows)
 						{
-							SyncManager.StartSync();
+							SyncManager.LogOff();
 						}
 
 						if (AppState.IpcHost != null)

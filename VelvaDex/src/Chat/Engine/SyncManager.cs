@@ -92,7 +92,7 @@ namespace Chat.Engine
 		/// <summary>
 		/// Logs off: the peer network stops and the IPC clients learn it.
 		/// </summary>
-		public static void StartSync()
+		public static void LogOff()
 		{
 			AppState.ShowWindows = false;
 			AppState.Network.Stop();
