@@ -162,7 +162,7 @@ namespace VelvaDex.Tests.Contacts
 		void BobIsAContact()
 		{
 			var bob = new ChannelInfo { Id = f.Bob, Name = "bob@example.com", Title = "Bob", Subtitle = "Bell", Description = "Lab", Owner = RecordType.Remote, Members = new ArrayList { UserConfigStore.DefaultGroupId } };
-			SyncManager.NotifyGroupChanged(bob);
+			SyncManager.SaveContact(bob);
 		}
 
 		GroupLookupResponse.LookupStatus Lookup(string name)
@@ -176,7 +176,7 @@ namespace VelvaDex.Tests.Contacts
 		[Fact]
 		public void LookupAnswersEachCaseAndTheAddedContactIsStoredLoadedAndInTheSnapshot()
 		{
-			SyncManager.DeleteGroup(f.Bob);
+			SyncManager.DeleteContact(f.Bob);
 			Assert.Equal(GroupLookupResponse.LookupStatus.IsSelf, Lookup("ANN@example.com"));
 			Assert.Equal(GroupLookupResponse.LookupStatus.Empty, Lookup("  "));
 			Assert.Equal(GroupLookupResponse.LookupStatus.NotFound, Lookup("nobody@example.com"));
@@ -195,7 +195,7 @@ namespace VelvaDex.Tests.Contacts
 			Assert.Equal("Bob Bell bob@example.com " + RecordType.Remote, bob.Title + " " + bob.Subtitle + " " + bob.Name + " " + bob.Owner);
 			Assert.Equal(new ArrayList { UserConfigStore.DefaultGroupId }, bob.Members);
 
-			SyncManager.DeleteGroup(f.Bob);
+			SyncManager.DeleteContact(f.Bob);
 			Assert.Null(Store.FindGroup(f.Bob));
 			Assert.False(Aliases.ContainsKey(f.Bob));
 		}
@@ -297,11 +297,11 @@ namespace VelvaDex.Tests.Contacts
 			Assert.True(Until(() => control("f_ChatWindowTextBox").Text.Contains("hi there")));
 			Assert.Contains("Bob [Bell] says:", control("f_ChatWindowTextBox").Text);
 
-			SyncManager.SetGroupState(f.Bob, false);
+			SyncManager.SetContactEnabled(f.Bob, false);
 			Assert.Equal(f.Bob.ToString(), (string)((Hashtable)Store.BlockedUsers[0])[SettingKeys.SettingKey16]);
 			Assert.True(bobSends("Bob [Bell] says:\r\nblocked", ObjectTypes.ObjectTypeId03));
 			Thread.Sleep(1000);
-			SyncManager.MarkGroupDeleted(f.Bob);
+			SyncManager.UnblockContact(f.Bob);
 			Assert.Empty(Store.BlockedUsers);
 			Assert.True(bobSends("Bob [Bell] says:\r\nback", ObjectTypes.ObjectTypeId03));
 			Assert.True(Until(() => control("f_ChatWindowTextBox").Text.Contains("back")));

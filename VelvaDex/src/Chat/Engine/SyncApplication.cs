@@ -847,7 +847,7 @@ public sealed class SyncApplication
 											ue.Owner = RecordType.Remote;
 											ue.Members = new ArrayList();
 											ue.Members.Add( UserConfigStore.DefaultGroupId );
-											SyncManager.NotifyGroupChanged(ue);
+											SyncManager.SaveContact(ue);
 
 											ds.Title = ue.Title;
 											ds.Subtitle = ue.Subtitle;

@@ -64,7 +64,7 @@ namespace Chat.Engine
 		/// A new or changed contact: stored, put among the session's contacts, and shown to the IPC
 		/// clients and in the contacts window.
 		/// </summary>
-		public static void NotifyGroupChanged(ChannelInfo channel)
+		public static void SaveContact(ChannelInfo channel)
 		{
 			Hashtable contact = new Hashtable();
 			contact[SettingKeys.SettingKey02] = ((int)channel.Owner).ToString();
@@ -95,7 +95,7 @@ namespace Chat.Engine
 		/// <summary>
 		/// Deletes the contact from the store and the session.
 		/// </summary>
-		public static void DeleteGroup(Guid personId)
+		public static void DeleteContact(Guid personId)
 		{
 			new UserConfigStore(AppState.Profiles.Id).RemoveContact(personId);
 			AppState.Profiles.Aliases.Remove(personId);
@@ -105,7 +105,7 @@ namespace Chat.Engine
 		/// Blocks the contact (enabled false: its messages and requests are dropped) or lets it in
 		/// again.
 		/// </summary>
-		public static void SetGroupState(Guid personId, bool enabled)
+		public static void SetContactEnabled(Guid personId, bool enabled)
 		{
 			RecordType state = enabled ? RecordType.Normal : RecordType.Blocked;
 			new UserConfigStore(AppState.Profiles.Id).SetUserStatus(personId, (int)state);
@@ -125,9 +125,9 @@ namespace Chat.Engine
 		/// <summary>
 		/// Unblocks the contact.
 		/// </summary>
-		public static void MarkGroupDeleted(Guid personId)
+		public static void UnblockContact(Guid personId)
 		{
-			SetGroupState(personId, true);
+			SetContactEnabled(personId, true);
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace Chat.Engine
 					channel.Owner = RecordType.Remote;
 					channel.Members = new ArrayList();
 					channel.Members.Add(UserConfigStore.DefaultGroupId);
-					SyncManager.NotifyGroupChanged(channel);
+					SyncManager.SaveContact(channel);
 				}
 			}
 			catch (Exception ex)

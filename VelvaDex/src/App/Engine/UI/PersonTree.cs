@@ -1285,7 +1285,7 @@ namespace App.Engine.UI
                 {
                     System.Windows.Forms.TreeNode selectedNode = base.SelectedNode;
                     Guid tag = (Guid)selectedNode.Tag;
-                    SyncManager.DeleteGroup(tag);
+                    SyncManager.DeleteContact(tag);
                     foreach (System.Windows.Forms.TreeNode group in base.Nodes)
                     {
                         for (int i = group.Nodes.Count - 1; i >= 0; i--)
@@ -1313,7 +1313,7 @@ namespace App.Engine.UI
                     {
                         if (this.CountLinks(id) == 1)
                         {
-                            SyncManager.DeleteGroup(id);
+                            SyncManager.DeleteContact(id);
                         }
                         else
                         {
@@ -1415,11 +1415,11 @@ namespace App.Engine.UI
             Guid id = (Guid)base.SelectedNode.Tag;
             if (blocked)
             {
-                SyncManager.SetGroupState(id, false);
+                SyncManager.SetContactEnabled(id, false);
             }
             else
             {
-                SyncManager.MarkGroupDeleted(id);
+                SyncManager.UnblockContact(id);
             }
             int imageIndex = blocked ? 5 : 1;
             base.SelectedNode.SelectedImageIndex = imageIndex;
