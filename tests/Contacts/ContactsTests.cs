@@ -161,7 +161,7 @@ namespace VelvaDex.Tests.Contacts
 		/// <summary>Bob as the lookup adds him: in the default group only, not blocked.</summary>
 		void BobIsAContact()
 		{
-			var bob = new ChannelInfo { Id = f.Bob, Name = "bob@example.com", Title = "Bob", Subtitle = "Bell", Description = "Lab", Owner = RecordType.Remote, Members = new ArrayList { UserConfigStore.DefaultGroupId } };
+			var bob = new ChannelInfo { Id = f.Bob, Name = "bob@example.com", Title = "Bob", Subtitle = "Bell", Description = "Lab", State = RecordType.Remote, Members = new ArrayList { UserConfigStore.DefaultGroupId } };
 			SyncManager.SaveContact(bob);
 		}
 
@@ -192,7 +192,7 @@ namespace VelvaDex.Tests.Contacts
 			ContactsFixture.State("Profiles", session);
 			Assert.Equal("Ann Ames", loaded.Title + " " + loaded.Subtitle);
 			ChannelInfo bob = (ChannelInfo)loaded.Aliases[f.Bob];
-			Assert.Equal("Bob Bell bob@example.com " + RecordType.Remote, bob.Title + " " + bob.Subtitle + " " + bob.Name + " " + bob.Owner);
+			Assert.Equal("Bob Bell bob@example.com " + RecordType.Remote, bob.Title + " " + bob.Subtitle + " " + bob.Name + " " + bob.State);
 			Assert.Equal(new ArrayList { UserConfigStore.DefaultGroupId }, bob.Members);
 
 			SyncManager.DeleteContact(f.Bob);

@@ -23,7 +23,7 @@ namespace Chat.Engine
 
 		public string Description;
 
-		public RecordType Owner;
+		public RecordType State;
 
 		public ArrayList Members;
 	}

@@ -844,7 +844,7 @@ public sealed class SyncApplication
 											ue.Title = fs.Title;
 											ue.Subtitle = fs.Subtitle;
 											ue.Description = fs.Description;
-											ue.Owner = RecordType.Remote;
+											ue.State = RecordType.Remote;
 											ue.Members = new ArrayList();
 											ue.Members.Add( UserConfigStore.DefaultGroupId );
 											SyncManager.SaveContact(ue);

@@ -45,10 +45,10 @@ namespace Chat.Engine
 				channel.Title = (string)contact[SettingKeys.SettingKey04];
 				channel.Subtitle = (string)contact[SettingKeys.SettingKey05];
 				channel.Description = (string)contact[SettingKeys.SettingKey08];
-				channel.Owner = (RecordType)int.Parse((string)contact[SettingKeys.SettingKey02]);
+				channel.State = (RecordType)int.Parse((string)contact[SettingKeys.SettingKey02]);
 				channel.Members = (ArrayList)contact[SettingKeys.ContactGroups];
 				session.Aliases[channel.Id] = channel;
-				if (channel.Owner == RecordType.Blocked)
+				if (channel.State == RecordType.Blocked)
 				{
 					PeerLists.BlockedPeers.Add(channel.Id);
 				}
@@ -67,7 +67,7 @@ namespace Chat.Engine
 		public static void SaveContact(ChannelInfo channel)
 		{
 			Hashtable contact = new Hashtable();
-			contact[SettingKeys.SettingKey02] = ((int)channel.Owner).ToString();
+			contact[SettingKeys.SettingKey02] = ((int)channel.State).ToString();
 			contact[SettingKeys.SettingKey04] = channel.Title;
 			contact[SettingKeys.SettingKey05] = channel.Subtitle;
 			contact[SettingKeys.SettingKey06] = channel.Name;
@@ -112,7 +112,7 @@ namespace Chat.Engine
 			ChannelInfo channel = (ChannelInfo)AppState.Profiles.Aliases[personId];
 			if (channel != null)
 			{
-				channel.Owner = state;
+				channel.State = state;
 			}
 			PeerLists.BlockedPeers.Remove(personId);
 			if (!enabled)

@@ -36,7 +36,7 @@ namespace Chat.Engine
 					channel.Title = profile.Title;
 					channel.Subtitle = profile.Subtitle;
 					channel.Description = profile.Description;
-					channel.Owner = RecordType.Remote;
+					channel.State = RecordType.Remote;
 					channel.Members = new ArrayList();
 					channel.Members.Add(UserConfigStore.DefaultGroupId);
 					SyncManager.SaveContact(channel);

@@ -462,7 +462,7 @@ namespace App.Engine.UI
                     ChannelInfo channel = (ChannelInfo)AppState.Profiles.Aliases[user.UserId];
                     if (channel != null)
                     {
-                        channel.Owner = RecordType.Normal;
+                        channel.State = RecordType.Normal;
                     }
                     else
                     {
@@ -473,7 +473,7 @@ namespace App.Engine.UI
                         channel.Title = user.FirstName;
                         channel.Subtitle = user.LastName;
                         channel.Description = (string)channelData[SettingKeys.SettingKey08];
-                        channel.Owner = (RecordType)int.Parse((string)channelData[SettingKeys.SettingKey02]);
+                        channel.State = (RecordType)int.Parse((string)channelData[SettingKeys.SettingKey02]);
                         channel.Members = (ArrayList)channelData[SettingKeys.ContactGroups];
                         AppState.Profiles.Aliases.Add(channel.Id, channel);
                     }

@@ -666,7 +666,7 @@ namespace App.Engine.UI
                         {
                             node.ImageIndex = node.SelectedImageIndex = 0;
                         }
-                        else if (info.Owner != RecordType.Blocked)
+                        else if (info.State != RecordType.Blocked)
                         {
                             node.ImageIndex = node.SelectedImageIndex = 1;
                         }
@@ -725,7 +725,7 @@ namespace App.Engine.UI
                         }
                         else
                         {
-                            if (info.Owner == RecordType.Blocked)
+                            if (info.State == RecordType.Blocked)
                             {
                                 node.ImageIndex = node.SelectedImageIndex = 5;
                             }
@@ -1082,7 +1082,7 @@ namespace App.Engine.UI
                         this._chatItem.Enabled = false;
                     }
                     this._chatSeparator.Visible = true;
-                    if (info.Owner != RecordType.Blocked)
+                    if (info.State != RecordType.Blocked)
                     {
                         this._blockItem.Visible = true;
                     }
@@ -1127,7 +1127,7 @@ namespace App.Engine.UI
                         this._chatItem.Enabled = false;
                     }
                     this._chatSeparator.Visible = true;
-                    if (info.Owner != RecordType.Blocked)
+                    if (info.State != RecordType.Blocked)
                     {
                         this._blockItem.Visible = true;
                     }
