@@ -5,7 +5,7 @@ namespace Chat.Engine
 {
 	/// <summary>
 	/// The logged-on user: who it is, its contacts (Aliases: contact id -> ChannelInfo), its groups
-	/// (Pending: group id -> name) and its relay lease. SyncManager.Login makes it.
+	/// (Groups: group id -> name) and its relay lease. SyncManager.Login makes it.
 	/// </summary>
 	public class SessionInfo
 	{
@@ -23,18 +23,18 @@ namespace Chat.Engine
 
 		public Hashtable Aliases = Hashtable.Synchronized(new Hashtable());
 
-		public Hashtable Pending;
+		public Hashtable Groups;
 
 		public LeaseTracker Lease = new LeaseTracker();
 
-		public object[] GetPending()
+		public object[] GetGroupIds()
 		{
-			if (Pending == null)
+			if (Groups == null)
 			{
 				return null;
 			}
-			object[] groups = new object[Pending.Count];
-			Pending.Keys.CopyTo(groups, 0);
+			object[] groups = new object[Groups.Count];
+			Groups.Keys.CopyTo(groups, 0);
 			return groups;
 		}
 	}

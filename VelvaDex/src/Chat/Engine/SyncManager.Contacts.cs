@@ -30,10 +30,10 @@ namespace Chat.Engine
 			}
 
 			UserConfigStore store = new UserConfigStore(session.Id);
-			session.Pending = new Hashtable();
+			session.Groups = new Hashtable();
 			foreach (Hashtable group in store.MemberGroups)
 			{
-				session.Pending[new Guid((string)group[SettingKeys.GlobalGroupId])] = group[SettingKeys.GlobalGroupName];
+				session.Groups[new Guid((string)group[SettingKeys.GlobalGroupId])] = group[SettingKeys.GlobalGroupName];
 			}
 			PeerLists.BlockedPeers.Clear();
 			foreach (Hashtable row in store.Contacts)

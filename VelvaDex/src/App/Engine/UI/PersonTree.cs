@@ -370,7 +370,7 @@ namespace App.Engine.UI
             base.Nodes.Clear();
             if (this._editMode)
             {
-                object[] pending = AppState.Profiles.GetPending();
+                object[] pending = AppState.Profiles.GetGroupIds();
                 if ((pending == null) || (pending.Length == 0))
                 {
                     this.AddNode(UserConfigStore.DefaultGroupId, "Individuals", true);
@@ -449,7 +449,7 @@ namespace App.Engine.UI
                     Hashtable ht = new Hashtable();
                     ht.Add(SettingKeys.GlobalGroupName, label);
                     config.UpsertGroup(e, ht);
-                    AppState.Profiles.Pending.Add(e, label);
+                    AppState.Profiles.Groups.Add(e, label);
                     ImPacketSender.SendSessionSnapshot();
                     node.Text = label;
                     node.EnsureVisible();
@@ -476,8 +476,8 @@ namespace App.Engine.UI
                         ht.Add(SettingKeys.GlobalGroupName, e);
                         config.UpsertGroup(tag.Id, ht);
                         tag.Label = e;
-                        AppState.Profiles.Pending.Remove(tag.Id);
-                        AppState.Profiles.Pending.Add(tag.Id, e);
+                        AppState.Profiles.Groups.Remove(tag.Id);
+                        AppState.Profiles.Groups.Add(tag.Id, e);
                         ImPacketSender.SendSessionSnapshot();
                     }
                     return EditResult.Accepted;
@@ -605,7 +605,7 @@ namespace App.Engine.UI
                     }
                 }
                 config.RemoveGroup(tag.Id);
-                AppState.Profiles.Pending.Remove(tag.Id);
+                AppState.Profiles.Groups.Remove(tag.Id);
                 ImPacketSender.SendSessionSnapshot();
                 this.RebuildTree();
             }
@@ -626,19 +626,19 @@ namespace App.Engine.UI
                     base.Nodes.Clear();
                     UserConfigStore localConfig = new UserConfigStore(AppState.Profiles.Id);
                     ArrayList groups = localConfig.MemberGroups;
-                    if (AppState.Profiles.Pending == null)
+                    if (AppState.Profiles.Groups == null)
                     {
-                        AppState.Profiles.Pending = new Hashtable();
+                        AppState.Profiles.Groups = new Hashtable();
                     }
                     else
                     {
-                        AppState.Profiles.Pending.Clear();
+                        AppState.Profiles.Groups.Clear();
                     }
                     foreach (Hashtable ht in groups)
                     {
                         Guid groupId = new Guid((string)ht[SettingKeys.GlobalGroupId]);
                         string groupName = (string)ht[SettingKeys.GlobalGroupName];
-                        AppState.Profiles.Pending.Add(groupId, groupName);
+                        AppState.Profiles.Groups.Add(groupId, groupName);
                         this.AddNode(groupId, groupName, false);
                     }
                     object[] records;
