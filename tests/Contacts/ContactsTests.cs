@@ -76,7 +76,7 @@ namespace VelvaDex.Tests.Contacts
 			State("Network", App.Network.ConnectionManager.GetInstance());
 			var lan = new UdpListener();
 			lan.AddressReceived += (PeerAddressHandler)Delegate.CreateDelegate(typeof(PeerAddressHandler), Engine, "OnPeerAddress");
-			State("Sessions", lan);
+			State("LocalNetwork", lan);
 			Assert.True(SyncManager.Login(new DirectoryEntry { Key = DirectoryStand.Ann, Text = "ann@example.com", Password = "pw-a" }).Succeeded);
 
 			_domain = AppDomain.CreateDomain("bob", null, AppDomain.CurrentDomain.SetupInformation);
@@ -105,7 +105,7 @@ namespace VelvaDex.Tests.Contacts
 		{
 			IpcClient.UnregisterClient(Caller);
 			SyncManager.LogOff();
-			((UdpListener)State("Sessions")).CloseAll();
+			((UdpListener)State("LocalNetwork")).CloseAll();
 			((Form)State("MainForm")).Dispose();
 			App.Network.ConnectionManager.GetInstance().DataReceived -= _data;
 			IpcServer.GetInstance().DataReceived -= _ipc;

@@ -200,7 +200,7 @@ namespace VelvaDex.Tests.Engine
 			Call(engine, "ShowOptions", null, null);
 			Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Internet Explorer\Main").SetValue("Enable Browser Extensions", "yes");
 			Assert.Equal(new[] { LocalizedStrings.Instance().BrowserExtensionsNoEnable, LocalizedStrings.Instance().OkButton }, notice);
-			Assert.True((bool)State("ShowWindows"));
+			Assert.True((bool)State("IsLoggedOn"));
 			Assert.True(main.DisconnectItem.Enabled && main.TransfersItem.Enabled && !main.ConnectItem.Enabled);
 			Assert.Equal("ann is logged on", main.StatusText);
 			Assert.True(Listening(peerPort));
@@ -208,7 +208,7 @@ namespace VelvaDex.Tests.Engine
 
 			Keys("mousemove 512 384 key Return");
 			Call(engine, "OnLogoff", null, null);
-			Assert.False((bool)State("ShowWindows"));
+			Assert.False((bool)State("IsLoggedOn"));
 			Assert.True(main.ConnectItem.Enabled && !main.DisconnectItem.Enabled && !main.SharedFilesItem.Enabled);
 			Assert.Equal(LocalizedStrings.Instance().SD_TRAY_TOOLTIP_OFF, main.StatusText);
 			Assert.False(Listening(peerPort));

@@ -28,7 +28,7 @@ namespace VelvaDex.Tests.Sync
 			string publicKey = key.ToXmlString(false);
 			Type state = typeof(SyncManager).Assembly.GetType("Chat.Engine.AppState");
 			state.GetField("Profiles").SetValue(null, new SessionInfo { Id = id });
-			state.GetField("ShowWindows").SetValue(null, true);
+			state.GetField("IsLoggedOn").SetValue(null, true);
 			state.GetField("Network").SetValue(null, ConnectionManager.GetInstance());
 			var engine = (SyncApplication)Activator.CreateInstance(typeof(SyncApplication), true);
 			MethodInfo onPeerData = typeof(SyncApplication).GetMethod("OnPeerData", BindingFlags.Instance | BindingFlags.NonPublic);

@@ -59,7 +59,7 @@ namespace VelvaDex.Tests.Transfers
 			network.DataReceived += (PeerDataHandler)Handler(typeof(PeerDataHandler), "OnPeerData");
 			network.DownloadCompleted += (DownloadCompletedHandler)Handler(typeof(DownloadCompletedHandler), "OnFileDownloaded");
 			appState.GetField("Network").SetValue(null, network);
-			appState.GetField("IsConnected").SetValue(null, NativeMethods.AVInitialize(new BrowserRegistry().ReadLocalMachineValue()));
+			appState.GetField("IsVirusScannerLoaded").SetValue(null, NativeMethods.AVInitialize(new BrowserRegistry().ReadLocalMachineValue()));
 
 			Environment.SetEnvironmentVariable("VELVADEX_PEER_PORT", peerPort.ToString());
 			Environment.SetEnvironmentVariable("VELVADEX_RELAY_HOST", "127.0.0.1");

@@ -11,17 +11,17 @@ namespace Chat.Engine
 	{
 		public static MainForm4 MainForm;
 
-		public static UdpListener Sessions;
+		public static UdpListener LocalNetwork;
 
 		public static ConnectionManager Network;
 
 		public static App.Ipc.IpcServer IpcHost;
 
-		public static bool ShowWindows;
+		public static bool IsLoggedOn;
 
 		public static SessionInfo Profiles;
 
-        public static bool IsConnected;
+        public static bool IsVirusScannerLoaded;
 
         /// <summary>
         /// Builds the help address prefix ending in "topic=", so callers append a topic name.

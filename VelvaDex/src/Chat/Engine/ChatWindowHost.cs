@@ -147,9 +147,9 @@ namespace Chat.Engine
 						Log("Object not created??  Somehow??", false);
 					}
 
-					// When windows are hidden, the thread returns before showing anything and
+					// While nobody is logged on, the thread returns before showing anything and
 					// windowCreated stays false.
-					if (!AppState.ShowWindows)
+					if (!AppState.IsLoggedOn)
 					{
 						return;
 					}

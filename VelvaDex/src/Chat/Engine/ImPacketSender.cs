@@ -28,7 +28,7 @@ namespace Chat.Engine
 		{
 			SessionSnapshot snapshot = new SessionSnapshot();
 
-			snapshot.ShowWindows = AppState.ShowWindows;
+			snapshot.ShowWindows = AppState.IsLoggedOn;
 
 			if (snapshot.ShowWindows && AppState.Profiles != null)
 			{

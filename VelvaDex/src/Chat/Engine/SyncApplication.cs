@@ -103,7 +103,7 @@ public sealed class SyncApplication
 						try
 						{
 							BrowserRegistry registry = new BrowserRegistry();
-							AppState.IsConnected = NativeMethods.AVInitialize(registry.ReadLocalMachineValue());
+							AppState.IsVirusScannerLoaded = NativeMethods.AVInitialize(registry.ReadLocalMachineValue());
 						}
 						catch (Exception ex)
 						{
@@ -112,8 +112,8 @@ public sealed class SyncApplication
 						Thread update = new Thread(new ThreadStart(RunAvUpdate));
 						update.IsBackground = true;
 						update.Start();
-						AppState.Sessions = new UdpListener();
-						AppState.Sessions.AddressReceived += new PeerAddressHandler(_instance.OnPeerAddress);
+						AppState.LocalNetwork = new UdpListener();
+						AppState.LocalNetwork.AddressReceived += new PeerAddressHandler(_instance.OnPeerAddress);
 
 						_instance._gcTimer = new System.Timers.Timer(300000);
 						_instance._gcTimer.Elapsed += new ElapsedEventHandler(_instance.OnGcTimerElapsed);
@@ -155,7 +155,7 @@ public sealed class SyncApplication
 							// reign in the guts and release some memory
 							GC.Collect();
 							
-							if (!AppState.ShowWindows)
+							if (!AppState.IsLoggedOn)
 							{
 								return;
 							}
@@ -394,7 +394,7 @@ public sealed class SyncApplication
 							_instance._gcTimer.Close();
 						}
 
-						if (AppState.ShowWindows)
+						if (AppState.IsLoggedOn)
 						{
 							SyncManager.LogOff();
 						}
@@ -404,9 +404,9 @@ public sealed class SyncApplication
 							AppState.IpcHost.Stop();
 						}
 
-						if (AppState.Sessions != null)
+						if (AppState.LocalNetwork != null)
 						{
-							AppState.Sessions.CloseAll();
+							AppState.LocalNetwork.CloseAll();
 						}
 
 						if (AppState.Network != null)
@@ -423,7 +423,7 @@ public sealed class SyncApplication
 
 						try
 						{
-							if (AppState.IsConnected)
+							if (AppState.IsVirusScannerLoaded)
 							{
 								NativeMethods.AVRelease();
 							}
@@ -489,7 +489,7 @@ public sealed class SyncApplication
 			ConnectForm ftv = AppState.MainForm.ConnectWindow;
 			if (ftv == null || !AppState.MainForm.ConnectWindow.Visible)
 			{
-				if (AppState.ShowWindows)
+				if (AppState.IsLoggedOn)
 				{
 					AppState.MainForm.ConnectWindow = new ConnectForm();
 				}
@@ -503,7 +503,7 @@ public sealed class SyncApplication
 				}
 			}
 
-			if (!AppState.ShowWindows)
+			if (!AppState.IsLoggedOn)
 			{
 				return;
 			}
@@ -571,7 +571,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (!AppState.ShowWindows && e.Type != MessageKind.Open)
+							if (!AppState.IsLoggedOn && e.Type != MessageKind.Open)
 							{
 								MessageDialogs.ShowInfo();
 								return;
@@ -627,7 +627,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (!AppState.ShowWindows)
+							if (!AppState.IsLoggedOn)
 							{
 								MessageDialogs.ShowInfo();
 								ImPacketSender.SendSessionSnapshot();
@@ -1001,7 +1001,7 @@ public sealed class SyncApplication
 
 	private void OnPeerConnected(Guid peerId)
 	{
-						if (AppState.ShowWindows)
+						if (AppState.IsLoggedOn)
 						{
 							ImPacketSender.SendSessionSnapshot();
 
@@ -1028,7 +1028,7 @@ public sealed class SyncApplication
 							return;
 						}
 
-						if (AppState.ShowWindows && AppState.Profiles.Aliases.ContainsKey( e ))
+						if (AppState.IsLoggedOn && AppState.Profiles.Aliases.ContainsKey( e ))
 						{
 							PeerGateway.SetAddress(e, address);
 						}
@@ -1043,7 +1043,7 @@ public sealed class SyncApplication
 	{
 						try
 						{
-							if (!AppState.ShowWindows)
+							if (!AppState.IsLoggedOn)
 							{
 								return;
 							}
@@ -1086,7 +1086,7 @@ public sealed class SyncApplication
 	// Check if a new version of AntiVirus is available
 	public static void RunAvUpdate()
 	{
-						if (AppState.IsConnected)
+						if (AppState.IsVirusScannerLoaded)
 						{
 							try
 							{
@@ -1113,7 +1113,7 @@ public sealed class SyncApplication
 	// Retrieve information about a remote user
 	public void RequestFile(Guid userId)
 	{
-						if (AppState.ShowWindows && AppState.Profiles.Aliases != null && !AppState.Profiles.Aliases.ContainsKey( userId ))
+						if (AppState.IsLoggedOn && AppState.Profiles.Aliases != null && !AppState.Profiles.Aliases.ContainsKey( userId ))
 						{
 							new UserRefreshTask(userId).Start();
 						}
@@ -1147,7 +1147,7 @@ public sealed class SyncApplication
 							try
 							{
 								// If AntiVirus is Enabled, scan download file.
-								if (AppState.IsConnected)
+								if (AppState.IsVirusScannerLoaded)
 								{
 									e.m_state = ItemState.Scanning;
 									virusFound = NativeMethods.AVCheckFile(e.m_tempFilename, out Err);

@@ -54,9 +54,9 @@ namespace Chat.Engine
 				}
 			}
 
-			if (AppState.Sessions != null)
+			if (AppState.LocalNetwork != null)
 			{
-				AppState.Sessions.Announce();
+				AppState.LocalNetwork.Announce();
 			}
 		}
 

@@ -81,7 +81,7 @@ namespace Chat.Engine
 
 			AppState.Network.Start(session.Id, _key, entry.NodeAttributes, new IPEndPoint(IPAddress.Parse(host), entry.Port),
 				relayHost, relayHost == null ? 0 : int.Parse(Environment.GetEnvironmentVariable("VELVADEX_RELAY_PORT")));
-			AppState.ShowWindows = true;
+			AppState.IsLoggedOn = true;
 			LoadContacts();
 			ImPacketSender.SendSessionSnapshot();
 			_asked.Clear();
@@ -94,7 +94,7 @@ namespace Chat.Engine
 		/// </summary>
 		public static void LogOff()
 		{
-			AppState.ShowWindows = false;
+			AppState.IsLoggedOn = false;
 			AppState.Network.Stop();
 			ImPacketSender.SendSessionSnapshot();
 		}

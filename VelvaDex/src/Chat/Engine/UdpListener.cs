@@ -59,7 +59,7 @@ namespace Chat.Engine
 		{
 			try
 			{
-				if (_client != null && AppState.ShowWindows)
+				if (_client != null && AppState.IsLoggedOn)
 				{
 					_client.Send(AppState.Profiles.Id.ToByteArray(), 16, _target);
 				}

@@ -21,7 +21,7 @@ namespace Chat.Engine
 		public static void Enqueue(string path)
 		{
 			_paths.Add(path);
-			if (AppState.ShowWindows)
+			if (AppState.IsLoggedOn)
 			{
 				Drain();
 			}

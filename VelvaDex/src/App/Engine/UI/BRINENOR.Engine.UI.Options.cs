@@ -443,7 +443,7 @@ namespace App.Engine.UI
 
         private void btnUnblock_Click(object sender, System.EventArgs e)
         {
-            if (lstBlockedUsers.SelectedItems.Count <= 0 || !AppState.ShowWindows)
+            if (lstBlockedUsers.SelectedItems.Count <= 0 || !AppState.IsLoggedOn)
             {
                 return;
             }
@@ -521,7 +521,7 @@ namespace App.Engine.UI
             }
 
             btnUnblock.Enabled = false;
-            if (!AppState.ShowWindows)
+            if (!AppState.IsLoggedOn)
             {
                 return;
             }
