@@ -25,7 +25,7 @@ namespace Chat.Engine
 	
 		private ChatWindow chatWindow = null; 
 	
-		private bool windowCreated = false; 
+		private bool windowClosed = false; 
 	
 		private bool startMinimized = false; 
 	
@@ -106,10 +106,10 @@ namespace Chat.Engine
 			chatWindow.Invoke(new SimpleCallback(chatWindow.Close));
 		}
 	
-		public bool IsWindowCreated() 
+		public bool IsWindowClosed() 
 		{ 
 	
-			return windowCreated; 
+			return windowClosed; 
 	
 		} 
 	
@@ -148,7 +148,7 @@ namespace Chat.Engine
 					}
 
 					// While nobody is logged on, the thread returns before showing anything and
-					// windowCreated stays false.
+					// windowClosed stays false.
 					if (!AppState.IsLoggedOn)
 					{
 						return;
@@ -171,7 +171,7 @@ namespace Chat.Engine
 						this.chatWindow.ReceiveMessage(this.message);
 					}
 
-					this.windowCreated = false; 
+					this.windowClosed = false; 
 	
 					Log("Chat WindowID: " + this.windowId.ToString() + " reporting SessionID: " + this.sessionId.ToString(), false); 
 
@@ -196,16 +196,16 @@ namespace Chat.Engine
 						} 
 					}
 
-					// Set only after the loop ends, so IsWindowCreated reports true once the
+					// Set only after the loop ends, so IsWindowClosed reports true once the
 					// window has closed or failed.
-					this.windowCreated = true;
+					this.windowClosed = true;
 				} 
             } 
 			catch (Exception e) 
 			{ 
 				Trace.WriteLine("9054: Error Displaying Chat Window " + e.ToString()); 
 	
-				this.windowCreated = true; 
+				this.windowClosed = true; 
 			} 
 		} 
 	

@@ -131,7 +131,7 @@ namespace Chat.Engine
 								chatWindow = (ChatWindowHost) _windows[SessionID];
 							}
 
-							if (chatWindow.IsWindowCreated())
+							if (chatWindow.IsWindowClosed())
 							{								
 								Log("Previous chat window for SessionID: " + SessionID.ToString() + " was closed, creating new",false);
 								CreateWindow(SessionID, FromUserID, Message, true);
@@ -200,7 +200,7 @@ namespace Chat.Engine
 				{
 					ChatWindowHost existingWindow = (ChatWindowHost)_windows[SessionID_First];
 					
-					if (existingWindow != null && !existingWindow.IsWindowCreated())
+					if (existingWindow != null && !existingWindow.IsWindowClosed())
 					{
 						existingWindow.InvokeOnWindow();
 					}
@@ -232,7 +232,7 @@ namespace Chat.Engine
 				}
 				else
 				{			
-					if (existingWindow.IsWindowCreated())
+					if (existingWindow.IsWindowClosed())
 					{
 						// Window was closed, replace with new window
 						CreateWindow(SessionID, FromUserID, Message, false);
@@ -279,7 +279,7 @@ namespace Chat.Engine
 								existingWindow = (ChatWindowHost) _windows[SessionID];
 							}
 
-							if (existingWindow.IsWindowCreated())
+							if (existingWindow.IsWindowClosed())
 							{								
 								Log("Previous chat window for SessionID: " + SessionID.ToString() + " was closed",false);
 							}
