@@ -192,7 +192,7 @@ namespace Chat.Engine
 			}
 		}
 
-		public void FlashExistingWindow(System.Guid SessionID_First, System.Guid SessionID_New)
+		public void FlashExistingWindow(System.Guid SessionID_First, System.Guid FromUserID)
 		{
 			try
 			{
@@ -390,22 +390,22 @@ namespace Chat.Engine
 						Log("IM: Sending Chat Message SessionID: " + SessionID.ToString() + " To UserID: " + userId.ToString() + " Message: " + message, false);
 						try 
 						{
-							ImMessage red =
+							ImMessage chatMessage =
 								new ImMessage();
-							red.SessionId = SessionID;
-							red.Text = message;
+							chatMessage.SessionId = SessionID;
+							chatMessage.Text = message;
 							if (fontName.Length <= 0) fontName = string.Intern("Arial");
 							if (fontSize <= 0) fontSize = 10;
 							if (fontColor.Length <= 0) fontColor = "Black";
 							if (fontStyle.Length <= 0) fontStyle = "Regular";
-							red.FontName  = fontName;
-							red.FontSize  = fontSize;
-							red.FontColor = fontColor;
-							red.FontStyle = fontStyle;
+							chatMessage.FontName  = fontName;
+							chatMessage.FontSize  = fontSize;
+							chatMessage.FontColor = fontColor;
+							chatMessage.FontStyle = fontStyle;
 
 							PeerGateway.SendData(userId.Value,
 												  ObjectTypes.ObjectTypeId03,
-												  red);
+												  chatMessage);
 						}
 						catch (Exception ex) 
 						{
