@@ -91,7 +91,7 @@ public sealed class SyncApplication
 						AppState.MainForm.GetTrayIcon().DoubleClick += new EventHandler(_instance.ShowConnectAndDownloads);
 
 						server.DataReceived += new App.Ipc.MessageReceivedHandler(_instance.OnIpcData);
-						server.NewConnection += new App.Ipc.ConnectionAcceptedHandler(_instance.OnIpcClosed);
+						server.NewConnection += new App.Ipc.ConnectionAcceptedHandler(_instance.OnIpcConnected);
 						AppState.IpcHost = server;
 
 						AppState.Network = App.Network.ConnectionManager.GetInstance();
@@ -881,8 +881,8 @@ public sealed class SyncApplication
 						}
 	}
 
-	// Handle Stopper packets from IPC
-	private void OnIpcClosed(Guid  e)
+	// Handle new connections from IPC
+	private void OnIpcConnected(Guid  connectionId)
 	{
 						ThreadPool.QueueUserWorkItem(new WaitCallback(ImPacketSender.SendSessionSnapshot)); // Released.
 	}
@@ -1064,7 +1064,7 @@ public sealed class SyncApplication
 	/// <summary>
 	/// Starts the sync timer.
 	/// </summary>
-	static internal void StartAvTimer()
+	static internal void StartSyncTimer()
 	{
 						if (_instance != null && _instance._syncTimer != null)
 						{
@@ -1075,7 +1075,7 @@ public sealed class SyncApplication
 	/// <summary>
 	/// Stops the sync timer.
 	/// </summary>
-	static internal void StopAvTimer()
+	static internal void StopSyncTimer()
 	{
 						if (_instance != null && _instance._syncTimer != null)
 						{
@@ -1111,7 +1111,7 @@ public sealed class SyncApplication
 	}
 
 	// Retrieve information about a remote user
-	public void RequestFile(Guid userId)
+	public void RefreshUser(Guid userId)
 	{
 						if (AppState.IsLoggedOn && AppState.Profiles.Aliases != null && !AppState.Profiles.Aliases.ContainsKey( userId ))
 						{
