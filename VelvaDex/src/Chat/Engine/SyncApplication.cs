@@ -1020,17 +1020,17 @@ public sealed class SyncApplication
 	}
 
 	// Handle address updates of peers
-	private void OnPeerAddress(Guid  e, IPAddress address)
+	private void OnPeerAddress(Guid  peerId, IPAddress address)
 	{
 						// Ignore our packets.
-						if (AppState.Profiles != null && AppState.Profiles.Id.Equals( e ))
+						if (AppState.Profiles != null && AppState.Profiles.Id.Equals( peerId ))
 						{
 							return;
 						}
 
-						if (AppState.IsLoggedOn && AppState.Profiles.Aliases.ContainsKey( e ))
+						if (AppState.IsLoggedOn && AppState.Profiles.Aliases.ContainsKey( peerId ))
 						{
-							PeerGateway.SetAddress(e, address);
+							PeerGateway.SetAddress(peerId, address);
 						}
 	}
 
