@@ -12,9 +12,9 @@ namespace Chat.Engine
 		}
 
 		#region Chat Methods
-		public static void SendPacket(System.Guid destinationId, System.Guid sessionId, System.Guid senderId, IPacket packet)
+		public static void SendPacket(System.Guid destinationId, System.Guid sourceId, System.Guid messageType, IPacket packet)
 		{
-			AppState.IpcHost.SendTo(destinationId, sessionId, senderId, packet.Serialize());
+			AppState.IpcHost.SendTo(destinationId, sourceId, messageType, packet.Serialize());
 		}
 
 		public static void SendSessionSnapshot()
@@ -80,7 +80,7 @@ namespace Chat.Engine
 			AppState.IpcHost.Broadcast(MessageTypes.SessionReset, ((IPacket)snapshot).Serialize());
 		}
 		
-		public static void SendHeartbeat()
+		public static void SendShutdownNotice()
 		{
 			AppState.IpcHost.Broadcast(MessageTypes.ShutdownRequested, null);
 		}

@@ -387,7 +387,7 @@ public sealed class SyncApplication
 							}
 						}
 
-						ImPacketSender.SendHeartbeat();
+						ImPacketSender.SendShutdownNotice();
 
 						if (_instance._gcTimer != null)
 						{
