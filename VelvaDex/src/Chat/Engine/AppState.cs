@@ -30,7 +30,7 @@ namespace Chat.Engine
         /// </summary>
         public static string GetHelpUrl()
 		{
-			string sLanguage = CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToString();
+			string sLanguage = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
 			sLanguage = sLanguage.ToLower();
 			if (sLanguage != "en")
 			{

@@ -77,7 +77,7 @@ namespace Chat.Engine
 				snapshot.LastChanged = AppState.Profiles.LastChanged;
 			}
 			
-			AppState.IpcHost.Broadcast(MessageTypes.SessionReset, ((IPacket)snapshot).Serialize());
+			AppState.IpcHost.Broadcast(MessageTypes.SessionReset, snapshot.Serialize());
 		}
 		
 		public static void SendShutdownNotice()
