@@ -265,8 +265,7 @@ public sealed class SyncApplication
 								AppState.MainForm.AccountItem.Enabled = false;
 								AppState.MainForm.AccountItem.Visible = true;
 
-								LocalizedStrings n = LocalizedStrings.Instance();
-								AppState.MainForm.AccountItem.Text = (n.GetTrayLogOnAs() + AppState.Profiles.Name);
+								AppState.MainForm.AccountItem.Text = (strings.GetTrayLogOnAs() + AppState.Profiles.Name);
 							}
 							else
 							{
