@@ -34,7 +34,7 @@ namespace Chat.Engine
 		}
 
 		/// <summary>True when a download of this size through the relay would go past the limit.</summary>
-		public bool IsExpired(long size)
+		public bool WouldExceedLimit(long size)
 		{
 			return Limit >= 0 && DownloadedBytes + size > Limit * 1024 * 1024;
 		}
@@ -51,7 +51,7 @@ namespace Chat.Engine
 
 		public bool IsOverQuota()
 		{
-			return IsExpired(0);
+			return WouldExceedLimit(0);
 		}
 
 		public int QuotaInMB

@@ -645,7 +645,7 @@ public sealed class SyncApplication
 								}
 
 								// Check for sender quota
-								if (!PeerGateway.IsOnline(request.PeerId) && AppState.Profiles.Lease.IsExpired(request.Size))
+								if (!PeerGateway.IsOnline(request.PeerId) && AppState.Profiles.Lease.WouldExceedLimit(request.Size))
 								{
 									string quotaText = string.Format(_strings.RelayWillBeExceededError, AppState.Profiles.Lease.QuotaLimit, ByteConverter.ToMegabytes(AppState.Profiles.Lease.DownloadedBytes));
 									MessageBox.Show(null, quotaText, string.Intern(Localizer.GetString("", 1862001299)), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
