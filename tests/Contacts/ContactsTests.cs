@@ -76,7 +76,7 @@ namespace VelvaDex.Tests.Contacts
 			State("Network", App.Network.ConnectionManager.GetInstance());
 			var lan = new UdpListener();
 			lan.AddressReceived += (PeerAddressHandler)Delegate.CreateDelegate(typeof(PeerAddressHandler), Engine, "OnPeerAddress");
-			State("Sessions", lan);
+			State("LocalNetwork", lan);
 			Assert.True(SyncManager.Login(new DirectoryEntry { Key = DirectoryStand.Ann, Text = "ann@example.com", Password = "pw-a" }).Succeeded);
 
 			_domain = AppDomain.CreateDomain("bob", null, AppDomain.CurrentDomain.SetupInformation);
@@ -104,8 +104,8 @@ namespace VelvaDex.Tests.Contacts
 		public void Dispose()
 		{
 			IpcClient.UnregisterClient(Caller);
-			SyncManager.StartSync();
-			((UdpListener)State("Sessions")).CloseAll();
+			SyncManager.LogOff();
+			((UdpListener)State("LocalNetwork")).CloseAll();
 			((Form)State("MainForm")).Dispose();
 			App.Network.ConnectionManager.GetInstance().DataReceived -= _data;
 			IpcServer.GetInstance().DataReceived -= _ipc;
@@ -161,8 +161,8 @@ namespace VelvaDex.Tests.Contacts
 		/// <summary>Bob as the lookup adds him: in the default group only, not blocked.</summary>
 		void BobIsAContact()
 		{
-			var bob = new ChannelInfo { Id = f.Bob, Name = "bob@example.com", Title = "Bob", Subtitle = "Bell", Description = "Lab", Owner = RecordType.Remote, Members = new ArrayList { UserConfigStore.DefaultGroupId } };
-			SyncManager.NotifyGroupChanged(bob);
+			var bob = new ChannelInfo { Id = f.Bob, Name = "bob@example.com", Title = "Bob", Subtitle = "Bell", Description = "Lab", State = RecordType.Remote, Members = new ArrayList { UserConfigStore.DefaultGroupId } };
+			SyncManager.SaveContact(bob);
 		}
 
 		GroupLookupResponse.LookupStatus Lookup(string name)
@@ -176,7 +176,7 @@ namespace VelvaDex.Tests.Contacts
 		[Fact]
 		public void LookupAnswersEachCaseAndTheAddedContactIsStoredLoadedAndInTheSnapshot()
 		{
-			SyncManager.DeleteGroup(f.Bob);
+			SyncManager.DeleteContact(f.Bob);
 			Assert.Equal(GroupLookupResponse.LookupStatus.IsSelf, Lookup("ANN@example.com"));
 			Assert.Equal(GroupLookupResponse.LookupStatus.Empty, Lookup("  "));
 			Assert.Equal(GroupLookupResponse.LookupStatus.NotFound, Lookup("nobody@example.com"));
@@ -192,10 +192,10 @@ namespace VelvaDex.Tests.Contacts
 			ContactsFixture.State("Profiles", session);
 			Assert.Equal("Ann Ames", loaded.Title + " " + loaded.Subtitle);
 			ChannelInfo bob = (ChannelInfo)loaded.Aliases[f.Bob];
-			Assert.Equal("Bob Bell bob@example.com " + RecordType.Remote, bob.Title + " " + bob.Subtitle + " " + bob.Name + " " + bob.Owner);
+			Assert.Equal("Bob Bell bob@example.com " + RecordType.Remote, bob.Title + " " + bob.Subtitle + " " + bob.Name + " " + bob.State);
 			Assert.Equal(new ArrayList { UserConfigStore.DefaultGroupId }, bob.Members);
 
-			SyncManager.DeleteGroup(f.Bob);
+			SyncManager.DeleteContact(f.Bob);
 			Assert.Null(Store.FindContact(f.Bob));
 			Assert.False(Aliases.ContainsKey(f.Bob));
 		}
@@ -297,11 +297,11 @@ namespace VelvaDex.Tests.Contacts
 			Assert.True(Until(() => control("f_ChatWindowTextBox").Text.Contains("hi there")));
 			Assert.Contains("Bob [Bell] says:", control("f_ChatWindowTextBox").Text);
 
-			SyncManager.SetGroupState(f.Bob, false);
+			SyncManager.SetContactEnabled(f.Bob, false);
 			Assert.Equal(f.Bob.ToString(), (string)((Hashtable)Store.BlockedUsers[0])[SettingKeys.Id]);
 			Assert.True(bobSends("Bob [Bell] says:\r\nblocked", ObjectTypes.ChatMessage));
 			Thread.Sleep(1000);
-			SyncManager.MarkGroupDeleted(f.Bob);
+			SyncManager.UnblockContact(f.Bob);
 			Assert.Empty(Store.BlockedUsers);
 			Assert.True(bobSends("Bob [Bell] says:\r\nback", ObjectTypes.ChatMessage));
 			Assert.True(Until(() => control("f_ChatWindowTextBox").Text.Contains("back")));

@@ -11,17 +11,17 @@ namespace Chat.Engine
 	{
 		public static MainForm MainForm;
 
-		public static UdpListener Sessions;
+		public static UdpListener LocalNetwork;
 
 		public static ConnectionManager Network;
 
 		public static App.Ipc.IpcServer IpcHost;
 
-		public static bool ShowWindows;
+		public static bool IsLoggedOn;
 
 		public static SessionInfo Profiles;
 
-        public static bool IsConnected;
+        public static bool IsVirusScannerLoaded;
 
         /// <summary>
         /// Builds the help address prefix ending in "topic=", so callers append a topic name.
@@ -30,7 +30,7 @@ namespace Chat.Engine
         /// </summary>
         public static string GetHelpUrl()
 		{
-			string sLanguage = CultureInfo.CurrentCulture.TwoLetterISOLanguageName.ToString();
+			string sLanguage = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
 			sLanguage = sLanguage.ToLower();
 			if (sLanguage != "en")
 			{

@@ -131,7 +131,7 @@ namespace Chat.Engine
 								chatWindow = (ChatWindowHost) _windows[SessionID];
 							}
 
-							if (chatWindow.IsWindowCreated())
+							if (chatWindow.IsWindowClosed())
 							{								
 								Log("Previous chat window for SessionID: " + SessionID.ToString() + " was closed, creating new",false);
 								CreateWindow(SessionID, FromUserID, Message, true);
@@ -192,7 +192,7 @@ namespace Chat.Engine
 			}
 		}
 
-		public void FlashExistingWindow(System.Guid SessionID_First, System.Guid SessionID_New)
+		public void FlashExistingWindow(System.Guid SessionID_First, System.Guid FromUserID)
 		{
 			try
 			{
@@ -200,7 +200,7 @@ namespace Chat.Engine
 				{
 					ChatWindowHost existingWindow = (ChatWindowHost)_windows[SessionID_First];
 					
-					if (existingWindow != null && !existingWindow.IsWindowCreated())
+					if (existingWindow != null && !existingWindow.IsWindowClosed())
 					{
 						existingWindow.InvokeOnWindow();
 					}
@@ -232,7 +232,7 @@ namespace Chat.Engine
 				}
 				else
 				{			
-					if (existingWindow.IsWindowCreated())
+					if (existingWindow.IsWindowClosed())
 					{
 						// Window was closed, replace with new window
 						CreateWindow(SessionID, FromUserID, Message, false);
@@ -279,7 +279,7 @@ namespace Chat.Engine
 								existingWindow = (ChatWindowHost) _windows[SessionID];
 							}
 
-							if (existingWindow.IsWindowCreated())
+							if (existingWindow.IsWindowClosed())
 							{								
 								Log("Previous chat window for SessionID: " + SessionID.ToString() + " was closed",false);
 							}
@@ -390,22 +390,22 @@ namespace Chat.Engine
 						Log("IM: Sending Chat Message SessionID: " + SessionID.ToString() + " To UserID: " + userId.ToString() + " Message: " + message, false);
 						try 
 						{
-							ImMessage red =
+							ImMessage chatMessage =
 								new ImMessage();
-							red.SessionId = SessionID;
-							red.Text = message;
+							chatMessage.SessionId = SessionID;
+							chatMessage.Text = message;
 							if (fontName.Length <= 0) fontName = string.Intern("Arial");
 							if (fontSize <= 0) fontSize = 10;
 							if (fontColor.Length <= 0) fontColor = "Black";
 							if (fontStyle.Length <= 0) fontStyle = "Regular";
-							red.FontName  = fontName;
-							red.FontSize  = fontSize;
-							red.FontColor = fontColor;
-							red.FontStyle = fontStyle;
+							chatMessage.FontName  = fontName;
+							chatMessage.FontSize  = fontSize;
+							chatMessage.FontColor = fontColor;
+							chatMessage.FontStyle = fontStyle;
 
 							PeerGateway.SendData(userId.Value,
 												  ObjectTypes.ChatMessage,
-												  red);
+												  chatMessage);
 						}
 						catch (Exception ex) 
 						{

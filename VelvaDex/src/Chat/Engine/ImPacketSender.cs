@@ -12,9 +12,9 @@ namespace Chat.Engine
 		}
 
 		#region Chat Methods
-		public static void SendPacket(System.Guid destinationId, System.Guid sessionId, System.Guid senderId, IPacket packet)
+		public static void SendPacket(System.Guid destinationId, System.Guid sourceId, System.Guid messageType, IPacket packet)
 		{
-			AppState.IpcHost.SendTo(destinationId, sessionId, senderId, packet.Serialize());
+			AppState.IpcHost.SendTo(destinationId, sourceId, messageType, packet.Serialize());
 		}
 
 		public static void SendSessionSnapshot()
@@ -28,7 +28,7 @@ namespace Chat.Engine
 		{
 			SessionSnapshot snapshot = new SessionSnapshot();
 
-			snapshot.ShowWindows = AppState.ShowWindows;
+			snapshot.ShowWindows = AppState.IsLoggedOn;
 
 			if (snapshot.ShowWindows && AppState.Profiles != null)
 			{
@@ -77,10 +77,10 @@ namespace Chat.Engine
 				snapshot.LastChanged = AppState.Profiles.LastChanged;
 			}
 			
-			AppState.IpcHost.Broadcast(MessageTypes.SessionSnapshot, ((IPacket)snapshot).Serialize());
+			AppState.IpcHost.Broadcast(MessageTypes.SessionSnapshot, snapshot.Serialize());
 		}
 		
-		public static void SendHeartbeat()
+		public static void SendShutdownNotice()
 		{
 			AppState.IpcHost.Broadcast(MessageTypes.ShutdownRequested, null);
 		}

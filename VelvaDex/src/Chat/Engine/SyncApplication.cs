@@ -91,7 +91,7 @@ public sealed class SyncApplication
 						AppState.MainForm.GetTrayIcon().DoubleClick += new EventHandler(_instance.ShowConnectAndDownloads);
 
 						server.DataReceived += new App.Ipc.MessageReceivedHandler(_instance.OnIpcData);
-						server.NewConnection += new App.Ipc.ConnectionAcceptedHandler(_instance.OnIpcClosed);
+						server.NewConnection += new App.Ipc.ConnectionAcceptedHandler(_instance.OnIpcConnected);
 						AppState.IpcHost = server;
 
 						AppState.Network = App.Network.ConnectionManager.GetInstance();
@@ -103,7 +103,7 @@ public sealed class SyncApplication
 						try
 						{
 							BrowserRegistry registry = new BrowserRegistry();
-							AppState.IsConnected = NativeMethods.AVInitialize(registry.ReadLocalMachineValue());
+							AppState.IsVirusScannerLoaded = NativeMethods.AVInitialize(registry.ReadLocalMachineValue());
 						}
 						catch (Exception ex)
 						{
@@ -112,8 +112,8 @@ public sealed class SyncApplication
 						Thread update = new Thread(new ThreadStart(RunAvUpdate));
 						update.IsBackground = true;
 						update.Start();
-						AppState.Sessions = new UdpListener();
-						AppState.Sessions.AddressReceived += new PeerAddressHandler(_instance.OnPeerAddress);
+						AppState.LocalNetwork = new UdpListener();
+						AppState.LocalNetwork.AddressReceived += new PeerAddressHandler(_instance.OnPeerAddress);
 
 						_instance._gcTimer = new System.Timers.Timer(300000);
 						_instance._gcTimer.Elapsed += new ElapsedEventHandler(_instance.OnGcTimerElapsed);
@@ -155,7 +155,7 @@ public sealed class SyncApplication
 							// reign in the guts and release some memory
 							GC.Collect();
 							
-							if (!AppState.ShowWindows)
+							if (!AppState.IsLoggedOn)
 							{
 								return;
 							}
@@ -177,7 +177,7 @@ public sealed class SyncApplication
 							
 							if (response.Code != ResultCode.Success)
 							{
-								SyncManager.StartSync();
+								SyncManager.LogOff();
 								
 								AppState.MainForm.DisconnectItem.Enabled = false;
 								AppState.MainForm.ConnectItem.Enabled = true;
@@ -265,8 +265,7 @@ public sealed class SyncApplication
 								AppState.MainForm.AccountItem.Enabled = false;
 								AppState.MainForm.AccountItem.Visible = true;
 
-								LocalizedStrings n = LocalizedStrings.Instance();
-								AppState.MainForm.AccountItem.Text = (n.GetTrayLogOnAs() + AppState.Profiles.Name);
+								AppState.MainForm.AccountItem.Text = (strings.GetTrayLogOnAs() + AppState.Profiles.Name);
 							}
 							else
 							{
@@ -346,13 +345,13 @@ public sealed class SyncApplication
 						LocalizedStrings n = LocalizedStrings.Instance();
 						IWin32Window parent = null;
 
-						DialogResult dgr = MessageBox.Show(parent, n.GetText190(), string.Intern(Localizer.GetString("", 1718881852)), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+						DialogResult dgr = MessageBox.Show(parent, n.GetLogOffPrompt(), string.Intern(Localizer.GetString("", 1718881852)), MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
 						if (dgr == DialogResult.No)
 						{
 							return;
 						}
 
-						SyncManager.StartSync();
+						SyncManager.LogOff();
 								
 						AppState.MainForm.DisconnectItem.Enabled = false;
 						AppState.MainForm.ConnectItem.Enabled = true;
@@ -387,16 +386,16 @@ public sealed class SyncApplication
 							}
 						}
 
-						ImPacketSender.SendHeartbeat();
+						ImPacketSender.SendShutdownNotice();
 
 						if (_instance._gcTimer != null)
 						{
 							_instance._gcTimer.Close();
 						}
 
-						if (AppState.ShowWindows)
+						if (AppState.IsLoggedOn)
 						{
-							SyncManager.StartSync();
+							SyncManager.LogOff();
 						}
 
 						if (AppState.IpcHost != null)
@@ -404,9 +403,9 @@ public sealed class SyncApplication
 							AppState.IpcHost.Stop();
 						}
 
-						if (AppState.Sessions != null)
+						if (AppState.LocalNetwork != null)
 						{
-							AppState.Sessions.CloseAll();
+							AppState.LocalNetwork.CloseAll();
 						}
 
 						if (AppState.Network != null)
@@ -423,7 +422,7 @@ public sealed class SyncApplication
 
 						try
 						{
-							if (AppState.IsConnected)
+							if (AppState.IsVirusScannerLoaded)
 							{
 								NativeMethods.AVRelease();
 							}
@@ -489,7 +488,7 @@ public sealed class SyncApplication
 			ConnectForm ftv = AppState.MainForm.ConnectWindow;
 			if (ftv == null || !AppState.MainForm.ConnectWindow.Visible)
 			{
-				if (AppState.ShowWindows)
+				if (AppState.IsLoggedOn)
 				{
 					AppState.MainForm.ConnectWindow = new ConnectForm();
 				}
@@ -503,7 +502,7 @@ public sealed class SyncApplication
 				}
 			}
 
-			if (!AppState.ShowWindows)
+			if (!AppState.IsLoggedOn)
 			{
 				return;
 			}
@@ -571,7 +570,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (!AppState.ShowWindows && e.Type != MessageKind.Open)
+							if (!AppState.IsLoggedOn && e.Type != MessageKind.Open)
 							{
 								MessageDialogs.ShowInfo();
 								return;
@@ -627,7 +626,7 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (!AppState.ShowWindows)
+							if (!AppState.IsLoggedOn)
 							{
 								MessageDialogs.ShowInfo();
 								ImPacketSender.SendSessionSnapshot();
@@ -646,7 +645,7 @@ public sealed class SyncApplication
 								}
 
 								// Check for sender quota
-								if (!PeerGateway.IsOnline(request.PeerId) && AppState.Profiles.Lease.IsExpired(request.Size))
+								if (!PeerGateway.IsOnline(request.PeerId) && AppState.Profiles.Lease.WouldExceedLimit(request.Size))
 								{
 									string quotaText = string.Format(_strings.RelayWillBeExceededError, AppState.Profiles.Lease.QuotaLimit, ByteConverter.ToMegabytes(AppState.Profiles.Lease.DownloadedBytes));
 									MessageBox.Show(null, quotaText, string.Intern(Localizer.GetString("", 1862001299)), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification);
@@ -844,10 +843,10 @@ public sealed class SyncApplication
 											ue.Title = fs.Title;
 											ue.Subtitle = fs.Subtitle;
 											ue.Description = fs.Description;
-											ue.Owner = RecordType.Remote;
+											ue.State = RecordType.Remote;
 											ue.Members = new ArrayList();
 											ue.Members.Add( UserConfigStore.DefaultGroupId );
-											SyncManager.NotifyGroupChanged(ue);
+											SyncManager.SaveContact(ue);
 
 											ds.Title = ue.Title;
 											ds.Subtitle = ue.Subtitle;
@@ -881,8 +880,8 @@ public sealed class SyncApplication
 						}
 	}
 
-	// Handle Stopper packets from IPC
-	private void OnIpcClosed(Guid  e)
+	// Handle new connections from IPC
+	private void OnIpcConnected(Guid  connectionId)
 	{
 						ThreadPool.QueueUserWorkItem(new WaitCallback(ImPacketSender.SendSessionSnapshot)); // Released.
 	}
@@ -1001,7 +1000,7 @@ public sealed class SyncApplication
 
 	private void OnPeerConnected(Guid peerId)
 	{
-						if (AppState.ShowWindows)
+						if (AppState.IsLoggedOn)
 						{
 							ImPacketSender.SendSessionSnapshot();
 
@@ -1020,17 +1019,17 @@ public sealed class SyncApplication
 	}
 
 	// Handle address updates of peers
-	private void OnPeerAddress(Guid  e, IPAddress address)
+	private void OnPeerAddress(Guid  peerId, IPAddress address)
 	{
 						// Ignore our packets.
-						if (AppState.Profiles != null && AppState.Profiles.Id.Equals( e ))
+						if (AppState.Profiles != null && AppState.Profiles.Id.Equals( peerId ))
 						{
 							return;
 						}
 
-						if (AppState.ShowWindows && AppState.Profiles.Aliases.ContainsKey( e ))
+						if (AppState.IsLoggedOn && AppState.Profiles.Aliases.ContainsKey( peerId ))
 						{
-							PeerGateway.SetAddress(e, address);
+							PeerGateway.SetAddress(peerId, address);
 						}
 	}
 
@@ -1043,7 +1042,7 @@ public sealed class SyncApplication
 	{
 						try
 						{
-							if (!AppState.ShowWindows)
+							if (!AppState.IsLoggedOn)
 							{
 								return;
 							}
@@ -1064,7 +1063,7 @@ public sealed class SyncApplication
 	/// <summary>
 	/// Starts the sync timer.
 	/// </summary>
-	static internal void StartAvTimer()
+	static internal void StartSyncTimer()
 	{
 						if (_instance != null && _instance._syncTimer != null)
 						{
@@ -1075,7 +1074,7 @@ public sealed class SyncApplication
 	/// <summary>
 	/// Stops the sync timer.
 	/// </summary>
-	static internal void StopAvTimer()
+	static internal void StopSyncTimer()
 	{
 						if (_instance != null && _instance._syncTimer != null)
 						{
@@ -1086,7 +1085,7 @@ public sealed class SyncApplication
 	// Check if a new version of AntiVirus is available
 	public static void RunAvUpdate()
 	{
-						if (AppState.IsConnected)
+						if (AppState.IsVirusScannerLoaded)
 						{
 							try
 							{
@@ -1111,9 +1110,9 @@ public sealed class SyncApplication
 	}
 
 	// Retrieve information about a remote user
-	public void RequestFile(Guid userId)
+	public void RefreshUser(Guid userId)
 	{
-						if (AppState.ShowWindows && AppState.Profiles.Aliases != null && !AppState.Profiles.Aliases.ContainsKey( userId ))
+						if (AppState.IsLoggedOn && AppState.Profiles.Aliases != null && !AppState.Profiles.Aliases.ContainsKey( userId ))
 						{
 							new UserRefreshTask(userId).Start();
 						}
@@ -1147,7 +1146,7 @@ public sealed class SyncApplication
 							try
 							{
 								// If AntiVirus is Enabled, scan download file.
-								if (AppState.IsConnected)
+								if (AppState.IsVirusScannerLoaded)
 								{
 									e.m_state = ItemState.Scanning;
 									virusFound = NativeMethods.AVCheckFile(e.m_tempFilename, out Err);

@@ -30,10 +30,10 @@ namespace Chat.Engine
 			}
 
 			UserConfigStore store = new UserConfigStore(session.Id);
-			session.Pending = new Hashtable();
+			session.Groups = new Hashtable();
 			foreach (Hashtable group in store.MemberGroups)
 			{
-				session.Pending[new Guid((string)group[SettingKeys.GlobalGroupId])] = group[SettingKeys.GlobalGroupName];
+				session.Groups[new Guid((string)group[SettingKeys.GlobalGroupId])] = group[SettingKeys.GlobalGroupName];
 			}
 			PeerLists.BlockedPeers.Clear();
 			foreach (Hashtable row in store.Contacts)
@@ -45,18 +45,18 @@ namespace Chat.Engine
 				channel.Title = (string)contact[SettingKeys.SettingKey04];
 				channel.Subtitle = (string)contact[SettingKeys.SettingKey05];
 				channel.Description = (string)contact[SettingKeys.SettingKey08];
-				channel.Owner = (RecordType)int.Parse((string)contact[SettingKeys.SettingKey02]);
+				channel.State = (RecordType)int.Parse((string)contact[SettingKeys.SettingKey02]);
 				channel.Members = (ArrayList)contact[SettingKeys.ContactGroups];
 				session.Aliases[channel.Id] = channel;
-				if (channel.Owner == RecordType.Blocked)
+				if (channel.State == RecordType.Blocked)
 				{
 					PeerLists.BlockedPeers.Add(channel.Id);
 				}
 			}
 
-			if (AppState.Sessions != null)
+			if (AppState.LocalNetwork != null)
 			{
-				AppState.Sessions.Announce();
+				AppState.LocalNetwork.Announce();
 			}
 		}
 
@@ -64,10 +64,10 @@ namespace Chat.Engine
 		/// A new or changed contact: stored, put among the session's contacts, and shown to the IPC
 		/// clients and in the contacts window.
 		/// </summary>
-		public static void NotifyGroupChanged(ChannelInfo channel)
+		public static void SaveContact(ChannelInfo channel)
 		{
 			Hashtable contact = new Hashtable();
-			contact[SettingKeys.SettingKey02] = ((int)channel.Owner).ToString();
+			contact[SettingKeys.SettingKey02] = ((int)channel.State).ToString();
 			contact[SettingKeys.SettingKey04] = channel.Title;
 			contact[SettingKeys.SettingKey05] = channel.Subtitle;
 			contact[SettingKeys.SettingKey06] = channel.Name;
@@ -95,7 +95,7 @@ namespace Chat.Engine
 		/// <summary>
 		/// Deletes the contact from the store and the session.
 		/// </summary>
-		public static void DeleteGroup(Guid personId)
+		public static void DeleteContact(Guid personId)
 		{
 			new UserConfigStore(AppState.Profiles.Id).RemoveContact(personId);
 			AppState.Profiles.Aliases.Remove(personId);
@@ -105,14 +105,14 @@ namespace Chat.Engine
 		/// Blocks the contact (enabled false: its messages and requests are dropped) or lets it in
 		/// again.
 		/// </summary>
-		public static void SetGroupState(Guid personId, bool enabled)
+		public static void SetContactEnabled(Guid personId, bool enabled)
 		{
 			RecordType state = enabled ? RecordType.Normal : RecordType.Blocked;
 			new UserConfigStore(AppState.Profiles.Id).SetUserStatus(personId, (int)state);
 			ChannelInfo channel = (ChannelInfo)AppState.Profiles.Aliases[personId];
 			if (channel != null)
 			{
-				channel.Owner = state;
+				channel.State = state;
 			}
 			PeerLists.BlockedPeers.Remove(personId);
 			if (!enabled)
@@ -125,9 +125,9 @@ namespace Chat.Engine
 		/// <summary>
 		/// Unblocks the contact.
 		/// </summary>
-		public static void MarkGroupDeleted(Guid personId)
+		public static void UnblockContact(Guid personId)
 		{
-			SetGroupState(personId, true);
+			SetContactEnabled(personId, true);
 		}
 	}
 }

@@ -81,7 +81,7 @@ namespace Chat.Engine
 
 			AppState.Network.Start(session.Id, _key, entry.ProductVersion, new IPEndPoint(IPAddress.Parse(host), entry.Port),
 				relayHost, relayHost == null ? 0 : int.Parse(Environment.GetEnvironmentVariable("VELVADEX_RELAY_PORT")));
-			AppState.ShowWindows = true;
+			AppState.IsLoggedOn = true;
 			LoadContacts();
 			ImPacketSender.SendSessionSnapshot();
 			_asked.Clear();
@@ -92,9 +92,9 @@ namespace Chat.Engine
 		/// <summary>
 		/// Logs off: the peer network stops and the IPC clients learn it.
 		/// </summary>
-		public static void StartSync()
+		public static void LogOff()
 		{
-			AppState.ShowWindows = false;
+			AppState.IsLoggedOn = false;
 			AppState.Network.Stop();
 			ImPacketSender.SendSessionSnapshot();
 		}
@@ -172,7 +172,7 @@ namespace Chat.Engine
 				{
 					MessageForm ask = new MessageForm(name, string.Format(strings.OverwriteExistingMessage, name), true);
 					ask.AddButton(strings.CancelButton, DialogResult.Cancel, false, true);
-					ask.AddButton(strings.get_Text236(), DialogResult.No, false, false);
+					ask.AddButton(strings.GetOverwriteNo(), DialogResult.No, false, false);
 					ask.AddButton(strings.OverwriteYesToAll, DialogResult.OK, false, false);
 					ask.AddButton(strings.OverwriteYes, DialogResult.Yes, true, false);
 					DialogResult answer = ask.ShowDialog();
@@ -373,7 +373,7 @@ namespace Chat.Engine
 		/// A contact's invitation to a shared folder (run off the network's thread): the user picks where
 		/// to keep it, or declines; the inviter learns the answer, and a folder accepted is shared with it.
 		/// </summary>
-		public static void rw(Guid peerId, ChatRequest request)
+		public static void HandleInvitation(Guid peerId, ChatRequest request)
 		{
 			try
 			{

@@ -157,7 +157,7 @@ namespace App.Engine.UI
                     if (this.LabelExists(e.Label))
                     {
                         e.CancelEdit = true;
-                        MessageBox.Show(this._strings.get_Text257());
+                        MessageBox.Show(this._strings.GetContactsErrorGroupExists());
                         e.Node.BeginEdit();
                     }
                     else if (this.ApplyLabelEdit(e.Label) == EditResult.Accepted)
@@ -370,7 +370,7 @@ namespace App.Engine.UI
             base.Nodes.Clear();
             if (this._editMode)
             {
-                object[] pending = AppState.Profiles.GetPending();
+                object[] pending = AppState.Profiles.GetGroupIds();
                 if ((pending == null) || (pending.Length == 0))
                 {
                     this.AddNode(UserConfigStore.DefaultGroupId, "Individuals", true);
@@ -449,7 +449,7 @@ namespace App.Engine.UI
                     Hashtable ht = new Hashtable();
                     ht.Add(SettingKeys.GlobalGroupName, label);
                     config.UpsertGroup(id, ht);
-                    AppState.Profiles.Pending.Add(id, label);
+                    AppState.Profiles.Groups.Add(id, label);
                     ImPacketSender.SendSessionSnapshot();
                     node.Text = label;
                     node.EnsureVisible();
@@ -476,8 +476,8 @@ namespace App.Engine.UI
                         ht.Add(SettingKeys.GlobalGroupName, label);
                         config.UpsertGroup(tag.Id, ht);
                         tag.Label = label;
-                        AppState.Profiles.Pending.Remove(tag.Id);
-                        AppState.Profiles.Pending.Add(tag.Id, label);
+                        AppState.Profiles.Groups.Remove(tag.Id);
+                        AppState.Profiles.Groups.Add(tag.Id, label);
                         ImPacketSender.SendSessionSnapshot();
                     }
                     return EditResult.Accepted;
@@ -542,7 +542,7 @@ namespace App.Engine.UI
                         return false;
                     }
                     NodeData tag = (NodeData)base.SelectedNode.Parent.Tag;
-                    string text = string.Format(this._strings.GetText260(), tag.Label);
+                    string text = string.Format(this._strings.GetContactsMemberRemoveConfirm(), tag.Label);
                     DialogResult result = MessageBox.Show(null, text, this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                     if (result == DialogResult.Yes)
                     {
@@ -588,7 +588,7 @@ namespace App.Engine.UI
                     return false;
                 }
                 NodeData tag = (NodeData)base.SelectedNode.Tag;
-                if (MessageBox.Show(null, string.Format(this._strings.GetText258(), tag.Label), this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                if (MessageBox.Show(null, string.Format(this._strings.GetContactsGroupDeleteConfirm(), tag.Label), this._strings.ConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 {
                     return false;
                 }
@@ -605,7 +605,7 @@ namespace App.Engine.UI
                     }
                 }
                 config.RemoveGroup(tag.Id);
-                AppState.Profiles.Pending.Remove(tag.Id);
+                AppState.Profiles.Groups.Remove(tag.Id);
                 ImPacketSender.SendSessionSnapshot();
                 this.RebuildTree();
             }
@@ -626,19 +626,19 @@ namespace App.Engine.UI
                     base.Nodes.Clear();
                     UserConfigStore localConfig = new UserConfigStore(AppState.Profiles.Id);
                     ArrayList groups = localConfig.MemberGroups;
-                    if (AppState.Profiles.Pending == null)
+                    if (AppState.Profiles.Groups == null)
                     {
-                        AppState.Profiles.Pending = new Hashtable();
+                        AppState.Profiles.Groups = new Hashtable();
                     }
                     else
                     {
-                        AppState.Profiles.Pending.Clear();
+                        AppState.Profiles.Groups.Clear();
                     }
                     foreach (Hashtable ht in groups)
                     {
                         Guid groupId = new Guid((string)ht[SettingKeys.GlobalGroupId]);
                         string groupName = (string)ht[SettingKeys.GlobalGroupName];
-                        AppState.Profiles.Pending.Add(groupId, groupName);
+                        AppState.Profiles.Groups.Add(groupId, groupName);
                         this.AddNode(groupId, groupName, false);
                     }
                     object[] records;
@@ -666,7 +666,7 @@ namespace App.Engine.UI
                         {
                             node.ImageIndex = node.SelectedImageIndex = 0;
                         }
-                        else if (info.Owner != RecordType.Blocked)
+                        else if (info.State != RecordType.Blocked)
                         {
                             node.ImageIndex = node.SelectedImageIndex = 1;
                         }
@@ -725,7 +725,7 @@ namespace App.Engine.UI
                         }
                         else
                         {
-                            if (info.Owner == RecordType.Blocked)
+                            if (info.State == RecordType.Blocked)
                             {
                                 node.ImageIndex = node.SelectedImageIndex = 5;
                             }
@@ -808,7 +808,7 @@ namespace App.Engine.UI
                 }
                 if (!AppState.Network.IsConnected((Guid)base.SelectedNode.Tag))
                 {
-                    string text = string.Format(this._strings.GetText259(), base.SelectedNode.Text);
+                    string text = string.Format(this._strings.GetContactIsNotOnline(), base.SelectedNode.Text);
                     MessageBox.Show(text, this._strings.OfflineCaption);
                     return false;
                 }
@@ -865,13 +865,13 @@ namespace App.Engine.UI
         {
             this._chatItem.Text = this._strings.GetContactsChat();
             this._unblockItem.Text = this._strings.ContactsMenuUnblock;
-            this._blockItem.Text = this._strings.Text97;
+            this._blockItem.Text = this._strings.ContactsMenuBlock;
             this._removeFromGroupItem.Text = this._strings.ContactsMenuRemove;
-            this._deleteItem.Text = this._strings.Text100;
-            this._groupViewItem.Text = this._strings.get_Text254();
-            this._listViewItem.Text = this._strings.get_Text253();
-            this._deleteGroupItem.Text = this._strings.get_Text246();
-            this._renameGroupItem.Text = this._strings.get_Text247();
+            this._deleteItem.Text = this._strings.ContactsMenuDelete;
+            this._groupViewItem.Text = this._strings.GetContactsContextMenuViewGroups();
+            this._listViewItem.Text = this._strings.GetContactsContextMenuViewStatus();
+            this._deleteGroupItem.Text = this._strings.GetContactsMenuGroupsDelete();
+            this._renameGroupItem.Text = this._strings.GetContactsMenuGroupsRename();
             this._copyToItem.Text = this._strings.get_Text256();
             this._moveToItem.Text = this._strings.get_Text255();
         }
@@ -1082,7 +1082,7 @@ namespace App.Engine.UI
                         this._chatItem.Enabled = false;
                     }
                     this._chatSeparator.Visible = true;
-                    if (info.Owner != RecordType.Blocked)
+                    if (info.State != RecordType.Blocked)
                     {
                         this._blockItem.Visible = true;
                     }
@@ -1127,7 +1127,7 @@ namespace App.Engine.UI
                         this._chatItem.Enabled = false;
                     }
                     this._chatSeparator.Visible = true;
-                    if (info.Owner != RecordType.Blocked)
+                    if (info.State != RecordType.Blocked)
                     {
                         this._blockItem.Visible = true;
                     }
@@ -1285,7 +1285,7 @@ namespace App.Engine.UI
                 {
                     System.Windows.Forms.TreeNode selectedNode = base.SelectedNode;
                     Guid tag = (Guid)selectedNode.Tag;
-                    SyncManager.DeleteGroup(tag);
+                    SyncManager.DeleteContact(tag);
                     foreach (System.Windows.Forms.TreeNode group in base.Nodes)
                     {
                         for (int i = group.Nodes.Count - 1; i >= 0; i--)
@@ -1313,7 +1313,7 @@ namespace App.Engine.UI
                     {
                         if (this.CountLinks(id) == 1)
                         {
-                            SyncManager.DeleteGroup(id);
+                            SyncManager.DeleteContact(id);
                         }
                         else
                         {
@@ -1415,11 +1415,11 @@ namespace App.Engine.UI
             Guid id = (Guid)base.SelectedNode.Tag;
             if (blocked)
             {
-                SyncManager.SetGroupState(id, false);
+                SyncManager.SetContactEnabled(id, false);
             }
             else
             {
-                SyncManager.MarkGroupDeleted(id);
+                SyncManager.UnblockContact(id);
             }
             int imageIndex = blocked ? 5 : 1;
             base.SelectedNode.SelectedImageIndex = imageIndex;

@@ -312,17 +312,17 @@ namespace App.Engine.UI
 
         private void initFonts()
         {
-            m_tabFonts.Text = m_resLocText.GetText21();
-            grbFont.Text = m_resLocText.GetText20();
-            lblFontFamily.Text = m_resLocText.GetText19();
-            lblFontSize.Text = m_resLocText.GetText18();
-            btnFont.Text = m_resLocText.GetText17();
-            lblFontColor.Text = m_resLocText.GetText16();
-            lblFontStyle.Text = m_resLocText.GetText15();
-            grbBlockedUsers.Text = m_resLocText.GetText07();
-            btnUnblock.Text = m_resLocText.GetText08();
-            m_tabBlocked.Text = m_resLocText.GetText09();
-            txtFontSample.Text = m_resLocText.GetText03();
+            m_tabFonts.Text = m_resLocText.GetPreferencesImTabName();
+            grbFont.Text = m_resLocText.GetPreferencesImGroupBox();
+            lblFontFamily.Text = m_resLocText.GetPreferencesImFont();
+            lblFontSize.Text = m_resLocText.GetPreferencesImSize();
+            btnFont.Text = m_resLocText.GetPreferencesImChange();
+            lblFontColor.Text = m_resLocText.GetImColour();
+            lblFontStyle.Text = m_resLocText.GetImStyles();
+            grbBlockedUsers.Text = m_resLocText.GetPreferencesGroupBoxTitle();
+            btnUnblock.Text = m_resLocText.GetPreferencesUnblockButton();
+            m_tabBlocked.Text = m_resLocText.GetPreferencesPrivacyTabTitle();
+            txtFontSample.Text = m_resLocText.GetPreferencesImFontExample();
         }
 
         private FontStyle getFontStyle(bool DefaultCase)
@@ -439,7 +439,7 @@ namespace App.Engine.UI
 
         private void btnUnblock_Click(object sender, System.EventArgs e)
         {
-            if (lstBlockedUsers.SelectedItems.Count <= 0 || !AppState.ShowWindows)
+            if (lstBlockedUsers.SelectedItems.Count <= 0 || !AppState.IsLoggedOn)
             {
                 return;
             }
@@ -458,7 +458,7 @@ namespace App.Engine.UI
                     ChannelInfo channel = (ChannelInfo)AppState.Profiles.Aliases[user.UserId];
                     if (channel != null)
                     {
-                        channel.Owner = RecordType.Normal;
+                        channel.State = RecordType.Normal;
                     }
                     else
                     {
@@ -469,7 +469,7 @@ namespace App.Engine.UI
                         channel.Title = user.FirstName;
                         channel.Subtitle = user.LastName;
                         channel.Description = (string)channelData[SettingKeys.SettingKey08];
-                        channel.Owner = (RecordType)int.Parse((string)channelData[SettingKeys.SettingKey02]);
+                        channel.State = (RecordType)int.Parse((string)channelData[SettingKeys.SettingKey02]);
                         channel.Members = (ArrayList)channelData[SettingKeys.ContactGroups];
                         AppState.Profiles.Aliases.Add(channel.Id, channel);
                     }
@@ -517,7 +517,7 @@ namespace App.Engine.UI
             }
 
             btnUnblock.Enabled = false;
-            if (!AppState.ShowWindows)
+            if (!AppState.IsLoggedOn)
             {
                 return;
             }

@@ -211,13 +211,13 @@ namespace Localization
             cachedText169 = value;
         }
 
-        public String GetCachedText170()
+        public String GetInvitationText()
         {
-            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",118827500))); if (text != null) { cachedText170 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
-            return cachedText170;
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",118827500))); if (text != null) { cachedInvitationText = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            return cachedInvitationText;
         }
-        public void SetCachedText170(String value){
-            cachedText170 = value;
+        public void SetInvitationText(String value){
+            cachedInvitationText = value;
         }
 
         public String GetCachedText171()
@@ -292,13 +292,13 @@ namespace Localization
             cachedText178 = value;
         }
 
-        public String GetCachedText179()
+        public String GetShareSelectFolderText()
         {
-            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1859890050))); if (text != null) { cachedText179 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
-            return cachedText179;
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",1859890050))); if (text != null) { cachedShareSelectFolderText = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            return cachedShareSelectFolderText;
         }
-        public void SetCachedText179(String value){
-            cachedText179 = value;
+        public void SetShareSelectFolderText(String value){
+            cachedShareSelectFolderText = value;
         }
 
         public String GetCachedText180()
@@ -337,22 +337,22 @@ namespace Localization
             cachedText183 = value;
         }
 
-        public String GetCachedText184()
+        public String GetShareFolderEnabledText()
         {
-            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",460411668))); if (text != null) { cachedText184 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
-            return cachedText184;
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",460411668))); if (text != null) { cachedShareFolderEnabledText = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            return cachedShareFolderEnabledText;
         }
-        public void SetCachedText184(String value){
-            cachedText184 = value;
+        public void SetShareFolderEnabledText(String value){
+            cachedShareFolderEnabledText = value;
         }
 
-        public String GetCachedText185()
+        public String GetShareMembersHint()
         {
-            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",729565409))); if (text != null) { cachedText185 = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
-            return cachedText185;
+            try { String text = Translate(String.Intern(App.Engine.UI.Localizer.cc381ffa3ede662f("",729565409))); if (text != null) { cachedShareMembersHint = text; } } catch (Exception e){ lastError = e.ToString();hasFailed = true;}
+            return cachedShareMembersHint;
         }
-        public void SetCachedText185(String value){
-            cachedText185 = value;
+        public void SetShareMembersHint(String value){
+            cachedShareMembersHint = value;
         }
     }
 }

@@ -1,0 +1,73 @@
+namespace Localization
+{
+    public partial class LocalizedStrings
+    {
+        public string PreviousText { get { string value = Translate("SD_BTN_BACK"); if (value != null) { cachedPreviousText = value; } return cachedPreviousText; } }
+        public string NextText { get { string value = Translate("SD_BTN_NEXT"); if (value != null) { cachedNextText = value; } return cachedNextText; } }
+        public string CancelButton { get { string value = Translate("SD_BTN_CANCEL"); if (value != null) { cachedCancelButton = value; } return cachedCancelButton; } }
+        public string OkButton { get { string value = Translate("SD_BTN_OK"); if (value != null) { cachedOkButton = value; } return cachedOkButton; } }
+        public string ApplyButton { get { string value = Translate("SD_BTN_APPLY"); if (value != null) { cachedApplyButton = value; } return cachedApplyButton; } }
+        public string FinishText { get { string value = Translate("SD_BTN_FINISH"); if (value != null) { cachedFinishText = value; } return cachedFinishText; } }
+        public string BrowseText { get { string value = Translate("SD_BTN_BROWSE"); if (value != null) { cachedBrowseText = value; } return cachedBrowseText; } }
+        public string Title { get { string value = Translate("SD_SHARE_TITLE"); if (value != null) { cachedTitle = value; } return cachedTitle; } }
+        public string BrowseFolderDescription { get { string value = Translate("SD_SHARE_BROWSE"); if (value != null) { cachedBrowseFolderDescription = value; } return cachedBrowseFolderDescription; } }
+        public string CopyWithResumeText { get { string value = Translate("SD_SHARE_RESUME"); if (value != null) { cachedCopyWithResumeText = value; } return cachedCopyWithResumeText; } }
+        public string PreferencesTitle { get { string value = Translate("SD_PREF_TITLE"); if (value != null) { cachedPreferencesTitle = value; } return cachedPreferencesTitle; } }
+        public string GeneralTab { get { string value = Translate("SD_PREF_GENERAL_TAB"); if (value != null) { cachedGeneralTab = value; } return cachedGeneralTab; } }
+        public string PreferencesInstructions { get { string value = Translate("SD_PREF_INSTRUCTIONS"); if (value != null) { cachedPreferencesInstructions = value; } return cachedPreferencesInstructions; } }
+        public string PreferencesRunOnStartup { get { string value = Translate("SD_PREF_RUNONSTARTUP"); if (value != null) { cachedPreferencesRunOnStartup = value; } return cachedPreferencesRunOnStartup; } }
+        public string PreferencesRunOnStartupTip { get { string value = Translate("SD_PREF_RUNONSTARTUP_TIP"); if (value != null) { cachedPreferencesRunOnStartupTip = value; } return cachedPreferencesRunOnStartupTip; } }
+        public string PreferencesDashboard { get { string value = Translate("SD_PREF_DASHBOARD"); if (value != null) { cachedPreferencesDashboard = value; } return cachedPreferencesDashboard; } }
+        public string PreferencesDashboardTip { get { string value = Translate("SD_PREF_DASHBOARD_TIP"); if (value != null) { cachedPreferencesDashboardTip = value; } return cachedPreferencesDashboardTip; } }
+        public string PreferencesAutoShow { get { string value = Translate("SD_PREF_AUTOSHOW"); if (value != null) { cachedPreferencesAutoShow = value; } return cachedPreferencesAutoShow; } }
+        public string PreferencesResetOption { get { string value = Translate("SD_PREF_RESET"); if (value != null) { cachedPreferencesResetOption = value; } return cachedPreferencesResetOption; } }
+        public string PreferencesResetTip { get { string value = Translate("SD_PREF_RESET_TIP"); if (value != null) { cachedPreferencesResetTip = value; } return cachedPreferencesResetTip; } }
+        public string SettingsTitle { get { string value = Translate("SD_LOGON_TITLE"); if (value != null) { cachedSettingsTitle = value; } return cachedSettingsTitle; } }
+        public string UserIdLabel { get { string value = Translate("SD_LOGON_USERID"); if (value != null) { cachedUserIdLabel = value; } return cachedUserIdLabel; } }
+        public string PasswordLabel { get { string value = Translate("SD_LOGON_PASSWORD"); if (value != null) { cachedPasswordLabel = value; } return cachedPasswordLabel; } }
+        public string ConfigureSettingsLabel { get { string value = Translate("SD_LOGON_REMEMBER"); if (value != null) { cachedConfigureSettingsLabel = value; } return cachedConfigureSettingsLabel; } }
+        public string LoginButton { get { string value = Translate("SD_LOGON_BUTTON"); if (value != null) { cachedLoginButton = value; } return cachedLoginButton; } }
+        public string InvalidPasswordTitle { get { string value = Translate("SD_LOGON_INVALIDPASSWORD"); if (value != null) { cachedInvalidPasswordTitle = value; } return cachedInvalidPasswordTitle; } }
+        public string AppStrCRM005_newAccount_reTypePassword { get { string value = Translate("SD_REG_REPASSWORD"); if (value != null) { cachedAppStrCRM005_newAccount_reTypePassword = value; } return cachedAppStrCRM005_newAccount_reTypePassword; } }
+        public string AppStrCRM008_newAccount_organization { get { string value = Translate("SD_REG_ORGANIZATION"); if (value != null) { cachedAppStrCRM008_newAccount_organization = value; } return cachedAppStrCRM008_newAccount_organization; } }
+        public string AppStrCRM009_newAccount_lastName { get { string value = Translate("SD_REG_LASTNAME"); if (value != null) { cachedAppStrCRM009_newAccount_lastName = value; } return cachedAppStrCRM009_newAccount_lastName; } }
+        public string AppStrCRM010_newAccount_firstName { get { string value = Translate("SD_REG_FIRSTNAME"); if (value != null) { cachedAppStrCRM010_newAccount_firstName = value; } return cachedAppStrCRM010_newAccount_firstName; } }
+        public string AppStrCRM016_newAccount_authInfo { get { string value = Translate("SD_REG_AUTHINFO"); if (value != null) { cachedAppStrCRM016_newAccount_authInfo = value; } return cachedAppStrCRM016_newAccount_authInfo; } }
+        public string AppStrCRM018_newAccount_Email { get { string value = Translate("SD_REG_EMAIL"); if (value != null) { cachedAppStrCRM018_newAccount_Email = value; } return cachedAppStrCRM018_newAccount_Email; } }
+        public string AppStrCRM028_newAccount_licenseInformation { get { string value = Translate("SD_REG_LICENSEINFO"); if (value != null) { cachedAppStrCRM028_newAccount_licenseInformation = value; } return cachedAppStrCRM028_newAccount_licenseInformation; } }
+        public string AppStrCRM042_newAccount_passwordMismatch { get { string value = Translate("SD_ERROR_PASSWORDMATCH"); if (value != null) { cachedAppStrCRM042_newAccount_passwordMismatch = value; } return cachedAppStrCRM042_newAccount_passwordMismatch; } }
+        public string AppStrCRM045_newAccount_accountCreatedTitle { get { string value = Translate("SD_REG_CREATED"); if (value != null) { cachedAppStrCRM045_newAccount_accountCreatedTitle = value; } return cachedAppStrCRM045_newAccount_accountCreatedTitle; } }
+        public string AppStrCRM048_newAccount_serverError { get { string value = Translate("SD_REG_SERVERERROR"); if (value != null) { cachedAppStrCRM048_newAccount_serverError = value; } return cachedAppStrCRM048_newAccount_serverError; } }
+        public string AppStrCRM050_newAccount_emailInUse_1 { get { string value = Translate("SD_REG_EMAILINUSE1"); if (value != null) { cachedAppStrCRM050_newAccount_emailInUse_1 = value; } return cachedAppStrCRM050_newAccount_emailInUse_1; } }
+        public string AppStrCRM051_newAccount_emailInUse_2 { get { string value = Translate("SD_REG_EMAILINUSE2"); if (value != null) { cachedAppStrCRM051_newAccount_emailInUse_2 = value; } return cachedAppStrCRM051_newAccount_emailInUse_2; } }
+        public string AppStrCRM052_newAccount_unknownError { get { string value = Translate("SD_REG_UNKNOWNERROR"); if (value != null) { cachedAppStrCRM052_newAccount_unknownError = value; } return cachedAppStrCRM052_newAccount_unknownError; } }
+        public string FolderPickerTitle { get { string value = Translate("SD_FOLDERPICK_TITLE"); if (value != null) { cachedFolderPickerTitle = value; } return cachedFolderPickerTitle; } }
+        public string FolderLabelText { get { string value = Translate("SD_FOLDERPICK_LABEL"); if (value != null) { cachedFolderLabelText = value; } return cachedFolderLabelText; } }
+        public string RemoteOptionText { get { string value = Translate("SD_FOLDERPICK_REMOTE"); if (value != null) { cachedRemoteOptionText = value; } return cachedRemoteOptionText; } }
+        public string LocalOptionText { get { string value = Translate("SD_FOLDERPICK_LOCAL"); if (value != null) { cachedLocalOptionText = value; } return cachedLocalOptionText; } }
+        public string CustomOptionText { get { string value = Translate("SD_FOLDERPICK_CUSTOM"); if (value != null) { cachedCustomOptionText = value; } return cachedCustomOptionText; } }
+        public string DontAskAgainText { get { string value = Translate("SD_DONTASKAGAIN"); if (value != null) { cachedDontAskAgainText = value; } return cachedDontAskAgainText; } }
+        public string FolderBrowserDescription { get { string value = Translate("SD_FOLDERPICK_BROWSE"); if (value != null) { cachedFolderBrowserDescription = value; } return cachedFolderBrowserDescription; } }
+        public string ConflictDialogTitle { get { string value = Translate("SD_CONFLICT_TITLE"); if (value != null) { cachedConflictDialogTitle = value; } return cachedConflictDialogTitle; } }
+        public string ConflictDialogMessage { get { string value = Translate("SD_CONFLICT_MESSAGE"); if (value != null) { cachedConflictDialogMessage = value; } return cachedConflictDialogMessage; } }
+        public string ShowDifferencesToolTip { get { string value = Translate("SD_CONFLICT_SHOWDIFF_TIP"); if (value != null) { cachedShowDifferencesToolTip = value; } return cachedShowDifferencesToolTip; } }
+        public string UploadText { get { string value = Translate("SD_CONFLICT_UPLOAD"); if (value != null) { cachedUploadText = value; } return cachedUploadText; } }
+        public string UploadToolTip { get { string value = Translate("SD_CONFLICT_UPLOAD_TIP"); if (value != null) { cachedUploadToolTip = value; } return cachedUploadToolTip; } }
+        public string IgnoreText { get { string value = Translate("SD_CONFLICT_IGNORE"); if (value != null) { cachedIgnoreText = value; } return cachedIgnoreText; } }
+        public string IgnoreToolTip { get { string value = Translate("SD_CONFLICT_IGNORE_TIP"); if (value != null) { cachedIgnoreToolTip = value; } return cachedIgnoreToolTip; } }
+        public string CleanOfflineDirsTitle { get { string value = Translate("SD_CLEANOFFLINE_TITLE"); if (value != null) { cachedCleanOfflineDirsTitle = value; } return cachedCleanOfflineDirsTitle; } }
+        public string CleanOfflineDirsCaption { get { string value = Translate("SD_CLEANOFFLINE_CAPTION"); if (value != null) { cachedCleanOfflineDirsCaption = value; } return cachedCleanOfflineDirsCaption; } }
+        public string CleanOfflineDirsAllow { get { string value = Translate("SD_CLEANOFFLINE_ALLOW"); if (value != null) { cachedCleanOfflineDirsAllow = value; } return cachedCleanOfflineDirsAllow; } }
+        public string CleanOfflineDirsDeny { get { string value = Translate("SD_CLEANOFFLINE_DENY"); if (value != null) { cachedCleanOfflineDirsDeny = value; } return cachedCleanOfflineDirsDeny; } }
+        public string ConfirmCaption { get { string value = Translate("SD_CONTACTS_CONFIRM"); if (value != null) { cachedConfirmCaption = value; } return cachedConfirmCaption; } }
+        public string OfflineCaption { get { string value = Translate("SD_CONTACTS_OFFLINE_CAPTION"); if (value != null) { cachedOfflineCaption = value; } return cachedOfflineCaption; } }
+        public string OnlineGroupText { get { string value = Translate("SD_CONTACTS_ONLINE"); if (value != null) { cachedOnlineGroupText = value; } return cachedOnlineGroupText; } }
+        public string OfflineGroupText { get { string value = Translate("SD_CONTACTS_OFFLINE"); if (value != null) { cachedOfflineGroupText = value; } return cachedOfflineGroupText; } }
+        public string VirusFoundFormat { get { string value = Translate("SD_VIRUSFOUND_TEXT"); if (value != null) { cachedVirusFoundFormat = value; } return cachedVirusFoundFormat; } }
+        public string VirusFoundCaption { get { string value = Translate("SD_VIRUSFOUND_CAPTION"); if (value != null) { cachedVirusFoundCaption = value; } return cachedVirusFoundCaption; } }
+        public string AccountMenuText { get { string value = Translate("SD_TRAY_MNU_ACCOUNT"); if (value != null) { cachedAccountMenuText = value; } return cachedAccountMenuText; } }
+        public string SearchMenuText { get { string value = Translate("SD_TRAY_MNU_SEARCH"); if (value != null) { cachedSearchMenuText = value; } return cachedSearchMenuText; } }
+        public string AboutMenuText { get { string value = Translate("SD_TRAY_MNU_ABOUT"); if (value != null) { cachedAboutMenuText = value; } return cachedAboutMenuText; } }
+        public string ExitMenuText { get { string value = Translate("SD_TRAY_MNU_EXIT"); if (value != null) { cachedExitMenuText = value; } return cachedExitMenuText; } }
+    }
+}
