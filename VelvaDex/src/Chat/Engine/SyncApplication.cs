@@ -746,16 +746,16 @@ public sealed class SyncApplication
 
 								TransferStatus[] a = new TransferStatus[li.Count];
 								int index = 0;
-								foreach (PeerInfo e22 in li)
+								foreach (PeerInfo transfer in li)
 								{
 									// Push transfers information for downloads and uploads.
 									TransferStatus f = new TransferStatus();
-									f.PeerId = e22.ClientId;
-									f.TransferId = e22.ServerId;
-									f.FileId = e22.FileId;
-									f.BytesTransferred = e22.LastSeenTicks;
-									f.State = (TransferState) e22.Status;
-									f.FileName = Path.GetFileName( e22.Name );
+									f.PeerId = transfer.ClientId;
+									f.TransferId = transfer.ServerId;
+									f.FileId = transfer.FileId;
+									f.BytesTransferred = transfer.LastSeenTicks;
+									f.State = (TransferState) transfer.Status;
+									f.FileName = Path.GetFileName( transfer.Name );
 
 									a[index++] = f;
 								}
@@ -868,10 +868,10 @@ public sealed class SyncApplication
 
 								TransferManager.StopItem( cancel.TransferId, false );
 
-								ConnectionEntry re1 = new ConnectionEntry();
-								re1.TransferId = cancel.TransferId;
+								ConnectionEntry notice = new ConnectionEntry();
+								notice.TransferId = cancel.TransferId;
 
-								PeerGateway.SendData( cancel.PeerId, ObjectTypes.CancelTransfer, re1 );
+								PeerGateway.SendData( cancel.PeerId, ObjectTypes.CancelTransfer, notice );
 								return;
 							}
 						}
@@ -887,7 +887,7 @@ public sealed class SyncApplication
 	}
 
 	// Handle Packets from peers
-	private void OnPeerData(Guid peerId, Guid e, Byte[] x)
+	private void OnPeerData(Guid peerId, Guid messageType, Byte[] data)
 	{
 						try
 						{
@@ -896,25 +896,25 @@ public sealed class SyncApplication
 								return;
 							}
 
-							if (e.Equals( ObjectTypes.FileCommand ))
+							if (messageType.Equals( ObjectTypes.FileCommand ))
 							{
 								FileCommand ep = new FileCommand();
-								ep.Deserialize( x );
+								ep.Deserialize( data );
 
 								SyncManager.UpdateRemoteFiles( peerId, ep );
 							}
-							else if (e.Equals( ObjectTypes.Typing ))
+							else if (messageType.Equals( ObjectTypes.Typing ))
 							{
 								ImMessage typing = new ImMessage();
-								typing.Deserialize( x );
+								typing.Deserialize( data );
 
 								ChatWindowManager manager = ChatWindowManager.GetInstance();
 								manager.NotifyTyping( typing.SessionId, peerId );
 							}
-							else if (e.Equals( ObjectTypes.ChatMessage ))
+							else if (messageType.Equals( ObjectTypes.ChatMessage ))
 							{
 								ImMessage message = new ImMessage();
-								message.Deserialize( x );
+								message.Deserialize( data );
 
 								ChatWindowManager manager = ChatWindowManager.GetInstance();
 								string fontName = "";
@@ -938,52 +938,52 @@ public sealed class SyncApplication
 
 								manager.ReceiveMessage( message.SessionId, peerId, message.Text, fontName, fontSize, fontColor, fontStyle );
 							}
-							else if (e.Equals( ObjectTypes.FileBatch ))
+							else if (messageType.Equals( ObjectTypes.FileBatch ))
 							{
 								FileBatch batch = new FileBatch();
-								batch.Deserialize( x );
+								batch.Deserialize( data );
 
 								SyncManager.UpdateRemoteFiles( peerId, batch );
 							}
-							else if (e.Equals( ObjectTypes.FileInfoPacket ))
+							else if (messageType.Equals( ObjectTypes.FileInfoPacket ))
 							{
 								FileInfoPacket info = new FileInfoPacket();
-								info.Deserialize( x );
+								info.Deserialize( data );
 
 								SyncManager.StoreFileInfo( peerId, info );
 							}
-							else if (e.Equals( ObjectTypes.FolderInvitation ))
+							else if (messageType.Equals( ObjectTypes.FolderInvitation ))
 							{
 								ChatRequest au = new ChatRequest();
-								au.Deserialize( x );
+								au.Deserialize( data );
 
 								new BackgroundRelay(peerId, au).Start();
 							}
-							else if (e.Equals( ObjectTypes.GroupChange ))
+							else if (messageType.Equals( ObjectTypes.GroupChange ))
 							{
 								GroupChange uc = new GroupChange();
-								uc.Deserialize( x );
+								uc.Deserialize( data );
 
 								SyncManager.ApplyGroupChange( peerId, uc );
 							}
-							else if (e.Equals( BRINENOR.Network.Common.MessageTypes.TransferDescriptor ))
+							else if (messageType.Equals( BRINENOR.Network.Common.MessageTypes.TransferDescriptor ))
 							{
 								TransferDescriptor re = new TransferDescriptor();
-								re.Deserialize( x );
+								re.Deserialize( data );
 								
 								SyncManager.UploadFile( peerId, re );
 							}
-							else if (e.Equals( ObjectTypes.FileDownload ))
+							else if (messageType.Equals( ObjectTypes.FileDownload ))
 							{
 								FileDownload ub = new FileDownload();
-								ub.Deserialize( x );
+								ub.Deserialize( data );
 
 								SyncManager.DownloadFile( peerId, ub );
 							}
-							else if (e.Equals( ObjectTypes.CancelTransfer ))
+							else if (messageType.Equals( ObjectTypes.CancelTransfer ))
 							{
 								ConnectionEntry pe = new ConnectionEntry();
-								pe.Deserialize( x );
+								pe.Deserialize( data );
 
 								TransferManager.StopItem( pe.TransferId, false );
 								TransferManager.CancelEntry( pe.TransferId );
