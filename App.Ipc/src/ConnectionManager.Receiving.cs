@@ -28,7 +28,7 @@ namespace App.Ipc
 				snapshot.Deserialize(arrBytes);
 
 				ConnectionListener listener = new ConnectionListener();
-				listener.IsLoggedOn = snapshot.ShowWindows;
+				listener.IsLoggedOn = snapshot.IsLoggedOn;
 				listener.Channels = snapshot.Channels;
 				Listener = listener;
 			}

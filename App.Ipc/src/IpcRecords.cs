@@ -103,7 +103,7 @@ namespace App.Ipc
 	[Serializable]
 	public class SessionSnapshot : IpcRecord
 	{
-		public bool ShowWindows { get { return Get<bool>(0); } set { fieldValues[0] = value; } }
+		public bool IsLoggedOn { get { return Get<bool>(0); } set { fieldValues[0] = value; } }
 		public string Version { get { return Get<string>(1); } set { fieldValues[1] = value; } }
 		public string SessionName { get { return Get<string>(2); } set { fieldValues[2] = value; } }
 		public Hashtable Channels { get { return Get<Hashtable>(3); } set { fieldValues[3] = value; } }

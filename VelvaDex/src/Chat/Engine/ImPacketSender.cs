@@ -28,9 +28,9 @@ namespace Chat.Engine
 		{
 			SessionSnapshot snapshot = new SessionSnapshot();
 
-			snapshot.ShowWindows = AppState.IsLoggedOn;
+			snapshot.IsLoggedOn = AppState.IsLoggedOn;
 
-			if (snapshot.ShowWindows && AppState.Profiles != null)
+			if (snapshot.IsLoggedOn && AppState.Profiles != null)
 			{
 				snapshot.Version = AppState.Profiles.Version;
 				snapshot.SessionName = AppState.Profiles.Name;
