@@ -14,7 +14,6 @@ namespace Chat.Engine
 		private object _receiveLock = new Object();
 		private object _showLock = new Object();
 		private object _sendLock = new Object();
-		private object _associationLock = new Object();
 
 		// ID assigned to object on creation to retrieve from Hashtable
 		private long _objectCounter = 0;		

@@ -328,8 +328,6 @@ namespace App.Engine.UI
 						{
 							_knownDownloads[record.Name.ToString()] = true;
 						}
-
-                        index = downloadsListView.Items.Count;
 						
                         index = downloadsListView.Items.Add(GetFileName(record.Name.ToString())).Index;
 
